@@ -1,0 +1,40 @@
+using System.Management.Automation;
+using TorbeRo.Base.HttpUtil;
+using TorbeRo.Base.Log;
+using TorbeRo.Client.Command;
+using TorbeRo.Explorer.PSSnapIn.Properties;
+using TorbeRo.S3Client.S3;
+
+namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
+{
+    public class BaseCmdlet : PSCmdlet
+	{
+		static BaseCmdlet()
+		{
+			Logger.Init("Explorer");
+			Logger.SetAppVersion(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+			UrlEncoding.Instance.EnableAutoRedirect = true;
+        }
+
+		protected BaseCmdlet()
+        {
+            StaticFieldsInit();
+        }
+
+        private static void StaticFieldsInit()
+        {
+        }
+
+        protected virtual CommandLogFactory GetCommandFactory()
+		{
+			return AWSCommandLogFactory.Instance;
+		}
+
+		protected internal bool forceinternal { get; set; }
+		
+		protected bool CanContinue(string query)
+		{
+			return forceinternal || ShouldContinue(query, Resources.questionCaption);
+		}
+	}
+}

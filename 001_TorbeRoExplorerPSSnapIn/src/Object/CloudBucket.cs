@@ -1,0 +1,10 @@
+namespace TorbeRo.Explorer.PSSnapIn.Object
+{
+    public class CloudBucket : CloudFolder
+    {
+        internal CloudBucket(StorageFolder folder)
+            : base(folder)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.Explorer.PSSnapIn.Object.Glacier
+{
+    public class PSInventoryJob : PSJobBase
+    {
+        internal PSInventoryJob(CloudGlacierConnection conn, IJob job) : base(conn, job)
+        {
+        }
+    }
+}

@@ -1,0 +1,3 @@
+using System.ComponentModel;
+
+public delegate void ClosingHandler(CancelEventArgs e);

@@ -1,0 +1,1 @@
+public delegate void ConfigChangedHandler(object sender, fn e);

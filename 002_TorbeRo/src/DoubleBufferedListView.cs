@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+public class DoubleBufferedListView : ListView
+{
+    public DoubleBufferedListView()
+    {
+        this.DoubleBuffered = true;
+    }
+};

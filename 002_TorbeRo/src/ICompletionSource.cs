@@ -1,0 +1,7 @@
+using System;
+
+public interface ICompletionSource
+{
+    bool IsCompleted { get; }
+    event EventHandler Completed;
+}

@@ -1,0 +1,6 @@
+public interface IDocumentHost
+{
+    ConditionKey GetSession();
+    ConditionInfo GetState();
+    object GetTag();
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+public interface IPopupWindow
+{
+    void Enable();
+    void Disable();
+    void CloseWindow();
+    IWin32Window GetWindow();
+}

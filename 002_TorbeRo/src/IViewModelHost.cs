@@ -1,0 +1,4 @@
+internal interface IViewModelHost : IItemView
+{
+    CustomOriginInfo Model { get; }
+}

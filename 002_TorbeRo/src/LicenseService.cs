@@ -1,0 +1,44 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Localization;
+
+public class LicenseService : LicenseManager2<ProductLicense>
+{
+
+    public static void ReleaseLicense(IWin32Window w)
+    {
+        Instance.ReleaseLicense(w);
+    }
+
+    public static string GetLicenseText()
+    {
+        return ((ActivationClient)InstanceClass).GetCspError();
+    }
+
+    public static string GetErrorMessage(int code)
+    {
+        return ((ActivationClient)Instance).GetMessage((LicenseResult) code);
+    }
+
+    internal static Task<Tuple<bool, string>> CheckLicenseAsync()
+    {
+        return Task.Factory.StartNew(() =>
+        {
+            string error;
+            bool res;
+            DateTime? validTill;
+            ILicenseData data = ((ActivationClient)InstanceClass).OptionsData();
+            if (IsCustomProduct())
+            {
+                res = SetCspProduct(data.UserEmail, data.ActivateKey, out error);
+            }
+            else
+            {
+                res = InstanceClass.TryActivateCustomer(data.UserEmail, string.Empty, false, out error, out validTill, StringTable.CachedString161());
+            }
+
+            return new Tuple<bool, string>(res, error);
+        });
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using TorbeRo.Client.Options;
+using TorbeRo.Client.Security;
+using TorbeRo.Explorer.Console.Options;
+using TorbeRo.Explorer.Console.Properties;
+using Localization;
+
+public static class SetBucketAclCommand
+{
+
+    public static void Run(string[] args)
+    {
+        OptionsFactory.Factory.ApplyOptions();
+
+        string[] argsToLog = args == null ? null : (string[])args.Clone();
+        if (argsToLog != null && argsToLog.Length > 3)
+        {
+            argsToLog[3] = "****";
+        }
+
+        ErrorLogger.Debug(string.Format(Resources.strLogAppStartWithParams, DisplayTextFormatter.JoinWithSeparators(argsToLog)));
+
+        try
+        {
+            ParseCommands(args);
+        }
+
+        catch (Exception ex)
+        {
+            ErrorLogger.Error(Resources.strLogErrorIsOccurred, ex);
+        }
+    }
+
+    private static void ParseCommands(string[] args)
+    {
+        if (args[0].ToLower() == StringTable.pU())
+        {
+            SetBucketPermissions(args);
+            return;
+        }
+
+        throw new Exception(Resources.strLogInvalidParameters);
+    }
+
+    private static void SetBucketPermissions(string[] args)
+    {
+        if (args.Length != 4)
+        {
+            throw new Exception(Resources.strLogInvalidParametersCount);
+        }
+
+        string bucketToApplyAcl = args[1];
+
+        string awsAccessKey = args[2];
+        string awsSecretKey = args[3];
+
+        S3Settings settingsS3 = new S3Settings
+        {
+            Name = bucketToApplyAcl,
+            AWSKey = awsAccessKey,
+            AWSSecretEncrypted = awsSecretKey,
+            RequestStyle = TorbeRo.Base.HttpUtil.RequestStyle.Default,
+            UseSSL = false
+        };
+
+        CloudFrontClient cloudItemSettings = (CloudFrontClient)SettingsInstanceFactory.Create(settingsS3);
+
+        ErrorLogger.Info(Resources.strLogCreateS3Connection);
+        BucketClient s3Client = CloudFrontClientFactory.Create(cloudItemSettings);
+
+        ErrorLogger.Info(string.Format(Resources.strLogGetAclForBucket, bucketToApplyAcl));
+
+        var bucketAcl = s3Client.GetBucketAcl(bucketToApplyAcl, null);
+        CloudClientACL aclToApply = new BucketAclData(cloudItemSettings, bucketToApplyAcl, string.Empty, null);
+
+        ErrorLogger.Info(string.Format(Resources.strLogListingBucket, bucketToApplyAcl));
+
+        var objectInBuckets = s3Client.ListObjects(bucketToApplyAcl, null);
+        var dtToApplyFrom = DateTime.MinValue;
+
+        var bucketSettings = OptionsFactory.Factory.Serializer.BucketSettings[bucketToApplyAcl];
+        if (bucketSettings != null)
+        {
+            if ((object)bucketSettings.ACL == null || bucketSettings.ACL.Equals(aclToApply))
+            {
+                dtToApplyFrom = bucketSettings.LastAclSetDate;
+            }
+        }
+
+        ErrorLogger.Info(string.Format(Resources.strApplyACLAfterDate, dtToApplyFrom));
+
+        foreach (LogRecordEntry objectInBucket in objectInBuckets)
+        {
+            if (objectInBucket.LastModified > dtToApplyFrom)
+            {
+                try
+                {
+                    s3Client.SetPermissions(bucketToApplyAcl, objectInBucket.FullName, null, bucketAcl, null);
+                }
+                catch (Exception ex)
+                {
+                    ErrorLogger.Error(string.Format(Resources.strLogApplyAclFail, objectInBucket.FullName), ex);
+                }
+            }
+        }
+
+        if (bucketSettings == null)
+        {
+            bucketSettings = new BucketSettings {BucketName = bucketToApplyAcl};
+            OptionsFactory.Factory.Serializer.BucketSettings.Add(bucketSettings);
+        }
+
+        bucketSettings.LastAclSetDate = DateTime.Now;
+        bucketSettings.ACL = FakeCloudClientACL.Clone(aclToApply);
+
+        OptionsFactory.Factory.SaveSettings(false);
+    }
+}

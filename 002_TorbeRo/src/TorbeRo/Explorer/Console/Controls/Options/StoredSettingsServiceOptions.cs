@@ -1,0 +1,180 @@
+using System;
+using System.Windows.Forms;
+using TorbeRo.Shared.Controls;
+using TorbeRo.Shared.Dialogs;
+using TorbeRo.Shared;
+using TorbeRo.Base.Options;
+
+namespace TorbeRo.Explorer.Console.Controls.Options
+{
+    public class StoredSettingsServiceOptions : BaseOptions
+    {
+        public StoredSettingsServiceOptions()
+            : base()
+        {
+            InitializeComponent();
+        }
+
+        YouAreSignedIn youAreSignedIn;
+        YouAreNotSignedIn youAreNotSignedIn;
+        System.ComponentModel.IContainer components;
+
+        Panel panel;
+        Label labelEncryptionPassword;
+        PasswordControl passwordControl;
+
+        private void SetYouAreSignedIn()
+        {
+            if (this.youAreSignedIn == null)
+            {
+                this.youAreSignedIn = new TorbeRo.Shared.Controls.YouAreSignedIn();
+                this.youAreSignedIn.Dock = DockStyle.Fill;
+                this.youAreSignedIn.SignOutClicked += new EventHandler(youAreSignedIn_SignOutClicked);
+            }
+            this.panel.Controls.Clear();
+            this.panel.Controls.Add(this.youAreSignedIn);
+            this.youAreSignedIn.SetText(GeneralOptions.Instance.CBLEMail);
+        }
+        private void youAreSignedIn_SignOutClicked(object sender, EventArgs e)
+        {
+            GeneralOptions.Instance.CBLEMail = null;
+            GeneralOptions.Instance.MIVEVOPassword = null;
+            TorbeRo.Cloud.ClientContainer.Instance.LogoffAsync();
+            SetYouAreNotSignedIn();
+        }
+        private void SetYouAreNotSignedIn()
+        {
+            if (this.youAreNotSignedIn == null)
+            {
+                this.youAreNotSignedIn = new TorbeRo.Shared.Controls.YouAreNotSignedIn();
+                this.youAreNotSignedIn.Dock = DockStyle.Fill;
+                this.youAreNotSignedIn.SignInClicked += new EventHandler(youAreNotSignedIn_SignInClicked);
+            }
+            this.panel.Controls.Clear();
+            this.panel.Controls.Add(this.youAreNotSignedIn);
+
+        }
+        private void youAreNotSignedIn_SignInClicked(object sender, EventArgs e)
+        {
+            bool result = CancelableWaitForm.ProcessAction(this, () => { TorbeRo.Cloud.ClientContainer.Instance.LoginAsync(); });
+            if(!result)
+                return;
+
+            SetYouAreSignedIn();
+        }
+        public override void PreInit()
+        {
+            if (string.IsNullOrEmpty(GeneralOptions.Instance.CBLEMail))
+                SetYouAreNotSignedIn();
+            else
+                SetYouAreSignedIn();
+            passwordControl.ClearControl();
+        }
+
+        public override bool Apply()
+        {
+            if (passwordControl.IsDataNotEmpty())
+            {
+                if (!passwordControl.DoPasswordsMatch())
+                {
+                    MessageBox.Show(TorbeRo.Explorer.Console.Properties.Resources.strPasswordsDoNotMatch, this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+                else if (!string.IsNullOrEmpty(GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword) && GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword != passwordControl.GetPassword())
+                {
+                    var res = MessageBox.Show(TorbeRo.Explorer.Console.Properties.Resources.strChangeEncryptionPassword, this.FindForm().Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    if (res != System.Windows.Forms.DialogResult.Yes)
+                        return false;
+                }
+                GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword = passwordControl.GetPassword();
+            }
+            return true;
+        }
+
+        private void passwordControl_Enter(object sender, EventArgs e)
+        {
+            this.Modified = true;
+            base.OnModified();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            this.panel = new System.Windows.Forms.Panel();
+            this.labelEncryptionPassword = new System.Windows.Forms.Label();
+            passwordControl = new PasswordControl();
+            ((System.ComponentModel.ISupportInitialize)(this.UrlPictureBox)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // UrlPictureBox
+            // 
+            this.UrlPictureBox.Location = new System.Drawing.Point(568, 159);
+            this.UrlPictureBox.Visible = false;
+            // 
+            // UrlLinkLabel
+            // 
+            this.UrlLinkLabel.Location = new System.Drawing.Point(611, 159);
+            this.UrlLinkLabel.Size = new System.Drawing.Size(77, 36);
+            this.UrlLinkLabel.Visible = false;
+            // 
+            // BinaryLbl
+            // 
+            this.BinaryLbl.Size = new System.Drawing.Size(434, 2);
+            // 
+            // panel
+            // 
+            this.panel.Location = new System.Drawing.Point(11, 4);
+            this.panel.Name = "panel";
+            this.panel.Size = new System.Drawing.Size(663, 40);
+            this.panel.TabIndex = 3;
+            // 
+            // labelEncryptionPassword
+            // 
+            this.labelEncryptionPassword.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelEncryptionPassword.Location = new System.Drawing.Point(11, 59);
+            this.labelEncryptionPassword.Name = "labelEncryptionPassword";
+            this.labelEncryptionPassword.Size = new System.Drawing.Size(434, 33);
+            this.labelEncryptionPassword.TabIndex = 4;
+            this.labelEncryptionPassword.Text = Properties.Resources.strEncryptionPassword;
+            // 
+            // passwordControl
+            // 
+            this.passwordControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.passwordControl.EnterPasswordText = Properties.Resources.strEnterEncryptionPassword;
+            this.passwordControl.Location = new System.Drawing.Point(31, 95);
+            this.passwordControl.Name = "passwordControl";
+            this.passwordControl.RetypePasswordText = Properties.Resources.strRetypePasswordEncryption;
+            this.passwordControl.Size = new System.Drawing.Size(414, 49);
+            this.passwordControl.TabIndex = 5;
+            this.passwordControl.SetFieldWidth(120);
+            this.passwordControl.Enter += new EventHandler(passwordControl_Enter);
+            // 
+            // StoredSettingsServiceOptions
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.passwordControl);
+            this.Controls.Add(this.labelEncryptionPassword);
+            this.Controls.Add(this.panel);
+            this.Name = "StoredSettingsServiceOptions";
+            this.Size = new System.Drawing.Size(448, 281);
+            this.Controls.SetChildIndex(this.UrlPictureBox, 0);
+            this.Controls.SetChildIndex(this.BinaryLbl, 0);
+            this.Controls.SetChildIndex(this.UrlLinkLabel, 0);
+            this.Controls.SetChildIndex(panel, 0);
+            this.Controls.SetChildIndex(this.labelEncryptionPassword, 0);
+            this.Controls.SetChildIndex(this.passwordControl, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.UrlPictureBox)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Windows.Forms;
+using TorbeRo.Explorer.Console.Properties;
+
+namespace TorbeRo.Explorer.Console.Controls
+{
+	public partial class VaultLocationControl : BucketLocationControl
+	{
+		private AccountEntry _settings;
+
+		public VaultLocationControl()
+		{
+			InitializeComponent();
+		}
+
+
+		public AccountEntry GetLocationProvider()
+		{
+			return _settings;
+		}
+
+		public void SetLocationProvider(AccountEntry value)
+		{
+			_settings = value;
+		}
+
+		protected override void FillLocationsComboBox ()
+		{
+			if (GetLocationProvider() == null)
+			{
+				return;
+			}
+			
+			cbxBucketLocation.Items.Clear();
+	
+			foreach (LocationInfo location in GetLocationProvider().GetLocationMap().Values)
+			{
+				cbxBucketLocation.Items.Add(new LocationItem(location));
+			}
+		}
+		
+		public new BucketRegion GetSelectedLocation ()
+		{
+			if(cbxBucketLocation.SelectedItem == null)
+			{
+				cbxBucketLocation.SelectedIndex = 0;
+			}
+			
+			return ((LocationItem)cbxBucketLocation.SelectedItem).Location.GetRegion();
+		}
+
+		public new void SetSelectedLocation (BucketRegion location)
+		{
+			for(int i = 0; i < cbxBucketLocation.Items.Count; i++)
+			{
+				if(((LocationItem)cbxBucketLocation.Items [i]).Location.GetRegion() == location)
+				{
+					cbxBucketLocation.SelectedIndex = i;
+					break;
+				}
+			}
+		}
+		public BucketRegion GetFirstLocation()
+		{
+			return ((LocationItem)cbxBucketLocation.Items[0]).Location.GetRegion();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using TorbeRo.Client.Command.CommandQueue;
+
+namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
+{
+    public class Queue
+    {
+        public Queue()
+        {
+            QueueItems = new List<QueueSerializationItemBase>();
+        }
+
+        [XmlArray("Commands")]
+        [XmlArrayItem("Command", typeof(QueueSerializationItemBase))]
+        public List<QueueSerializationItemBase> QueueItems { get; set; }
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Windows.Forms;
+using TorbeRo.Explorer.Console.Wizard.Base;
+
+namespace TorbeRo.Explorer.Console.Wizard.Distribution
+{
+	/// <summary>
+	/// Step with logging options
+	/// </summary>
+	public class Logging : WizardStep
+	{
+		private System.ComponentModel.IContainer components;
+		private TorbeRo.Explorer.Console.Controls.DistributionLogging _loggingControl;
+
+		public Logging()
+		{
+			InitializeComponent();
+		}
+
+        public LoggingConfig2 GetLoggingSettings()
+		{
+			if (GetLogBucket() == null)
+			{
+				return null;
+			}
+			var logging = new LoggingConfig2();
+			logging.A(this.IsLoggingEnabled());
+			logging.a(GetLogPrefix());
+			logging.B(GetLogBucket());
+			return logging;
+		}
+
+	    public void SetLoggingSettings(LoggingConfig2 policy)
+	    {
+	        if (policy == null)
+	        {
+	            SetLoggingEnabled(false);
+	            SetLogPrefix(string.Empty);
+	            SetLogBucket(string.Empty);
+	            return;
+	        }
+	        SetLoggingEnabled(policy.A());
+	        SetLogPrefix(policy.B());
+	        SetLogBucket(policy.b());
+	    }
+		
+        public void SetLoggingConfig(LoggingConfig policy)
+		{
+			if (policy == null)
+			{
+				SetLoggingEnabled(false);
+				SetLogPrefix(string.Empty);
+				SetLogBucket(string.Empty);
+				return;
+			}
+			SetLoggingEnabled(policy.B());
+			SetLogPrefix(policy.a());
+			SetLogBucket(policy.A());
+		}
+
+		public bool IsLoggingEnabled()
+		{
+			return _loggingControl.A();
+		}
+
+		public void SetLoggingEnabled(bool value)
+		{
+			_loggingControl.A(value);
+		}
+
+		public string GetLogBucket()
+		{
+			return _loggingControl.B();
+		}
+
+		public void SetLogBucket(string value)
+		{
+			_loggingControl.A(value);
+		}
+
+		public string GetLogPrefix()
+		{
+			return _loggingControl.b();
+		}
+
+		public void SetLogPrefix(string value)
+		{
+			_loggingControl.a(value);
+		}
+
+
+		#region Private member
+		public override string SummaryText
+		{
+			get
+			{
+				string formatString = Properties.Resources.strLoggingSummary;
+
+				if (IsLoggingEnabled())
+				{
+					formatString = string.Format(formatString, string.Format(Properties.Resources.strLoggingSummaryLogTo, GetLogBucket())) +
+						Environment.NewLine;
+					formatString += string.Format(Properties.Resources.strLoggingSummaryPrefix, GetLogPrefix());
+				}
+				else
+				{
+					formatString = string.Format(formatString, Properties.Resources.strLoggingSummaryNoLog);
+				}
+				return formatString;
+			}
+		}
+
+
+		public override bool IsValid
+		{
+			get
+			{
+				return _loggingControl.G();
+			}
+		}
+
+		public void Load(FolderItem curFolder, BucketNode bucket)
+		{
+			_loggingControl.F();
+			_loggingControl.A(curFolder);
+			_loggingControl.B(bucket == null ? string.Empty : ((CloudItem)bucket).u());
+			_loggingControl.e();
+			_loggingControl.a((LoggingConfig) null);
+		}
+
+		private void _loggingControl_OnChecked(object sender, EventArgs e)
+		{
+			C();
+		}
+		#endregion
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Logging));
+			this._loggingControl = new TorbeRo.Explorer.Console.Controls.DistributionLogging();
+			this.SuspendLayout();
+			// 
+			// _loggingControl
+			// 
+			this._loggingControl.B((string)null);
+			resources.ApplyResources(this._loggingControl, Localization.StringTable.GetString635());
+			this._loggingControl.Name = Localization.StringTable.GetString635();
+			this._loggingControl.A(new EventHandler(this._loggingControl_OnChecked));
+			// 
+			// Logging
+			// 
+			resources.ApplyResources(this, Localization.StringTable.CachedString7());
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.Controls.Add(this._loggingControl);
+			this.Name = Localization.StringTable.GetString636();
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,122 @@
+namespace TorbeRo.Shared.Controls.Activation
+{
+    partial class RequestTrial
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RequestTrial));
+            this.flowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.lblEnterEmail = new System.Windows.Forms.Label();
+            this.lnkOfflineActivation = new System.Windows.Forms.LinkLabel();
+            this.panelEdition = new System.Windows.Forms.Panel();
+            this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.lblProductEdition = new System.Windows.Forms.Label();
+            this.cmbEditions = new System.Windows.Forms.ComboBox();
+            this.lnkEditions = new System.Windows.Forms.LinkLabel();
+            this.panelTrialActivationCode = new System.Windows.Forms.Panel();
+            this.tableLayoutTrialActivationCode = new System.Windows.Forms.TableLayoutPanel();
+            this.lblTrialActivationCode = new System.Windows.Forms.Label();
+            this.lnkTrialActivationCode = new System.Windows.Forms.LinkLabel();
+            this.txtTrialActivationCode = new System.Windows.Forms.TextBox();
+            this.panelEmail.SuspendLayout();
+            this.flowLayoutPanel.SuspendLayout();
+            this.panelEdition.SuspendLayout();
+            this.tableLayoutPanel.SuspendLayout();
+            this.panelTrialActivationCode.SuspendLayout();
+            this.tableLayoutTrialActivationCode.SuspendLayout();
+            this.SuspendLayout();
+            resources.ApplyResources(this.panelEmail, "panelEmail");
+            resources.ApplyResources(this.panelLinks, "panelLinks");
+            resources.ApplyResources(this.txtEmail, "txtEmail");
+            resources.ApplyResources(this.lblEmail, "lblEmail");
+            resources.ApplyResources(this.flowLayoutPanel, "flowLayoutPanel");
+            this.flowLayoutPanel.Controls.Add(this.lblEnterEmail);
+            this.flowLayoutPanel.Name = "flowLayoutPanel";
+            resources.ApplyResources(this.lblEnterEmail, "lblEnterEmail");
+            this.lblEnterEmail.Name = "lblEnterEmail";
+            resources.ApplyResources(this.lnkOfflineActivation, "lnkOfflineActivation");
+            this.lnkOfflineActivation.Name = "lnkOfflineActivation";
+            this.lnkOfflineActivation.TabStop = true;
+            this.lnkOfflineActivation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkOfflineActivation_LinkClicked);
+            resources.ApplyResources(this.panelEdition, "panelEdition");
+            this.panelEdition.Controls.Add(this.tableLayoutPanel);
+            this.panelEdition.Name = "panelEdition";
+            resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
+            this.tableLayoutPanel.Controls.Add(this.lblProductEdition, 0, 0);
+            this.tableLayoutPanel.Controls.Add(this.cmbEditions, 1, 0);
+            this.tableLayoutPanel.Controls.Add(this.lnkEditions, 1, 1);
+            this.tableLayoutPanel.Name = "tableLayoutPanel";
+            resources.ApplyResources(this.lblProductEdition, "lblProductEdition");
+            this.lblProductEdition.Name = "lblProductEdition";
+            resources.ApplyResources(this.cmbEditions, "cmbEditions");
+            this.cmbEditions.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbEditions.FormattingEnabled = true;
+            this.cmbEditions.Name = "cmbEditions";
+            this.cmbEditions.SelectedIndexChanged += new System.EventHandler(this.cmbEditions_SelectedIndexChanged);
+            resources.ApplyResources(this.lnkEditions, "lnkEditions");
+            this.lnkEditions.Name = "lnkEditions";
+            this.lnkEditions.TabStop = true;
+            this.lnkEditions.UseCompatibleTextRendering = true;
+            this.lnkEditions.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkEditions_LinkClicked);
+            resources.ApplyResources(this.panelTrialActivationCode, "panelTrialActivationCode");
+            this.panelTrialActivationCode.Controls.Add(this.tableLayoutTrialActivationCode);
+            this.panelTrialActivationCode.Name = "panelTrialActivationCode";
+            resources.ApplyResources(this.tableLayoutTrialActivationCode, "tableLayoutTrialActivationCode");
+            this.tableLayoutTrialActivationCode.Controls.Add(this.lblTrialActivationCode, 0, 0);
+            this.tableLayoutTrialActivationCode.Controls.Add(this.lnkTrialActivationCode, 1, 1);
+            this.tableLayoutTrialActivationCode.Controls.Add(this.txtTrialActivationCode, 1, 0);
+            this.tableLayoutTrialActivationCode.Name = "tableLayoutTrialActivationCode";
+            resources.ApplyResources(this.lblTrialActivationCode, "lblTrialActivationCode");
+            this.lblTrialActivationCode.Name = "lblTrialActivationCode";
+            resources.ApplyResources(this.lnkTrialActivationCode, "lnkTrialActivationCode");
+            this.lnkTrialActivationCode.Name = "lnkTrialActivationCode";
+            this.lnkTrialActivationCode.TabStop = true;
+            this.lnkTrialActivationCode.UseCompatibleTextRendering = true;
+            this.lnkTrialActivationCode.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkActivationCode_LinkClicked);
+            resources.ApplyResources(this.txtTrialActivationCode, "txtTrialActivationCode");
+            this.txtTrialActivationCode.Name = "txtTrialActivationCode";
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.panelEdition);
+            this.Controls.Add(this.panelTrialActivationCode);
+            this.Controls.Add(this.lnkOfflineActivation);
+            this.Controls.Add(this.flowLayoutPanel);
+            this.Name = "RequestTrial";
+            this.Controls.SetChildIndex(this.flowLayoutPanel, 0);
+            this.Controls.SetChildIndex(this.panelLinks, 0);
+            this.Controls.SetChildIndex(this.panelEmail, 0);
+            this.Controls.SetChildIndex(this.lnkOfflineActivation, 0);
+            this.Controls.SetChildIndex(this.panelTrialActivationCode, 0);
+            this.Controls.SetChildIndex(this.panelEdition, 0);
+            this.panelEmail.ResumeLayout(false);
+            this.panelEmail.PerformLayout();
+            this.flowLayoutPanel.ResumeLayout(false);
+            this.flowLayoutPanel.PerformLayout();
+            this.panelEdition.ResumeLayout(false);
+            this.tableLayoutPanel.ResumeLayout(false);
+            this.tableLayoutPanel.PerformLayout();
+            this.panelTrialActivationCode.ResumeLayout(false);
+            this.panelTrialActivationCode.PerformLayout();
+            this.tableLayoutTrialActivationCode.ResumeLayout(false);
+            this.tableLayoutTrialActivationCode.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel;
+        private System.Windows.Forms.Label lblEnterEmail;
+        private System.Windows.Forms.LinkLabel lnkOfflineActivation;
+        private System.Windows.Forms.Panel panelEdition;
+        private System.Windows.Forms.Label lblProductEdition;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
+        private System.Windows.Forms.ComboBox cmbEditions;
+        private System.Windows.Forms.LinkLabel lnkEditions;
+        private System.Windows.Forms.Panel panelTrialActivationCode;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutTrialActivationCode;
+        private System.Windows.Forms.Label lblTrialActivationCode;
+        private System.Windows.Forms.LinkLabel lnkTrialActivationCode;
+        private System.Windows.Forms.TextBox txtTrialActivationCode;
+    }
+}

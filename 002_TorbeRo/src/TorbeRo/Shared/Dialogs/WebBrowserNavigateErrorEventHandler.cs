@@ -1,0 +1,4 @@
+namespace TorbeRo.Shared.Dialogs
+{
+    public delegate void WebBrowserNavigateErrorEventHandler(object sender, WebBrowserNavigateErrorEventArgs e);
+}
