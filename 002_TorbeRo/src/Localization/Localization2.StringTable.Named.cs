@@ -1,0 +1,7 @@
+namespace Localization2
+{
+	internal partial class StringTable
+	{
+		public static string aEF() => ".log";
+	}
+}
