@@ -198,6 +198,11 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strBackupLocationGovCloud", resourceCulture);
             }
         }
+        public static string strBaseConsoleName {
+            get {
+                return ResourceManager.GetString("strBaseConsoleName", resourceCulture);
+            }
+        }
         public static string strBatchDeleteCommandName {
             get {
                 return ResourceManager.GetString("strBatchDeleteCommandName", resourceCulture);
@@ -431,6 +436,11 @@ namespace TorbeRo.Explorer.Console.Properties {
         public static string strCannedPolicyName {
             get {
                 return ResourceManager.GetString("strCannedPolicyName", resourceCulture);
+            }
+        }
+        public static string strCannotOpenFile {
+            get {
+                return ResourceManager.GetString("strCannotOpenFile", resourceCulture);
             }
         }
         public static string strCantAddSpecifiedBucket {

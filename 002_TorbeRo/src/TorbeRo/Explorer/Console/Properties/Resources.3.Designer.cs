@@ -1596,6 +1596,17 @@ namespace TorbeRo.Explorer.Console.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Encryption password:.
+        /// </summary>
+        public static string strEncryptionPassword
+        {
+            get
+            {
+                return ResourceManager.GetString("strEncryptionPassword", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Encryption Status.
         /// </summary>
         public static string strEncryptionStatus
@@ -1603,6 +1614,17 @@ namespace TorbeRo.Explorer.Console.Properties {
             get
             {
                 return ResourceManager.GetString("strEncryptionStatus", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Enter the encryption password:.
+        /// </summary>
+        public static string strEnterEncryptionPassword
+        {
+            get
+            {
+                return ResourceManager.GetString("strEnterEncryptionPassword", resourceCulture);
             }
         }
 
@@ -1658,6 +1680,17 @@ namespace TorbeRo.Explorer.Console.Properties {
             get
             {
                 return ResourceManager.GetString("strErrorIsOccurred", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Error loading the manifest from S3..
+        /// </summary>
+        public static string strErrorLoadingS3Manifest
+        {
+            get
+            {
+                return ResourceManager.GetString("strErrorLoadingS3Manifest", resourceCulture);
             }
         }
 
@@ -2010,6 +2043,17 @@ namespace TorbeRo.Explorer.Console.Properties {
             get
             {
                 return ResourceManager.GetString("strFailed2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to activate the registration key..
+        /// </summary>
+        public static string strFailedActivateKey
+        {
+            get
+            {
+                return ResourceManager.GetString("strFailedActivateKey", resourceCulture);
             }
         }
 

@@ -360,6 +360,15 @@ namespace TorbeRo.Explorer.Console.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The license has expired. The link cannot be opened..
+        /// </summary>
+        public static string strIsExpired {
+            get {
+                return ResourceManager.GetString("strIsExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Note, since this is a multi-threaded archive, syncing directories may be slow due to the file format.
         /// </summary>
         public static string strIsMultiArchive {

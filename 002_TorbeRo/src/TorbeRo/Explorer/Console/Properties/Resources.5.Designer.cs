@@ -308,6 +308,8 @@ namespace TorbeRo.Explorer.Console.Properties {
         
         public static string strRenameFolderWarning => ResourceManager.GetString("strRenameFolderWarning", resourceCulture);
         
+        public static string strRepositoryUpgradeWaitFormMessage => ResourceManager.GetString("strRepositoryUpgradeWaitFormMessage", resourceCulture);
+        
         public static string strRequestingTrial => ResourceManager.GetString("strRequestingTrial", resourceCulture);
         
         public static string strRequestorPay => ResourceManager.GetString("strRequestorPay", resourceCulture);
@@ -371,6 +373,8 @@ namespace TorbeRo.Explorer.Console.Properties {
         public static string strRetry => ResourceManager.GetString("strRetry", resourceCulture);
         
         public static string strRetryFailedTasks => ResourceManager.GetString("strRetryFailedTasks", resourceCulture);
+        
+        public static string strRetypePasswordEncryption => ResourceManager.GetString("strRetypePasswordEncryption", resourceCulture);
         
         public static string strRevision => ResourceManager.GetString("strRevision", resourceCulture);
         

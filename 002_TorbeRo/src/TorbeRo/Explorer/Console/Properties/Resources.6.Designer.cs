@@ -1359,5 +1359,343 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strWriteACP", resourceCulture);
             }
         }
+        
+        public static string strYesForWrapper {
+            get {
+                return ResourceManager.GetString("strYesForWrapper", resourceCulture);
+            }
+        }
+        
+        public static string strYouCannotAddMoreThan1000LifecycleRules {
+            get {
+                return ResourceManager.GetString("strYouCannotAddMoreThan1000LifecycleRules", resourceCulture);
+            }
+        }
+        
+        public static string strYouCanSpecify1000Rules {
+            get {
+                return ResourceManager.GetString("strYouCanSpecify1000Rules", resourceCulture);
+            }
+        }
+        
+        public static string strYouCantUseSlash {
+            get {
+                return ResourceManager.GetString("strYouCantUseSlash", resourceCulture);
+            }
+        }
+        
+        public static System.Drawing.Bitmap success {
+            get {
+                object obj = ResourceManager.GetObject("success", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static string SuccessExportToFile {
+            get {
+                return ResourceManager.GetString("SuccessExportToFile", resourceCulture);
+            }
+        }
+        
+        public static System.Drawing.Bitmap swiftstack_add {
+            get {
+                object obj = ResourceManager.GetObject("swiftstack_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap swiftstack_round {
+            get {
+                object obj = ResourceManager.GetObject("swiftstack_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap swiftstack16 {
+            get {
+                object obj = ResourceManager.GetObject("swiftstack16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap swiftstack32 {
+            get {
+                object obj = ResourceManager.GetObject("swiftstack32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap think_on16 {
+            get {
+                object obj = ResourceManager.GetObject("think_on16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap think_on32 {
+            get {
+                object obj = ResourceManager.GetObject("think_on32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap thinkon_add32 {
+            get {
+                object obj = ResourceManager.GetObject("thinkon_add32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap thinkon_round {
+            get {
+                object obj = ResourceManager.GetObject("thinkon_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Tiscali_16 {
+            get {
+                object obj = ResourceManager.GetObject("Tiscali_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Tiscali_32 {
+            get {
+                object obj = ResourceManager.GetObject("Tiscali_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Tiscali_32_add {
+            get {
+                object obj = ResourceManager.GetObject("Tiscali_32_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Tiscali_panel {
+            get {
+                object obj = ResourceManager.GetObject("Tiscali_panel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static string TokenCleanupPattern {
+            get {
+                return ResourceManager.GetString("TokenCleanupPattern", resourceCulture);
+            }
+        }
+        
+        public static string TokenToActivateLicense {
+            get {
+                return ResourceManager.GetString("TokenToActivateLicense", resourceCulture);
+            }
+        }
+        
+        public static string TokenToGetLicenseInformation {
+            get {
+                return ResourceManager.GetString("TokenToGetLicenseInformation", resourceCulture);
+            }
+        }
+        
+        public static System.Drawing.Bitmap tooltip {
+            get {
+                object obj = ResourceManager.GetObject("tooltip", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static string TrialOptionAlias {
+            get {
+                return ResourceManager.GetString("TrialOptionAlias", resourceCulture);
+            }
+        }
+        
+        public static string TrialOptionName {
+            get {
+                return ResourceManager.GetString("TrialOptionName", resourceCulture);
+            }
+        }
+        
+        public static string UnexpectedlyErrorDuringImportDataFormatMessage {
+            get {
+                return ResourceManager.GetString("UnexpectedlyErrorDuringImportDataFormatMessage", resourceCulture);
+            }
+        }
+        
+        public static string ValidIpElementRegExpr {
+            get {
+                return ResourceManager.GetString("ValidIpElementRegExpr", resourceCulture);
+            }
+        }
+        
+        public static System.Drawing.Bitmap verizon_add {
+            get {
+                object obj = ResourceManager.GetObject("verizon_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap verizon_round {
+            get {
+                object obj = ResourceManager.GetObject("verizon_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap verizon16 {
+            get {
+                object obj = ResourceManager.GetObject("verizon16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap verizon32 {
+            get {
+                object obj = ResourceManager.GetObject("verizon32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap vmWare_add {
+            get {
+                object obj = ResourceManager.GetObject("vmWare_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap vmWare_round {
+            get {
+                object obj = ResourceManager.GetObject("vmWare_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap vmWare16 {
+            get {
+                object obj = ResourceManager.GetObject("vmWare16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap vmWare32 {
+            get {
+                object obj = ResourceManager.GetObject("vmWare32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Warning_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Warning_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap warning32 {
+            get {
+                object obj = ResourceManager.GetObject("warning32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap wasabi_round {
+            get {
+                object obj = ResourceManager.GetObject("wasabi_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap wasabi16 {
+            get {
+                object obj = ResourceManager.GetObject("wasabi16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap wasabi32 {
+            get {
+                object obj = ResourceManager.GetObject("wasabi32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap wizard_left_panel {
+            get {
+                object obj = ResourceManager.GetObject("wizard_left_panel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap WizardBannerRightImage {
+            get {
+                object obj = ResourceManager.GetObject("WizardBannerRightImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap z_a_select {
+            get {
+                object obj = ResourceManager.GetObject("z_a_select", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zetta_add {
+            get {
+                object obj = ResourceManager.GetObject("zetta_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zetta_round {
+            get {
+                object obj = ResourceManager.GetObject("zetta_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zetta16 {
+            get {
+                object obj = ResourceManager.GetObject("zetta16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zetta32 {
+            get {
+                object obj = ResourceManager.GetObject("zetta32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zettagrid_add {
+            get {
+                object obj = ResourceManager.GetObject("zettagrid_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zettagrid_round {
+            get {
+                object obj = ResourceManager.GetObject("zettagrid_round", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zettagrid16 {
+            get {
+                object obj = ResourceManager.GetObject("zettagrid16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap zettagrid32 {
+            get {
+                object obj = ResourceManager.GetObject("zettagrid32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
