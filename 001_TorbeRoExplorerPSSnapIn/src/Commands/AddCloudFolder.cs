@@ -1,4 +1,5 @@
 using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using System;
@@ -32,9 +33,9 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			}
 			if (folder.Folder is AWSFolder)
 			{
-				CloudCommand cloudFolderCreatorCommand = new CloudCommand((List<StorageItem>)null, CommandType.AmazonTryCreateFolder, Name);
+				CloudCommand cloudFolderCreatorCommand = new CloudCommand((List<StorageItem>)null, CommandType.CreateFolder, Name);
 				cloudFolderCreatorCommand.Add(folder.Folder);
-				CloudCommandFactory commandFactory = new AWSCommandFactory();
+				CommandFactory commandFactory = new AWSCommandFactory();
 				BaseCloudCommand[] array = commandFactory.Execute(cloudFolderCreatorCommand);
 				BaseCloudCommand[] array2 = array;
 				foreach (BaseCloudCommand cloudCommand in array2)
@@ -48,10 +49,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 					}
 				}
 				folder.Folder.Refresh();
-				IStorageItem[] array3 = folder.Folder.FindCloudItem(Name);
+				StorageItem[] array3 = folder.Folder.FindCloudItem(Name);
 				if (array3.Length == 1)
 				{
-					CloudFolder cloudFolder = new CloudFolder(array3[0]);
+					CloudFolder cloudFolder = new CloudFolder((StorageFolder)array3[0]);
 					WriteObject(cloudFolder);
 				}
 			}

@@ -1,6 +1,7 @@
 using TorbeRo.Base;
 using TorbeRo.Base.HttpUtil;
 using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using System.Collections.Generic;
@@ -38,7 +39,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			adapter.DstSseCustomerProvidedEncryptionKey = SseValidationHelper.ValidateSseKeyParameter(SourceSseCustomerKey);
 			adapter.SrcSseCustomerProvidedEncryptionKey = SseValidationHelper.ValidateSseKeyParameter(SourceSseCustomerKey);
 			keepHttpHeadersUpdater.Add(adapter);
-			CloudCommand cloudCommand = new CloudCommand(items, CommandType.AmazonUpdateCustomHeaders, keepHttpHeadersUpdater);
+			CloudCommand cloudCommand = new CloudCommand(items, CommandType.PropertiesSetCommand, keepHttpHeadersUpdater);
 			StartOperation(cloudCommand);
 		}
 

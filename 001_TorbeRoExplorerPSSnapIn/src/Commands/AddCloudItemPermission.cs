@@ -1,4 +1,4 @@
-using TorbeRo.Base.Data;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Command;
 using TorbeRo.Client.Security;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
@@ -41,6 +41,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			else if (parameterSetName != null && parameterSetName == "ByACE")
 			{
 				cloudACE = CloudACE.Ace;
+				Item = CloudACE.Item;
 			}
 			if (cloudACE == null)
 			{
@@ -81,7 +82,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			}
 			else
 			{
-				Item.Item.GetPermissions().Save(null);
+				Item.Item.GetPermissions().Save();
 				if (CloudACE != null)
 				{
 					WriteObject(CloudACE);

@@ -1,6 +1,5 @@
 using System;
 using System.Management.Automation;
-using TorbeRo.BLL.Runners;
 using TorbeRo.Base.HttpUtil;
 using TorbeRo.Client.Command;
 using TorbeRo.Client.IO;
@@ -8,7 +7,6 @@ using TorbeRo.Client.Options;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using TorbeRo.Explorer.PSSnapIn.Object.Connection;
-using TorbeRo.Explorer.PSSnapIn.Object.Log;
 using TorbeRo.Explorer.PSSnapIn.Properties;
 using TorbeRo.S3Client.S3;
 using TorbeRo.S3Client.S3.Headers;
@@ -62,7 +60,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 
 		protected override void ProcessRecord()
 		{
-			CommandArgs args = new CommandArgs(GetItems(), GetComandType(), Folder.Folder, destination.Folder,
+			CommandEventArgs args = new CommandEventArgs(GetItems(), GetComandType(), Folder.Folder, destination.Folder,
 				GetParameters());
 			StartOperation(args);
 		}
@@ -92,12 +90,12 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 				S3SpecificRequestParameters parameters = new S3SpecificRequestParameters();
 				if (UseServerSideEncryption)
 				{
-					if (destination.Folder.Connection.Settings is S3Settings)
+					if (destination.Folder.GetSettings() is S3Settings)
 					{
 						parameters.ServerSideEncryption = new S3SSEHeader();
 						parameters.ServerSideEncryption.Algorithm = UseServerSideEncryption
-							? ServerSideEncryption.aes256
-							: ServerSideEncryption.none;
+							? ServerSideEncryption.AES256
+							: ServerSideEncryption.None;
 					}
 					else
 					{
@@ -127,7 +125,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			if (String.Equals(ss, "glacier", StringComparison.InvariantCultureIgnoreCase))
 				return S3StorageClass.GLACIER;
 			if (String.Equals(ss, "DEEP_ARCHIVE", StringComparison.InvariantCultureIgnoreCase))
-				return S3StorageClass.GLACIER_DEEP_ARCHIVE;
+				return S3StorageClass.DEEP_ARCHIVE;
 			if (String.Equals(ss, "standard_ia", StringComparison.InvariantCultureIgnoreCase))
 				return S3StorageClass.STANDARD_IA;
 			if (String.Equals(ss, "onezone_ia", StringComparison.InvariantCultureIgnoreCase))
@@ -162,7 +160,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			return Resources.OperationCopyInProgress;
 		}
 
-		protected override CommandLogFactory GetCommandFactory()
+		protected override CommandFactory GetCommandFactory()
 		{
 			return Destination.GetCommandFactory();
 		}

@@ -216,13 +216,13 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 
         protected void StartOperation(CopyArgument arg)
         {
-            CommandQueueFactory.Instance.Run(GetCommandFactory(), arg, true);
-            queue = arg.GetCommandQueue();
+            queue = arg.Queue;
 
             queue.ProgressChanged += queue_ProgressChanged;
             queue.StatusChanged += queue_StatusChanged;
             queue.QueueCompleted += queue_QueueCompleted;
             queue.Cancelling += queue_Cancelling;
+            CommandManager.Instance.RunCommand(GetCommandFactory(), arg, true);
 
             while (waitForComplete)
             {
@@ -308,14 +308,14 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
             WriteProgress(progress);
         }
 
-        protected Headers GetHeaders()
+        protected HttpHeaders GetHeaders()
         {
             if (StorageClass == null && !UseServerSideEncryption)
             {
                 return null;
             }
 
-            var headers = new Headers();
+            var headers = new HttpHeaders();
 
             if (StorageClass != null)
             {

@@ -22,10 +22,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 		protected override void ProcessRecord()
 		{
 			Folder.Folder.GetObject();
-			foreach (AbstractFolder l in Folder.Folder.GetFolders(Filter))
+			foreach (StorageFolder l in Folder.Folder.GetFolders(Filter))
 				WriteObject(Folder.CreateCloudFolderObject(l));
 
-			foreach (AbstractFile s in Folder.Folder.GetFiles(Filter))
+			foreach (StorageFile s in Folder.Folder.GetFiles(Filter))
 				WriteObject(Folder.CreateCloudFileObject(s));
 		}
 	}

@@ -1,5 +1,6 @@
 using TorbeRo.Base;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using System.Management.Automation;

@@ -11,8 +11,8 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 	{
 		static GetCloudS3Connection()
 		{
-			OptionsManager.Instance.Options.AdvancedOptions.UseChunks = Settings.UseChunks;
-			OptionsManager.Instance.Options.AdvancedOptions.UseCompression = Settings.UseCompression;
+			Settings.AdvancedOptions.UseChunks = Settings.UseChunks;
+			Settings.AdvancedOptions.UseCompression = Settings.UseCompression;
 		}
 
 		private string login;

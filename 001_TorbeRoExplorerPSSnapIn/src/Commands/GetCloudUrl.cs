@@ -25,10 +25,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
             var result = new StringCollection();
 
             var cname = CName;
-            List<CloudBaseItem> items;
+            List<StorageItem> items;
             if (String.IsNullOrEmpty(Filter))
             {
-                items = new List<CloudBaseItem>();
+                items = new List<StorageItem>();
                 items.Add(Item.Item);
             }
             else
@@ -40,10 +40,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
             {
                 if(DomainName.ToBool() && items[0] is AmazonItem)
                 {
-                    var item = ((AmazonItem)items[0]).GetBucke() as AmazonBucket;
+                    var item = ((AmazonItem)items[0]).GetBucket() as AmazonBucket;
                     if(item != null && item.IsPublic())
                     {
-                        cname = item.Name;
+                        cname = item.GetName();
                     }
                 }
 
@@ -65,7 +65,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
         #endregion
 
         #region protected methods
-        protected void AddUrl(CloudBaseItem ioBase, string cname, ref StringCollection result)
+        protected void AddUrl(StorageItem ioBase, string cname, ref StringCollection result)
         {
             if (Policy != null)
             {
@@ -84,7 +84,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
             }
         }
 
-        protected void AddHtml(CloudBaseItem ioBase, string cname, ref StringCollection result)
+        protected void AddHtml(StorageItem ioBase, string cname, ref StringCollection result)
         {
             var prStream = ioBase as PrestreamedItem;
             if (prStream != null)
@@ -120,19 +120,19 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
         #endregion
 
         #region helper methods
-        protected List<CloudBaseItem> GetItems(CloudFolder folder)
+        protected List<StorageItem> GetItems(CloudFolder folder)
         {
-            var items = new List<CloudBaseItem>();
+            var items = new List<StorageItem>();
             if (folder != null)
             {
                 items.AddRange(folder.Folder.GetFiles(Filter));
                 items.AddRange(folder.Folder.GetFolders(Filter));
             }
 
-            var result = new List<CloudBaseItem>();
+            var result = new List<StorageItem>();
             foreach (var item in items)
             {
-                if (TorbeRo.Client.Helpers.IsMatch(item.Name, Filter, false))
+                if (TorbeRo.Client.Helpers.IsMatch(item.GetName(), Filter, false))
                 {
                     result.Add(item);
                 }

@@ -5,6 +5,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
     using TorbeRo.Base.HttpUtil;
     using TorbeRo.Base.Options;
     using TorbeRo.Client.Command;
+    using TorbeRo.Client.IO;
     using TorbeRo.Client.Security;
     using TorbeRo.Explorer.PSSnapIn.Commands.Base;
     using TorbeRo.Explorer.PSSnapIn.Object;
@@ -169,14 +170,14 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
             }
 
             set {
-                if (string.Compare(value, Base.Options.PermissionsInheritance.DoNotInherit.ToString(), true) == 0) {
-                    Settings.CopyMoveOptions.PermissionsInheritance = Base.Options.PermissionsInheritance.DoNotInherit;
+                if (string.Compare(value, TorbeRo.Base.Options.PermissionsInheritance.DoNotInherit.ToString(), true) == 0) {
+                    Settings.CopyMoveOptions.PermissionsInheritance = TorbeRo.Base.Options.PermissionsInheritance.DoNotInherit;
                 }
-                else if (string.Compare(value, Base.Options.PermissionsInheritance.InheritAll.ToString(), true) == 0) {
-                    Settings.CopyMoveOptions.PermissionsInheritance = Base.Options.PermissionsInheritance.InheritAll;
+                else if (string.Compare(value, TorbeRo.Base.Options.PermissionsInheritance.InheritAll.ToString(), true) == 0) {
+                    Settings.CopyMoveOptions.PermissionsInheritance = TorbeRo.Base.Options.PermissionsInheritance.InheritAll;
                 }
                 else {
-                    Settings.CopyMoveOptions.PermissionsInheritance = Base.Options.PermissionsInheritance.OnlyForCloudFront;
+                    Settings.CopyMoveOptions.PermissionsInheritance = TorbeRo.Base.Options.PermissionsInheritance.OnlyForCloudFront;
                 }
             }
         }
@@ -343,22 +344,22 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
 
         protected override void ProcessRecord() {
             if (this.ProxyAuto.ToBool()) {
-                this.Settings.Proxy.UseProxy = true;
-                this.Settings.Proxy.UseIEProxy = true;
-                this.Settings.Proxy.SaveOptions();
+                Settings.Proxy.UseProxy = true;
+                Settings.Proxy.UseIEProxy = true;
+                Settings.Proxy.SaveOptions();
             }
             else if (!string.IsNullOrEmpty(this.proxyAddress)) {
-                this.Settings.Proxy.UseProxy = true;
-                this.Settings.Proxy.ProxyAddress = this.proxyAddress;
-                this.Settings.Proxy.ProxyPort = this.proxyPort;
+                Settings.Proxy.UseProxy = true;
+                Settings.Proxy.ProxyAddress = this.proxyAddress;
+                Settings.Proxy.ProxyPort = this.proxyPort;
 
                 if (!string.IsNullOrEmpty(this.ProxyUser)) {
-                    this.Settings.Proxy.UserName = this.ProxyUser;
-                    this.Settings.Proxy.Password = this.ProxyPassword;
-                    this.Settings.Proxy.UseCredentials = true;
+                    Settings.Proxy.UserName = this.ProxyUser;
+                    Settings.Proxy.Password = this.ProxyPassword;
+                    Settings.Proxy.UseCredentials = true;
                 }
 
-                this.Settings.Proxy.SaveOptions();
+                Settings.Proxy.SaveOptions();
             }
         }
 
@@ -498,7 +499,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
 
             switch (this.ParameterSetName) {
                 case "ByItemAndUserName":
-                    foreach (var ace in this.Item.Item.ACLs) {
+                    foreach (var ace in this.Item.Item.GetPermissions()) {
                         if (string.Compare(ace.UserName, this.UserName, false) == 0) {
                             toRemove = ace;
                             break;
@@ -513,7 +514,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
                     }
 
                     if (this.removeUser) {
-                        this.Item.Item.ACLs.RemovePrincipal(this.UserName);
+                        this.Item.Item.GetPermissions().RemovePrincipal(this.UserName);
                         return;
                     }
 
@@ -521,6 +522,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
 
                 case "ByACE":
                     toRemove = this.CloudACE.Ace;
+                    this.Item = this.CloudACE.Item;
                     break;
 
                 default:
@@ -547,7 +549,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
                 toRemove.WriteACP = false;
             }
 
-            this.Item.Item.ACLs.Save();
+            this.Item.Item.GetPermissions().Save();
 
             if (this.CloudACE != null) {
                 this.WriteObject(this.CloudACE);
@@ -576,7 +578,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
         #region Methods
 
         protected override void ProcessRecord() {
-            foreach (var ace in this.Item.Item.ACLs) {
+            foreach (var ace in this.Item.Item.GetPermissions()) {
                 this.WriteObject(new CloudACE(this.Item, ace));
             }
         }
@@ -632,10 +634,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
                 switch (this.ParameterSetName) {
                     case "DeleteByConnectionAndName":
                         var bucket = this.Connection.GetBucket(this.Name);
-                        bucket.Folder.RemoveItself();
+                        bucket.Folder.Delete();
                         break;
                     case "DeleteByBucketObject":
-                        this.Bucket.Folder.RemoveItself();
+                        this.Bucket.Folder.Delete();
                         break;
                     default:
                         break;
@@ -760,16 +762,16 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
                 return;
             }
 
-            var tobeMoved = new List<FileSystemItem>();
+            var tobeMoved = new List<StorageItem>();
             tobeMoved.Add(items[0]);
 
-            var arg = new RenameArgs(this.NewName, items[0].FSIO as FileSystemObject);
+            var arg = new RenameArgs(this.NewName, items[0]);
             var argSse = new SseArgs();
             argSse.SourceSseKey = SseValidationHelper.ValidateSseKeyParameter(this.SourceSseCustomerKey);
             argSse.DestinationSseKey = SseValidationHelper.ValidateSseKeyParameter(this.SourceSseCustomerKey);
             arg.SetSseParameters(argSse);
 
-            var parameters = new MoveRenameCommandParameters(tobeMoved, CommandType.RenameItem, arg);
+            var parameters = new MoveRenameCommandParameters(tobeMoved, CommandType.Rename, arg);
 
             parameters.AddDestinationItem(this.Folder.Folder);
             parameters.AddSourceFolder(this.Folder.Folder);
@@ -780,8 +782,8 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
 
         #endregion
 
-        protected override CommandManager GetCommandFactory() {
-            return S3CommandManager.Instance;
+        protected override CommandFactory GetCommandFactory() {
+            return AWSCommandFactory.GetInstance();
         }
 
         protected override string GetProgressMessage() {
@@ -798,13 +800,13 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
         }
 
         protected override CommandType GetComandType() {
-            return CommandType.MoveItem;
+            return CommandType.Move;
         }
 
         protected override object GetParameters() {
-            var param = new MoveCommandParameters();
-            param.SetHeaders(this.GetHeaders());
-            param.SetSseParameters(this.GetSpecificParameters());
+            var param = new CopyParameters();
+            param.FillHeaders(this.GetHeaders());
+            param.FillParameters(this.GetSpecificParameters());
 
             return param;
         }

@@ -20,10 +20,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 
 		protected override void ProcessRecord()
 		{
-			foreach (AbstractFilesystemEntity ce in GetItems())
+			foreach (StorageItem ce in GetItems())
 			{
 				ce.Delete();
-				WriteVerbose(string.Format(Resources.messageFileWasDeleted, ce.Path));
+				WriteVerbose(string.Format(Resources.messageFileWasDeleted, ce.GetFullPath()));
 			}
 		}
 	}

@@ -2,8 +2,6 @@ using System;
 using System.Management.Automation;
 using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
-using TorbeRo.Client.Objects;
-using TorbeRo.BLL.Runners;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using TorbeRo.Explorer.PSSnapIn.Object.Connection;
 using TorbeRo.Explorer.PSSnapIn.Properties;
@@ -70,7 +68,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 						}
 						if (!bucketExists)
 						{
-							string message = string.Format(Resources.messageBucketNotExists, rf.Bucket.Name);
+							string message = string.Format(Resources.messageBucketNotExists, rf.Bucket.GetName());
 							WriteError(new ErrorRecord(new Exception(message), message,
 								ErrorCategory.ObjectNotFound, Path));
 						}
@@ -106,7 +104,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 					}
 					else
 					{
-						AbstractFolder[] folders = folder.Folder.GetFolders(path);
+						StorageFolder[] folders = folder.Folder.GetFolders(path);
 						CloudFolder[] ret = new CloudFolder[folders.Length];
 						for (int i = 0; i < folders.Length; i++)
 							ret[i] = new CloudFolder(folders[i]);

@@ -1,4 +1,5 @@
 using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using TorbeRo.S3Client.S3;
@@ -37,21 +38,21 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 				items = GetItems(Item as CloudFolder);
 			}
 
-			var changeServerSideEncryptionUpdater = new ChangeServerSideEncryptionUpdater(UseSeverSideEncryption ? ServerSideEncryption.AwsKmsServerSideEncrypted : ServerSideEncryption.NoServerSideEncryption);
+			var changeServerSideEncryptionUpdater = new ChangeServerSideEncryptionUpdater(UseSeverSideEncryption ? ServerSideEncryption.AwsKms : ServerSideEncryption.None);
 
 			var adapter = new SseCopyCloudFileWithKeepHttpHeadersAdapter();
 			adapter.DstSseCustomerProvidedEncryptionKey = SseValidationHelper.ValidateSseKeyParameter(DestinationSseCustomerKey);
 			adapter.SrcSseCustomerProvidedEncryptionKey = SseValidationHelper.ValidateSseKeyParameter(SourceSseCustomerKey);
 			adapter.Adapt(new CopyCloudFileWithKeepHttpHeadersUpdater());
-			adapter.Adapt().Adapt(UseSeverSideEncryption ? ServerSideEncryption.AwsKmsServerSideEncrypted : ServerSideEncryption.NoServerSideEncryption);
+			adapter.Adapt().Adapt(UseSeverSideEncryption ? ServerSideEncryption.AwsKms : ServerSideEncryption.None);
 			changeServerSideEncryptionUpdater.Add(adapter);
 
-			CloudCommand cloudCommand = new CloudCommand(items, CommandType.AmazonUpdateChangeServerSideEncryption, changeServerSideEncryptionUpdater);
+			CloudCommand cloudCommand = new CloudCommand(items, CommandType.ChangeServerSideEncryption, changeServerSideEncryptionUpdater);
 
 			StartOperation(cloudCommand);
 		}
 
-		protected override CloudCommandFactory GetCommandFactory()
+		protected override CommandFactory GetCommandFactory()
 		{
 			return AWSCommandFactory.GetInstance();
 		}

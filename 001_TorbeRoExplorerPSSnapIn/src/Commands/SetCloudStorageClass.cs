@@ -1,4 +1,5 @@
 using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object;
 using System.Collections.Generic;
@@ -36,12 +37,12 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 			adapter.SrcSseCustomerProvidedEncryptionKey = SseValidationHelper.ValidateSseKeyParameter(SourceSseCustomerKey);
 			storageClassUpdater.Add(adapter);
 
-			CloudCommand cloudCommand = new CloudCommand(items, CommandType.AmazonUpdateStorageClass, storageClassUpdater);
+			CloudCommand cloudCommand = new CloudCommand(items, CommandType.SetStorageClass, storageClassUpdater);
 
 			StartOperation(cloudCommand);
 		}
 
-		protected override CloudCommandFactory GetCommandFactory()
+		protected override CommandFactory GetCommandFactory()
 		{
 			return AWSCommandFactory.GetInstance();
 		}

@@ -10,7 +10,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 	[Cmdlet("Set", "Logging")]
 	public class SetLogging : BaseCmdlet
 	{
-		private LoggingLevel m_level = LoggingLevel.Level_Info;
+		private LoggingLevel m_level = LoggingLevel.Info;
 		private int m_eventListSize = 500;
 
 		protected override void ProcessRecord()

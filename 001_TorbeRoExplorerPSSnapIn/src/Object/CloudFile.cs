@@ -1,3 +1,5 @@
+using TorbeRo.Client.IO;
+
 namespace TorbeRo.Explorer.PSSnapIn.Object
 {
     public class CloudFile : CloudItem

@@ -1,4 +1,6 @@
 using System;
+using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.PSSnapIn.Object
 {

@@ -57,21 +57,21 @@ namespace TorbeRo.Explorer.PSSnapIn.Object
 
             switch (((S3Item)item).GetStorageClass())
             {
-                case S3StorageClass.Standard:
+                case S3StorageClass.STANDARD:
                     return Resources.strStandard;
-                case S3StorageClass.RRS:
+                case S3StorageClass.REDUCED_REDUNDANCY:
                     return Resources.strRRS;
-                case S3StorageClass.Glacier:
+                case S3StorageClass.GLACIER:
                     return Resources.strStorageClassGlacier;
-                case S3StorageClass.GlacierDeepArchive:
+                case S3StorageClass.DEEP_ARCHIVE:
                     return Resources.strStorageClassDeepArchive;
-                case S3StorageClass.StandardIA:
+                case S3StorageClass.STANDARD_IA:
                     return Resources.strStorageClassStandardIA;
-                case S3StorageClass.OneZoneIA:
+                case S3StorageClass.ONEZONE_IA:
                     return Resources.strStorageClassOneZoneIA;
-                case S3StorageClass.IntelligentTiering:
+                case S3StorageClass.INTELLIGENT_TIERING:
                     return Resources.strStorageClassIntelligentTiering;
-                case S3StorageClass.NEW_GLACIER_STORAGE_CLASS:
+                case S3StorageClass.GLACIER_IR:
                     return Resources.strNewGlacier;
                 default:
                     return String.Empty;
@@ -82,7 +82,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Object
         {
             get
             {
-                return folder.GetItemType().ToString();
+                return folder.ObjectType.ToString();
             }
         }
     }

@@ -11,8 +11,8 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
 	{
 		static BaseCmdlet()
 		{
-			Logger.Init("Explorer");
-			Logger.SetAppVersion(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+			TorbeRo.Base.Log.Logger.Init("Explorer");
+			TorbeRo.Base.Log.Logger.SetAppVersion(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
 			UrlEncoding.Instance.EnableAutoRedirect = true;
         }
 
@@ -25,9 +25,9 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
         {
         }
 
-        protected virtual CommandLogFactory GetCommandFactory()
+        protected virtual CommandFactory GetCommandFactory()
 		{
-			return AWSCommandLogFactory.Instance;
+			return AWSCommandFactory.GetInstance();
 		}
 
 		protected internal bool forceinternal { get; set; }

@@ -17,9 +17,9 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
 
 		public virtual string Filter { get; set; }
 
-		protected internal List<AbstractFilesystemEntity> GetItems()
+		protected internal List<StorageItem> GetItems()
 		{
-			List<AbstractFilesystemEntity> list = new List<AbstractFilesystemEntity>();
+			List<StorageItem> list = new List<StorageItem>();
 
 			list.AddRange(Folder.Folder.GetFolders(Filter));
 			list.AddRange(Folder.Folder.GetFiles(Filter));

@@ -25,7 +25,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
     {
       get
       {
-        return queue.ProcessedCount + queue.WarningCount + queue.Count + queue.RetryCount;
+        return queue.SuccessCount + queue.WarningOrSkippedCount + queue.PendingOrFailedCount + queue.RunningCount;
       }
     }
 
@@ -33,7 +33,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
     {
       get
       {
-        return queue.ProcessedCount;
+        return queue.SuccessCount;
       }
     }
 
@@ -41,7 +41,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
     {
       get
       {
-        return queue.WarningCount;
+        return queue.WarningOrSkippedCount;
       }
     }
 
@@ -49,7 +49,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
     {
       get
       {
-        return queue.TotalOriginal;
+        return queue.GetProgress();
       }
     }
 
@@ -61,11 +61,11 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
 
       try
       {
-        CommandManager.Instance.RunCommand(f, arg, true);
         queue = arg.Queue;
         queue.StatusChanged += new StatusChangedEventHandler(queue_StatusChanged);
         queue.QueueCompleted += new EventHandler<QueueCompleletedEventArg>(queue_QueueCompleted);
         queue.Cancelling += new EventHandler(queue_Cancelling);
+        CommandManager.Instance.RunCommand(f, arg, true);
         while (waitForComplete)
         {
           WriteProgress();
@@ -98,18 +98,18 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
       waitForComplete = false;
     }
 
-    void queue_StatusChanged(object sender, StatusChangedEventArg ea)
+    void queue_StatusChanged(object sender, QueueItemStatusChangedEventArgs ea)
     {
       if (ea != null)
       {
-        if (ea.Item.Status == CommandQueue.QueueItemStatus.Processing || ea.Item.Status == CommandQueue.QueueItemStatus.Finished)
+        if (ea.GetQueueItem().Status == CommandQueue.QueueItemStatus.Processing || ea.GetQueueItem().Status == CommandQueue.QueueItemStatus.Success)
         {
-          CurrentObject = GetCurrentObjectName(ea.Item.Command);
-          CurrentType = ea.Item.Command.CommandType;
+          CurrentObject = GetCurrentObjectName(ea.GetQueueItem().Command);
+          CurrentType = ea.GetQueueItem().Command.CommandType;
         }
-        else if (CommandQueue.QueueItemStatus.Terminated == ea.Item.Status)
+        else if (CommandQueue.QueueItemStatus.Fail == ea.GetQueueItem().Status)
         {
-          lasterror = ea.Item.Command.LastError;
+          lasterror = ea.GetQueueItem().Command.LastError;
           queue.Cancel();
           waitForComplete = false;
         }
@@ -143,11 +143,11 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
           String.Format(Resources.percentDone, percent)));
     }
 
-    protected virtual string GetCurrentObjectName(Command command)
+    protected virtual string GetCurrentObjectName(BaseCloudCommand command)
     {
       if (command == null || command.Arg == null)
         return String.Empty;
-      return command.Arg.FullName;
+      return command.Arg.GetFullPath();
     }
 
     protected virtual string GetProgressMessage()

@@ -11,7 +11,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Glacier
 	{
 		static GetCloudGlacierConnection()
 		{
-			OptionsManager.Instance.Options.AdvancedOptions.UseCompression = Settings.UseCompression;
+			Settings.AdvancedOptions.UseCompression = Settings.UseCompression;
 		}
 
 		private string login;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Management.Automation;
-using TorbeRo.BLL.Runners;
 using TorbeRo.Client.Command;
 using TorbeRo.Client.IO;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
@@ -19,14 +18,14 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Glacier
 				HelpMessageResourceId = "Vault", Mandatory = true, ValueFromPipeline = true)]
 		public PSVault Vault { get; set; }
 
-		public override CommandArgs GetCommandArgs()
+		public override CommandEventArgs GetCommandArgs()
 		{
-			return new CommandArgs(new List<AbstractFilesystemEntity>() {Vault.Vault}, CommandType.InitInventory);
+			return new CommandEventArgs(new List<StorageItem>() {Vault.Item}, CommandType.GlacierInventory);
 		}
 
-		protected override CommandLogFactory GetCommandFactory()
+		protected override CommandFactory GetCommandFactory()
 		{
-			return GlacierCommandLogFactory.Instance;
+			return new GlacierCommandFactory();
 		}
 
 		protected override void OnBeforeRunning()
@@ -39,7 +38,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Glacier
 			return m_job;
 		}
 
-		private void m_queue_QueueItemCompleted(object sender, AsyncQueueItemCompletedEventArgs e)
+		private void m_queue_QueueItemCompleted(object sender, QueueItemEventArgs e)
 		{
 			m_job = new PSInventoryJob(Vault.Connection, ((GlacierCommandArgs)e.Item).GetJob());
 		}

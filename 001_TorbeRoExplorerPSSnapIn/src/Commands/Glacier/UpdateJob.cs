@@ -3,7 +3,6 @@ using System.Management.Automation;
 using TorbeRo.Explorer.PSSnapIn.Commands.Base;
 using TorbeRo.Explorer.PSSnapIn.Object.Glacier;
 using TorbeRo.S3Client.Glacier.Jobs;
-using TorbeRo.S3Client.Glacier.JSON;
 
 namespace TorbeRo.Explorer.PSSnapIn.Commands.Glacier
 {
@@ -21,7 +20,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Glacier
 			try
 			{
 				var oldJob = Job.Job;
-				var updatedJob = oldJob.Connection.GetJob(oldJob.JobId, null);
+				var updatedJob = oldJob.Connection.GetJob(oldJob.GetId(), null);
 				Job.Job = updatedJob;
 				WriteObject(Job);
 			}

@@ -1,4 +1,5 @@
 using System;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.PSSnapIn.Object.Connection
 {

@@ -1,3 +1,4 @@
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 
 namespace TorbeRo.Explorer.PSSnapIn.Object.Connection

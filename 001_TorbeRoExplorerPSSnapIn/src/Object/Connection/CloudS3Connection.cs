@@ -1,5 +1,6 @@
 using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
+using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Explorer.PSSnapIn.Object.Connection
 {

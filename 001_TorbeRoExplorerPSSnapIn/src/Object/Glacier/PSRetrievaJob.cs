@@ -1,3 +1,5 @@
+using TorbeRo.S3Client.Glacier.Jobs;
+
 namespace TorbeRo.Explorer.PSSnapIn.Object.Glacier
 {
     public class PSRetrievaJob : PSJobBase

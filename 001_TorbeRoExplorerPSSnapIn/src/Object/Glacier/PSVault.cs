@@ -1,3 +1,4 @@
+using TorbeRo.Client.Command;
 using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.PSSnapIn.Object.Glacier

@@ -1,0 +1,23 @@
+using System;
+
+namespace TorbeRo.Base.Options
+{
+    [Serializable]
+    public class CopyMoveOptions
+    {
+        private static readonly CopyMoveOptions s_instance = new CopyMoveOptions();
+
+        public static CopyMoveOptions Instance
+        {
+            get { return s_instance; }
+        }
+
+        public PermissionsInheritance PermissionsInheritance { get; set; }
+
+        public bool KeepExistingHeaders { get; set; }
+
+        public bool DoNotChangePermissionsForExisting { get; set; }
+
+        public bool KeepExistingPemissionsOnCloudCopy { get; set; }
+    }
+}

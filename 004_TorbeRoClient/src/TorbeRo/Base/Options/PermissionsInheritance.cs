@@ -1,0 +1,9 @@
+namespace TorbeRo.Base.Options
+{
+    public enum PermissionsInheritance
+    {
+        DoNotInherit,
+        OnlyForCloudFront,
+        InheritAll
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using TorbeRo.Client.IO;
+
+namespace TorbeRo.Client.Command
+{
+    public class CloudCommand : CommandEventArgs
+    {
+        public CloudCommand(List<StorageItem> items, CommandType commandType, object parameters)
+            : base(items, commandType, null, null, parameters)
+        {
+        }
+
+        public void Add(StorageFolder folder)
+        {
+            GetSourceObjects().Add(folder);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace TorbeRo.Client.Command
+{
+    public abstract class CommandFactory
+    {
+        public abstract void GenerateCommand(CommandEventArgs args);
+
+        public virtual BaseCloudCommand[] Execute(CloudCommand command)
+        {
+            throw new NotSupportedException(string.Format("{0} does not run {1}.", GetType().Name, command.CommandType));
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace TorbeRo.Client.Command
+{
+    public class CommandManager
+    {
+        private static readonly CommandManager s_instance = new CommandManager();
+        private static readonly AppLog s_log = AppLog.GetLogger("Commands");
+
+        private readonly Dictionary<CommandFactory, CommandQueue> m_queues = new Dictionary<CommandFactory, CommandQueue>();
+
+        public static CommandManager Instance
+        {
+            get { return s_instance; }
+        }
+
+        public CommandQueue GetQueue(bool create, bool createNew, CommandFactory factory)
+        {
+            lock (m_queues)
+            {
+                CommandQueue queue;
+                if (createNew || (create && !m_queues.TryGetValue(factory, out queue)))
+                {
+                    m_queues[factory] = new CommandQueue();
+                }
+                m_queues.TryGetValue(factory, out queue);
+                return queue;
+            }
+        }
+
+        public void RunCommand(CommandFactory factory, CommandEventArgs args, bool async)
+        {
+            CommandQueue queue = args.Queue;
+            lock (m_queues)
+            {
+                m_queues[factory] = queue;
+            }
+            if (async)
+            {
+                ThreadPool.QueueUserWorkItem(state => Generate(factory, args));
+            }
+            else
+            {
+                Generate(factory, args);
+            }
+        }
+
+        public void Remove(CommandFactory factory)
+        {
+            lock (m_queues)
+            {
+                m_queues.Remove(factory);
+            }
+        }
+
+        public void NotifyCompleted(CommandFactory factory)
+        {
+            s_log.DebugFormat("{0}: commands completed", factory.GetType().Name);
+        }
+
+        private static void Generate(CommandFactory factory, CommandEventArgs args)
+        {
+            try
+            {
+                factory.GenerateCommand(args);
+            }
+            catch (Exception e)
+            {
+                s_log.Error("Failed to generate commands", e);
+            }
+            finally
+            {
+                args.Queue.Close();
+            }
+        }
+    }
+}

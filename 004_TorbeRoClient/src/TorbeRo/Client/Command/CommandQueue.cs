@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using TorbeRo.Base.Options;
+
+namespace TorbeRo.Client.Command
+{
+    public class CommandQueue : IDisposable
+    {
+        public enum QueueItemStatus
+        {
+            Pending,
+            Processing,
+            Success,
+            Warning,
+            Fail,
+            Canceled
+        }
+
+        private static readonly AppLog s_log = AppLog.GetLogger("Queue");
+
+        private readonly List<QueueItem> m_items = new List<QueueItem>();
+        private readonly object m_lock = new object();
+        private Thread m_thread;
+        private int m_next;
+        private int m_insertAt;
+        private bool m_sleeping = true;
+        private bool m_closed;
+        private bool m_cancelled;
+        private bool m_disposed;
+
+        public event StatusChangedEventHandler StatusChanged;
+
+        public event EventHandler<QueueCompleletedEventArg> QueueCompleted;
+
+        public event EventHandler Cancelling;
+
+        public event EventHandler EnterSleepingMode;
+
+        public event EventHandler ItemRangeAdded;
+
+        public event EventHandler<QueueItemEventArgs> QueueItemCompleted;
+
+        public event EventHandler<QueueProgressChangedEventArgs> ProgressChanged;
+
+        public int SuccessCount
+        {
+            get { return Count(QueueItemStatus.Success); }
+        }
+
+        public int WarningOrSkippedCount
+        {
+            get { return Count(QueueItemStatus.Warning); }
+        }
+
+        public int PendingOrFailedCount
+        {
+            get { return Count(QueueItemStatus.Pending, QueueItemStatus.Fail); }
+        }
+
+        public int RunningCount
+        {
+            get { return Count(QueueItemStatus.Processing); }
+        }
+
+        public int CancelledOrSkippedCount
+        {
+            get { return Count(QueueItemStatus.Canceled); }
+        }
+
+        public int GetProgress()
+        {
+            lock (m_lock)
+            {
+                return m_items.Count == 0 ? 0 : Count(QueueItemStatus.Success, QueueItemStatus.Warning, QueueItemStatus.Canceled) * 100 / m_items.Count;
+            }
+        }
+
+        public void Add(BaseCloudCommand command)
+        {
+            lock (m_lock)
+            {
+                m_items.Add(new QueueItem(command));
+                Wake();
+            }
+            Raise(ItemRangeAdded);
+        }
+
+        internal void InsertNext(BaseCloudCommand command)
+        {
+            lock (m_lock)
+            {
+                m_items.Insert(m_insertAt++, new QueueItem(command));
+            }
+        }
+
+        internal void Close()
+        {
+            lock (m_lock)
+            {
+                m_closed = true;
+                Wake();
+            }
+        }
+
+        public void Cancel()
+        {
+            lock (m_lock)
+            {
+                m_cancelled = true;
+                foreach (QueueItem item in m_items)
+                {
+                    if (item.Status == QueueItemStatus.Pending)
+                    {
+                        item.Status = QueueItemStatus.Canceled;
+                    }
+                }
+                Monitor.PulseAll(m_lock);
+            }
+            Raise(Cancelling);
+        }
+
+        public void Reset()
+        {
+            lock (m_lock)
+            {
+                m_items.Clear();
+                m_next = m_insertAt = 0;
+                m_closed = m_cancelled = false;
+            }
+        }
+
+        public void Dispose()
+        {
+            lock (m_lock)
+            {
+                m_disposed = true;
+                Monitor.PulseAll(m_lock);
+            }
+        }
+
+        private int Count(params QueueItemStatus[] statuses)
+        {
+            lock (m_lock)
+            {
+                return m_items.FindAll(item => item.Status.In(statuses)).Count;
+            }
+        }
+
+        private void Wake()
+        {
+            if (m_thread == null && !m_disposed)
+            {
+                m_thread = new Thread(Run) { IsBackground = true, Name = "CommandQueue" };
+                m_thread.Start();
+            }
+            Monitor.PulseAll(m_lock);
+        }
+
+        private QueueItem TakeNext()
+        {
+            for (int i = m_next; i < m_items.Count; i++)
+            {
+                if (m_items[i].Status == QueueItemStatus.Pending)
+                {
+                    m_next = m_insertAt = i + 1;
+                    m_items[i].Status = QueueItemStatus.Processing;
+                    return m_items[i];
+                }
+            }
+            return null;
+        }
+
+        private void Run()
+        {
+            while (true)
+            {
+                QueueItem item;
+                bool enteredSleeping = false;
+                lock (m_lock)
+                {
+                    while ((item = TakeNext()) == null && !m_disposed && m_sleeping && !m_closed)
+                    {
+                        Monitor.Wait(m_lock);
+                    }
+                    if (m_disposed)
+                    {
+                        m_thread = null;
+                        return;
+                    }
+                    if (item == null)
+                    {
+                        enteredSleeping = !m_sleeping;
+                        m_sleeping = true;
+                        if (!enteredSleeping)
+                        {
+                            m_thread = null;
+                        }
+                    }
+                    else
+                    {
+                        m_sleeping = false;
+                    }
+                }
+                if (enteredSleeping)
+                {
+                    Raise(EnterSleepingMode);
+                }
+                else if (item == null)
+                {
+                    QueueCompleted?.Invoke(this, new QueueCompleletedEventArg());
+                    return;
+                }
+                else
+                {
+                    Process(item);
+                }
+            }
+        }
+
+        private void Process(QueueItem item)
+        {
+            BaseCloudCommand command = item.Command;
+            StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
+            QueueItemStatus status;
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    command.LastError = null;
+                    s_log.DebugFormat("{0} {1}", command.CommandType, command.Arg.GetFullPath());
+                    command.Execute(this);
+                    status = QueueItemStatus.Success;
+                    s_log.InfoFormat("{0} {1}: done", command.CommandType, command.Arg.GetFullPath());
+                    break;
+                }
+                catch (Exception e)
+                {
+                    command.LastError = e;
+                    s_log.Error(string.Format("{0} {1}: attempt {2} failed", command.CommandType, command.Arg.GetFullPath(), attempt), e);
+                    if (attempt >= GeneralOptions.Instance.RetryAttempts || m_cancelled)
+                    {
+                        status = QueueItemStatus.Fail;
+                        break;
+                    }
+                    Thread.Sleep(GeneralOptions.Instance.TimeBetweenRetryAttempts * 1000);
+                }
+            }
+            lock (m_lock)
+            {
+                item.Status = status;
+            }
+            StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
+            QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));
+            ProgressChanged?.Invoke(this, new QueueProgressChangedEventArgs(GetProgress()));
+        }
+
+        private void Raise(EventHandler handler)
+        {
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using TorbeRo.Client.Compare;
+using TorbeRo.Client.IO;
+
+namespace TorbeRo.Client.Command
+{
+    public class DefaultCommandFactory : CommandFactory
+    {
+        public override void GenerateCommand(CommandEventArgs args)
+        {
+            switch (args.CommandType)
+            {
+                case CommandType.Copy:
+                case CommandType.Move:
+                    foreach (StorageItem item in args.GetSourceObjects())
+                    {
+                        if (item is StorageFolder)
+                        {
+                            args.Queue.Add(new EnumerateCommand(args.CommandType, (StorageFolder)item, args.Destination, args));
+                        }
+                        else
+                        {
+                            args.Queue.Add(new CopyCommand(args.CommandType, (StorageFile)item, args.Destination, args));
+                        }
+                    }
+                    break;
+                case CommandType.SyncFolders:
+                    args.Queue.Add(new SyncFoldersCommand((SyncSettings)args.Parameters, args));
+                    break;
+                default:
+                    throw new NotSupportedException(string.Format("{0} does not run {1}.", GetType().Name, args.CommandType));
+            }
+        }
+    }
+}

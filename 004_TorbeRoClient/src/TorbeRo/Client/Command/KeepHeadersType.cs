@@ -1,0 +1,7 @@
+namespace TorbeRo.Client.Command
+{
+    public enum KeepHeadersType
+    {
+        kHeaderUserDefined
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace TorbeRo.Client.Command
+{
+    public class ServerItemSkippedEventArg : EventArgs
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace TorbeRo.Client.Command
+{
+    public delegate void StatusChangedEventHandler(object sender, QueueItemStatusChangedEventArgs e);
+}

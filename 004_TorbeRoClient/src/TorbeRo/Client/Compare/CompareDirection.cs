@@ -1,0 +1,8 @@
+namespace TorbeRo.Client.Compare
+{
+    public enum CompareDirection
+    {
+        LeftToRight,
+        Bidirectional
+    }
+}

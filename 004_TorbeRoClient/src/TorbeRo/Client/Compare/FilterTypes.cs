@@ -1,0 +1,9 @@
+namespace TorbeRo.Client.Compare
+{
+    public enum FilterTypes
+    {
+        None,
+        IncludeItems,
+        ExcludeItems
+    }
+}

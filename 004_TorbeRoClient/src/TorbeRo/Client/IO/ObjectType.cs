@@ -1,0 +1,10 @@
+namespace TorbeRo.Client.IO
+{
+    public enum ObjectType
+    {
+        RootFolder,
+        Bucket,
+        Folder,
+        File
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using TorbeRo.Client.Options;
+using TorbeRo.Client.Security;
+
+namespace TorbeRo.Client.IO
+{
+    public abstract class StorageItem
+    {
+        protected readonly Cloud m_cloud;
+
+        protected StorageItem(Cloud cloud)
+        {
+            m_cloud = cloud;
+        }
+
+        public abstract ObjectType ObjectType { get; }
+
+        public abstract StorageFolder Parent { get; }
+
+        public abstract string GetName();
+
+        public virtual string GetDisplayName()
+        {
+            return GetName();
+        }
+
+        public abstract string GetFullPath();
+
+        public abstract DateTime GetModifyDate();
+
+        public abstract bool TryGetObject();
+
+        public void GetObject()
+        {
+            if (!TryGetObject())
+            {
+                throw new FileNotFoundException(string.Format("'{0}' does not exist.", GetFullPath()), GetFullPath());
+            }
+        }
+
+        public abstract void Delete();
+
+        public Settings GetSettings()
+        {
+            return m_cloud.GetSettings();
+        }
+
+        public virtual CloudClientACL GetPermissions()
+        {
+            throw new NotSupportedException(string.Format("'{0}' has no access control list.", GetFullPath()));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.Client.IO
+{
+    public enum UrlType
+    {
+        HTTP,
+        HTTPS,
+        RTMP
+    }
+}

@@ -1,0 +1,12 @@
+namespace TorbeRo.Client.IO
+{
+    public abstract class VaultRoot : StorageFolder
+    {
+        protected VaultRoot(Cloud cloud)
+            : base(cloud)
+        {
+        }
+
+        public abstract StorageFolder CreateVault(string regionId, string name, object callback);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TorbeRo.Client.Options
+{
+    [Serializable]
+    public class PhysicalFileSettings : Settings
+    {
+        private static readonly PhysicalFileSettings s_default = new PhysicalFileSettings();
+
+        public static PhysicalFileSettings Default
+        {
+            get { return s_default; }
+        }
+    }
+}

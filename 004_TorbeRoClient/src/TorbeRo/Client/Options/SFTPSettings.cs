@@ -1,0 +1,9 @@
+using System;
+
+namespace TorbeRo.Client.Options
+{
+    [Serializable]
+    public class SFTPSettings : Settings
+    {
+    }
+}

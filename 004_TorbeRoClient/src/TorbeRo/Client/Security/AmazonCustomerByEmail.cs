@@ -1,0 +1,15 @@
+namespace TorbeRo.Client.Security
+{
+    public class AmazonCustomerByEmail : Principal
+    {
+        public AmazonCustomerByEmail(string email)
+            : base(email)
+        {
+        }
+
+        public override bool IsGroup
+        {
+            get { return false; }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace TorbeRo.Client.Security
+{
+    public class CloudClientACE
+    {
+        public CloudClientACE(Principal principal)
+        {
+            Principal = principal;
+        }
+
+        public Principal Principal { get; private set; }
+
+        public string UserName
+        {
+            get { return Principal.Name; }
+        }
+
+        public bool FullControl { get; set; }
+
+        public bool Read { get; set; }
+
+        public bool ReadACP { get; set; }
+
+        public bool Write { get; set; }
+
+        public bool WriteACP { get; set; }
+    }
+}

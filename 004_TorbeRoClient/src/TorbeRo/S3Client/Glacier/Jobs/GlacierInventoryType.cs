@@ -1,0 +1,7 @@
+namespace TorbeRo.S3Client.Glacier.Jobs
+{
+    public enum GlacierInventoryType
+    {
+        JSON
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.S3Client.Glacier.Jobs
+{
+    public enum GlacierJobStatus
+    {
+        InProgress,
+        Succeeded,
+        Failed
+    }
+}

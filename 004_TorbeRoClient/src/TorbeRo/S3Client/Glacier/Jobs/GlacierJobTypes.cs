@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.Glacier.Jobs
+{
+    public enum GlacierJobTypes
+    {
+        InventoryRetrieval,
+        ArchiveRetrieval
+    }
+}

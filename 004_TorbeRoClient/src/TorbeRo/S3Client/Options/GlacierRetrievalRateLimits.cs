@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.Options
+{
+    public enum GlacierRetrievalRateLimits
+    {
+        No,
+        Specified
+    }
+}

@@ -1,0 +1,6 @@
+namespace TorbeRo.S3Client.S3
+{
+    public class GlacierSpecificRequestParameters : S3SpecificRequestParameters
+    {
+    }
+}

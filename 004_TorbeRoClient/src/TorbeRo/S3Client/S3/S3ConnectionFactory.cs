@@ -1,0 +1,13 @@
+using System;
+using TorbeRo.Client.IO;
+
+namespace TorbeRo.S3Client.S3
+{
+    public static class S3ConnectionFactory
+    {
+        public static IS3Connection GetPlainConnection(S3Storage storage)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
