@@ -21,6 +21,7 @@ namespace TorbeRo.Client.Command
 
         private readonly List<QueueItem> m_items = new List<QueueItem>();
         private readonly object m_lock = new object();
+        private readonly int[] m_counts = new int[6];
         private Thread m_thread;
         private int m_next;
         private int m_insertAt;
@@ -81,6 +82,7 @@ namespace TorbeRo.Client.Command
             lock (m_lock)
             {
                 m_items.Add(new QueueItem(command));
+                m_counts[(int)QueueItemStatus.Pending]++;
                 Wake();
             }
             Raise(ItemRangeAdded);
@@ -91,6 +93,7 @@ namespace TorbeRo.Client.Command
             lock (m_lock)
             {
                 m_items.Insert(m_insertAt++, new QueueItem(command));
+                m_counts[(int)QueueItemStatus.Pending]++;
             }
         }
 
@@ -112,7 +115,7 @@ namespace TorbeRo.Client.Command
                 {
                     if (item.Status == QueueItemStatus.Pending)
                     {
-                        item.Status = QueueItemStatus.Canceled;
+                        SetStatus(item, QueueItemStatus.Canceled);
                     }
                 }
                 Monitor.PulseAll(m_lock);
@@ -125,6 +128,7 @@ namespace TorbeRo.Client.Command
             lock (m_lock)
             {
                 m_items.Clear();
+                Array.Clear(m_counts, 0, m_counts.Length);
                 m_next = m_insertAt = 0;
                 m_closed = m_cancelled = false;
             }
@@ -143,8 +147,20 @@ namespace TorbeRo.Client.Command
         {
             lock (m_lock)
             {
-                return m_items.FindAll(item => item.Status.In(statuses)).Count;
+                int count = 0;
+                foreach (QueueItemStatus status in statuses)
+                {
+                    count += m_counts[(int)status];
+                }
+                return count;
             }
+        }
+
+        private void SetStatus(QueueItem item, QueueItemStatus status)
+        {
+            m_counts[(int)item.Status]--;
+            item.Status = status;
+            m_counts[(int)status]++;
         }
 
         private void Wake()
@@ -164,7 +180,7 @@ namespace TorbeRo.Client.Command
                 if (m_items[i].Status == QueueItemStatus.Pending)
                 {
                     m_next = m_insertAt = i + 1;
-                    m_items[i].Status = QueueItemStatus.Processing;
+                    SetStatus(m_items[i], QueueItemStatus.Processing);
                     return m_items[i];
                 }
             }
@@ -248,7 +264,7 @@ namespace TorbeRo.Client.Command
             }
             lock (m_lock)
             {
-                item.Status = status;
+                SetStatus(item, status);
             }
             StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
             QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));

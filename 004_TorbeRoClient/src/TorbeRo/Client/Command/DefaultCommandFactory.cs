@@ -24,6 +24,12 @@ namespace TorbeRo.Client.Command
                         }
                     }
                     break;
+                case CommandType.Rename:
+                    foreach (StorageItem item in args.GetSourceObjects())
+                    {
+                        args.Queue.Add(new RenameCommand(item, ((RenameArgs)args.Parameters).NewName, args));
+                    }
+                    break;
                 case CommandType.SyncFolders:
                     args.Queue.Add(new SyncFoldersCommand((SyncSettings)args.Parameters, args));
                     break;

@@ -48,6 +48,11 @@ namespace TorbeRo.Client.IO
             File.Delete(m_path);
         }
 
+        public override void Rename(string newName)
+        {
+            File.Move(m_path, Path.Combine(Path.GetDirectoryName(m_path), newName));
+        }
+
         public override long GetSize()
         {
             return new FileInfo(m_path).Length;

@@ -54,6 +54,11 @@ namespace TorbeRo.Client.IO
             Directory.Delete(m_path, true);
         }
 
+        public override void Rename(string newName)
+        {
+            Directory.Move(m_path, Path.Combine(Path.GetDirectoryName(m_path), newName));
+        }
+
         protected override IEnumerable<StorageItem> LoadItems()
         {
             var items = new List<StorageItem>();

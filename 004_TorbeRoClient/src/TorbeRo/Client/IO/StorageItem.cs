@@ -41,6 +41,8 @@ namespace TorbeRo.Client.IO
 
         public abstract void Delete();
 
+        public abstract void Rename(string newName);
+
         public Settings GetSettings()
         {
             return m_cloud.GetSettings();
