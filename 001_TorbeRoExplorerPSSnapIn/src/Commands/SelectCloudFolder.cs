@@ -108,7 +108,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
 						CloudFolder[] ret = new CloudFolder[folders.Length];
 						for (int i = 0; i < folders.Length; i++)
 							ret[i] = new CloudFolder(folders[i]);
-						WriteObject(ret);
+						WriteObject(ret, true);
 					}
 					break;
 			}
