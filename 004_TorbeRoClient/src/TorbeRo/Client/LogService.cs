@@ -6,17 +6,17 @@ namespace TorbeRo.Client
     {
         public static void SetLogPath(string path)
         {
-            Logger.Path = path;
+            Logger.SetPath(path);
         }
 
         public static void SetLoggingLevel(LoggingLevel level)
         {
-            Logger.Level = level;
+            Logger.SetLevel(level);
         }
 
         public static void SetEventListSize(int size)
         {
-            Logger.EventListSize = size;
+            Logger.SetEventListSize(size);
         }
     }
 }

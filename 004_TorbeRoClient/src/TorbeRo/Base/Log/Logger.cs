@@ -16,31 +16,7 @@ namespace TorbeRo.Base.Log
         private static bool s_started;
         private static int s_eventListSize = 500;
 
-        internal static LoggingLevel Level = LoggingLevel.Error;
-
-        internal static string Path
-        {
-            set
-            {
-                lock (s_lock)
-                {
-                    s_path = value;
-                    s_started = false;
-                }
-            }
-        }
-
-        internal static int EventListSize
-        {
-            set
-            {
-                lock (s_lock)
-                {
-                    s_eventListSize = value;
-                    Trim();
-                }
-            }
-        }
+        private static LoggingLevel s_level = LoggingLevel.Error;
 
         public static void Init(string appName)
         {
@@ -52,9 +28,32 @@ namespace TorbeRo.Base.Log
             s_version = version;
         }
 
+        internal static void SetPath(string path)
+        {
+            lock (s_lock)
+            {
+                s_path = path;
+                s_started = false;
+            }
+        }
+
+        internal static void SetLevel(LoggingLevel level)
+        {
+            s_level = level;
+        }
+
+        internal static void SetEventListSize(int size)
+        {
+            lock (s_lock)
+            {
+                s_eventListSize = size;
+                Trim();
+            }
+        }
+
         internal static bool IsEnabled(LoggingLevel level)
         {
-            return level >= Level && level != LoggingLevel.NoLog;
+            return level >= s_level && level != LoggingLevel.NoLog;
         }
 
         internal static void Write(LoggingLevel level, string source, object message, Exception exception)
@@ -73,7 +72,7 @@ namespace TorbeRo.Base.Log
                 s_events.Add(line);
                 Trim();
                 string path = s_path ?? UserFolder.GetFile(s_appName + ".log");
-                string folder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path));
+                string folder = Path.GetDirectoryName(Path.GetFullPath(path));
                 Directory.CreateDirectory(folder);
                 if (!s_started)
                 {
