@@ -38,7 +38,7 @@ public class CloudTypeRegistry
 	{
 		if (!GetInfoMap().ContainsKey(ct))
 		{
-			AppContext.A().Warn(StringTable.CachedString80());
+			AppContext.Logger.Warn(StringTable.CachedString80());
 			return null;
 		}
 		return GetInfoMap()[ct];

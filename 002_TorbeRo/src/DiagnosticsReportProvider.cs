@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using TorbeRo.Client;
 using TorbeRo.Explorer.Console.Options;
 using Localization;
 
@@ -10,7 +11,7 @@ public	class	DiagnosticsReportProvider
 
     protected override ReportFileEntry CreateLicenseInfoFile()
     {
-        ConfigFolder configuration = new ConfigFileInfo(LogConfig.ApplicationData).Folder;
+        ConfigFolder configuration = new ConfigFileInfo(LogService.ApplicationData).Folder;
 
         if (!System.IO.Directory.Exists(configuration.FullPath))
             System.IO.Directory.CreateDirectory(configuration.FullPath);
@@ -72,8 +73,8 @@ public	class	DiagnosticsReportProvider
 
         List<ReportFileEntry> reports = new List<ReportFileEntry>();
 
-		AddReportToList(LogConfig.ApplicationData, reports, true);
-		AddReportToList(LogConfig.ApplicationData + StringTable.QB(), reports, true);
+		AddReportToList(LogService.ApplicationData, reports, true);
+		AddReportToList(LogService.ApplicationData + StringTable.QB(), reports, true);
 
         ConfigFileInfo clientConfiguration = new ConfigFileInfo(OptionsFactory.PathToConfig);
 		if (clientConfiguration.Exists)

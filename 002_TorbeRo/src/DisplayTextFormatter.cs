@@ -18,7 +18,7 @@ using TorbeRo.Shared.Dialogs.Activation;
 using Localization;
 using CommandType = TorbeRo.Client.Command.CommandType;
 
-public static class DisplayTextFormatter
+public static partial class DisplayTextFormatter
 {
 	public static string GetCommandProgressText(ICommand2 command)
 	{
@@ -85,16 +85,6 @@ public static class DisplayTextFormatter
 		return formatName;
 	}
 
-	public static string ToStringOrEmpty(object obj)
-	{
-		if (obj == null)
-		{
-			return string.Empty;
-		}
-
-		return obj.ToString();
-	}
-	
 	public static string GetCapacityDetails(CapacityInfo info)
 	{
 		return string.Format(Resources.strCapacityDetails, info.LastUpdated, ConfigContentProcessor.GetFormattedSize(info.BytesUsed, 3, 1), info.ObjectCount);
@@ -812,37 +802,6 @@ public static class DisplayTextFormatter
 			default:
 				return ds.ToString();
 		}
-	}
-
-	public static void OpenUrl(string url, bool throwOnException = true)
-	{
-		if (LicenseManager2<ProductLicense>.IsActivationRequired())
-		{
-			ErrorLogger.LogError(Resources.strIsExpired);
-			return;
-		}
-
-		if (string.IsNullOrEmpty(url))
-		{
-			return;
-		}
-
-		var thread = new System.Threading.Thread(delegate()
-		{
-			try
-			{
-				System.Diagnostics.Process.Start(url);
-			}
-			catch
-			{
-				ErrorLogger.LogErrorFormat(Localization2.StringTable.CachedString147(), url);
-				if (throwOnException)
-				{
-					throw;
-				}
-			}
-		});
-		thread.Start();
 	}
 
 	public static string GetYesNoText(bool value)

@@ -82,7 +82,7 @@ public static class EditionFeatures
 		{
 			list.Add((CloudType)77);
 		}
-		if (AddonCatalog.A())
+		if (AddonCatalog.IsFtpSftpAvailable())
 		{
 			list.Add((CloudType)5);
 		}
@@ -99,7 +99,7 @@ public static class EditionFeatures
 			list.Add((CloudType)35);
 			list.Add((CloudType)84);
 		}
-		if (AddonCatalog.A())
+		if (AddonCatalog.IsFtpSftpAvailable())
 		{
 			list.Add((CloudType)33);
 		}
@@ -179,7 +179,7 @@ public static class EditionFeatures
 				(CloudType)65
 			});
 		}
-		if (AddonCatalog.A())
+		if (AddonCatalog.IsFtpSftpAvailable())
 		{
 			_allCustomCloudList.AddRange(new List<CloudType>
 			{
@@ -256,7 +256,7 @@ public static class EditionFeatures
 
 	public static bool CanUseFeatureF()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -274,7 +274,7 @@ public static class EditionFeatures
 
 	public static bool CanUseTrialFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -292,7 +292,7 @@ public static class EditionFeatures
 
 	public static bool CanUseBasicFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -305,7 +305,7 @@ public static class EditionFeatures
 
 	public static bool CanUseStandardFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -318,7 +318,7 @@ public static class EditionFeatures
 
 	public static bool CanUseBulkFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -331,7 +331,7 @@ public static class EditionFeatures
 
 	public static bool CanUseAdvancedFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -339,12 +339,12 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return IsStandardEdition() && !InstallationChecker.HasRegistryInstallation();
+		return IsStandardEdition() && !InstallationChecker.HasRegistryInstallation;
 	}
 
 	public static bool CanUseLegacyFeature()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -357,12 +357,12 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return IsStandardEdition() && AddonCatalog.A();
+		return IsStandardEdition() && AddonCatalog.IsFtpSftpAvailable();
 	}
 
 	public static bool IsNotGated()
 	{
-		if (LicenseManager2<ProductLicense>.I())
+		if (LicenseManager2<ProductLicense>.IsFreeware())
 		{
 			return false;
 		}
@@ -438,11 +438,11 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		if (AddonCatalog.A())
+		if (AddonCatalog.IsFtpSftpAvailable())
 		{
 			return false;
 		}
-		return !LicenseManager2<ProductLicense>.b();
+		return !LicenseManager2<ProductLicense>.IsActivated;
 	}
 
 	public static bool NeedsSetupWizard()
@@ -451,7 +451,7 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return !LicenseManager2<ProductLicense>.B();
+		return !LicenseManager2<ProductLicense>.IsRegistered();
 	}
 
 	public static bool NeedsMigration()
@@ -460,7 +460,7 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return LicenseManager2<ProductLicense>.B();
+		return LicenseManager2<ProductLicense>.IsRegistered();
 	}
 
 	public static bool NeedsRefresh()
@@ -469,7 +469,7 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return !LicenseManager2<ProductLicense>.B();
+		return !LicenseManager2<ProductLicense>.IsRegistered();
 	}
 
 	public static bool NeedsUpdate()
@@ -478,11 +478,11 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		if (LicenseManager2<ProductLicense>.B())
+		if (LicenseManager2<ProductLicense>.IsRegistered())
 		{
 			return false;
 		}
-		return LicenseManager2<ProductLicense>.b();
+		return LicenseManager2<ProductLicense>.IsActivated;
 	}
 
 	public static bool NeedsRestart()
@@ -491,11 +491,11 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		if (LicenseManager2<ProductLicense>.B())
+		if (LicenseManager2<ProductLicense>.IsRegistered())
 		{
 			return false;
 		}
-		return !LicenseManager2<ProductLicense>.b();
+		return !LicenseManager2<ProductLicense>.IsActivated;
 	}
 
 	public static bool CanUseFeatureR()
@@ -509,17 +509,17 @@ public static class EditionFeatures
 
 	public static bool HasNkAndB()
 	{
-		return AddonCatalog.A() && IsNotEditionD();
+		return AddonCatalog.IsFtpSftpAvailable() && IsNotEditionD();
 	}
 
 	public static bool HasNkAddon()
 	{
-		return AddonCatalog.A();
+		return AddonCatalog.IsFtpSftpAvailable();
 	}
 
 	public static bool HasNkAndAorA2()
 	{
-		return AddonCatalog.A() && (IsStandardEdition() || IsNotEditionB());
+		return AddonCatalog.IsFtpSftpAvailable() && (IsStandardEdition() || IsNotEditionB());
 	}
 
 	public static bool CanUseNkStandard()
@@ -528,7 +528,7 @@ public static class EditionFeatures
 		{
 			return false;
 		}
-		return AddonCatalog.A() && IsStandardEdition();
+		return AddonCatalog.IsFtpSftpAvailable() && IsStandardEdition();
 	}
 
 	public static bool CanUseFallback()

@@ -9,7 +9,7 @@ using TorbeRo.Explorer.Product;
 using Localization;
 using ConsoleResources = TorbeRo.Explorer.Console.Properties.Resources;
 
-public class ProductLicense : IActivationService
+public class ProductLicense : ActivationClient
 {
     public const string ProductGuid1 = "31f2c433-d8d5-4f9a-b83c-7a0412cbc3c4";
 

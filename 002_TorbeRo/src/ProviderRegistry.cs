@@ -4,6 +4,7 @@ using System.Drawing;
 using TorbeRo.Base;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Client.Options;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Controls.TabControl;
 using TorbeRo.Explorer.Console.Dialogs;
@@ -1324,7 +1325,7 @@ public class ProviderRegistry
 
     public static Bitmap GetIconForKey(string connectionString)
     {
-        CloudAccount accountFromConnectionString = AdvancedTabControl.GetAccountFromConnectionString(connectionString);
+        Cloud accountFromConnectionString = AdvancedTabControl.GetAccountFromConnectionString(connectionString);
         if (accountFromConnectionString != null)
         {
             return ProviderRegistry.GetProviders()[accountFromConnectionString.GetSettings().CloudType].GetSmallImage();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using TorbeRo.Base;
+using TorbeRo.Client;
 using TorbeRo.Explorer.Console.Properties;
 
 internal class SettingsExporter
@@ -109,7 +110,7 @@ internal class SettingsExporter
     }
 
     var helper = new DiagnosticsReportProvider();
-    LogConfig.SetLoggingLevel(LoggingLevel.High);
+    LogService.SetLoggingLevel(LoggingLevel.Debug);
     helper.Export(tempPath, true, null);
     System.Console.WriteLine(Resources.SuccessExportToFile, Path.GetFullPath(tempPath));
   }

@@ -1,99 +1,100 @@
 using System;
 using TorbeRo.Base;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 
 public class SettingsInstanceFactory
 {
-    public static CloudAccount Create(Settings settings)
+    public static Cloud Create(Settings settings)
     {
-        CloudAccount account = null;
+        Cloud account = null;
         try
         {
             if (settings as PhysicalFileSettings != null)
-                account = new nQ(settings);
+                account = new FileSystem(settings);
 
             if (settings as S3SettingsBase != null)
-                account = new CloudFrontClient(settings);
+                account = new S3Storage(settings);
 
             if (settings as AmazonGlacierSettings != null)
-                account = new aDI((AmazonGlacierSettings)settings, true);
+                account = new Glacier((AmazonGlacierSettings)settings);
 
             if (settings as AmazonGlacierChineseSettings != null)
-                account = new aDK((AmazonGlacierChineseSettings)settings, true);
+                account = new GlacierChinese((AmazonGlacierChineseSettings)settings);
 
             if (settings as AmazonGlacierGovCloudSettings != null)
-                account = new acY((AmazonGlacierGovCloudSettings)settings, true);
+                account = new Glacier((AmazonGlacierGovCloudSettings)settings);
 
             if (settings as LeoNovusSettings != null)
-                account = new acn((LeoNovusSettings)settings, true);
+                account = new Leonovus((LeoNovusSettings)settings, true);
 
             if (settings as WalrusSettings != null)
-                account = new CloudFrontClient(settings);
+                account = new S3Storage(settings);
 
             if (settings as DunkelSettings != null)
-                account = new CloudFrontClient(settings);
+                account = new S3Storage(settings);
 
             if (settings as ScalitySettings != null)
-                account = new CloudFrontClient(settings);
+                account = new S3Storage(settings);
 
             if (settings as AmazonCloudDriveSettings != null)
-                account = new abI(settings);
+                account = new AmazonCloudDriveStorage(settings);
 
             if (settings as B2Settings != null)
-                account = new UL((B2Settings)settings);
+                account = new B2Storage((B2Settings)settings);
 
             if (settings as OpenStackSettings != null)
             {
                 if (settings as RackSpaceSettings != null)
-                    account = new aFI((RackSpaceSettings)settings);
+                    account = new ContainerSource((RackSpaceSettings)settings);
                 else if (settings as HPCloudSettings != null)
-                    account = new aeZ((HPCloudSettings)settings);
+                    account = new ContainerSource((HPCloudSettings)settings);
                 else if (settings as HPHelionSettings != null)
-                    account = new aey((HPHelionSettings)settings);
-                else if (settings.CloudType == CloudType.Cloudwatt)
-                    account = new aEx((OpenStackSettings)settings);
+                    account = new ContainerSource((HPHelionSettings)settings);
+                else if (settings.CloudType == CloudType.CloudWatt)
+                    account = new ContainerSource((OpenStackSettings)settings);
                 else if (settings.CloudType == CloudType.SoftLayer)
-                    account = new aet((SoftLayerSettings)settings);
+                    account = new ContainerSource((SoftLayerSettings)settings);
                 else
                     account = new ContainerSource((OpenStackSettings)settings);
             }
 
-            if (AddonCatalog.A())
+            if (AddonCatalog.IsFtpSftpAvailable())
             {
                 if (settings as FtpSettings != null)
-                    account = FtpCommandFactoryHolder.A().A((FtpSettings)settings);
+                    account = new FtpStorage(settings);
 
                 if (settings as SFTPSettings != null)
-                    account = new Ou((SFTPSettings)settings);
+                    account = new SFTPStorage((SFTPSettings)settings);
             }
 
             if (settings as AzureFileSettings != null)
-                account = new Cc(settings);
+                account = new AzureFileStorage(settings);
 
             if (settings as AzureSettings != null)
-                account = new AccountProfile(settings);
+                account = new AzureStorage(settings);
 
             if (settings as AzureVMSettings != null)
-                account = new bQ((AzureVMSettings)settings);
+                account = new AzureVMStorage((AzureVMSettings)settings);
 
             if (settings as OneDriveSettings != null)
-                account = new R((AzureOAuth20SettingsBase)settings);
+                account = new OneDriveStorage((AzureOAuth20SettingsBase)settings);
 
             if (settings as OneDriveBusinessSettings != null)
-                account = new i((AzureOAuth20SettingsBase)settings);
+                account = new OneDriveBusinessStorage((AzureOAuth20SettingsBase)settings);
 
             if (settings as GoogleSettings != null)
-                account = new IRegionSource(settings, xx.b(), xx.C());
+                account = new GoogleStorage(settings);
 
             if (settings as GDocsSettings != null)
-                account = new Yp(settings, xx.b(), xx.C());
+                account = new GoogleDriveStorage(settings);
 
             if (settings as GoogleVMSettings != null)
-                account = new YA((GoogleSettings)settings, xx.b(), xx.C());
+                account = new GoogleVMStorage((GoogleSettings)settings);
         }
         catch (Exception ex)
         {
-            ErrorLogger.b(Localization.StringTable.CachedString156() + settings.Name, ex);
+            ErrorLogger.Error(Localization.StringTable.CachedString156() + settings.Name, ex);
             throw;
         }
 

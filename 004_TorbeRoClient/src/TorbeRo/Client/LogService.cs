@@ -4,6 +4,11 @@ namespace TorbeRo.Client
 {
     public static class LogService
     {
+        public static string ApplicationData
+        {
+            get { return Logger.GetPath(); }
+        }
+
         public static void SetLogPath(string path)
         {
             Logger.SetPath(path);

@@ -149,9 +149,9 @@ namespace TorbeRo.Shared.Controls
 			}
 			catch (Exception exception)
 			{
-				if (AppContext.A() != null)
+				if (AppContext.Logger != null)
 				{
-					AppContext.A().Error(StringTable.CachedString65(), exception);
+					AppContext.Logger.Error(StringTable.CachedString65(), exception);
 				}
 			}
 		}

@@ -37,6 +37,11 @@ namespace TorbeRo.Base.Log
             }
         }
 
+        internal static string GetPath()
+        {
+            return s_path ?? UserFolder.GetFile(s_appName + ".log");
+        }
+
         internal static void SetLevel(LoggingLevel level)
         {
             s_level = level;
@@ -71,7 +76,7 @@ namespace TorbeRo.Base.Log
             {
                 s_events.Add(line);
                 Trim();
-                string path = s_path ?? UserFolder.GetFile(s_appName + ".log");
+                string path = GetPath();
                 string folder = Path.GetDirectoryName(Path.GetFullPath(path));
                 Directory.CreateDirectory(folder);
                 if (!s_started)

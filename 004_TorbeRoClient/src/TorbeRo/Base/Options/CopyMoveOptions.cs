@@ -5,11 +5,16 @@ namespace TorbeRo.Base.Options
     [Serializable]
     public class CopyMoveOptions
     {
-        private static readonly CopyMoveOptions s_instance = new CopyMoveOptions();
+        private static CopyMoveOptions s_instance = new CopyMoveOptions();
 
         public static CopyMoveOptions Instance
         {
             get { return s_instance; }
+        }
+
+        public static void SetInstance(CopyMoveOptions instance)
+        {
+            s_instance = instance ?? new CopyMoveOptions();
         }
 
         public PermissionsInheritance PermissionsInheritance { get; set; }

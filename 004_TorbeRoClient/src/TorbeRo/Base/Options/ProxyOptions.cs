@@ -46,6 +46,8 @@ namespace TorbeRo.Base.Options
 
         public string Password { get; set; }
 
+        public string Domain { get; set; }
+
         public void SaveOptions()
         {
             using (var stream = File.Create(UserFolder.GetFile("proxy.xml")))

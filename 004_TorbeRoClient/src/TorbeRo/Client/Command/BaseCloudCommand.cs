@@ -20,6 +20,8 @@ namespace TorbeRo.Client.Command
 
         public Exception LastError { get; internal set; }
 
+        public string CommandKey { get; set; }
+
         public virtual CopyInfo GetCopyInfo()
         {
             return null;

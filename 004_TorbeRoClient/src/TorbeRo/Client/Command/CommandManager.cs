@@ -30,6 +30,31 @@ namespace TorbeRo.Client.Command
             }
         }
 
+        public List<CommandQueue> GetQueues()
+        {
+            lock (m_queues)
+            {
+                return new List<CommandQueue>(m_queues.Values);
+            }
+        }
+
+        public void AddCommand(List<BaseCloudCommand> commands, int index, int count, bool close)
+        {
+            var queue = new CommandQueue();
+            lock (m_queues)
+            {
+                m_queues[new DefaultCommandFactory()] = queue;
+            }
+            for (int i = index; i < index + count; i++)
+            {
+                queue.Add(commands[i]);
+            }
+            if (close)
+            {
+                queue.Close();
+            }
+        }
+
         public void RunCommand(CommandFactory factory, CommandEventArgs args, bool async)
         {
             CommandQueue queue = args.Queue;

@@ -77,6 +77,14 @@ namespace TorbeRo.Client.Command
             }
         }
 
+        public List<QueueItem> GetItems()
+        {
+            lock (m_lock)
+            {
+                return new List<QueueItem>(m_items);
+            }
+        }
+
         public void Add(BaseCloudCommand command)
         {
             lock (m_lock)

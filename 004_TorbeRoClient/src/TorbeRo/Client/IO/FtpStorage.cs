@@ -1,3 +1,5 @@
+// Stands in for the FTP account (an FtpSettings account); its own issue brings the work through FluentFTP
+// against a loopback FTP server. Until then browsing it is not implemented.
 using System;
 using TorbeRo.Client.Options;
 

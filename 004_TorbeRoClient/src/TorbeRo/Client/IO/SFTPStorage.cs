@@ -1,3 +1,5 @@
+// Stands in for the SFTP account (an SFTPSettings account); its own issue brings the work through SSH.NET
+// against a loopback SFTP server. Until then browsing it is not implemented.
 using System;
 using TorbeRo.Client.Options;
 

@@ -1,4 +1,5 @@
 using System;
+using TorbeRo.Base;
 
 namespace TorbeRo.Client.Options
 {
@@ -10,6 +11,11 @@ namespace TorbeRo.Client.Options
         public static PhysicalFileSettings Default
         {
             get { return s_default; }
+        }
+
+        public override CloudType CloudType
+        {
+            get { return CloudType.Windows; }
         }
     }
 }

@@ -1,21 +1,26 @@
 using System;
-using TorbeRo.Base.HttpUtil;
+using TorbeRo.Base;
 
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class S3Settings : Settings
+    public class S3Settings : S3SettingsBase
     {
-        public string AWSKey { get; set; }
+        public override CloudType CloudType
+        {
+            get { return CloudType.S3; }
+        }
 
-        public string AWSSecret { get; set; }
+        public string MFASerialNumber { get; set; }
 
-        public bool UseSSL { get; set; }
+        public bool IsGovCloudAccount { get; set; }
 
-        public string ServicePoint { get; set; }
+        public AmazonAuthTypes AmazonAuthType { get; set; }
 
-        public RequestStyle RequestStyle { get; set; }
+        public string PrimaryRegion { get; set; }
 
-        public int SignatureVersion { get; set; }
+        public bool UseS3Accelerate { get; set; }
+
+        public string SessionToken { get; set; }
     }
 }

@@ -5,11 +5,16 @@ namespace TorbeRo.S3Client.Options
     [Serializable]
     public class GlacierOptions
     {
-        private static readonly GlacierOptions s_instance = new GlacierOptions();
+        private static GlacierOptions s_instance = new GlacierOptions();
 
         public static GlacierOptions Instance
         {
             get { return s_instance; }
+        }
+
+        public static void SetInstance(GlacierOptions instance)
+        {
+            s_instance = instance ?? new GlacierOptions();
         }
 
         public bool FlatMode { get; set; }

@@ -4,6 +4,7 @@ namespace TorbeRo.S3Client.S3
     {
         None,
         AES256,
-        AwsKms
+        AwsKms,
+        MIVEVOPassphraseSSE
     }
 }

@@ -25,7 +25,7 @@ namespace TorbeRo.Explorer.Console.Controls
 		public void LoadSettings(IList settings, CloudType cloudType)
 		{
 			// Add a 'New' item to the list.
-			settingsList.Items.Add(Resources.strNewInstance, ProviderRegistry.GetLargeImageList().Images.IndexOfKey(cloudType + (OptionsFactory.AppNameSuffix)));
+			settingsList.Items.Add(Resources.strNewInstance, ProviderRegistry.GetLargeImageList().Images.IndexOfKey(cloudType + (Localization.StringTable.GetString1642())));
 			// Add all the items.
 			IEnumerator enumerator = settings.GetEnumerator();
 			while (enumerator.MoveNext())

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Reflection;
 using TorbeRo.Base;
 using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Client.Options.HGST;
 using TorbeRo.Explorer.Console.Options.Command.QueueSerialization2;
@@ -37,7 +38,7 @@ namespace TorbeRo.Explorer.Console.Options
                     m_instances = new AccountList();
 
                     m_instances.Add(
-                        SettingsInstanceFactory.CreateInstance(PhysicalFileSettings.Default));
+                        SettingsInstanceFactory.Create(PhysicalFileSettings.Default));
 
                     if (m_isAllowS3)
                     {
@@ -49,7 +50,7 @@ namespace TorbeRo.Explorer.Console.Options
                             if (settings.CloudType == CloudType.GGS || settings.CloudType == CloudType.GGSTordaFen)
                                 continue;
 
-                            m_instances.Add(SettingsInstanceFactory.CreateInstance(settings));
+                            m_instances.Add(SettingsInstanceFactory.Create(settings));
                         }
                     }
                 }
@@ -307,7 +308,7 @@ namespace TorbeRo.Explorer.Console.Options
             return Assembly.GetExecutingAssembly().GetName().Version;
         }
 
-        public CommandFactory GetCommandFactory(CommandType type, CloudItem source, CloudItem target)
+        public CommandFactory GetCommandFactory(CommandType type, StorageItem source, StorageItem target)
         {
             CommandFactory commandFactory;
 
@@ -368,36 +369,36 @@ namespace TorbeRo.Explorer.Console.Options
                     commandFactory = GetCommandFactory(source);
                     break;
                 case CommandType.Quota:
-                    commandFactory = GetCommandFactory((CloudItem) null);
+                    commandFactory = GetCommandFactory((StorageItem) null);
                     break;
                 case CommandType.Move:
                     commandFactory = GetCommandFactory(source, target);
                     break;
                 default:
-                    commandFactory = new DefaultCommandHandler();
+                    commandFactory = new DefaultCommandFactory();
                     break;
             }
             return commandFactory;
         }
 
-        private static CommandFactory GetCommandFactory(CloudItem ioBase)
+        private static CommandFactory GetCommandFactory(StorageItem ioBase)
         {
             if (ioBase == null)
                 return new NullCommandHandler();
 
-            if (ioBase.GetProviderSettings() is SFTPSettings)
+            if (ioBase.GetSettings() is SFTPSettings)
                 return new SftpCommandHandler();
 
-            if (ioBase.GetProviderSettings() is FtpSettings)
+            if (ioBase.GetSettings() is FtpSettings)
             {
-                return FtpCommandFactoryHolder.GetInstance().GetCommandFactory((FtpSettings)ioBase.GetProviderSettings());
+                return FtpCommandFactoryHolder.GetInstance().GetCommandFactory((FtpSettings)ioBase.GetSettings());
             }
             
             if (ioBase is NullEndpoint)
                 return new NullCommandHandler();
 
-            if (ioBase.GetProviderSettings() is GlacierSettings)
-                return new GlacierCommandHandler();
+            if (ioBase.GetSettings() is GlacierSettings)
+                return new GlacierCommandFactory();
 
             if (ioBase is LocalEndpoint)
                 return new LocalEndpointCommandHandler();
@@ -423,13 +424,13 @@ namespace TorbeRo.Explorer.Console.Options
             if (ioBase is RestoreEndpoint)
                 return new RestoreCommandHandler();
 
-            return new DefaultCommandHandler();
+            return new DefaultCommandFactory();
         }
 
-        private static CommandFactory GetCommandFactory(CloudItem ioBase1, CloudItem ioBase2)
+        private static CommandFactory GetCommandFactory(StorageItem ioBase1, StorageItem ioBase2)
         {
             var commandFactory = GetCommandFactory(ioBase1);
-            if (commandFactory is DefaultCommandHandler)
+            if (commandFactory is DefaultCommandFactory)
                 return GetCommandFactory(ioBase2);
             return commandFactory;
         }
@@ -438,7 +439,7 @@ namespace TorbeRo.Explorer.Console.Options
         {
             Serializer.SettingsCollection.Add(newSettings);
             Serializer.Save(Serializer, PathToConfig);
-            m_instances.Add(SettingsInstanceFactory.CreateInstance(newSettings));
+            m_instances.Add(SettingsInstanceFactory.Create(newSettings));
 
             OnSettingsChanged(browse);
         }
@@ -453,9 +454,9 @@ namespace TorbeRo.Explorer.Console.Options
             Serializer.SettingsCollection.Remove(targetSettings);
             Serializer.Save(Serializer, PathToConfig);
 
-            CloudAccount instanceToRemove = null;
+            Cloud instanceToRemove = null;
 
-            foreach (CloudAccount instance in m_instances)
+            foreach (Cloud instance in m_instances)
             {
                 if (instance.GetSettings() == targetSettings)
                 {
@@ -480,18 +481,18 @@ namespace TorbeRo.Explorer.Console.Options
 
         public void SaveQueue()
         {
-            var queueSerializer = QueueSerializer.GetQueueSerializer(CommandExecutor.GetInstance());
+            var queueSerializer = QueueSerializer.GetQueueSerializer(CommandManager.Instance);
             QueueSerializer.Save(queueSerializer, PathToConfigQueue);
 
-            var queueSerializer2 = QueueSerializer2.GetQueueSerializer(CommandExecutor.GetInstance());
+            var queueSerializer2 = QueueSerializer2.GetQueueSerializer(CommandManager.Instance);
             QueueSerializer2.Save(queueSerializer2, PathToConfigQueue2);
         }
 
         public void LoadQueue()
         {
-            QueueSerializer.SetQueueSerializer(CommandExecutor.GetInstance(), QueueSerializer.Load(PathToConfigQueue));
+            QueueSerializer.SetQueueSerializer(CommandManager.Instance, QueueSerializer.Load(PathToConfigQueue));
 
-            QueueSerializer2.SetQueueSerializer(CommandExecutor.GetInstance(), QueueSerializer2.Load(PathToConfigQueue2), null);
+            QueueSerializer2.SetQueueSerializer(CommandManager.Instance, QueueSerializer2.Load(PathToConfigQueue2), null);
         }
 
         public void RefreshQueueObject(object obj)
@@ -568,9 +569,9 @@ namespace TorbeRo.Explorer.Console.Options
                         }
                         if (!toMerge && EditionFeatures.GetAllowedTypes().Contains(importedSetting.CloudType))
                         {
-                            if (EditionFeatures.IsEditionA() && importedSetting.CloudType == CloudType.GPCS)
+                            if (EditionFeatures.IsEditionA() && importedSetting.CloudType == CloudType.Revera)
                                 ((HGSTSettings) (ReveraSettings) importedSetting).Controllers =
-                                    new[] {new HGSTController(ProviderRegistry.GetProviders()[CloudType.GPCS].GetControllerId())};
+                                    new[] {new HGSTController(ProviderRegistry.GetProviders()[CloudType.Revera].GetDefaultEndpoint())};
 
                             Serializer.SettingsCollection.Add(importedSetting);
                         }

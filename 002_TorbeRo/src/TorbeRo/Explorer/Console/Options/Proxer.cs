@@ -118,18 +118,18 @@ namespace TorbeRo.Explorer.Console.Options
         {
             var proxyer = AppContext2.GetInstance().GetConfig().Proxy;
 
-            proxyer.SetEnabled(UseProxy);
-            proxyer.SetUseDefault(UseDefault);
-            proxyer.SetServerAddress(Address);
-            proxyer.SetServerPort(Port);
-            proxyer.SetUseAuthentication(UseAuthentication);
-            proxyer.SetUsername(User);
-            proxyer.SetDomain(Domain);
-            proxyer.SetPassword(Password);
+            proxyer.UseProxy = UseProxy;
+            proxyer.UseIEProxy = UseDefault;
+            proxyer.ProxyAddress = Address;
+            proxyer.ProxyPort = Port;
+            proxyer.UseCredentials = UseAuthentication;
+            proxyer.UserName = User;
+            proxyer.Domain = Domain;
+            proxyer.Password = Password;
 
-            ErrorLogger.Debug(String.Format(Resources.strLogApplyProxy, proxyer.IsEnabled(), proxyer.GetUseDefault(), proxyer.GetUseAuthentication()));
+            ErrorLogger.Debug(String.Format(Resources.strLogApplyProxy, proxyer.UseProxy, proxyer.UseIEProxy, proxyer.UseCredentials));
 
-            proxyer.SaveSettings();
+            proxyer.SaveOptions();
         }
 
         #endregion

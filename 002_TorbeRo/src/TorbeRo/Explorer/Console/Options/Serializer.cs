@@ -692,7 +692,7 @@ namespace TorbeRo.Explorer.Console.Options
                             }
 
                             var serializer = (Serializer)XmlSerializer.Deserialize(fsToRead);
-                            foreach (var tabItem in serializer.tabItems)
+                            foreach (var tabItem in serializer.TabItems)
                             {
                                 if (!string.IsNullOrEmpty(tabItem.LeftPath))
                                 {
@@ -731,7 +731,7 @@ namespace TorbeRo.Explorer.Console.Options
                                 }
                             }
 
-                            if (serializer.Version != null && new Version(serializer.Version) < new Version(1, 3, 5, 0))
+                            if (!string.IsNullOrEmpty(serializer.Version) && new Version(serializer.Version) < new Version(1, 3, 5, 0))
                             {
                                 foreach (Settings current in serializer.SettingsCollection)
                                 {
@@ -739,14 +739,14 @@ namespace TorbeRo.Explorer.Console.Options
                                     {
                                         RackSpaceSettings rackspaceSettings = current as RackSpaceSettings;
 
-                                        if (rackspaceSettings.AuthType != OpenStackSettings.AuthTypes.v2)
+                                        if (rackspaceSettings.AuthType != OpenStackSettings.AuthTypes.KeyStone)
                                         {
                                             if (rackspaceSettings.AuthEndpoint == "https://auth.api.rackspacecloud.com/v1.0"
                                                 || rackspaceSettings.AuthEndpoint == "https://identity.api.rackspacecloud.com/v1.0"
                                             )
                                             {
                                                 rackspaceSettings.AuthEndpoint = "https://identity.api.rackspacecloud.com/v2.0";
-                                                rackspaceSettings.AuthType = OpenStackSettings.AuthTypes.v2;
+                                                rackspaceSettings.AuthType = OpenStackSettings.AuthTypes.KeyStone;
                                             }
                                             else if (
                                                  rackspaceSettings.AuthEndpoint == "https://lon.auth.api.rackspacecloud.com/v1.0"
@@ -754,7 +754,7 @@ namespace TorbeRo.Explorer.Console.Options
                                             )
                                             {
                                                 rackspaceSettings.AuthEndpoint = "https://lon.identity.api.rackspacecloud.com/v2.0";
-                                                rackspaceSettings.AuthType = OpenStackSettings.AuthTypes.v2;
+                                                rackspaceSettings.AuthType = OpenStackSettings.AuthTypes.KeyStone;
                                             }
                                         }
                                     }
@@ -762,7 +762,7 @@ namespace TorbeRo.Explorer.Console.Options
                                     {
                                         HPCloudSettings hpCloudSettings = current as HPCloudSettings;
 
-                                        if (hpCloudSettings.AuthType != OpenStackSettings.AuthTypes.v2)
+                                        if (hpCloudSettings.AuthType != OpenStackSettings.AuthTypes.KeyStone)
                                         {
                                             string endpoint = null;
 
@@ -783,11 +783,11 @@ namespace TorbeRo.Explorer.Console.Options
                                                 var tenatSplit = hpCloudSettings.UserName.Split(new[] { ':' }, 2);
                                                 if (tenatSplit.Length == 2 && tenatSplit[0] != string.Empty && tenatSplit[1] != string.Empty)
                                                 {
-                                                    hpCloudSettings.TenantType = OpenStackSettings.TenantTypes.TenantId;
+                                                    hpCloudSettings.TenantType = OpenStackSettings.TenantTypes.Id;
                                                     hpCloudSettings.Tenant = tenatSplit[0];
                                                     hpCloudSettings.UserName = tenatSplit[1];
                                                     hpCloudSettings.AuthEndpoint = endpoint;
-                                                    hpCloudSettings.AuthType = OpenStackSettings.AuthTypes.v2;
+                                                    hpCloudSettings.AuthType = OpenStackSettings.AuthTypes.KeyStone;
                                                 }
                                             }
                                         }
@@ -795,11 +795,11 @@ namespace TorbeRo.Explorer.Console.Options
                                 }
                             }
 
-                            if (TorbeRo.S3Client.Options.S3Options.Instance.SSEKeyType == S3Client.S3.ServerSideEncryption.NotUsed)
+                            if (TorbeRo.S3Client.Options.S3Options.Instance.SSEKeyType == S3Client.S3.ServerSideEncryption.None)
                             {
                                 TorbeRo.S3Client.Options.S3Options.Instance.SSEKeyType = (serializer.AdvancedOptions.UseServerSideEncryption
                                     ? global::TorbeRo.S3Client.S3.ServerSideEncryption.MIVEVOPassphraseSSE
-                                    : global::TorbeRo.S3Client.S3.ServerSideEncryption.NotUsed);
+                                    : global::TorbeRo.S3Client.S3.ServerSideEncryption.None);
                             }
 
                             if (!string.IsNullOrEmpty(serializer.Version))
@@ -859,9 +859,9 @@ namespace TorbeRo.Explorer.Console.Options
                                 {
                                     if (EditionFeatures.GetAllowedTypes().Contains(current.CloudType))
                                     {
-                                        if (current.CloudType == CloudType.Ly)
+                                        if (current.CloudType == CloudType.Revera)
                                         {
-                                            ((HGSTSettings)(ReveraSettings)current).Controllers = new[] { new TorbeRo.Client.Options.HGST.HGSTController(ProviderRegistry.GetProviders()[CloudType.Ly].GetBaseUri()) };
+                                            ((HGSTSettings)(ReveraSettings)current).Controllers = new[] { new TorbeRo.Client.Options.HGST.HGSTController(ProviderRegistry.GetProviders()[CloudType.Revera].GetDefaultEndpoint()) };
                                         }
                                     }
                                     else
@@ -957,7 +957,7 @@ namespace TorbeRo.Explorer.Console.Options
             try
             {
                 FileGuard.CheckAndStepForHelper(fileName, null);
-                var dirInfo = new DirectoryInfo(fileName.Substring(0, fileName.LastIndexOf("\\")));
+                var dirInfo = new DirectoryInfo(Path.GetDirectoryName(Path.GetFullPath(fileName)));
                 if (!dirInfo.Exists)
                 {
                     dirInfo.Create();

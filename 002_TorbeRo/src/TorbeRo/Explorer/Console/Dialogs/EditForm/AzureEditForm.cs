@@ -54,7 +54,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         public override ISettings GetSettings()
         {
-            if (GetCloudType() == Base.CloudType.AzureFile)
+            if (GetCloudType() == Base.CloudType.AzureFileStorage)
             {
                 AzureFileSettings settings = new AzureFileSettings
                 {
@@ -89,7 +89,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             SetAccountTypes();
             if (settings != null)
             {
-                if (GetCloudType() == Base.CloudType.AzureFile)
+                if (GetCloudType() == Base.CloudType.AzureFileStorage)
                 {
                     var azureFileSettings = (AzureFileSettings)settings;
 
@@ -140,7 +140,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         void ClearForm()
         {
-            if (GetCloudType() == Base.CloudType.AzureFile)
+            if (GetCloudType() == Base.CloudType.AzureFileStorage)
             {
                 Text = Resources.strAddNewAzureFileAccount;
                 SetDescription(Resources.strAddNewAzureFileAccountDescription);
@@ -194,7 +194,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
         {
             List<AccountItem> accounts = new List<AccountItem>();
 
-            if (GetCloudType() == Base.CloudType.AzureFile)
+            if (GetCloudType() == Base.CloudType.AzureFileStorage)
             {
                 AccountItem account = new AccountItem { Name = Resources.AzureAccountTypeDefault, Value = AzureAccountType.Normal };
                 accounts.Add(account);

@@ -16,7 +16,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         protected override CloudType GetCloudType()
         {
-            return CloudType.AmazonGlacierChina;
+            return CloudType.GlacierChina;
         }
 
         protected override string GetDescription()

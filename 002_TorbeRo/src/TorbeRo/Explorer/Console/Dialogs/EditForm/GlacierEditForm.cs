@@ -89,7 +89,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                 if (GovCloudCheckBox.Checked)
                     UseSslCheckBox.Checked = true;
 
-                Text = string.Format(Properties.Resources.strEditAccount, ProviderRegistry.GetProviders()[GetCloudType()].Name());
+                Text = string.Format(Properties.Resources.strEditAccount, ProviderRegistry.GetProviders()[GetCloudType()].GetName());
 
                 UpdateDescription(GetDescription());
 
@@ -107,7 +107,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                 GovCloudCheckBox.Enabled = true;
                 GovCloudCheckBox.Checked = false;
 
-                Text = string.Format(Properties.Resources.strAddNewAccount, ProviderRegistry.GetProviders()[GetCloudType()].Name());
+                Text = string.Format(Properties.Resources.strAddNewAccount, ProviderRegistry.GetProviders()[GetCloudType()].GetName());
 
                 UpdateDescription(GetNewDescription());
 

@@ -28,14 +28,14 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             settings.Name = NameBox.Text.Trim();
             settings.UseSSL = UseSslCheck.Checked;
          
-            var controllers = new System.Collections.Generic.List<HGST.HGSTController>();
+            var controllers = new System.Collections.Generic.List<TorbeRo.Client.Options.HGST.HGSTController>();
             
             using (var stringReader = new System.IO.StringReader(ServicePointText.Text.Trim()))
             {
                 string endpoint;
                 while (!String.IsNullOrEmpty(endpoint = stringReader.ReadLine()))
                 {
-                    controllers.Add(new HGST.HGSTController(endpoint.Trim()));
+                    controllers.Add(new TorbeRo.Client.Options.HGST.HGSTController(endpoint.Trim()));
                 }
             }
 

@@ -18,7 +18,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         protected override CloudType GetCloudType()
         {
-            return CloudType.LeoNovus;
+            return CloudType.Leonovus;
         }
 
         protected override string GetDescription()

@@ -1,4 +1,3 @@
-using TorbeRo.Base.Helpers;
 using TorbeRo.Client.Options;
 using System;
 
@@ -6,8 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using TorbeRo.Base;
-using TorbeRo.Base.Strings;
-using TorbeRo.Client.Base;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 {
@@ -54,15 +52,15 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             {
                 settings = new ClodoSettings();
             }
-            else if (CurCloudType == CloudType.HP)
+            else if (CurCloudType == CloudType.HpCloud)
             {
                 settings = new HPCloudSettings();
             }
-            else if (CurCloudType == CloudType.HPHelion)
+            else if (CurCloudType == CloudType.HpHelion)
             {
                 settings = new HPHelionSettings();
             }
-            else if (CurCloudType == CloudType.Hayliks)
+            else if (CurCloudType == CloudType.Haylix)
             {
                 settings = new HaylixSettings();
             }
@@ -155,15 +153,15 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                         txtAuthenticationService.Text = "https://api.clodo.ru/";
                         cmbKeystoneVersion.SelectedIndex = GetIndexAuthType(OpenStackSettings.AuthTypes.Legacy);
                         break;
-                    case CloudType.HP:
+                    case CloudType.HpCloud:
                         txtAuthenticationService.Text = "https://region-a.geo-1.identity.hpcloudsvc.com:35357/v2.0";
                         cmbKeystoneVersion.SelectedIndex = GetIndexAuthType(OpenStackSettings.AuthTypes.KeyStone);
                         break;
-                    case CloudType.HPHelion:
+                    case CloudType.HpHelion:
                         txtAuthenticationService.Text = "";
                         cmbKeystoneVersion.SelectedIndex = GetIndexAuthType(OpenStackSettings.AuthTypes.KeyStone);
                         break;
-                    case CloudType.Hayliks:
+                    case CloudType.Haylix:
                         txtAuthenticationService.Text = "https://api.s.mel.secureinf.net/auth/v0";
                         cmbKeystoneVersion.SelectedIndex = GetIndexAuthType(OpenStackSettings.AuthTypes.Legacy);
                         break;
@@ -503,7 +501,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
         private void llTempURLKey_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {            
             var settings = (OpenStackSettings)GetSettings();
-            var account = (ContainerSource)SettingsInstanceFactory.CreateAccount(settings);
+            var account = (ContainerSource)SettingsInstanceFactory.Create(settings);
 
             using (var temporaryURLKey = new EditTemporaryURLKey())
             {

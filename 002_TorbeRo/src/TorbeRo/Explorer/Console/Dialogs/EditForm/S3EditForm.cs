@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Shared.Controls;
 
@@ -46,7 +47,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
             FormChanged();
 
-            if (LicenseManager2<ProductLicense>.IsFreeEdition())
+            if (LicenseManager2<ProductLicense>.IsFreeware())
             {
                 mfaLink.Visible = false;
             }
@@ -54,7 +55,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         protected S3SettingsBase CreateSettings()
         {
-            return (S3SettingsBase)Activator.CreateInstance(ProviderRegistry.GetProviders()[StorageTypeIndex].Class);
+            return (S3SettingsBase)Activator.CreateInstance(ProviderRegistry.GetProviders()[GetCloudType()].GetSettingsType());
         }
 
         protected virtual S3SettingsBase ReadSettingsFromForm()
@@ -159,7 +160,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         private void lblHowToBack_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            DisplayTextFormatter.OpenUrl(ProviderRegistry.GetProviders()[StorageTypeIndex].WebsiteUrl, true);
+            DisplayTextFormatter.OpenUrl(ProviderRegistry.GetProviders()[GetCloudType()].GetWebsiteUrl(), true);
         }
 
         private void linkMFA_Click(object sender, LinkLabelLinkClickedEventArgs e)
@@ -193,7 +194,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             {
                 var storage = (S3SettingsBase)GetSettings();
 
-                f.IniWith(new CloudFrontClient(storage));
+                f.IniWith(new S3Storage(storage));
                 f.PrimaryRegion = primaryRegion;
                 f.SessionToken = sessionToken;
 

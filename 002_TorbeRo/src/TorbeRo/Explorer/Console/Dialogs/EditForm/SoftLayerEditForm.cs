@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
@@ -76,11 +77,11 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
         UseInternalUrls = chkUseInternalUrls.Checked,
       };
 
-      if (settings.AuthType == OpenStackSettings.AuthTypes.AuthV2)
+      if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone)
       {
-        settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.ID : OpenStackSettings.TenantTypes.Name;
+        settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.Id : OpenStackSettings.TenantTypes.Name;
       }
-      else if (settings.AuthType == OpenStackSettings.AuthTypes.AuthV3)
+      else if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone3)
       {
         GetSettingsKeystoneV3(settings);
       }
@@ -114,7 +115,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
         cmbAccountLocation_SelectedIndexChanged(null, EventArgs.Empty);
         cmbTenantType.SelectedIndex = 0;
         InitDefaultComboBoxKeystoneV3();
-        SetKeyStoneToComboVersion(OpenStackSettings.AuthTypes.AuthV1);
+        SetKeyStoneToComboVersion(OpenStackSettings.AuthTypes.Legacy);
         TestConnection(false);
       }
       cmbKeystoneVersion_SelectedIndexChanged(null, null);

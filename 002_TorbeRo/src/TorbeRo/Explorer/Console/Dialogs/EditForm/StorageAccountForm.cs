@@ -75,7 +75,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         protected override Settings CreateSettings()
         {
-            return (Settings) Activator.CreateInstance(ProviderRegistry.GetProviders()[GetCloudType()].SettingsType);
+            return (Settings) Activator.CreateInstance(ProviderRegistry.GetProviders()[GetCloudType()].GetSettingsType());
         }
 
         public override ISettings GetSettings()
@@ -107,7 +107,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             if (settings == null)
             {
                 settings = CreateSettings();
-                ((S3SettingsBase) settings).ServicePoint = ProviderRegistry.GetProviders()[GetCloudType()].DefaultEndpoint;
+                ((S3SettingsBase) settings).ServicePoint = ProviderRegistry.GetProviders()[GetCloudType()].GetDefaultEndpoint();
                 MFASerialNumber = string.Empty;
             }
 
@@ -132,10 +132,10 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                 }
             }
 
-            SetMultipartVisible(m_cloudType == CloudType.AmazonS3 && !MultipartCheck.Checked);
-            chkVersioning.Visible = m_cloudType==CloudType.AmazonS3;
-            SetServicePointVisible(!(m_cloudType==CloudType.GoogleStorage || m_cloudType==CloudType.Wasabi));
-            SetSignatureVisible(!(m_cloudType == CloudType.GoogleStorage || m_cloudType == CloudType.Wasabi || m_cloudType == CloudType.SambaClient));
+            SetMultipartVisible(m_cloudType == CloudType.S3 && !MultipartCheck.Checked);
+            chkVersioning.Visible = m_cloudType==CloudType.S3;
+            SetServicePointVisible(!(m_cloudType==CloudType.GoogleCloud || m_cloudType==CloudType.Wasabi));
+            SetSignatureVisible(!(m_cloudType == CloudType.GoogleCloud || m_cloudType == CloudType.Wasabi || m_cloudType == CloudType.SambaClient));
             SetMfaLinkVisible(false);
         }
 
@@ -164,7 +164,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         private void linkLabelMFA_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (LicenseState.IsPro)
+            if (AddonCatalog.IsPro())
             {
                 var specifyMFADialog = new SpecifyMFA();
                 specifyMFADialog.InputText = MFASerialNumber;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using TorbeRo.Client.Command.CommandQueue;
+using TorbeRo.Client.Command;
 
 namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
 {

@@ -7,8 +7,8 @@ using TorbeRo.AzureClient.AzureFiles.Command.SerializationItems;
 using TorbeRo.AzureClient.Command.SerializationItems;
 using TorbeRo.AzureClient.OneDrive.Command.SerializationItems;
 using TorbeRo.Client.Backblaze.Command.SerializationItems;
-using TorbeRo.Client.Command.CommandQueue;
-using TorbeRo.Client.Command.CommandQueue.SerializationItems;
+using TorbeRo.Client.Command;
+using TorbeRo.Client.Command.SerializationItems;
 using TorbeRo.Client.FTPEldos.Command.SerializationItems;
 using TorbeRo.Client.SFTPClient.Command.SerializationItems;
 using TorbeRo.GoogleClient.Command.SerializationItems;
@@ -94,7 +94,7 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
             return null;
         }
 
-        public static QueueSerializer2 GetQueueSerializer(CommandExecutor manager)
+        public static QueueSerializer2 GetQueueSerializer(CommandManager manager)
         {
             var target = new QueueSerializer2();
             foreach (var item in manager.GetQueues())
@@ -104,7 +104,7 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
 
                 foreach (var queueCommand in item.GetItems().ToArray())
                 {
-                    var command = queueCommand.GetCommand() as SerializableCommand;
+                    var command = queueCommand.Command as SerializableCommand;
                     if (command != null && !command.ContainsBlockCommand())
                     {
                         var serItem = command.CreateSerializationItem(OptionsFactory.Factory.Instances);
@@ -120,7 +120,7 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogger.Error("QUEUE SERIALIZER 2 ERROR: {0}", queueCommand.GetCommand().CommandKey);
+                            ErrorLogger.Error("QUEUE SERIALIZER 2 ERROR: {0}", queueCommand.Command.CommandKey);
                             ErrorLogger.Error("QUEUE SERIALIZER 2 EXCPT: {0}", ex.Source);
                             throw;
                         }
@@ -130,13 +130,13 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
             return target;
         }
 
-        public static void SetQueueSerializer(CommandExecutor manager, QueueSerializer2 serializer, CancelToken cancelable)
+        public static void SetQueueSerializer(CommandManager manager, QueueSerializer2 serializer, CancelToken cancelable)
         {
             if (serializer != null)
             {
                 foreach (Queue queue in serializer.Queues)
                 {
-                    List<ICommand2> list = new List<ICommand2>();
+                    List<BaseCloudCommand> list = new List<BaseCloudCommand>();
                     foreach (var serializerQueueItem in queue.QueueItems)
                     {
                         if (cancelable != null && cancelable.IsCanceled())
@@ -144,7 +144,7 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
                             break;
                         }
 
-                        var command = (ICommand2)serializerQueueItem.ToQueueSerializable(OptionsFactory.Factory.Instances, cancelable);
+                        var command = (BaseCloudCommand)serializerQueueItem.ToQueueSerializable(OptionsFactory.Factory.Instances, cancelable);
                         if (command != null)
                         {
                             list.Add(command);

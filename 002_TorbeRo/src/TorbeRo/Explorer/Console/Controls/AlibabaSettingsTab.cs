@@ -1,0 +1,6 @@
+namespace TorbeRo.Explorer.Console.Controls
+{
+	public class AlibabaSettingsTab : S3SettingsTab
+	{
+	}
+}

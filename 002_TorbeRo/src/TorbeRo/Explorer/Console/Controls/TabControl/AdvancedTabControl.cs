@@ -1,0 +1,20 @@
+using TorbeRo.Client.IO;
+using TorbeRo.Explorer.Console.Options;
+
+namespace TorbeRo.Explorer.Console.Controls.TabControl
+{
+    public class AdvancedTabControl : System.Windows.Forms.TabControl
+    {
+        public static Cloud GetAccountFromConnectionString(string connectionString)
+        {
+            foreach (Cloud account in OptionsFactory.Factory.Instances)
+            {
+                if (account.GetSettings().Name == connectionString)
+                {
+                    return account;
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TorbeRo.Explorer.Console.Dialogs.EditForm
+{
+    public class OracleCloudEditForm : OpenStackEditForm
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TorbeRo.Explorer.Console.Options
+{
+    [Serializable]
+    public class ConsoleOptions
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace TorbeRo.Explorer.Console.Options
+{
+    [Serializable]
+    public class FavoritesCollection : List<Favorite>
+    {
+    }
+}

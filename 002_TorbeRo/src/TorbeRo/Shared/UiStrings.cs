@@ -1,0 +1,63 @@
+using System.Drawing;
+using ConsoleResources = TorbeRo.Explorer.Console.Properties.Resources;
+
+namespace TorbeRo.Shared
+{
+    public static class UiStrings
+    {
+        public static string Resources_OK
+        {
+            get { return ConsoleResources.strOk; }
+        }
+
+        public static string Resources_Close
+        {
+            get { return ConsoleResources.strClose; }
+        }
+
+        public static string Resources_Continue
+        {
+            get { return ConsoleResources.strContinue; }
+        }
+
+        public static string Resources_DetailsOpen
+        {
+            get { return ConsoleResources.strDetailsOpen; }
+        }
+
+        public static string Resources_DetailsClose
+        {
+            get { return ConsoleResources.strDetailsClose; }
+        }
+
+        public static string Resources_TransferFailed
+        {
+            get { return ConsoleResources.strOperationFailed; }
+        }
+
+        public static string Resources_TransferCompleted
+        {
+            get { return ConsoleResources.strSyncCompleted; }
+        }
+
+        public static string Resources_ViewLogFileLinkText
+        {
+            get { return ConsoleResources.strLogViewLog; }
+        }
+
+        public static Bitmap Resources_MiniError
+        {
+            get { return ConsoleResources.error; }
+        }
+
+        public static Bitmap Resources_MiniWarning
+        {
+            get { return ConsoleResources.warning32; }
+        }
+
+        public static Bitmap Resources_MiniComplete
+        {
+            get { return ConsoleResources.success; }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+public class Edition
+{
+    private string m_productId;
+
+    public string GetProductId()
+    {
+        return m_productId;
+    }
+
+    public void SetProductId(string productId)
+    {
+        m_productId = productId;
+    }
+}

@@ -1,0 +1,8 @@
+public interface ILicenseData
+{
+    string UserEmail { get; set; }
+
+    string ActivateKey { get; set; }
+
+    bool ContinueWithFree { get; set; }
+}

@@ -1,0 +1,66 @@
+public class LicenseManager2<T>
+    where T : ActivationClient, new()
+{
+    private static T s_manager;
+    private static LicenseRecord s_license;
+
+    public static T Manager
+    {
+        get { return s_manager ?? (s_manager = new T()); }
+    }
+
+    public static LicenseRecord License
+    {
+        get { return s_license ?? (s_license = Manager.EvaluateLicense(false)); }
+    }
+
+    public static bool IsActivated
+    {
+        get { return License.Validated; }
+    }
+
+    public static bool IsMachineKey
+    {
+        get { return s_license != null && s_license.Validated && string.IsNullOrEmpty(s_license.UserEmail); }
+    }
+
+    public static string Email
+    {
+        get { return Manager.OptionsData().UserEmail; }
+    }
+
+    public static string SerialNumber
+    {
+        get { return Manager.OptionsData().ActivateKey; }
+    }
+
+    public static string Edition
+    {
+        get { return Manager.EditionName(); }
+    }
+
+    public static bool IsRegistered()
+    {
+        return !string.IsNullOrEmpty(Email) && !string.IsNullOrEmpty(SerialNumber);
+    }
+
+    public static bool IsFreeware()
+    {
+        return !IsActivated;
+    }
+
+    public static bool IsFreeOnly()
+    {
+        return false;
+    }
+
+    public static bool IsActivationRequired()
+    {
+        return !IsActivated && !License.ContinueWithFree;
+    }
+
+    public static bool UseCommonFolder()
+    {
+        return IsMachineKey;
+    }
+}

@@ -1,0 +1,6 @@
+public enum LicenseResult
+{
+    Ok,
+    InvalidLicense,
+    ExceededLicenseCommandLimit
+}

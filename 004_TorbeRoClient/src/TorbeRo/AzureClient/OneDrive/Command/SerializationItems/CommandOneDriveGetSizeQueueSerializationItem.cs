@@ -1,0 +1,10 @@
+using System;
+using TorbeRo.Client.Command;
+
+namespace TorbeRo.AzureClient.OneDrive.Command.SerializationItems
+{
+    [Serializable]
+    public abstract class CommandOneDriveGetSizeQueueSerializationItem : QueueSerializationItemBase
+    {
+    }
+}

@@ -1,0 +1,19 @@
+namespace TorbeRo.Base
+{
+    public class AppContext2
+    {
+        private static readonly AppContext2 s_instance = new AppContext2();
+
+        private readonly AppConfig m_config = new AppConfig();
+
+        public static AppContext2 GetInstance()
+        {
+            return s_instance;
+        }
+
+        public AppConfig GetConfig()
+        {
+            return m_config;
+        }
+    }
+}

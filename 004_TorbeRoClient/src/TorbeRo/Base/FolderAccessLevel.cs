@@ -1,0 +1,8 @@
+namespace TorbeRo.Base
+{
+    public enum FolderAccessLevel
+    {
+        Private,
+        Shared
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TorbeRo.Client.Command.SerializationItems
+{
+    [Serializable]
+    public abstract class CommandSourceDeleteQueueSerializationItem : QueueSerializationItemBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorbeRo.Client.IO
+{
+    public abstract class ArchiveEndpoint : StorageFolder
+    {
+        protected ArchiveEndpoint(Cloud cloud)
+            : base(cloud)
+        {
+        }
+    }
+}

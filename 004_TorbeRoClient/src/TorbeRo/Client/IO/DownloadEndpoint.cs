@@ -1,0 +1,10 @@
+namespace TorbeRo.Client.IO
+{
+    public abstract class DownloadEndpoint : StorageFolder
+    {
+        protected DownloadEndpoint(Cloud cloud)
+            : base(cloud)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorbeRo.Client.IO
+{
+    public abstract class NullEndpoint : StorageFolder
+    {
+        protected NullEndpoint(Cloud cloud)
+            : base(cloud)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorbeRo.Client.IO
+{
+    public abstract class UploadEndpoint : StorageFolder
+    {
+        protected UploadEndpoint(Cloud cloud)
+            : base(cloud)
+        {
+        }
+    }
+}

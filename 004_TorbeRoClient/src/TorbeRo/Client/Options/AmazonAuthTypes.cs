@@ -1,0 +1,9 @@
+namespace TorbeRo.Client.Options
+{
+    public enum AmazonAuthTypes
+    {
+        S3ApiCredentials,
+        IAMUserCredentials,
+        AccessKeyV4
+    }
+}

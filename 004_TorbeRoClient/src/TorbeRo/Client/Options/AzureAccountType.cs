@@ -1,0 +1,12 @@
+namespace TorbeRo.Client.Options
+{
+    public enum AzureAccountType
+    {
+        Normal,
+        AzureGermany,
+        AzureChina,
+        AzureStack,
+        Government,
+        DevelopmentStorage
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TorbeRo.Client.Options
+{
+    [Serializable]
+    public abstract class AzureOAuth20SettingsBase : Settings
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace TorbeRo.Client.Options
+{
+    [Serializable]
+    public class BucketSettings
+    {
+        public string BucketName { get; set; }
+
+        public DateTime LastAclSetDate { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+// Stands in for the Amazon Cloud Drive account (an AmazonCloudDriveSettings account). The service cannot be reached from this machine and no
+// emulator of it is served, so the account exists in the settings but its storage answers "not supported".
+using System;
+using TorbeRo.Client.Options;
+
+namespace TorbeRo.Client.IO
+{
+    public class AmazonCloudDriveStorage : Cloud
+    {
+        public AmazonCloudDriveStorage(Settings settings)
+            : base(settings)
+        {
+        }
+
+        public override StorageFolder GetRoot()
+        {
+            throw new NotSupportedException("Amazon Cloud Drive cannot be reached from this build.");
+        }
+
+        public override StorageFolder GetFolder(string path, bool skipResolve)
+        {
+            throw new NotSupportedException("Amazon Cloud Drive cannot be reached from this build.");
+        }
+    }
+}
