@@ -515,6 +515,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands {
 
                     if (this.removeUser) {
                         this.Item.Item.GetPermissions().RemovePrincipal(this.UserName);
+                        this.Item.Item.GetPermissions().Save();
                         return;
                     }
 

@@ -78,7 +78,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
       GenerateCommandDelegate del = (GenerateCommandDelegate)ar.AsyncState;
       try
       {
-        del.EndInvoke(ar);
+        ((System.Threading.Tasks.Task)ar).GetAwaiter().GetResult();
       }
       catch (Exception e)
       {
@@ -93,7 +93,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
       {
         m_factory.GenerateCommand(m_commandEventArgs);
       };
-      del.BeginInvoke(m_commandEventArgs, new AsyncCallback(AsyncCallback), del);
+      System.Threading.Tasks.Task.Factory.StartNew(state => ((GenerateCommandDelegate)state)(m_commandEventArgs), del).ContinueWith(AsyncCallback);
     }
   }
 }

@@ -1,5 +1,8 @@
 using System.IO;
+using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.Compare;
 using TorbeRo.Client.IO;
+using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.Command
 {
@@ -26,9 +29,30 @@ namespace TorbeRo.Client.Command
             {
                 throw new IOException(string.Format("'{0}' cannot be copied onto itself.", m_file.GetFullPath()));
             }
-            using (Stream content = m_file.OpenRead())
+            var copy = Args.Parameters as CopyParameters;
+            HttpHeaders headers = copy != null ? copy.Headers : Args.Parameters is SyncSettings ? ((SyncSettings)Args.Parameters).Headers : null;
+            S3SpecificRequestParameters parameters = copy != null ? copy.RequestParameters : null;
+            if (m_file is AWSFile && parameters != null)
             {
-                m_destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
+                ((AWSFile)m_file).SetSseCustomerKey(parameters.SourceEncryptionKey);
+            }
+            if (m_file is S3File && m_destination is AWSFolder)
+            {
+                ((AWSFolder)m_destination).CopyFile((S3File)m_file, headers, parameters);
+            }
+            else
+            {
+                using (Stream content = m_file.OpenRead())
+                {
+                    if (m_destination is AWSFolder)
+                    {
+                        ((AWSFolder)m_destination).CopyFile(m_file.GetName(), content, headers, parameters);
+                    }
+                    else
+                    {
+                        m_destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
+                    }
+                }
             }
             if (CommandType == CommandType.Move)
             {

@@ -6,7 +6,7 @@ namespace TorbeRo.Client.Command
 {
     public class GlacierCommandArgs : CommandEventArgs
     {
-        private readonly IJob m_job;
+        private IJob m_job;
 
         public GlacierCommandArgs(List<StorageItem> items, IJob job)
             : base(items, CommandType.GlacierInventory)
@@ -17,6 +17,11 @@ namespace TorbeRo.Client.Command
         public IJob GetJob()
         {
             return m_job;
+        }
+
+        internal void SetJob(IJob job)
+        {
+            m_job = job;
         }
     }
 }

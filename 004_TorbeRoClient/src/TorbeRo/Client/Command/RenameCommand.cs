@@ -14,6 +14,11 @@ namespace TorbeRo.Client.Command
 
         protected internal override void Execute(CommandQueue queue)
         {
+            var rename = Args.Parameters as RenameArgs;
+            if (Arg is AWSFile && rename != null && rename.SseParameters != null)
+            {
+                ((AWSFile)Arg).SetSseCustomerKey(rename.SseParameters.SourceSseKey);
+            }
             Arg.Rename(m_newName);
         }
     }

@@ -5,7 +5,7 @@ namespace TorbeRo.Client.IO
 {
     public abstract class AWSFile : StorageFile
     {
-        protected AWSFile(Cloud cloud)
+        protected AWSFile(S3Storage cloud)
             : base(cloud)
         {
         }

@@ -2,8 +2,8 @@ namespace TorbeRo.Client.IO
 {
     public abstract class AmazonBucket : AWSFolder
     {
-        protected AmazonBucket(Cloud cloud)
-            : base(cloud)
+        protected AmazonBucket(S3Storage cloud, string name)
+            : base(cloud, name, string.Empty)
         {
         }
 

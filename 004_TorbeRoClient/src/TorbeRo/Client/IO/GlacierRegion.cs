@@ -1,9 +1,15 @@
-using System;
+using System.Collections.Generic;
 
 namespace TorbeRo.Client.IO
 {
     public class GlacierRegion
     {
+        private static readonly Dictionary<BucketLocation, string> s_ids = new Dictionary<BucketLocation, string>
+        {
+            { BucketLocation.US, "us-east-1" },
+            { BucketLocation.EU, "eu-west-1" }
+        };
+
         public GlacierRegion(BucketLocation location)
         {
             Location = location;
@@ -13,12 +19,12 @@ namespace TorbeRo.Client.IO
 
         public string GetRegionId()
         {
-            throw new NotImplementedException();
+            return s_ids[Location];
         }
 
         public string GetFolderName()
         {
-            throw new NotImplementedException();
+            return GetRegionId();
         }
 
         public override bool Equals(object obj)

@@ -2,8 +2,8 @@ namespace TorbeRo.Client.IO
 {
     public abstract class RootFolder : AWSFolder
     {
-        protected RootFolder(Cloud cloud)
-            : base(cloud)
+        protected RootFolder(S3Storage cloud, string bucket)
+            : base(cloud, bucket, string.Empty)
         {
         }
 

@@ -1,15 +1,22 @@
 using System;
 using TorbeRo.Client.Options;
+using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.IO
 {
     public class S3Storage : Cloud
     {
         private BucketRegion m_location;
+        private S3Connection m_connection;
 
         public S3Storage(Settings settings)
             : base(settings)
         {
+        }
+
+        public S3Connection GetConnection()
+        {
+            return m_connection ?? (m_connection = new S3Connection((S3Settings)GetSettings()));
         }
 
         public void SetLocation(string location)
@@ -24,17 +31,28 @@ namespace TorbeRo.Client.IO
 
         public StorageFolder GetBucket(string name)
         {
-            throw new NotImplementedException();
+            return new S3Bucket(this, name, DateTime.MinValue);
         }
 
         public override StorageFolder GetRoot()
         {
-            throw new NotImplementedException();
+            return new S3Root(this);
         }
 
         public override StorageFolder GetFolder(string path, bool skipResolve)
         {
-            throw new NotImplementedException();
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            StorageFolder folder = parts[0].Length == 0 ? GetRoot() : parts.Length == 1 ? new S3BucketRoot(this, parts[0]) : GetFolder(parts[0], parts[1].TrimEnd('/') + "/");
+            if (!skipResolve)
+            {
+                folder.GetObject();
+            }
+            return folder;
+        }
+
+        internal StorageFolder GetFolder(string bucket, string prefix)
+        {
+            return prefix.Length == 0 ? GetBucket(bucket) : new S3Folder(this, bucket, prefix);
         }
     }
 }

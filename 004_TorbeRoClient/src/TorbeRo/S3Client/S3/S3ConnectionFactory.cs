@@ -1,4 +1,3 @@
-using System;
 using TorbeRo.Client.IO;
 
 namespace TorbeRo.S3Client.S3
@@ -7,7 +6,7 @@ namespace TorbeRo.S3Client.S3
     {
         public static IS3Connection GetPlainConnection(S3Storage storage)
         {
-            throw new NotImplementedException();
+            return storage.GetConnection();
         }
     }
 }

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.Options;
+
+namespace TorbeRo.S3Client.Glacier
+{
+    public class GlacierClient
+    {
+        private readonly GlacierSettings m_settings;
+        private readonly HttpClient m_http = new HttpClient(UrlEncoding.CreateHandler());
+
+        public GlacierClient(GlacierSettings settings)
+        {
+            m_settings = settings;
+        }
+
+        public HttpResponseMessage Send(HttpMethod method, string region, string path, byte[] body, IDictionary<string, string> headers)
+        {
+            body = body ?? new byte[0];
+            string host = "glacier." + region + ".amazonaws.com";
+            DateTime now = DateTime.UtcNow;
+            string date = now.ToString("yyyyMMdd");
+            string scope = date + "/" + region + "/glacier/aws4_request";
+            var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.Ordinal)
+            {
+                ["host"] = host,
+                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'"),
+                ["x-amz-glacier-version"] = "2012-06-01",
+                ["x-amz-content-sha256"] = Hex(Sha256(body))
+            };
+            string signedHeaders = string.Join(";", signed.Keys);
+            string canonicalRequest = method.Method + "\n" + path.Replace('?', '\n') + (path.Contains("?") ? "\n" : "\n\n") + string.Concat(signed.Select(h => h.Key + ":" + h.Value.Trim() + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
+            string stringToSign = "AWS4-HMAC-SHA256\n" + signed["x-amz-date"] + "\n" + scope + "\n" + Hex(Sha256(Encoding.UTF8.GetBytes(canonicalRequest)));
+            byte[] key = Encoding.UTF8.GetBytes("AWS4" + m_settings.AWSSecret);
+            foreach (string part in new[] { date, region, "glacier", "aws4_request" })
+            {
+                key = Hmac(key, part);
+            }
+            var request = new HttpRequestMessage(method, (m_settings.UseSSL ? "https://" : "http://") + host + path) { Content = new ByteArrayContent(body) };
+            foreach (KeyValuePair<string, string> header in signed.Where(h => h.Key != "host"))
+            {
+                request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            request.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + m_settings.AWSKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + Hex(Hmac(key, stringToSign)));
+            HttpResponseMessage response = m_http.SendAsync(request).GetAwaiter().GetResult();
+            if (!response.IsSuccessStatusCode)
+            {
+                string text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                string message = text;
+                try
+                {
+                    JsonElement error = JsonDocument.Parse(text).RootElement;
+                    JsonElement code;
+                    message = error.GetProperty("message").GetString() + " (" + (error.TryGetProperty("code", out code) || error.TryGetProperty("__type", out code) ? code.GetString() : response.StatusCode.ToString()) + ")";
+                }
+                catch (Exception e) when (e is JsonException || e is KeyNotFoundException || e is InvalidOperationException)
+                {
+                }
+                throw new HttpRequestException(string.IsNullOrEmpty(message) ? response.ReasonPhrase : message);
+            }
+            return response;
+        }
+
+        public JsonElement SendForJson(HttpMethod method, string region, string path)
+        {
+            HttpResponseMessage response = Send(method, region, path, null, null);
+            return JsonDocument.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult()).RootElement;
+        }
+
+        public static string TreeHash(byte[] data)
+        {
+            var hashes = new List<byte[]>();
+            using (SHA256 sha = SHA256.Create())
+            {
+                for (int offset = 0; offset < data.Length || hashes.Count == 0; offset += 1024 * 1024)
+                {
+                    hashes.Add(sha.ComputeHash(data, offset, Math.Min(1024 * 1024, data.Length - offset)));
+                }
+                while (hashes.Count > 1)
+                {
+                    var next = new List<byte[]>();
+                    for (int i = 0; i < hashes.Count; i += 2)
+                    {
+                        next.Add(i + 1 < hashes.Count ? sha.ComputeHash(hashes[i].Concat(hashes[i + 1]).ToArray()) : hashes[i]);
+                    }
+                    hashes = next;
+                }
+            }
+            return Hex(hashes[0]);
+        }
+
+        private static byte[] Sha256(byte[] data)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(data);
+            }
+        }
+
+        private static byte[] Hmac(byte[] key, string data)
+        {
+            using (var hmac = new HMACSHA256(key))
+            {
+                return hmac.ComputeHash(Encoding.UTF8.GetBytes(data));
+            }
+        }
+
+        private static string Hex(byte[] data)
+        {
+            return string.Concat(data.Select(b => b.ToString("x2")));
+        }
+    }
+}
