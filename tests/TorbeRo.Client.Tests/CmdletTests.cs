@@ -5,6 +5,7 @@ using Xunit;
 
 namespace TorbeRo.Client.Tests
 {
+    [Collection("PowerShell")]
     public class CmdletTests
     {
         private static PowerShellSession ManyFiles()
