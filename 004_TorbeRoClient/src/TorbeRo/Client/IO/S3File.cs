@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using Amazon.S3;
@@ -104,7 +105,7 @@ namespace TorbeRo.Client.IO
         {
             m_headers = Connection.GetHeaders(m_bucket, m_key, m_sseKey);
             m_size = long.Parse(m_headers["Content-Length"].Value);
-            m_modified = DateTime.Parse(m_headers["Last-Modified"].Value).ToLocalTime();
+            m_modified = DateTime.Parse(m_headers["Last-Modified"].Value, CultureInfo.InvariantCulture).ToLocalTime();
             m_storageClass = (StorageClass)Enum.Parse(typeof(StorageClass), m_headers[HttpRequestHeaders.AmazonStorageClass].Value);
         }
 

@@ -27,15 +27,15 @@ namespace TorbeRo.S3Client.Glacier
             DateTime now = DateTime.UtcNow;
             string date = now.ToString("yyyyMMdd");
             string scope = date + "/" + region + "/glacier/aws4_request";
-            var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.Ordinal)
+            var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.OrdinalIgnoreCase)
             {
-                ["host"] = host,
-                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'"),
-                ["x-amz-glacier-version"] = "2012-06-01",
-                ["x-amz-content-sha256"] = Hex(Sha256(body))
+                ["Host"] = host,
+                ["X-Amz-Date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'"),
+                ["X-Amz-Glacier-Version"] = "2012-06-01",
+                ["X-Amz-Content-Sha256"] = Hex(Sha256(body))
             };
-            string signedHeaders = string.Join(";", signed.Keys);
-            string canonicalRequest = method.Method + "\n" + path.Replace('?', '\n') + (path.Contains("?") ? "\n" : "\n\n") + string.Concat(signed.Select(h => h.Key + ":" + h.Value.Trim() + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
+            string signedHeaders = string.Join(";", signed.Keys).ToLowerInvariant();
+            string canonicalRequest = method.Method + "\n" + path.Replace('?', '\n') + (path.Contains("?") ? "\n" : "\n\n") + string.Concat(signed.Select(h => h.Key.ToLowerInvariant() + ":" + h.Value.Trim() + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
             string stringToSign = "AWS4-HMAC-SHA256\n" + signed["x-amz-date"] + "\n" + scope + "\n" + Hex(Sha256(Encoding.UTF8.GetBytes(canonicalRequest)));
             byte[] key = Encoding.UTF8.GetBytes("AWS4" + m_settings.AWSSecret);
             foreach (string part in new[] { date, region, "glacier", "aws4_request" })
@@ -43,7 +43,7 @@ namespace TorbeRo.S3Client.Glacier
                 key = Hmac(key, part);
             }
             var request = new HttpRequestMessage(method, (m_settings.UseSSL ? "https://" : "http://") + host + path) { Content = new ByteArrayContent(body) };
-            foreach (KeyValuePair<string, string> header in signed.Where(h => h.Key != "host"))
+            foreach (KeyValuePair<string, string> header in signed.Where(h => h.Key != "Host"))
             {
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
