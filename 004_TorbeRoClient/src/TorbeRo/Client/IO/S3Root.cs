@@ -5,51 +5,11 @@ using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.IO
 {
-    public class S3Root : StorageFolder
+    public class S3Root : AccountRoot
     {
         public S3Root(S3Storage cloud)
             : base(cloud)
         {
-        }
-
-        public override ObjectType ObjectType
-        {
-            get { return ObjectType.RootFolder; }
-        }
-
-        public override StorageFolder Parent
-        {
-            get { return null; }
-        }
-
-        public override string GetName()
-        {
-            return "/";
-        }
-
-        public override string GetFullPath()
-        {
-            return "/";
-        }
-
-        public override DateTime GetModifyDate()
-        {
-            return DateTime.MinValue;
-        }
-
-        public override bool TryGetObject()
-        {
-            return true;
-        }
-
-        public override void Delete()
-        {
-            throw new NotSupportedException();
-        }
-
-        public override void Rename(string newName)
-        {
-            throw new NotSupportedException();
         }
 
         protected override IEnumerable<StorageItem> LoadItems()

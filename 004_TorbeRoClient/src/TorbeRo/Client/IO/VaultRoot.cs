@@ -1,6 +1,6 @@
 namespace TorbeRo.Client.IO
 {
-    public abstract class VaultRoot : StorageFolder
+    public abstract class VaultRoot : AccountRoot
     {
         protected VaultRoot(Cloud cloud)
             : base(cloud)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -8,21 +7,9 @@ namespace TorbeRo.Explorer.Console.Options
 {
     [Serializable]
     [XmlRoot("Policies")]
-    public class Policies
+    public class Policies : XmlStore<Policies>
     {
         [XmlAnyElement]
         public List<XmlElement> Items { get; set; } = new List<XmlElement>();
-
-        public static Policies Load(string path)
-        {
-            if (!File.Exists(path))
-            {
-                return new Policies();
-            }
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
-            {
-                return (Policies)new XmlSerializer(typeof(Policies)).Deserialize(stream);
-            }
-        }
     }
 }
