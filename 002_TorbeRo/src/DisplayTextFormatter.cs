@@ -819,14 +819,6 @@ public static partial class DisplayTextFormatter
 		return value ? Resources.strEnabled : Resources.strDisabled;
 	}
 
-	public static bool IsDesignTime
-	{
-		get
-		{
-			return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
-		}
-	}
-
 	public static void RemoveControlRow(System.Windows.Forms.TableLayoutPanel tableLayoutPanel, System.Windows.Forms.Control control)
 	{
 		int row = tableLayoutPanel.GetRow(control);
@@ -971,25 +963,8 @@ public static partial class DisplayTextFormatter
 		return string.Empty;
 	}
 	
-	public static SelectActivation CreateActivationDialog(List<string> activeLicenseTypes = null)
+	static partial void AddActivationLinks(SelectActivation activation)
 	{
-		SelectActivation.Logger = ErrorLogger.GetLogger();
-		SelectActivation.LicenseActivation = LicenseManager2<ProductLicense>.GetInstance();
-		SelectActivation.LicenseSettings = LicenseData.Instance;
-		SelectActivation activation = EditionFeatures.IsEditionB() ?
-			new SelectActivationExplorer() : new SelectActivation();
-
-		activation.BaseName = Resources.strBaseConsoleName;
-		activation.Icon = OptionsFactory.ProductIcon;
-		activation.Text = OptionsFactory.ProductName;
-		activation.DialogTopBanner = OptionsFactory.DialogTopBanner;
-		activation.ShowBuyButton = true;
-		activation.BuyPage = OptionsFactory.BuyPage;
-		activation.ActivationFreeTitle = Resources.strFreewareEdition;
-		activation.ActivationFreeRestriction = Resources.strFreewareDescription;
-		activation.AllowTrialActivationCode = !EditionFeatures.IsEditionB();
-		activation.TrialActivationCode = LicenseData.Instance.TrialActivationCode;
-		SelectActivation.ShowThanksForActivation = EditionFeatures.CanUseCloudSync();
 		activation.ReportIssueLinkClicked += delegate { TorbeRo.Explorer.Console.Dialogs.Diagnostic.ShowReport(activation); };
 		activation.ProxySettingsLinkClicked += delegate
 		{
@@ -997,77 +972,5 @@ public static partial class DisplayTextFormatter
 			options.SelectedTab(TorbeRo.Explorer.Console.Dialogs.Options.OptionsTabs.Proxy);
 			options.ShowDialog(activation);
 		};
-
-		return activation;
-	}
-
-	public static SelectActivation CreateFreeActivationDialog(List<string> activeLicenseTypes = null)
-	{
-		var activation = CreateActivationDialog(activeLicenseTypes);
-		activation.ShowTrialLicenseLinks = !EditionFeatures.IsEditionB();
-		activation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Free, false);
-		((TorbeRo.Shared.Controls.Activation.RegisterFree)activation.CurrentActivationControl).AllowDoNotRegister = false;
-
-		return activation;
-	}
-	
-	public static SelectActivation CreateTrialActivationDialog(List<string> activeLicenseTypes = null)
-	{
-		var selectActivation = CreateActivationDialog(activeLicenseTypes);
-		selectActivation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Trial, false);
-		return selectActivation;
-	}
-	
-	public static SelectActivation CreateProActivationDialog(List<string> activeLicenseTypes = null)
-	{
-		var selectActivation = CreateActivationDialog(activeLicenseTypes);
-		selectActivation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Pro, false);
-		selectActivation.ShowInTaskbar = false;
-		return selectActivation;
-	}
-
-	public static SelectActivation CreateContinueTrialDialog(List<string> activeLicenseTypes = null)
-	{
-		var selectActivation = CreateActivationDialog(activeLicenseTypes);
-		selectActivation.ContinueTrialMode = true;
-		return selectActivation;
-	}
-
-	public static bool ShouldSkipActivation
-	{
-		get
-		{
-			return !LicenseManager2<ProductLicense>.IsExpired()
-			       && ((ActivationClient)LicenseManager2<ProductLicense>.GetInstance()).GetProductType() == SubscriptionLevel.Free
-			       && !LicenseData.Instance.ContinueWithFree;
-		}
-	}
-	
-	public static System.Windows.Forms.Form GetActivationForm(out bool brigade, List<string> activeLicenseTypes)
-	{
-		brigade = false;
-		if (EditionFeatures.IsEditionB())
-		{
-			return LicenseManager2<ProductLicense>.IsEligibleToWork() ? null : CreateFreeActivationDialog(activeLicenseTypes);
-		}
-
-		if (ShouldSkipActivation)
-		{
-			return CreateActivationDialog(activeLicenseTypes);
-		}
-
-		if (((ActivationClient)LicenseManager2<ProductLicense>.GetInstance()).GetProductType() != SubscriptionLevel.Free
-		    && !LicenseManager2<ProductLicense>.GetInstance().ContinueWithFree())
-		{
-			return CreateContinueTrialDialog(activeLicenseTypes);
-		}
-
-		if (!LicenseManager2<ProductLicense>.IsEligibleToWork())
-		{
-			brigade = true;
-			return CreateFreeActivationDialog(activeLicenseTypes);
-		}	
-
-		return null;
 	}
 }

@@ -8,17 +8,17 @@ public class LicenseService : LicenseManager2<ProductLicense>
 
     public static void ReleaseLicense(IWin32Window w)
     {
-        Instance.ReleaseLicense(w);
+        Manager.ReleaseLicense(w);
     }
 
     public static string GetLicenseText()
     {
-        return ((ActivationClient)InstanceClass).GetCspError();
+        return ((ActivationClient)Manager).GetCspError();
     }
 
     public static string GetErrorMessage(int code)
     {
-        return ((ActivationClient)Instance).GetMessage((LicenseResult) code);
+        return ((ActivationClient)Manager).GetMessage((LicenseResult) code);
     }
 
     internal static Task<Tuple<bool, string>> CheckLicenseAsync()
@@ -28,14 +28,14 @@ public class LicenseService : LicenseManager2<ProductLicense>
             string error;
             bool res;
             DateTime? validTill;
-            ILicenseData data = ((ActivationClient)InstanceClass).OptionsData();
+            ILicenseData data = ((ActivationClient)Manager).OptionsData();
             if (IsCustomProduct())
             {
                 res = SetCspProduct(data.UserEmail, data.ActivateKey, out error);
             }
             else
             {
-                res = InstanceClass.TryActivateCustomer(data.UserEmail, string.Empty, false, out error, out validTill, StringTable.CachedString161());
+                res = Manager.TryActivateCustomer(data.UserEmail, string.Empty, false, out error, out validTill, StringTable.CachedString161());
             }
 
             return new Tuple<bool, string>(res, error);

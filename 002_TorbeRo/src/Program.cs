@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.Explorer.Console.Dialogs;
+using TorbeRo.Explorer.Console.Options;
 
 namespace TorbeRo.Explorer.Console
 {
@@ -10,6 +12,26 @@ namespace TorbeRo.Explorer.Console
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            AppContext.Icon = AppContext.IconTransparent = OptionsFactory.ProductIcon;
+            AppContext.FormTitle = OptionsFactory.ProductName;
+            OptionsFactory.Factory.ApplyOptions();
+
+            using (Form activation = DisplayTextFormatter.GetActivationForm(out _, null))
+            {
+                activation?.ShowDialog();
+            }
+
+            if (!LicenseManager2<ProductLicense>.IsEligibleToWork())
+                return;
+
+            var splash = new Splash();
+            splash.SetBuildInfo(OptionsFactory.GetProductVersion().ToString());
+            splash.ShowAsync();
+
+            var form = new ExplorerForm();
+            form.Shown += delegate { splash.CloseSplash(); };
+            Application.Run(form);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Localization;
+using TorbeRo.Client.IO;
 
 /// <summary>
 /// 添加自动调整列宽功能
@@ -68,7 +69,7 @@ public class SortableListView : System.Windows.Forms.ListView
 
             }
             catch (Exception ex) {
-                ErrorLogger.Log(StringTable.ListViewSourceName(), ex);
+                ErrorLogger.Error(StringTable.ListViewSourceName(), ex);
                 SetCursor(Cursors.Default);
             }
 		}
@@ -196,8 +197,8 @@ class ColumnSorter : IComparer
         string yy = ((ListViewItem)y).SubItems[m_col].Text;
 
 
-        bool xIsFolder = ((ListViewItem)x).Tag is FolderItem;
-        bool yIsFolder = ((ListViewItem)y).Tag is FolderItem;
+        bool xIsFolder = ((ListViewItem)x).Tag is StorageFolder;
+        bool yIsFolder = ((ListViewItem)y).Tag is StorageFolder;
 
         if (((ListViewItem)x).Text.Equals(StringTable.ParentFolderText()) && !((ListViewItem)y).Text.Equals(StringTable.ParentFolderText()))
         {
@@ -226,12 +227,12 @@ class ColumnSorter : IComparer
         {
 
             long xxl = 0;
-            if (((ListViewItem)x).Tag != null && ((ListViewItem)x).Tag is CloudFile) {
-                xxl = ((CloudFile)(((ListViewItem)x).Tag)).GetSize();
+            if (((ListViewItem)x).Tag != null && ((ListViewItem)x).Tag is StorageFile) {
+                xxl = ((StorageFile)(((ListViewItem)x).Tag)).GetSize();
             }
             long yyl = 0;
-            if (((ListViewItem)y).Tag != null && ((ListViewItem)y).Tag is CloudFile) {
-                yyl = ((CloudFile)(((ListViewItem)y).Tag)).GetSize();
+            if (((ListViewItem)y).Tag != null && ((ListViewItem)y).Tag is StorageFile) {
+                yyl = ((StorageFile)(((ListViewItem)y).Tag)).GetSize();
             }
 
             retVal = (xxl - yyl == 0) ? 0 : ((xxl - yyl < 0) ? -1 : 1);

@@ -4,6 +4,11 @@ public static class ErrorLogger
 {
     private static readonly AppLog s_log = AppLog.GetLogger("Explorer");
 
+    public static AppLog GetLogger()
+    {
+        return s_log;
+    }
+
     public static void Debug(string format, params object[] args)
     {
         s_log.Debug(Format(format, args));

@@ -12,10 +12,9 @@ using Xunit;
 
 namespace TorbeRo.Explorer.Tests
 {
-    public class SettingsTests : IDisposable
+    [Collection("program runs")]
+    public class SettingsTests : ProgramFolderTests
     {
-        private readonly List<string> m_folders = new List<string>();
-
         private const string Accounts =
             "<Settings xsi:type='PhysicalFileSettings'><Name>Local disk</Name></Settings>" +
             "<Settings xsi:type='S3Settings'><Name>moto</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>{0}</AWSSecret><ServicePoint>http://127.0.0.1:5000</ServicePoint></Settings>" +
@@ -125,56 +124,6 @@ namespace TorbeRo.Explorer.Tests
         private static string AccountsFile(string version)
         {
             return SettingsFile(version, string.Format(Accounts, Settings.Encrypt("s3 secret"), Settings.Encrypt("glacier secret")));
-        }
-
-        private static string SettingsFile(string version, string accounts)
-        {
-            return "<?xml version='1.0'?><Serializer xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance'><SettingsCollection>" +
-                accounts + "</SettingsCollection><Version>" + version + "</Version></Serializer>";
-        }
-
-        public void Dispose()
-        {
-            m_folders.ForEach(folder => Directory.Delete(folder, true));
-        }
-
-        private string NewProgramFolder(string settings)
-        {
-            string home = Path.Combine(Path.GetTempPath(), "torbero-" + Guid.NewGuid().ToString("N"));
-            m_folders.Add(home);
-            string folder = Path.Combine(home, "TorbeRo", "TordaFen Explorer");
-            Directory.CreateDirectory(folder);
-            if (settings != null)
-            {
-                File.WriteAllText(Path.Combine(folder, "settings.list"), settings);
-            }
-            return home;
-        }
-
-        private static string[] Run(string home, CrossAppDomainDelegate step, params object[] args)
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
-            AppDomain program = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
-            try
-            {
-                program.SetData("args", args);
-                program.DoCallBack(step);
-                return (string[])program.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(program);
-            }
-        }
-
-        private static object Arg(int index)
-        {
-            return ((object[])AppDomain.CurrentDomain.GetData("args"))[index];
-        }
-
-        private static void Result(IEnumerable<string> lines)
-        {
-            AppDomain.CurrentDomain.SetData("result", new List<string>(lines).ToArray());
         }
 
         private static IEnumerable<string> DescribeAccounts()

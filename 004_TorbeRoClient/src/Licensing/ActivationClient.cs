@@ -102,6 +102,60 @@ public abstract class ActivationClient
         return m_license.IsTrial ? SubscriptionLevel.APPCONSOLE_Trial : SubscriptionLevel.APPCONSOLE_File;
     }
 
+    public bool Trial
+    {
+        get { return HasLicence() && m_license.IsTrial; }
+    }
+
+    public SubscriptionLevel JustMaintenance
+    {
+        get { return HasLicence() ? SubscriptionLevel.Available : SubscriptionLevel.Free; }
+    }
+
+    public string LicenseActivationSupportEmail
+    {
+        get { return SupportEmail(); }
+    }
+
+    public string GetEnvironmentKey()
+    {
+        return Environment.MachineName;
+    }
+
+    public IList<Edition> GetLicensableEditions()
+    {
+        return MenuItems;
+    }
+
+    public bool RequestTrialEx(string email, string edition, string token, bool plan, out string reason, out DateTime? expirationDate, string activationCode)
+    {
+        return RequestTrialEx(email, token, plan, out reason, out expirationDate, activationCode);
+    }
+
+    public bool RequestTrialEx(string email, string token, bool plan, out string reason, out DateTime? expirationDate, string activationCode)
+    {
+        expirationDate = null;
+        LicenseResult result = LicenseServer.Activate(ProductIdentifier(), email, activationCode);
+        reason = result == LicenseResult.Ok ? null : GetMessage(result);
+        return result == LicenseResult.Ok;
+    }
+
+    public bool TryActivateCustomer(string email, string key, bool plan, out string error, out DateTime? validTill, string source)
+    {
+        validTill = null;
+        return SetLicense(key, email, out error);
+    }
+
+    public string GetMessage(LicenseResult result)
+    {
+        return string.Format("The licence service refused the request ({0}).", result);
+    }
+
+    public string GetCspError()
+    {
+        return HasLicence() ? string.Empty : GetMessage(LicenseResult.InvalidLicense);
+    }
+
     public int Activate(ActivationRequest2 request)
     {
         return (int)LicenseServer.Activate(ProductIdentifier(), request.GetLicense(), request.GetActivationKey());
@@ -112,7 +166,7 @@ public abstract class ActivationClient
         LicenseResult result = LicenseServer.Activate(ProductIdentifier(), email, activationKey);
         if (result != LicenseResult.Ok)
         {
-            error = string.Format("The licence service refused the key ({0}).", result);
+            error = GetMessage(result);
             return false;
         }
         error = null;

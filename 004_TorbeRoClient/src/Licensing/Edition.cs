@@ -11,4 +11,9 @@ public class Edition
     {
         m_productId = productId;
     }
+
+    public override string ToString()
+    {
+        return m_productId;
+    }
 }

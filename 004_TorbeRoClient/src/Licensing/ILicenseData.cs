@@ -5,4 +5,6 @@ public interface ILicenseData
     string ActivateKey { get; set; }
 
     bool ContinueWithFree { get; set; }
+
+    void Save();
 }

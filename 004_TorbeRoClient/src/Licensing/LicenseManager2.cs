@@ -1,3 +1,5 @@
+using System;
+
 public class LicenseManager2<T>
     where T : ActivationClient, new()
 {
@@ -39,6 +41,26 @@ public class LicenseManager2<T>
         get { return Manager.EditionName(); }
     }
 
+    public static bool IsTrial
+    {
+        get { return License.IsTrial; }
+    }
+
+    public static DateTime? ExpirationDate
+    {
+        get { return License.ValidTill; }
+    }
+
+    public static bool isBusinessLicense
+    {
+        get { return Manager.GetLicenseType() == SubscriptionLevel.APPCONSOLE_Curated; }
+    }
+
+    public static bool isPartnerLicense
+    {
+        get { return Manager.GetLicenseType() == SubscriptionLevel.APPCONSOLE_MSP; }
+    }
+
     public static bool IsRegistered()
     {
         return !string.IsNullOrEmpty(Email) && !string.IsNullOrEmpty(SerialNumber);
@@ -57,6 +79,26 @@ public class LicenseManager2<T>
     public static bool IsActivationRequired()
     {
         return !IsActivated && !License.ContinueWithFree;
+    }
+
+    public static bool IsExpired()
+    {
+        return ExpirationDate.HasValue && ExpirationDate.Value < DateTime.Now;
+    }
+
+    public static bool IsEligibleToWork()
+    {
+        return IsActivated && !IsExpired() || Manager.ContinueWithFree;
+    }
+
+    public static bool IsCustomProduct()
+    {
+        return false;
+    }
+
+    public static bool SetCspProduct(string email, string key, out string error)
+    {
+        return Manager.SetLicense(key, email, out error);
     }
 
     public static bool UseCommonFolder()

@@ -15,4 +15,6 @@ public class LicenseRecord
     public bool Pending { get; set; }
 
     public DateTime? ValidTill { get; set; }
+
+    public DateTime MaintenanceExpirationDate { get; set; }
 }

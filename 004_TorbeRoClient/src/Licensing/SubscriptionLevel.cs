@@ -5,5 +5,6 @@ public enum SubscriptionLevel
     APPCONSOLE_Web,
     APPCONSOLE_Trial,
     APPCONSOLE_Curated,
-    APPCONSOLE_MSP
+    APPCONSOLE_MSP,
+    Available
 }

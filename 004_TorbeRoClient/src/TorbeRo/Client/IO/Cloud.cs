@@ -16,6 +16,11 @@ namespace TorbeRo.Client.IO
             return m_settings;
         }
 
+        public override string ToString()
+        {
+            return m_settings.Name;
+        }
+
         public abstract StorageFolder GetRoot();
 
         public abstract StorageFolder GetFolder(string path, bool skipResolve);

@@ -10,6 +10,11 @@ namespace TorbeRo.Client.IO
         {
         }
 
+        public override string ToString()
+        {
+            return string.IsNullOrEmpty(GetSettings().Name) ? "My Computer" : GetSettings().Name;
+        }
+
         public override StorageFolder GetRoot()
         {
             return new FileSystemFolder(this, Path.GetPathRoot(Path.GetFullPath(".")));

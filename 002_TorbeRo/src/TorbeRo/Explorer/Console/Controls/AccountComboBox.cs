@@ -1,3 +1,5 @@
+using TorbeRo.Client.IO;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Options;
 using System;
 using System.Collections.Generic;
@@ -34,9 +36,9 @@ namespace TorbeRo.Explorer.Console.Controls
             if (options != null)
             {
                 AccountList opts = new AccountList();
-                foreach (CloudAccount op in (List<CloudAccount>)OptionsFactory.Factory.Instances)
+                foreach (Cloud op in (List<Cloud>)OptionsFactory.Factory.Instances)
                 {
-                    if (op.GetOptions().CloudType == Base.CloudType.S3)
+                    if (op.GetSettings().CloudType == Base.CloudType.S3)
                         opts.Add(op);
                 }
 
@@ -57,9 +59,9 @@ namespace TorbeRo.Explorer.Console.Controls
                     cbxCloudAccounts.AddItem(_strSelectAccount, -1);
 
 
-                foreach (CloudAccount o in (List<CloudAccount>)account)
+                foreach (Cloud o in (List<Cloud>)account)
                 {
-                    cbxCloudAccounts.AddItem(o, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(o.GetOptions().CloudType.ToString()));
+                    cbxCloudAccounts.AddItem(o, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(o.GetSettings().CloudType.ToString()));
                 }
 
                 cbxCloudAccounts.SelectedIndex = 0;
@@ -86,10 +88,10 @@ namespace TorbeRo.Explorer.Console.Controls
                     cbxCloudAccounts.AddItem(_strSelectAccount, -1);
 
 
-                foreach (CloudAccount account in (List<CloudAccount>)accounts)
+                foreach (Cloud account in (List<Cloud>)accounts)
                 {
-                    if (account.GetOptions() != null && cloudTypes.Contains(account.GetOptions().CloudType))
-                        cbxCloudAccounts.AddItem(account, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(account.GetOptions().CloudType.ToString()));
+                    if (account.GetSettings() != null && cloudTypes.Contains(account.GetSettings().CloudType))
+                        cbxCloudAccounts.AddItem(account, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(account.GetSettings().CloudType.ToString()));
                 }
 
                 cbxCloudAccounts.SelectedIndex = 0;
@@ -204,7 +206,7 @@ namespace TorbeRo.Explorer.Console.Controls
         /// 当前账户
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public CloudAccount SelectedAccount
+        public Cloud SelectedAccount
         {
             get
             {
@@ -217,7 +219,7 @@ namespace TorbeRo.Explorer.Console.Controls
                     return null;
                 }
 
-                return (CloudAccount)cbxCloudAccounts.SelectedItem;
+                return (Cloud)cbxCloudAccounts.SelectedItem;
             }
             set 
             {

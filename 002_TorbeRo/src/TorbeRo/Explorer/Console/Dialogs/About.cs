@@ -96,9 +96,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             btnBuyKey.Visible = true;
 
-            lblMaintenance.Visible = LicenseManager2<ProductLicense>.IsRegistered;
-            btnIsRegistered.Visible = LicenseManager2<ProductLicense>.IsRegistered ||
-                ((ActivationClient)LicenseManager2<ProductLicense>.License).JustMaintenance == SubscriptionLevel.Available;
+            lblMaintenance.Visible = LicenseManager2<ProductLicense>.IsRegistered();
+            btnIsRegistered.Visible = LicenseManager2<ProductLicense>.IsRegistered() ||
+                ((ActivationClient)LicenseManager2<ProductLicense>.Manager).JustMaintenance == SubscriptionLevel.Available;
 
             UpdateMaintenanceLabel();
             SetBanner();
@@ -130,7 +130,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             var trialEnd = LicenseManager2<ProductLicense>.ExpirationDate;
 
             //Registered. Show registration row
-            if (LicenseManager2<ProductLicense>.IsRegistered)
+            if (LicenseManager2<ProductLicense>.IsRegistered())
             {
                 lblRegisteredTo.Visible = true;
                 expireDateLabel.Visible = false;
@@ -151,7 +151,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 return;
             }
 
-            if (((ActivationClient)LicenseManager2<ProductLicense>.License).Trial)
+            if (((ActivationClient)LicenseManager2<ProductLicense>.Manager).Trial)
             {
                 expireDateLabel.Text = string.Format(Resources.strLabelTrialExpiresOn,
                     trialEnd == null ? string.Empty : ((DateTime)trialEnd).ToLongDateString());
@@ -260,14 +260,14 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 RefreshView();
                 if (_.Result.Item1)
                 {
-                    ErrorLogger.a(Resources.iStatStart);
+                    ErrorLogger.Info(Resources.iStatStart);
 
                     MessageBox.Show(this, _.Result.Item2 + Environment.NewLine + Resources.RestartRequired, Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    ErrorLogger.b(Resources.bStatFail, _.Result.Item2);
+                    ErrorLogger.Error(Resources.bStatFail, _.Result.Item2);
 
                     MessageBox.Show(this, _.Result.Item2, Text, MessageBoxButtons.OK,
 						MessageBoxIcon.Error);
@@ -285,7 +285,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 {
                     var ae = _.Exception.Flatten();
                     message = ae.InnerException.Message;
-                    ErrorLogger.b(Resources.bStatsFail, ae);
+                    ErrorLogger.Error(Resources.bStatsFail, ae);
                 }
                 MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }, System.Threading.CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, currentSchduler);

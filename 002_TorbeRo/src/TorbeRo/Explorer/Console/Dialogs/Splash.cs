@@ -26,14 +26,14 @@ namespace TorbeRo.Explorer.Console.Dialogs
             BackgroundImage = OptionsFactory.SplashImage;
             if (LicenseState.isExpressLicense())
             {
-                if (FieldLockPolicy<LicenseType>.isBusinessLicense || FieldLockPolicy<LicenseType>.isPartnerLicense)
+                if (LicenseManager2<ProductLicense>.isBusinessLicense || LicenseManager2<ProductLicense>.isPartnerLicense)
                 {
                     lbTrialLicense.Visible = false;
                 }
-                else if (FieldLockPolicy<LicenseType>.IsTrial)
+                else if (LicenseManager2<ProductLicense>.IsTrial)
                 {
                     lbTrialLicense.Text = string.Format(Resources.strSplashTrialLicense,
-                        FieldLockPolicy<LicenseType>.ExpirationDate.Value.ToLongDateString());
+                        LicenseManager2<ProductLicense>.ExpirationDate.Value.ToLongDateString());
                 }
             }
             else
@@ -44,7 +44,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         public void CloseSplash()
         {
-            ErrorLogger.log(Resources.strLogCloseSplashForm);
+            ErrorLogger.Info(Resources.strLogCloseSplashForm);
             if (InvokeRequired)
             {
                 Invoke((MethodInvoker) Close);

@@ -1,0 +1,12 @@
+public static class LicenseState
+{
+    public static bool isExpressLicense()
+    {
+        return LicenseManager2<ProductLicense>.IsActivated;
+    }
+
+    public static bool IsAdmin()
+    {
+        return LicenseManager2<ProductLicense>.IsActivated;
+    }
+}

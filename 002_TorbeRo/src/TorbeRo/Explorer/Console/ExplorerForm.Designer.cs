@@ -1,0 +1,170 @@
+namespace TorbeRo.Explorer.Console
+{
+    partial class ExplorerForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExplorerForm));
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.newFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountPanel = new System.Windows.Forms.Panel();
+            this.lblAccount = new System.Windows.Forms.Label();
+            this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
+            this.listView = new SortableListView();
+            this.nameColumn = new System.Windows.Forms.ColumnHeader();
+            this.sizeColumn = new System.Windows.Forms.ColumnHeader();
+            this.typeColumn = new System.Windows.Forms.ColumnHeader();
+            this.modifiedColumn = new System.Windows.Forms.ColumnHeader();
+            this.menuStrip.SuspendLayout();
+            this.accountPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip
+            // 
+            resources.ApplyResources(this.menuStrip, "menuStrip");
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenu,
+            this.helpMenu});
+            this.menuStrip.Name = "menuStrip";
+            // 
+            // fileMenu
+            // 
+            this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newFolderMenuItem,
+            this.renameMenuItem,
+            this.deleteMenuItem});
+            this.fileMenu.Name = "fileMenu";
+            resources.ApplyResources(this.fileMenu, "fileMenu");
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            // 
+            // newFolderMenuItem
+            // 
+            this.newFolderMenuItem.Name = "newFolderMenuItem";
+            resources.ApplyResources(this.newFolderMenuItem, "newFolderMenuItem");
+            this.newFolderMenuItem.Click += new System.EventHandler(this.newFolderMenuItem_Click);
+            // 
+            // renameMenuItem
+            // 
+            this.renameMenuItem.Name = "renameMenuItem";
+            resources.ApplyResources(this.renameMenuItem, "renameMenuItem");
+            this.renameMenuItem.Click += new System.EventHandler(this.renameMenuItem_Click);
+            // 
+            // deleteMenuItem
+            // 
+            this.deleteMenuItem.Name = "deleteMenuItem";
+            resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
+            this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // helpMenu
+            // 
+            this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutMenuItem});
+            this.helpMenu.Name = "helpMenu";
+            resources.ApplyResources(this.helpMenu, "helpMenu");
+            // 
+            // aboutMenuItem
+            // 
+            this.aboutMenuItem.Name = "aboutMenuItem";
+            resources.ApplyResources(this.aboutMenuItem, "aboutMenuItem");
+            this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
+            // 
+            // accountPanel
+            // 
+            resources.ApplyResources(this.accountPanel, "accountPanel");
+            this.accountPanel.Controls.Add(this.accountComboBox);
+            this.accountPanel.Controls.Add(this.lblAccount);
+            this.accountPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.accountPanel.Name = "accountPanel";
+            // 
+            // lblAccount
+            // 
+            resources.ApplyResources(this.lblAccount, "lblAccount");
+            this.lblAccount.Name = "lblAccount";
+            // 
+            // accountComboBox
+            // 
+            resources.ApplyResources(this.accountComboBox, "accountComboBox");
+            this.accountComboBox.Name = "accountComboBox";
+            // 
+            // listView
+            // 
+            resources.ApplyResources(this.listView, "listView");
+            this.listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.nameColumn,
+            this.sizeColumn,
+            this.typeColumn,
+            this.modifiedColumn});
+            this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listView.FullRowSelect = true;
+            this.listView.HideSelection = false;
+            this.listView.MultiSelect = false;
+            this.listView.Name = "listView";
+            this.listView.UseCompatibleStateImageBehavior = false;
+            this.listView.View = System.Windows.Forms.View.Details;
+            this.listView.ItemActivate += new System.EventHandler(this.listView_ItemActivate);
+            // 
+            // nameColumn
+            // 
+            resources.ApplyResources(this.nameColumn, "nameColumn");
+            // 
+            // sizeColumn
+            // 
+            resources.ApplyResources(this.sizeColumn, "sizeColumn");
+            // 
+            // typeColumn
+            // 
+            resources.ApplyResources(this.typeColumn, "typeColumn");
+            // 
+            // modifiedColumn
+            // 
+            resources.ApplyResources(this.modifiedColumn, "modifiedColumn");
+            // 
+            // ExplorerForm
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.listView);
+            this.Controls.Add(this.accountPanel);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "ExplorerForm";
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.accountPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem fileMenu;
+        private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpMenu;
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.Panel accountPanel;
+        private System.Windows.Forms.Label lblAccount;
+        private TorbeRo.Explorer.Console.Controls.AccountComboBox accountComboBox;
+        private SortableListView listView;
+        private System.Windows.Forms.ColumnHeader nameColumn;
+        private System.Windows.Forms.ColumnHeader sizeColumn;
+        private System.Windows.Forms.ColumnHeader typeColumn;
+        private System.Windows.Forms.ColumnHeader modifiedColumn;
+    }
+}

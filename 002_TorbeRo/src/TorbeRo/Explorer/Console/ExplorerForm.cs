@@ -1,0 +1,161 @@
+using System;
+using System.Windows.Forms;
+using Localization;
+using TorbeRo.Client.IO;
+using TorbeRo.Client.Options;
+using TorbeRo.Explorer.Console.Dialogs;
+using TorbeRo.Explorer.Console.Options;
+using TorbeRo.Explorer.Console.Properties;
+using TorbeRo.Shared.Dialogs;
+
+namespace TorbeRo.Explorer.Console
+{
+    public partial class ExplorerForm : Form
+    {
+        private StorageFolder m_folder;
+        private bool m_dontAskDelete;
+
+        public ExplorerForm()
+        {
+            InitializeComponent();
+            Icon = OptionsFactory.ProductIcon;
+            Text = OptionsFactory.ProductName;
+            accountComboBox.AddSelectionChanged(OnAccountChanged);
+            accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+        }
+
+        private StorageItem SelectedItem
+        {
+            get
+            {
+                if (listView.SelectedItems.Count != 1 || listView.SelectedItems[0].Text == StringTable.ParentFolderText())
+                    return null;
+
+                return listView.SelectedItems[0].Tag as StorageItem;
+            }
+        }
+
+        private bool IsCloudRoot
+        {
+            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem); }
+        }
+
+        private void OnAccountChanged(object sender, EventArgs e)
+        {
+            Cloud account = accountComboBox.SelectedAccount;
+            m_folder = null;
+            Run(() => m_folder = account == null ? null : account.GetRoot());
+        }
+
+        private void RefreshList()
+        {
+            listView.BeginUpdate();
+            listView.Items.Clear();
+            try
+            {
+                if (m_folder == null)
+                    return;
+
+                if (m_folder.Parent != null)
+                    listView.Items.Add(new ListViewItem(new[] { StringTable.ParentFolderText(), string.Empty, string.Empty, string.Empty }) { Tag = m_folder.Parent });
+
+                foreach (StorageItem item in m_folder.GetCloudItems())
+                {
+                    var file = item as StorageFile;
+                    listView.Items.Add(new ListViewItem(new[]
+                    {
+                        item.GetDisplayName(),
+                        file == null ? string.Empty : file.GetSize().ToString(),
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        item.GetModifyDate().ToString()
+                    }) { Tag = item });
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorForm.ShowError(this, ex.Message, ex);
+            }
+            finally
+            {
+                listView.EndUpdate();
+            }
+        }
+
+        private void Run(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                ErrorForm.ShowError(this, ex.Message, ex);
+            }
+            RefreshList();
+        }
+
+        private void listView_ItemActivate(object sender, EventArgs e)
+        {
+            if (listView.SelectedItems.Count != 1 || !(listView.SelectedItems[0].Tag is StorageFolder))
+                return;
+
+            m_folder = (StorageFolder)listView.SelectedItems[0].Tag;
+            RefreshList();
+        }
+
+        private void fileMenu_DropDownOpening(object sender, EventArgs e)
+        {
+            newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
+            renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+        }
+
+        private void newFolderMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new NewFolder())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Run(() => m_folder.CreateFolder(dialog.EnteredName));
+            }
+        }
+
+        private void renameMenuItem_Click(object sender, EventArgs e)
+        {
+            StorageItem item = SelectedItem;
+            using (var dialog = new Rename())
+            {
+                dialog.SetName(item.GetName());
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Run(() => item.Rename(dialog.GetNewName()));
+            }
+        }
+
+        private void deleteMenuItem_Click(object sender, EventArgs e)
+        {
+            StorageItem item = SelectedItem;
+            if (!m_dontAskDelete)
+            {
+                bool dontAsk;
+                if (MessageBoxDontAskAgain.ShowWithDontAskAgain(this, string.Format(Resources.strQuestionDelete, item.GetName()), out dontAsk) != DialogResult.Yes)
+                    return;
+
+                m_dontAskDelete = dontAsk;
+            }
+            Run(item.Delete);
+        }
+
+        private void aboutMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var about = new About())
+            {
+                about.ApplyRegistration(LicenseManager2<ProductLicense>.IsRegistered());
+                if (about.ShowDialog(this) != DialogResult.Retry)
+                    return;
+            }
+
+            using (var activation = DisplayTextFormatter.CreateActivationDialog())
+            {
+                activation.ShowDialog(this);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+public static class PathHelper
+{
+    public const string LeftSlash = "/";
+
+    public static readonly char[] ProhibitedNameSymbols = { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
+}
