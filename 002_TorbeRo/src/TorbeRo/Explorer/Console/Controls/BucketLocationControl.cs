@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.Console.Controls
 {
@@ -62,7 +63,7 @@ namespace TorbeRo.Explorer.Console.Controls
             }
         }
 
-        public BucketLocationResult BucketLocation
+        public BucketRegion BucketLocation
         {
             get
             {
@@ -111,7 +112,7 @@ namespace TorbeRo.Explorer.Console.Controls
             }
         }
 
-        public CloudAccount CloudInstance { get; set; }
+        public Cloud CloudInstance { get; set; }
 
         public void SetDefaults()
         {
@@ -123,7 +124,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
         public void AddGovCloud()
         {
-            var govRegion = (RegionDescriptor) ((CloudFrontClient) (object) CloudInstance).GetGovCloudRegion();
+            var govRegion = (RegionDetails) ((S3Storage) (object) CloudInstance).GetGovCloudRegion();
             cbxBucketLocation.Items.Add(new AccountItem2(((RegionDetails) govRegion).GetLocation(), ((RegionDetails) govRegion).GetName()));
         }
 
@@ -134,9 +135,9 @@ namespace TorbeRo.Explorer.Console.Controls
 
         protected virtual void FillLocationsComboBox()
         {
-            if (ProviderRegistry.GetProviderGroup(CloudInstance.GetProvider().CloudType) == ViewState.Business)
+            if (ProviderRegistry.GetProviderGroup(CloudInstance.GetSettings().CloudType) == ViewState.Visible)
             {
-                foreach (var location in ((IRegionSource) (object) CloudInstance).GetLocations())
+                foreach (var location in ((GoogleStorage) (object) CloudInstance).GetLocations())
                 {
                     var desc = new AccountItem2(location.Key, location.Value.GetName());
                     cbxBucketLocation.Items.Add(desc);
@@ -144,15 +145,15 @@ namespace TorbeRo.Explorer.Console.Controls
             }
             else
             {
-                var amazonCloud = (CloudFrontClient) (object) CloudInstance;
+                var amazonCloud = (S3Storage) (object) CloudInstance;
                 var currentLocation = amazonCloud.GetGovCloudRegion().GetLocation();
                 AccountItem2 selectedLocationDescriptor = null;
                 foreach (var loc in amazonCloud.GetLocations())
                 {
                     var desc = new AccountItem2(loc.Key, loc.Value.GetName());
                     cbxBucketLocation.Items.Add(desc);
-                    var s3Location = (object) desc.Owner as DefaultRegionLocation;
-                    if ((object) s3Location != null && ((BucketLocationResult) s3Location).GetSystemName() == ((BucketLocationResult) currentLocation).GetSystemName())
+                    var s3Location = (object) desc.Owner as BucketRegion;
+                    if ((object) s3Location != null && ((BucketRegion) s3Location).GetCode() == ((BucketRegion) currentLocation).GetCode())
                     {
                         selectedLocationDescriptor = desc;
                     }

@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Properties;
 
 namespace TorbeRo.Explorer.Console.Controls
 {
 	public partial class VaultLocationControl : BucketLocationControl
 	{
-		private AccountEntry _settings;
+		private Glacier _settings;
 
 		public VaultLocationControl()
 		{
@@ -14,12 +15,12 @@ namespace TorbeRo.Explorer.Console.Controls
 		}
 
 
-		public AccountEntry GetLocationProvider()
+		public Glacier GetLocationProvider()
 		{
 			return _settings;
 		}
 
-		public void SetLocationProvider(AccountEntry value)
+		public void SetLocationProvider(Glacier value)
 		{
 			_settings = value;
 		}
@@ -33,7 +34,7 @@ namespace TorbeRo.Explorer.Console.Controls
 			
 			cbxBucketLocation.Items.Clear();
 	
-			foreach (LocationInfo location in GetLocationProvider().GetLocationMap().Values)
+			foreach (GlacierRegion location in GetLocationProvider().GetRegions().Values)
 			{
 				cbxBucketLocation.Items.Add(new LocationItem(location));
 			}

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TorbeRo.AzureClient.Security;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.GoogleClient.Google;
@@ -15,7 +16,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
     public class NewBucket : NewFolder
     {
         private readonly ViewState m_instanceType;
-        private CloudAccount m_cloudInstance;
+        private Cloud m_cloudInstance;
         private bool m_isVersioningVisible;
         private IContainer components;
         private BucketLocationControl bucketLocationControl;
@@ -38,7 +39,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.MyInitializeComponent();
         }
 
-        public CloudAccount CloudInstance
+        public Cloud CloudInstance
         {
             get
             {
@@ -56,7 +57,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.bucketLocationControl.FillLocations();
         }
 
-        public BucketLocationResult BucketLocation
+        public BucketRegion BucketLocation
         {
             get
             {
@@ -160,7 +161,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             if (this.m_instanceType == ViewState.Visible)
             {
-                this.bucketLocationControl.BucketLocation = new BucketRegionKey(GoogleRegions.us);
+                this.bucketLocationControl.BucketLocation = new BucketRegion(GoogleRegions.us.ToString());
                 this.bucketLocationControl.RadioButtonsEnabled = true;
 
                 this.bucketLocationControl.Enabled = true;
@@ -214,7 +215,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             message = string.Empty;
             fatal = true;
 
-            if (this.m_instanceType == ViewState.S3)
+            if (this.m_instanceType == ViewState.Hidden)
             {
                 if (this.EnteredName.Length > 0)
                 {
@@ -248,9 +249,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
                         return false;
                     }
 
-                    var awsbl = this.BucketLocation as DefaultRegionLocation;
+                    var awsbl = this.BucketLocation as BucketRegion;
 
-                    if (awsbl != null && ((BucketLocationResult)awsbl).GetPosition() == 0)
+                    if (awsbl != null && ((BucketRegion)awsbl).GetPosition() == 0)
                     {
                         fatal = false;
                     }

@@ -1,6 +1,8 @@
 using System.Text.RegularExpressions;
 
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Controls;
+using Resources = TorbeRo.Explorer.Console.Properties.Resources;
 
 namespace TorbeRo.Explorer.Console.Dialogs
 {
@@ -56,7 +58,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 	        }
 	        else
 	        {
-                OkButton.Enabled = ! string.IsNullOrEmpty(EnteredName());
+                OkButton.Enabled = ! string.IsNullOrEmpty(EnteredName);
                 lblBucketDescirption.Text = string.Empty;
 	        }
 	    }
@@ -68,29 +70,29 @@ namespace TorbeRo.Explorer.Console.Dialogs
 		{
 			errMessage = string.Empty;
 		    makeRed = true;
-            if (EnteredName().Length > 0 )
+            if (EnteredName.Length > 0 )
             {
-                if ( ! (char.IsLetter( EnteredName()[ 0 ] ) || char.IsDigit( EnteredName()[ 0 ] )))
+                if ( ! (char.IsLetter( EnteredName[ 0 ] ) || char.IsDigit( EnteredName[ 0 ] )))
                 {
                     errMessage = Properties.Resources.strValidBucketStartWithNumberOrLetter;
 					return false;
                 }
-                else if (EnteredName().Length < 3 || EnteredName().Length > 255)
+                else if (EnteredName.Length < 3 || EnteredName.Length > 255)
                 {
                     errMessage = Properties.Resources.strValidBucketBetween3and255;
 					return false;
                 }
-                else if ( ! CheckBucketName( EnteredName() ))
+                else if ( ! CheckBucketName( EnteredName ))
                 {
                     errMessage = Properties.Resources.strValidBucketMustContain;
 					return false;
                 }
-                else if ( IpElement.Match( EnteredName() ).Success )
+                else if ( IpElement.Match( EnteredName ).Success )
                 {
                     errMessage = Properties.Resources.strValidBucketIpStyle;
                     return false;
                 }
-                else if (!IsContainsCharachaters(EnteredName()))
+                else if (!IsContainsCharachaters(EnteredName))
                 {
                     errMessage = Properties.Resources.strCantContainNationalCharachters;
                     return false;
@@ -101,27 +103,27 @@ namespace TorbeRo.Explorer.Console.Dialogs
                     makeRed = false;
                 }
 
-                if ( ! EnteredName().ToLower().Equals(EnteredName()) )
+                if ( ! EnteredName.ToLower().Equals(EnteredName) )
                 {
                     errMessage = Properties.Resources.strValidBucketLowercase;
 					return false;
                 }
-                else if ( EnteredName().Contains( Resources.BucketNameUnderscores ))
+                else if ( EnteredName.Contains( Resources.BucketNameUnderscores ))
                 {
                     errMessage = Properties.Resources.strValidBucketUnderscores;
 					return false;
                 }
-                else if ( EnteredName()[EnteredName().Length-1] == '-' )
+                else if ( EnteredName[EnteredName.Length-1] == '-' )
                 {
                     errMessage = Properties.Resources.strValidBucketEndWithDash;
 					return false;
                 }
-                else if ( EnteredName().Contains( Resources.BucketNameDoubleDot ) || EnteredName().Contains( Resources.BucketNameSlashedDot ) )
+                else if ( EnteredName.Contains( Resources.BucketNameDoubleDot ) || EnteredName.Contains( Resources.BucketNameSlashedDot ) )
                 {
                     errMessage = Properties.Resources.strValidBucketDashesNextPeriods;
 					return false;
                 }
-                else if ( EnteredName().Length > 63 )
+                else if ( EnteredName.Length > 63 )
                 {
                     errMessage = Properties.Resources.strValidBucketBetween3and63;
 					return false;
@@ -184,7 +186,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 			UpdateButton();
 		}
 
-        public void SetLocation(AccountEntry account)
+        public void SetLocation(Glacier account)
         {
             vaultLocationControl.SetLocationProvider(account);
             vaultLocationControl.FillLocations();

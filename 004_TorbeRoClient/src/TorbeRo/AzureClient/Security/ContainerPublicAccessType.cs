@@ -1,0 +1,9 @@
+namespace TorbeRo.AzureClient.Security
+{
+    public enum ContainerPublicAccessType
+    {
+        Off,
+        Container,
+        Blob
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.GoogleClient.Google
+{
+    public enum GoogleRegions
+    {
+        us,
+        eu,
+        asia
+    }
+}
