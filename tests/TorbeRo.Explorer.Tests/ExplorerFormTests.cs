@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Options;
@@ -12,9 +14,17 @@ using Xunit;
 namespace TorbeRo.Explorer.Tests
 {
     [Collection("program runs")]
-    public class ExplorerFormTests : ProgramFolderTests
+    public class ExplorerFormTests : ProgramFolderTests, IClassFixture<Moto>
     {
         private const string LocalDisk = "<Settings xsi:type='PhysicalFileSettings'><Name>Local disk</Name></Settings>";
+
+        private readonly Moto m_moto;
+        private readonly string m_unique = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public ExplorerFormTests(Moto moto)
+        {
+            m_moto = moto;
+        }
 
         [Fact]
         public void NewUserMeetsTheLicenceGate()
@@ -61,6 +71,47 @@ namespace TorbeRo.Explorer.Tests
             string home = NewProgramFolder(SettingsFile("7.8.0.0", LocalDisk));
 
             Assert.Equal(new[] { "TorbeRo Explorer Freeware", "Build 7.8.0.0", "not registered" }, Run(home, ShowAbout));
+        }
+
+        [Fact]
+        public void S3AccountListsItsBucketsAndMakesOneInARegion()
+        {
+            new WebClient().UploadString(m_moto.Endpoint + "/listed-" + m_unique, "PUT", string.Empty);
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", S3Account()));
+
+            string[] lines = Run(home, MakeBucket, "made-" + m_unique);
+            Assert.Contains("listed-" + m_unique, lines[0].Split('|'));
+            Assert.Contains("made-" + m_unique, lines[1].Split('|'));
+            Assert.Contains(">eu-central-1<", new WebClient().DownloadString(m_moto.Endpoint + "/made-" + m_unique + "?location"));
+        }
+
+        [Fact]
+        public void S3FolderRenameAndDeleteChangeTheBucket()
+        {
+            string bucket = m_moto.Endpoint + "/work-" + m_unique;
+            new WebClient().UploadString(bucket, "PUT", string.Empty);
+            new WebClient().UploadString(bucket + "/old.txt", "PUT", "hello");
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", S3Account()));
+
+            Assert.Equal(new[] { "..|dir|old.txt", "..|dir|new.txt", "..|dir" }, Run(home, ChangeBucket, "work-" + m_unique));
+            Assert.DoesNotContain("work-" + m_unique, new WebClient().DownloadString(m_moto.Endpoint));
+        }
+
+        [Fact]
+        public void NewVaultIsMadeThroughTheProxy()
+        {
+            string home = NewProgramFolder(SettingsFile("7.8.0.0",
+                "<Settings xsi:type='AmazonGlacierSettings'><Name>vaults</Name><AWSKey>AKIAGLACIER</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret></Settings>" +
+                "</SettingsCollection><Proxy><UseProxy>true</UseProxy><UseDefault>false</UseDefault><Address>127.0.0.1</Address><Port>" + m_moto.ProxyPort + "</Port></Proxy><SettingsCollection>"));
+
+            Assert.Contains("vault-" + m_unique, Run(home, MakeVault, "vault-" + m_unique)[0].Split('|'));
+            var client = new WebClient { Proxy = new WebProxy("127.0.0.1", m_moto.ProxyPort) };
+            Assert.Contains("\"vault-" + m_unique + "\"", client.DownloadString("http://glacier.eu-west-1.amazonaws.com/-/vaults"));
+        }
+
+        private string S3Account()
+        {
+            return "<Settings xsi:type='S3Settings'><Name>moto</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret><ServicePoint>" + m_moto.Endpoint + "</ServicePoint></Settings>";
         }
 
         private static void StartAsNewUser()
@@ -175,17 +226,80 @@ namespace TorbeRo.Explorer.Tests
             Result(lines);
         }
 
+        private static void MakeBucket()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("moto"))
+            {
+                lines.Add(Listed(form));
+                OnDialog(dialog =>
+                {
+                    var regions = (ComboBox)Find(dialog, "cbxBucketLocation");
+                    regions.SelectedItem = regions.Items.Cast<AccountItem2>().First(item => item.Owner.GetCode() == "eu-central-1");
+                    Enter(dialog, "txtName", (string)Arg(0));
+                });
+                Menu(form, "newBucketMenuItem");
+                lines.Add(Listed(form));
+            }
+            Result(lines);
+        }
+
+        private static void ChangeBucket()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("moto", (string)Arg(0)))
+            {
+                OnDialog(dialog => Enter(dialog, "txtName", "dir"));
+                Menu(form, "newFolderMenuItem");
+                lines.Add(Listed(form));
+
+                Select(form, "old.txt");
+                OnDialog(dialog => Enter(dialog, "txtOutput", "new.txt"));
+                Menu(form, "renameMenuItem");
+                lines.Add(Listed(form));
+
+                Select(form, "new.txt");
+                OnDialog(dialog => Click(dialog, "button1"));
+                Menu(form, "deleteMenuItem");
+                lines.Add(Listed(form));
+
+                Activate(form, "..");
+                Select(form, (string)Arg(0));
+                OnDialog(dialog => Click(dialog, "button1"));
+                Menu(form, "deleteMenuItem");
+            }
+            Result(lines);
+        }
+
+        private static void MakeVault()
+        {
+            using (ExplorerForm form = Open("vaults"))
+            {
+                OnDialog(dialog =>
+                {
+                    var regions = (ComboBox)Find(dialog, "cbxBucketLocation");
+                    regions.SelectedItem = regions.Items.Cast<LocationItem>().First(item => item.ToString() == "eu-west-1");
+                    Enter(dialog, "txtName", (string)Arg(0));
+                });
+                Menu(form, "newVaultMenuItem");
+                Result(new[] { Listed(form) });
+            }
+        }
+
         private static ExplorerForm OpenFolder(string path)
         {
+            return Open("Local disk", path == null ? new string[0] : path.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        private static ExplorerForm Open(string account, params string[] path)
+        {
+            OptionsFactory.Factory.ApplyOptions();
             var form = new ExplorerForm();
             form.Show();
-            ((AccountComboBox)Find(form, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(account => account.ToString() == "Local disk");
-            if (path != null)
+            ((AccountComboBox)Find(form, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == account);
+            foreach (string name in path)
             {
-                foreach (string name in path.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    Activate(form, name);
-                }
+                Activate(form, name);
             }
             return form;
         }

@@ -19,6 +19,8 @@ namespace TorbeRo.Explorer.Console
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.newFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -47,6 +49,8 @@ namespace TorbeRo.Explorer.Console
             // 
             this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.newFolderMenuItem,
+            this.newBucketMenuItem,
+            this.newVaultMenuItem,
             this.renameMenuItem,
             this.deleteMenuItem});
             this.fileMenu.Name = "fileMenu";
@@ -58,6 +62,18 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem.Name = "newFolderMenuItem";
             resources.ApplyResources(this.newFolderMenuItem, "newFolderMenuItem");
             this.newFolderMenuItem.Click += new System.EventHandler(this.newFolderMenuItem_Click);
+            // 
+            // newBucketMenuItem
+            // 
+            this.newBucketMenuItem.Name = "newBucketMenuItem";
+            resources.ApplyResources(this.newBucketMenuItem, "newBucketMenuItem");
+            this.newBucketMenuItem.Click += new System.EventHandler(this.newBucketMenuItem_Click);
+            // 
+            // newVaultMenuItem
+            // 
+            this.newVaultMenuItem.Name = "newVaultMenuItem";
+            resources.ApplyResources(this.newVaultMenuItem, "newVaultMenuItem");
+            this.newVaultMenuItem.Click += new System.EventHandler(this.newVaultMenuItem_Click);
             // 
             // renameMenuItem
             // 
@@ -154,6 +170,8 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem fileMenu;
         private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newBucketMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;

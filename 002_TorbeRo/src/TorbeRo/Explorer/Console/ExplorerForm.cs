@@ -6,6 +6,7 @@ using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Properties;
+using TorbeRo.S3Client.S3;
 using TorbeRo.Shared.Dialogs;
 
 namespace TorbeRo.Explorer.Console
@@ -67,7 +68,7 @@ namespace TorbeRo.Explorer.Console
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
                         file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
-                        item.GetModifyDate().ToString()
+                        item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
             }
@@ -106,6 +107,8 @@ namespace TorbeRo.Explorer.Console
         private void fileMenu_DropDownOpening(object sender, EventArgs e)
         {
             newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
+            newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
+            newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
         }
 
@@ -115,6 +118,27 @@ namespace TorbeRo.Explorer.Console
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     Run(() => m_folder.CreateFolder(dialog.EnteredName));
+            }
+        }
+
+        private void newBucketMenuItem_Click(object sender, EventArgs e)
+        {
+            var storage = (S3Storage)accountComboBox.SelectedAccount;
+            using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
+            {
+                dialog.FillLocations();
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Run(() => S3ConnectionFactory.GetPlainConnection(storage).CreateBucket(dialog.EnteredName, dialog.BucketLocation.GetCode(), dialog.IsObjectLockChecked, dialog.IsVersioningChecked, null));
+            }
+        }
+
+        private void newVaultMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new NewVault())
+            {
+                dialog.SetLocation((Glacier)accountComboBox.SelectedAccount);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Run(() => ((VaultRoot)m_folder).CreateVault(dialog.SelectedLocation().GetCode(), dialog.EnteredName, null));
             }
         }
 

@@ -10,6 +10,8 @@ namespace TorbeRo.Client.IO
             { BucketLocation.EU, "eu-west-1" }
         };
 
+        private BucketRegion m_region;
+
         public GlacierRegion(BucketLocation location)
         {
             Location = location;
@@ -20,6 +22,11 @@ namespace TorbeRo.Client.IO
         public string GetRegionId()
         {
             return s_ids[Location];
+        }
+
+        public BucketRegion GetRegion()
+        {
+            return m_region ?? (m_region = new BucketRegion(GetRegionId()));
         }
 
         public string GetFolderName()

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Amazon;
 using TorbeRo.Client.Options;
 using TorbeRo.S3Client.S3;
 
@@ -27,6 +30,23 @@ namespace TorbeRo.Client.IO
         public BucketRegion GetLocation()
         {
             return m_location;
+        }
+
+        public IDictionary<BucketRegion, RegionDetails> GetLocations()
+        {
+            var locations = new Dictionary<BucketRegion, RegionDetails>();
+            foreach (RegionEndpoint endpoint in RegionEndpoint.EnumerableAllRegions.Where(r => r.PartitionName == "aws").OrderBy(r => r != RegionEndpoint.USEast1))
+            {
+                var location = new BucketRegion(endpoint.SystemName, locations.Count);
+                locations.Add(location, new RegionDetails(location, endpoint.DisplayName));
+            }
+            return locations;
+        }
+
+        public RegionDetails GetGovCloudRegion()
+        {
+            RegionEndpoint endpoint = RegionEndpoint.GetBySystemName(m_location == null ? RegionEndpoint.USEast1.SystemName : m_location.GetCode());
+            return new RegionDetails(new BucketRegion(endpoint.SystemName), endpoint.DisplayName);
         }
 
         public StorageFolder GetBucket(string name)
