@@ -15,6 +15,7 @@ using System.Web;
 using Amazon.Runtime;
 using Amazon.S3;
 using Amazon.S3.Model;
+using TorbeRo.Tests;
 using Xunit;
 
 namespace TorbeRo.Client.Tests

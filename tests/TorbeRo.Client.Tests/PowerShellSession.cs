@@ -2,6 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Management.Automation;
+using TorbeRo.Tests;
+using Xunit;
 
 namespace TorbeRo.Client.Tests
 {
@@ -59,5 +61,10 @@ namespace TorbeRo.Client.Tests
             Shell?.Dispose();
             Directory.Delete(Root, true);
         }
+    }
+
+    [CollectionDefinition("PowerShell")]
+    public class PowerShellCollection : ICollectionFixture<Moto>
+    {
     }
 }

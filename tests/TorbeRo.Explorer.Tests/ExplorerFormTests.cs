@@ -6,6 +6,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using TorbeRo.Client.Options;
+using TorbeRo.Tests;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Options;

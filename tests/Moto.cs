@@ -6,9 +6,9 @@ using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
-namespace TorbeRo.Explorer.Tests
+namespace TorbeRo.Tests
 {
-    /// <summary>moto_server (S3) and moto_proxy (Glacier) on free loopback ports, with the two Debian packages they import linked onto PYTHONPATH.</summary>
+    /// <summary>moto_server (S3, IAM) and moto_proxy (Glacier) on free loopback ports, with the two Debian packages they import linked onto PYTHONPATH.</summary>
     public sealed class Moto : IDisposable
     {
         private readonly string m_links = Path.Combine(Path.GetTempPath(), "moto-path-" + Guid.NewGuid().ToString("N"));
@@ -32,7 +32,7 @@ namespace TorbeRo.Explorer.Tests
 
         public string Endpoint => "http://127.0.0.1:" + ServerPort;
 
-        private static int FreePort()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
