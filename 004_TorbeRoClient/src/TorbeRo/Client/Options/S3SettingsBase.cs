@@ -1,41 +1,11 @@
 using System;
-using System.Xml.Serialization;
 using TorbeRo.Base.HttpUtil;
 
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public abstract class S3SettingsBase : Settings
+    public abstract class S3SettingsBase : AWSSettings
     {
-        private string m_awsSecret;
-        private string m_awsSecretEncrypted;
-
-        public string AWSKey { get; set; }
-
-        [XmlIgnore]
-        public string AWSSecret
-        {
-            get { return m_awsSecret ?? (m_awsSecret = Decrypt(m_awsSecretEncrypted)); }
-            set
-            {
-                m_awsSecret = value;
-                m_awsSecretEncrypted = null;
-            }
-        }
-
-        [XmlElement("AWSSecret")]
-        public string AWSSecretEncrypted
-        {
-            get { return m_awsSecretEncrypted ?? (m_awsSecretEncrypted = Encrypt(m_awsSecret)); }
-            set
-            {
-                m_awsSecretEncrypted = value;
-                m_awsSecret = null;
-            }
-        }
-
-        public bool UseSSL { get; set; }
-
         public string ServicePoint { get; set; }
 
         public RequestStyle RequestStyle { get; set; }
@@ -43,11 +13,5 @@ namespace TorbeRo.Client.Options
         public int SignatureVersion { get; set; }
 
         public bool IsVersioningSupported { get; set; }
-
-        public override void ClearMasterPassword()
-        {
-            m_awsSecret = AWSSecret;
-            m_awsSecretEncrypted = null;
-        }
     }
 }
