@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using TorbeRo.Client.Command;
 
 public interface IWizardPage
 {
@@ -9,11 +10,11 @@ public interface IWizardPage
     void PreInit();
     bool IsChanged { get; }
     bool IsInit { get; }
-    bool CanNavigate { get; }
-    CommandRequest NextPage { get; }
+    bool CanNavigate();
+    CommandRequest GetNextPage();
     void InitDoWork(object sender, DoWorkEventArgs e);
     void InitCompleted(object sender, RunWorkerCompletedEventArgs e);
-    event EventHandler Changed;
-    event EventHandler StateChanged;
+    void AddChangedHandler(EventHandler handler);
+    void AddStateHandler(EventHandler handler);
     bool TryGetError(out string error);
 }

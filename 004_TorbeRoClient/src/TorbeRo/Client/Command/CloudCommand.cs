@@ -10,6 +10,11 @@ namespace TorbeRo.Client.Command
         {
         }
 
+        protected CloudCommand(List<StorageItem> items, CommandType commandType, StorageFolder source, StorageFolder destination, object parameters)
+            : base(items, commandType, source, destination, parameters)
+        {
+        }
+
         public void Add(StorageFolder folder)
         {
             GetSourceObjects().Add(folder);

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using TorbeRo.Client.IO;
+
+namespace TorbeRo.Client.Command
+{
+    public class CommandRequest : CloudCommand
+    {
+        public CommandRequest(List<StorageItem> items, CommandType commandType, object parameters)
+            : base(items, commandType, parameters)
+        {
+        }
+
+        public CommandRequest(List<StorageItem> items, CommandType commandType, StorageFolder source, StorageFolder destination, object parameters)
+            : base(items, commandType, source, destination, parameters)
+        {
+        }
+    }
+}
