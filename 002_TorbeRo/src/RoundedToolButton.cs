@@ -51,6 +51,16 @@ public class RoundedToolButton : ToolStripButton
         InitializeComponent();
     }
 
+    public new int Width
+    {
+        get { return base.Width; }
+        set
+        {
+            if (base.Width != value)
+                base.Width = value;
+        }
+    }
+
     public virtual int GetPaintWidth(Graphics g)
     {
         //计算后的尺寸

@@ -482,6 +482,6 @@ namespace Localization
 		public static string GetAndText() => "and ";
 		public static string GetTooltipSeparator() => " - ";
 		public static string GetNewTabId() => "+";
-		public static string GetPathWidthSample() => "0";
+		public static string GetPathWidthSample() => "000000000000000000000000";
 	}
 }

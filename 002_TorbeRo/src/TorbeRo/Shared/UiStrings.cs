@@ -45,6 +45,11 @@ namespace TorbeRo.Shared
             get { return ConsoleResources.strLogViewLog; }
         }
 
+        public static Bitmap Resources_WaitImage
+        {
+            get { return ConsoleResources.process4; }
+        }
+
         public static Bitmap Resources_MiniError
         {
             get { return ConsoleResources.error; }

@@ -25,6 +25,20 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.transferSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.favoritesMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.addFavoriteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.organizeFavoritesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.favoritesSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.syncFoldersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tabStrip = new System.Windows.Forms.ToolStrip();
+            this.newTabItem = new LabelTab();
+            this.statusTab = new StatusTab();
+            this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -33,8 +47,31 @@ namespace TorbeRo.Explorer.Console
             this.sizeColumn = new System.Windows.Forms.ColumnHeader();
             this.typeColumn = new System.Windows.Forms.ColumnHeader();
             this.modifiedColumn = new System.Windows.Forms.ColumnHeader();
+            this.rightAccountPanel = new System.Windows.Forms.Panel();
+            this.rightLblAccount = new System.Windows.Forms.Label();
+            this.rightAccountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
+            this.rightListView = new SortableListView();
+            this.rightNameColumn = new System.Windows.Forms.ColumnHeader();
+            this.rightSizeColumn = new System.Windows.Forms.ColumnHeader();
+            this.rightTypeColumn = new System.Windows.Forms.ColumnHeader();
+            this.rightModifiedColumn = new System.Windows.Forms.ColumnHeader();
+            this.queuePanel = new System.Windows.Forms.Panel();
+            this.queueListView = new DoubleBufferedListView();
+            this.queueTypeColumn = new System.Windows.Forms.ColumnHeader();
+            this.queueItemColumn = new System.Windows.Forms.ColumnHeader();
+            this.queueDestinationColumn = new System.Windows.Forms.ColumnHeader();
+            this.queueStatusColumn = new System.Windows.Forms.ColumnHeader();
+            this.queueErrorColumn = new System.Windows.Forms.ColumnHeader();
+            this.queueErrorLabel = new TorbeRo.Explorer.Console.Controls.ImageAndLabel();
             this.menuStrip.SuspendLayout();
+            this.tabStrip.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).BeginInit();
+            this.splitContainer.Panel1.SuspendLayout();
+            this.splitContainer.Panel2.SuspendLayout();
+            this.splitContainer.SuspendLayout();
             this.accountPanel.SuspendLayout();
+            this.rightAccountPanel.SuspendLayout();
+            this.queuePanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -42,6 +79,8 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.favoritesMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -52,10 +91,15 @@ namespace TorbeRo.Explorer.Console
             this.newBucketMenuItem,
             this.newVaultMenuItem,
             this.renameMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.transferSeparator,
+            this.copyMenuItem,
+            this.moveMenuItem,
+            this.copyToMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            this.fileMenu.DropDownClosed += new System.EventHandler(this.fileMenu_DropDownClosed);
             // 
             // newFolderMenuItem
             // 
@@ -87,6 +131,69 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
             // 
+            // transferSeparator
+            // 
+            this.transferSeparator.Name = "transferSeparator";
+            // 
+            // copyMenuItem
+            // 
+            this.copyMenuItem.Name = "copyMenuItem";
+            this.copyMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
+            resources.ApplyResources(this.copyMenuItem, "copyMenuItem");
+            this.copyMenuItem.Click += new System.EventHandler(this.copyMenuItem_Click);
+            // 
+            // moveMenuItem
+            // 
+            this.moveMenuItem.Name = "moveMenuItem";
+            this.moveMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
+            resources.ApplyResources(this.moveMenuItem, "moveMenuItem");
+            this.moveMenuItem.Click += new System.EventHandler(this.moveMenuItem_Click);
+            // 
+            // copyToMenuItem
+            // 
+            this.copyToMenuItem.Name = "copyToMenuItem";
+            resources.ApplyResources(this.copyToMenuItem, "copyToMenuItem");
+            this.copyToMenuItem.Click += new System.EventHandler(this.copyToMenuItem_Click);
+            // 
+            // favoritesMenu
+            // 
+            this.favoritesMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addFavoriteMenuItem,
+            this.organizeFavoritesMenuItem,
+            this.favoritesSeparator});
+            this.favoritesMenu.Name = "favoritesMenu";
+            resources.ApplyResources(this.favoritesMenu, "favoritesMenu");
+            this.favoritesMenu.DropDownOpening += new System.EventHandler(this.favoritesMenu_DropDownOpening);
+            // 
+            // addFavoriteMenuItem
+            // 
+            this.addFavoriteMenuItem.Name = "addFavoriteMenuItem";
+            resources.ApplyResources(this.addFavoriteMenuItem, "addFavoriteMenuItem");
+            this.addFavoriteMenuItem.Click += new System.EventHandler(this.addFavoriteMenuItem_Click);
+            // 
+            // organizeFavoritesMenuItem
+            // 
+            this.organizeFavoritesMenuItem.Name = "organizeFavoritesMenuItem";
+            resources.ApplyResources(this.organizeFavoritesMenuItem, "organizeFavoritesMenuItem");
+            this.organizeFavoritesMenuItem.Click += new System.EventHandler(this.organizeFavoritesMenuItem_Click);
+            // 
+            // favoritesSeparator
+            // 
+            this.favoritesSeparator.Name = "favoritesSeparator";
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.syncFoldersMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            // 
+            // syncFoldersMenuItem
+            // 
+            this.syncFoldersMenuItem.Name = "syncFoldersMenuItem";
+            resources.ApplyResources(this.syncFoldersMenuItem, "syncFoldersMenuItem");
+            this.syncFoldersMenuItem.Click += new System.EventHandler(this.syncFoldersMenuItem_Click);
+            // 
             // helpMenu
             // 
             this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -99,6 +206,47 @@ namespace TorbeRo.Explorer.Console
             this.aboutMenuItem.Name = "aboutMenuItem";
             resources.ApplyResources(this.aboutMenuItem, "aboutMenuItem");
             this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
+            // 
+            // tabStrip
+            // 
+            resources.ApplyResources(this.tabStrip, "tabStrip");
+            this.tabStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.tabStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newTabItem,
+            this.statusTab});
+            this.tabStrip.Name = "tabStrip";
+            this.tabStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.tabStrip_ItemClicked);
+            // 
+            // newTabItem
+            // 
+            this.newTabItem.CheckOnClick = false;
+            this.newTabItem.Name = "newTabItem";
+            resources.ApplyResources(this.newTabItem, "newTabItem");
+            // 
+            // statusTab
+            // 
+            this.statusTab.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.statusTab.CheckOnClick = false;
+            this.statusTab.Name = "statusTab";
+            this.statusTab.Visible = false;
+            resources.ApplyResources(this.statusTab, "statusTab");
+            // 
+            // splitContainer
+            // 
+            resources.ApplyResources(this.splitContainer, "splitContainer");
+            this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer.Name = "splitContainer";
+            this.splitContainer.TabStop = false;
+            // 
+            // splitContainer.Panel1
+            // 
+            this.splitContainer.Panel1.Controls.Add(this.listView);
+            this.splitContainer.Panel1.Controls.Add(this.accountPanel);
+            // 
+            // splitContainer.Panel2
+            // 
+            this.splitContainer.Panel2.Controls.Add(this.rightListView);
+            this.splitContainer.Panel2.Controls.Add(this.rightAccountPanel);
             // 
             // accountPanel
             // 
@@ -117,6 +265,7 @@ namespace TorbeRo.Explorer.Console
             // 
             resources.ApplyResources(this.accountComboBox, "accountComboBox");
             this.accountComboBox.Name = "accountComboBox";
+            this.accountComboBox.Enter += new System.EventHandler(this.pane_Enter);
             // 
             // listView
             // 
@@ -129,11 +278,11 @@ namespace TorbeRo.Explorer.Console
             this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView.FullRowSelect = true;
             this.listView.HideSelection = false;
-            this.listView.MultiSelect = false;
             this.listView.Name = "listView";
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.Details;
             this.listView.ItemActivate += new System.EventHandler(this.listView_ItemActivate);
+            this.listView.Enter += new System.EventHandler(this.pane_Enter);
             // 
             // nameColumn
             // 
@@ -151,18 +300,135 @@ namespace TorbeRo.Explorer.Console
             // 
             resources.ApplyResources(this.modifiedColumn, "modifiedColumn");
             // 
+            // rightAccountPanel
+            // 
+            resources.ApplyResources(this.rightAccountPanel, "rightAccountPanel");
+            this.rightAccountPanel.Controls.Add(this.rightAccountComboBox);
+            this.rightAccountPanel.Controls.Add(this.rightLblAccount);
+            this.rightAccountPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.rightAccountPanel.Name = "rightAccountPanel";
+            // 
+            // rightLblAccount
+            // 
+            resources.ApplyResources(this.rightLblAccount, "rightLblAccount");
+            this.rightLblAccount.Name = "rightLblAccount";
+            // 
+            // rightAccountComboBox
+            // 
+            resources.ApplyResources(this.rightAccountComboBox, "rightAccountComboBox");
+            this.rightAccountComboBox.Name = "rightAccountComboBox";
+            this.rightAccountComboBox.Enter += new System.EventHandler(this.pane_Enter);
+            // 
+            // rightListView
+            // 
+            resources.ApplyResources(this.rightListView, "rightListView");
+            this.rightListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.rightNameColumn,
+            this.rightSizeColumn,
+            this.rightTypeColumn,
+            this.rightModifiedColumn});
+            this.rightListView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.rightListView.FullRowSelect = true;
+            this.rightListView.HideSelection = false;
+            this.rightListView.Name = "rightListView";
+            this.rightListView.UseCompatibleStateImageBehavior = false;
+            this.rightListView.View = System.Windows.Forms.View.Details;
+            this.rightListView.ItemActivate += new System.EventHandler(this.listView_ItemActivate);
+            this.rightListView.Enter += new System.EventHandler(this.pane_Enter);
+            // 
+            // rightNameColumn
+            // 
+            resources.ApplyResources(this.rightNameColumn, "nameColumn");
+            // 
+            // rightSizeColumn
+            // 
+            resources.ApplyResources(this.rightSizeColumn, "sizeColumn");
+            // 
+            // rightTypeColumn
+            // 
+            resources.ApplyResources(this.rightTypeColumn, "typeColumn");
+            // 
+            // rightModifiedColumn
+            // 
+            resources.ApplyResources(this.rightModifiedColumn, "modifiedColumn");
+            // 
+            // queuePanel
+            // 
+            this.queuePanel.Controls.Add(this.queueListView);
+            this.queuePanel.Controls.Add(this.queueErrorLabel);
+            this.queuePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.queuePanel.Name = "queuePanel";
+            this.queuePanel.Visible = false;
+            // 
+            // queueListView
+            // 
+            resources.ApplyResources(this.queueListView, "queueListView");
+            this.queueListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.queueTypeColumn,
+            this.queueItemColumn,
+            this.queueDestinationColumn,
+            this.queueStatusColumn,
+            this.queueErrorColumn});
+            this.queueListView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.queueListView.FullRowSelect = true;
+            this.queueListView.HideSelection = false;
+            this.queueListView.MultiSelect = false;
+            this.queueListView.Name = "queueListView";
+            this.queueListView.UseCompatibleStateImageBehavior = false;
+            this.queueListView.View = System.Windows.Forms.View.Details;
+            this.queueListView.SelectedIndexChanged += new System.EventHandler(this.queueListView_SelectedIndexChanged);
+            // 
+            // queueTypeColumn
+            // 
+            resources.ApplyResources(this.queueTypeColumn, "queueTypeColumn");
+            // 
+            // queueItemColumn
+            // 
+            resources.ApplyResources(this.queueItemColumn, "queueItemColumn");
+            // 
+            // queueDestinationColumn
+            // 
+            resources.ApplyResources(this.queueDestinationColumn, "queueDestinationColumn");
+            // 
+            // queueStatusColumn
+            // 
+            resources.ApplyResources(this.queueStatusColumn, "queueStatusColumn");
+            // 
+            // queueErrorColumn
+            // 
+            resources.ApplyResources(this.queueErrorColumn, "queueErrorColumn");
+            // 
+            // queueErrorLabel
+            // 
+            resources.ApplyResources(this.queueErrorLabel, "queueErrorLabel");
+            this.queueErrorLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.queueErrorLabel.Icon = global::TorbeRo.Explorer.Console.Properties.Resources.error;
+            this.queueErrorLabel.Name = "queueErrorLabel";
+            this.queueErrorLabel.Visible = false;
+            // 
             // ExplorerForm
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.listView);
-            this.Controls.Add(this.accountPanel);
+            this.Controls.Add(this.splitContainer);
+            this.Controls.Add(this.queuePanel);
+            this.Controls.Add(this.tabStrip);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
             this.Name = "ExplorerForm";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ExplorerForm_FormClosing);
+            this.Shown += new System.EventHandler(this.ExplorerForm_Shown);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
+            this.tabStrip.ResumeLayout(false);
+            this.tabStrip.PerformLayout();
+            this.splitContainer.Panel1.ResumeLayout(false);
+            this.splitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).EndInit();
+            this.splitContainer.ResumeLayout(false);
             this.accountPanel.ResumeLayout(false);
+            this.rightAccountPanel.ResumeLayout(false);
+            this.queuePanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -184,5 +450,35 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader sizeColumn;
         private System.Windows.Forms.ColumnHeader typeColumn;
         private System.Windows.Forms.ColumnHeader modifiedColumn;
+        private System.Windows.Forms.ToolStripSeparator transferSeparator;
+        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem moveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyToMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem favoritesMenu;
+        private System.Windows.Forms.ToolStripMenuItem addFavoriteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem organizeFavoritesMenuItem;
+        private System.Windows.Forms.ToolStripSeparator favoritesSeparator;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem syncFoldersMenuItem;
+        private System.Windows.Forms.ToolStrip tabStrip;
+        private LabelTab newTabItem;
+        private StatusTab statusTab;
+        private System.Windows.Forms.SplitContainer splitContainer;
+        private System.Windows.Forms.Panel rightAccountPanel;
+        private System.Windows.Forms.Label rightLblAccount;
+        private TorbeRo.Explorer.Console.Controls.AccountComboBox rightAccountComboBox;
+        private SortableListView rightListView;
+        private System.Windows.Forms.ColumnHeader rightNameColumn;
+        private System.Windows.Forms.ColumnHeader rightSizeColumn;
+        private System.Windows.Forms.ColumnHeader rightTypeColumn;
+        private System.Windows.Forms.ColumnHeader rightModifiedColumn;
+        private System.Windows.Forms.Panel queuePanel;
+        private DoubleBufferedListView queueListView;
+        private System.Windows.Forms.ColumnHeader queueTypeColumn;
+        private System.Windows.Forms.ColumnHeader queueItemColumn;
+        private System.Windows.Forms.ColumnHeader queueDestinationColumn;
+        private System.Windows.Forms.ColumnHeader queueStatusColumn;
+        private System.Windows.Forms.ColumnHeader queueErrorColumn;
+        private TorbeRo.Explorer.Console.Controls.ImageAndLabel queueErrorLabel;
     }
 }

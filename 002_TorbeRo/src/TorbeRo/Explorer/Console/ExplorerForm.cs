@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
+using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Properties;
@@ -13,7 +16,11 @@ namespace TorbeRo.Explorer.Console
 {
     public partial class ExplorerForm : Form
     {
-        private StorageFolder m_folder;
+        private readonly StorageFolder[] m_folders = new StorageFolder[2];
+        private readonly SortableListView[] m_lists;
+        private readonly AccountComboBox[] m_accounts;
+        private readonly Panel[] m_accountPanels;
+        private int m_pane;
         private bool m_dontAskDelete;
 
         public ExplorerForm()
@@ -21,68 +28,142 @@ namespace TorbeRo.Explorer.Console
             InitializeComponent();
             Icon = OptionsFactory.ProductIcon;
             Text = OptionsFactory.ProductName;
-            accountComboBox.AddSelectionChanged(OnAccountChanged);
-            accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+            m_lists = new[] { listView, rightListView };
+            m_accounts = new[] { accountComboBox, rightAccountComboBox };
+            m_accountPanels = new[] { accountPanel, rightAccountPanel };
+            foreach (AccountComboBox box in m_accounts)
+            {
+                box.AddSelectionChanged(OnAccountChanged);
+            }
+            LoadAccounts();
+            LoadTabs();
+            ActiveControl = listView;
+            SetActivePane(0);
         }
 
-        private StorageItem SelectedItem
+        public StorageFolder CurrentFolder
+        {
+            get { return m_folders[m_pane]; }
+        }
+
+        public Cloud SelectedAccount
+        {
+            get { return m_accounts[m_pane].SelectedAccount; }
+        }
+
+        public StorageItem SelectedItem
         {
             get
             {
-                if (listView.SelectedItems.Count != 1 || listView.SelectedItems[0].Text == StringTable.ParentFolderText())
-                    return null;
+                List<StorageItem> items = SelectedItems;
+                return items.Count == 1 && m_lists[m_pane].SelectedItems.Count == 1 ? items[0] : null;
+            }
+        }
 
-                return listView.SelectedItems[0].Tag as StorageItem;
+        public List<StorageItem> SelectedItems
+        {
+            get
+            {
+                var items = new List<StorageItem>();
+                foreach (ListViewItem item in m_lists[m_pane].SelectedItems)
+                {
+                    if (item.Text != StringTable.ParentFolderText())
+                        items.Add((StorageItem)item.Tag);
+                }
+                return items;
             }
         }
 
         private bool IsCloudRoot
         {
-            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem); }
+            get { return IsRoot(m_pane); }
+        }
+
+        public void LoadAccounts()
+        {
+            foreach (AccountComboBox box in m_accounts)
+            {
+                Cloud account = box.SelectedAccount;
+                box.LoadAccounts(OptionsFactory.Factory.Instances);
+                box.SelectedAccount = account;
+            }
+        }
+
+        private bool IsRoot(int pane)
+        {
+            return m_folders[pane] != null && m_folders[pane].Parent == null && !(m_accounts[pane].SelectedAccount is FileSystem);
         }
 
         private void OnAccountChanged(object sender, EventArgs e)
         {
-            Cloud account = accountComboBox.SelectedAccount;
-            m_folder = null;
-            Run(() => m_folder = account == null ? null : account.GetRoot());
-        }
+            if (m_loadingTab)
+                return;
 
-        private void RefreshList()
-        {
-            listView.BeginUpdate();
-            listView.Items.Clear();
+            int pane = Array.IndexOf(m_accounts, sender);
+            Cloud account = m_accounts[pane].SelectedAccount;
+            StorageFolder root = null;
+            StorageItem[] items = null;
+            m_folders[pane] = null;
             try
             {
-                if (m_folder == null)
-                    return;
-
-                if (m_folder.Parent != null)
-                    listView.Items.Add(new ListViewItem(new[] { StringTable.ParentFolderText(), string.Empty, string.Empty, string.Empty }) { Tag = m_folder.Parent });
-
-                foreach (StorageItem item in m_folder.GetCloudItems())
-                {
-                    var file = item as StorageFile;
-                    listView.Items.Add(new ListViewItem(new[]
-                    {
-                        item.GetDisplayName(),
-                        file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
-                        item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
-                    }) { Tag = item });
-                }
+                if (account != null && CancelableWaitForm.ProcessAction(this, () => items = (root = account.GetRoot()).GetCloudItems()))
+                    m_folders[pane] = root;
             }
             catch (Exception ex)
             {
                 ErrorForm.ShowError(this, ex.Message, ex);
             }
-            finally
-            {
-                listView.EndUpdate();
-            }
+            FillList(pane, items);
         }
 
-        private void Run(Action action)
+        public void RefreshList()
+        {
+            RefreshPane(m_pane);
+            StorageFolder other = m_folders[1 - m_pane];
+            if (other != null && CurrentFolder != null && other.GetSettings() == CurrentFolder.GetSettings() && other.GetFullPath() == CurrentFolder.GetFullPath())
+                RefreshPane(1 - m_pane);
+        }
+
+        private void RefreshPane(int pane)
+        {
+            StorageItem[] items = null;
+            try
+            {
+                if (m_folders[pane] != null)
+                    items = m_folders[pane].GetCloudItems();
+            }
+            catch (Exception ex)
+            {
+                ErrorForm.ShowError(this, ex.Message, ex);
+            }
+            FillList(pane, items);
+        }
+
+        private void FillList(int pane, StorageItem[] items)
+        {
+            ListView list = m_lists[pane];
+            StorageFolder folder = m_folders[pane];
+            list.BeginUpdate();
+            list.Items.Clear();
+            if (folder != null && folder.Parent != null)
+                list.Items.Add(new ListViewItem(new[] { StringTable.ParentFolderText(), string.Empty, string.Empty, string.Empty }) { Tag = folder.Parent });
+
+            foreach (StorageItem item in items ?? new StorageItem[0])
+            {
+                var file = item as StorageFile;
+                list.Items.Add(new ListViewItem(new[]
+                {
+                    item.GetDisplayName(),
+                    file == null ? string.Empty : file.GetSize().ToString(),
+                    file != null ? Resources.strFile : IsRoot(pane) ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                    item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
+                }) { Tag = item });
+            }
+            list.EndUpdate();
+            UpdateTab();
+        }
+
+        public void Run(Action action)
         {
             try
             {
@@ -95,20 +176,36 @@ namespace TorbeRo.Explorer.Console
             RefreshList();
         }
 
+        private void SetActivePane(int pane)
+        {
+            m_pane = pane;
+            for (int i = 0; i < m_accountPanels.Length; i++)
+            {
+                m_accountPanels[i].BackColor = i == pane ? SystemColors.GradientActiveCaption : SystemColors.Control;
+            }
+        }
+
+        private void pane_Enter(object sender, EventArgs e)
+        {
+            SetActivePane(sender == listView || sender == accountComboBox ? 0 : 1);
+        }
+
         private void listView_ItemActivate(object sender, EventArgs e)
         {
-            if (listView.SelectedItems.Count != 1 || !(listView.SelectedItems[0].Tag is StorageFolder))
+            var list = (ListView)sender;
+            if (list.SelectedItems.Count != 1 || !(list.SelectedItems[0].Tag is StorageFolder))
                 return;
 
-            m_folder = (StorageFolder)listView.SelectedItems[0].Tag;
-            RefreshList();
+            int pane = Array.IndexOf(m_lists, list);
+            m_folders[pane] = (StorageFolder)list.SelectedItems[0].Tag;
+            RefreshPane(pane);
         }
 
         private void fileMenu_DropDownOpening(object sender, EventArgs e)
         {
-            newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
-            newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
-            newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
+            newFolderMenuItem.Enabled = CurrentFolder != null && !IsCloudRoot;
+            newBucketMenuItem.Enabled = IsCloudRoot && SelectedAccount is S3Storage;
+            newVaultMenuItem.Enabled = IsCloudRoot && SelectedAccount is Glacier;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
         }
 
@@ -117,13 +214,13 @@ namespace TorbeRo.Explorer.Console
             using (var dialog = new NewFolder())
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    Run(() => m_folder.CreateFolder(dialog.EnteredName));
+                    Run(() => CurrentFolder.CreateFolder(dialog.EnteredName));
             }
         }
 
         private void newBucketMenuItem_Click(object sender, EventArgs e)
         {
-            var storage = (S3Storage)accountComboBox.SelectedAccount;
+            var storage = (S3Storage)SelectedAccount;
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {
                 dialog.FillLocations();
@@ -136,9 +233,9 @@ namespace TorbeRo.Explorer.Console
         {
             using (var dialog = new NewVault())
             {
-                dialog.SetLocation((Glacier)accountComboBox.SelectedAccount);
+                dialog.SetLocation((Glacier)SelectedAccount);
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    Run(() => ((VaultRoot)m_folder).CreateVault(dialog.SelectedLocation().GetCode(), dialog.EnteredName, null));
+                    Run(() => ((VaultRoot)CurrentFolder).CreateVault(dialog.SelectedLocation().GetCode(), dialog.EnteredName, null));
             }
         }
 

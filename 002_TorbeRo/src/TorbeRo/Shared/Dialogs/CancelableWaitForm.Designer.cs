@@ -26,7 +26,7 @@ namespace TorbeRo.Shared.Dialogs
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-            this.picWaitIcon.Image = UiStrings.GetInstance().GetWaitImage();
+            this.picWaitIcon.Image = UiStrings.Resources_WaitImage;
             resources.ApplyResources(this.picWaitIcon, "picWaitIcon");
             this.picWaitIcon.Name = "picWaitIcon";
             this.picWaitIcon.TabStop = false;

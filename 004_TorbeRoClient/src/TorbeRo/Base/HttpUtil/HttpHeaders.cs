@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TorbeRo.Client.Command;
 
 namespace TorbeRo.Base.HttpUtil
 {
@@ -8,6 +9,18 @@ namespace TorbeRo.Base.HttpUtil
         public HttpHeaders()
             : base(StringComparer.OrdinalIgnoreCase)
         {
+        }
+
+        private KeepHeadersType m_keepHeadersType;
+
+        public KeepHeadersType GetKeepHeadersType()
+        {
+            return m_keepHeadersType;
+        }
+
+        public void SetKeepHeadersType(KeepHeadersType type)
+        {
+            m_keepHeadersType = type;
         }
     }
 }

@@ -17,6 +17,8 @@ namespace TorbeRo.Base.Options
             s_instance = instance ?? new CopyMoveOptions();
         }
 
+        public OverwriteAction OverwriteAction { get; set; }
+
         public PermissionsInheritance PermissionsInheritance { get; set; }
 
         public bool KeepExistingHeaders { get; set; }

@@ -35,7 +35,15 @@ namespace TorbeRo.Client.Command
 
         public CommandQueue Queue
         {
-            get { return m_queue ?? (m_queue = new CommandQueue()); }
+            get
+            {
+                if (m_queue == null)
+                {
+                    m_queue = new CommandQueue();
+                    m_queue.SetQueueInfo(this);
+                }
+                return m_queue;
+            }
             set { m_queue = value; }
         }
 

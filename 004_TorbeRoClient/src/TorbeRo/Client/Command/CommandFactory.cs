@@ -1,4 +1,5 @@
 using System;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Client.Command
 {
@@ -9,6 +10,11 @@ namespace TorbeRo.Client.Command
         public virtual BaseCloudCommand[] Execute(CloudCommand command)
         {
             throw new NotSupportedException(string.Format("{0} does not run {1}.", GetType().Name, command.CommandType));
+        }
+
+        public virtual ICommand2 GetCommand(StorageItem source, StorageFolder destination, CommandType commandType, object parameters)
+        {
+            throw new NotSupportedException(string.Format("{0} does not run {1}.", GetType().Name, commandType));
         }
     }
 }

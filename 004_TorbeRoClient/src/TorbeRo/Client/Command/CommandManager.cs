@@ -80,6 +80,21 @@ namespace TorbeRo.Client.Command
             }
         }
 
+        public void RemoveCompleted()
+        {
+            lock (m_queues)
+            {
+                foreach (CommandFactory factory in new List<CommandFactory>(m_queues.Keys))
+                {
+                    m_queues[factory].RemoveCompleted();
+                    if (m_queues[factory].GetItems().Count == 0)
+                    {
+                        m_queues.Remove(factory);
+                    }
+                }
+            }
+        }
+
         public void NotifyCompleted(CommandFactory factory)
         {
             s_log.DebugFormat("{0}: commands completed", factory.GetType().Name);

@@ -14,14 +14,16 @@ namespace TorbeRo.Client.Command
             Success,
             Warning,
             Fail,
-            Canceled
+            Canceled,
+            CanceledByFailed
         }
 
         private static readonly AppLog s_log = AppLog.GetLogger("Queue");
 
         private readonly List<QueueItem> m_items = new List<QueueItem>();
         private readonly object m_lock = new object();
-        private readonly int[] m_counts = new int[6];
+        private readonly int[] m_counts = new int[Enum.GetValues(typeof(QueueItemStatus)).Length];
+        private CommandEventArgs m_info;
         private Thread m_thread;
         private int m_next;
         private int m_insertAt;
@@ -77,6 +79,21 @@ namespace TorbeRo.Client.Command
             }
         }
 
+        public static string GetCommandKey(BaseCloudCommand command)
+        {
+            return command.CommandType + " " + command.SourceToString();
+        }
+
+        public CommandEventArgs GetQueueInfo()
+        {
+            return m_info;
+        }
+
+        internal void SetQueueInfo(CommandEventArgs info)
+        {
+            m_info = info;
+        }
+
         public List<QueueItem> GetItems()
         {
             lock (m_lock)
@@ -129,6 +146,24 @@ namespace TorbeRo.Client.Command
                 Monitor.PulseAll(m_lock);
             }
             Raise(Cancelling);
+        }
+
+        public void RemoveCompleted()
+        {
+            lock (m_lock)
+            {
+                for (int i = m_items.Count - 1; i >= 0; i--)
+                {
+                    QueueItemStatus status = m_items[i].Status;
+                    if (status == QueueItemStatus.Success || status == QueueItemStatus.Warning)
+                    {
+                        m_counts[(int)status]--;
+                        m_items.RemoveAt(i);
+                        m_next -= i < m_next ? 1 : 0;
+                        m_insertAt -= i < m_insertAt ? 1 : 0;
+                    }
+                }
+            }
         }
 
         public void Reset()
@@ -252,16 +287,16 @@ namespace TorbeRo.Client.Command
                 try
                 {
                     command.LastError = null;
-                    s_log.DebugFormat("{0} {1}", command.CommandType, command.Arg.GetFullPath());
+                    s_log.DebugFormat("{0} {1}", command.CommandType, command.SourceToString());
                     command.Execute(this);
-                    status = QueueItemStatus.Success;
-                    s_log.InfoFormat("{0} {1}: done", command.CommandType, command.Arg.GetFullPath());
+                    status = command.Skipped ? QueueItemStatus.Warning : QueueItemStatus.Success;
+                    s_log.InfoFormat("{0} {1}: done", command.CommandType, command.SourceToString());
                     break;
                 }
                 catch (Exception e)
                 {
                     command.LastError = e;
-                    s_log.Error(string.Format("{0} {1}: attempt {2} failed", command.CommandType, command.Arg.GetFullPath(), attempt), e);
+                    s_log.Error(string.Format("{0} {1}: attempt {2} failed", command.CommandType, command.SourceToString(), attempt), e);
                     if (attempt >= GeneralOptions.Instance.RetryAttempts || m_cancelled)
                     {
                         status = QueueItemStatus.Fail;

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using TorbeRo.Base.Options;
 using TorbeRo.Client.IO;
 
 namespace TorbeRo.Client.Command
@@ -13,6 +15,23 @@ namespace TorbeRo.Client.Command
         public CommandRequest(List<StorageItem> items, CommandType commandType, StorageFolder source, StorageFolder destination, object parameters)
             : base(items, commandType, source, destination, parameters)
         {
+        }
+
+        public OverwriteAction OverwriteAction { get; set; }
+
+        public Func<StorageFile, bool> AskOverwrite { get; set; }
+
+        public bool Overwrites(StorageFile file)
+        {
+            switch (OverwriteAction)
+            {
+                case OverwriteAction.AlwaysOverwrite:
+                    return true;
+                case OverwriteAction.AlwaysSkip:
+                    return false;
+                default:
+                    return AskOverwrite == null || AskOverwrite(file);
+            }
         }
     }
 }

@@ -59,6 +59,13 @@ namespace TorbeRo.Client.Command
         GlacierStatusRecursive,
         GetVersion,
         Thumbnail,
-        Quota
+        Quota,
+        Upload,
+        UriDownload,
+        Destroy,
+        SetACL,
+        ChangeAcl,
+        FileGroupStats,
+        FileGroupSearch
     }
 }

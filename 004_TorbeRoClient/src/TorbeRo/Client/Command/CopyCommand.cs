@@ -1,56 +1,79 @@
 using System.IO;
 using TorbeRo.Base.HttpUtil;
 using TorbeRo.Client.Compare;
+using TorbeRo.Client.Command.SerializationItems;
 using TorbeRo.Client.IO;
+using TorbeRo.Client.Options;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.Command
 {
-    public class CopyCommand : BaseCloudCommand
+    public class CopyCommand : SerializableCommand
     {
         private readonly StorageFile m_file;
-        private readonly StorageFolder m_destination;
 
         public CopyCommand(CommandType commandType, StorageFile file, StorageFolder destination, CommandEventArgs args)
             : base(commandType, file, args)
         {
             m_file = file;
-            m_destination = destination;
+            Destination = destination;
         }
 
-        public override CopyInfo GetCopyInfo()
+        public string UploadID { get; set; }
+
+        public byte[] IV { get; set; }
+
+        public byte[] KeyV2 { get; set; }
+
+        public override bool ContainsBlockCommand()
         {
-            return new CopyInfo(m_file, m_destination);
+            return false;
+        }
+
+        public override QueueSerializationItemBase CreateSerializationItem(AccountList accounts)
+        {
+            return new CommandCopyQueueSerializationItem();
+        }
+
+        public override void InitSerializationItem(QueueSerializationItemBase item)
+        {
+            ((CommandCopyQueueSerializationItem)item).Init(CommandType, m_file, Destination);
         }
 
         protected internal override void Execute(CommandQueue queue)
         {
-            if (string.Equals(m_file.Parent.GetFullPath(), m_destination.GetFullPath()) && m_file.GetSettings() == m_destination.GetSettings())
+            var request = Args as CommandRequest;
+            Skipped = request != null && Destination.FindCloudItem(m_file.GetName()).Length != 0 && !request.Overwrites(m_file);
+            if (Skipped)
+            {
+                return;
+            }
+            if (string.Equals(m_file.Parent.GetFullPath(), Destination.GetFullPath()) && m_file.GetSettings() == Destination.GetSettings())
             {
                 throw new IOException(string.Format("'{0}' cannot be copied onto itself.", m_file.GetFullPath()));
             }
             var copy = Args.Parameters as CopyParameters;
-            HttpHeaders headers = copy != null ? copy.Headers : Args.Parameters is SyncSettings ? ((SyncSettings)Args.Parameters).Headers : null;
+            HttpHeaders headers = Headers ?? (copy != null ? copy.Headers : Args.Parameters is SyncSettings ? ((SyncSettings)Args.Parameters).Headers : null);
             S3SpecificRequestParameters parameters = copy != null ? copy.RequestParameters : null;
             if (m_file is AWSFile && parameters != null)
             {
                 ((AWSFile)m_file).SetSseCustomerKey(parameters.SourceEncryptionKey);
             }
-            if (m_file is S3File && m_destination is AWSFolder)
+            if (m_file is S3File && Destination is AWSFolder)
             {
-                ((AWSFolder)m_destination).CopyFile((S3File)m_file, headers, parameters);
+                ((AWSFolder)Destination).CopyFile((S3File)m_file, headers, parameters);
             }
             else
             {
                 using (Stream content = m_file.OpenRead())
                 {
-                    if (m_destination is AWSFolder)
+                    if (Destination is AWSFolder)
                     {
-                        ((AWSFolder)m_destination).CopyFile(m_file.GetName(), content, headers, parameters);
+                        ((AWSFolder)Destination).CopyFile(m_file.GetName(), content, headers, parameters);
                     }
                     else
                     {
-                        m_destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
+                        Destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TorbeRo.Client.Compare;
 using TorbeRo.Client.IO;
 
@@ -35,6 +36,25 @@ namespace TorbeRo.Client.Command
                     break;
                 default:
                     throw new NotSupportedException(string.Format("{0} does not run {1}.", GetType().Name, args.CommandType));
+            }
+        }
+
+        public override ICommand2 GetCommand(StorageItem source, StorageFolder destination, CommandType commandType, object parameters)
+        {
+            var args = new CommandEventArgs(new List<StorageItem> { source }, commandType, null, destination, parameters);
+            switch (commandType)
+            {
+                case CommandType.Copy:
+                case CommandType.Move:
+                case CommandType.Upload:
+                case CommandType.UriDownload:
+                    CommandType operation = commandType == CommandType.Move ? CommandType.Move : CommandType.Copy;
+                    return source is StorageFolder ? (ICommand2)new EnumerateCommand(operation, (StorageFolder)source, destination, args) : new CopyCommand(operation, (StorageFile)source, destination, args);
+                case CommandType.Delete:
+                case CommandType.Destroy:
+                    return new DeleteCommand(source, false, args);
+                default:
+                    return base.GetCommand(source, destination, commandType, parameters);
             }
         }
     }

@@ -6,9 +6,12 @@ namespace TorbeRo.Client.Command
     {
         public KeepHttpHeaders(KeepHeadersType type)
         {
-            Type = type;
+            SetKeepHeadersType(type);
         }
 
-        public KeepHeadersType Type { get; private set; }
+        public KeepHeadersType Type
+        {
+            get { return GetKeepHeadersType(); }
+        }
     }
 }

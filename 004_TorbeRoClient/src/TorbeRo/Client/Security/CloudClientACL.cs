@@ -20,6 +20,15 @@ namespace TorbeRo.Client.Security
             m_aces.RemoveAll(ace => string.Equals(ace.UserName, userName, StringComparison.OrdinalIgnoreCase));
         }
 
+        public static void Replace(FakeCloudClientACL target, CloudClientACL source)
+        {
+            target.Grants.Clear();
+            foreach (CloudClientACE ace in source)
+            {
+                target.Grants.Add(new FakeCloudClientACL.Grant { UserName = ace.UserName, FullControl = ace.FullControl, Read = ace.Read, ReadACP = ace.ReadACP, Write = ace.Write, WriteACP = ace.WriteACP });
+            }
+        }
+
         public abstract void Save();
 
         public IEnumerator<CloudClientACE> GetEnumerator()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TorbeRo.Client.Security
 {
@@ -8,6 +9,24 @@ namespace TorbeRo.Client.Security
         public static Type[] SerializeTypes
         {
             get { return new[] { typeof(FakeCloudClientACL) }; }
+        }
+
+        public List<Grant> Grants { get; set; } = new List<Grant>();
+
+        [Serializable]
+        public class Grant
+        {
+            public string UserName { get; set; }
+
+            public bool FullControl { get; set; }
+
+            public bool Read { get; set; }
+
+            public bool ReadACP { get; set; }
+
+            public bool Write { get; set; }
+
+            public bool WriteACP { get; set; }
         }
     }
 }

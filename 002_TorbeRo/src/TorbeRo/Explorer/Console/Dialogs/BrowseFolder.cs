@@ -37,7 +37,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         public void FillTreeByPath(CloudAccount targetClient, string path)
         {
-            btreeFS.Fill(targetClient.CloudStorage, path);
+            btreeFS.Fill(targetClient, path);
         }
 
         public void FillTreeByFolder(CloudAccount targetClient, FolderItem path)
@@ -49,9 +49,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
             }
             else
             {
-                s = path.Root;
+                s = path.GetFullPath();
             }
-            btreeFS.Fill(targetClient.CloudStorage, s);
+            btreeFS.Fill(targetClient, s);
         }
 
         public void FillTreeByFolderAndPath(CloudAccount targetClient, FolderItem path, string gotoPath)
@@ -67,8 +67,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         public void FillTreeByItem(CloudAccount targetClient, FileItem path)
         {
-            string s = (path == null? string.Empty : path.FolderName);
-            btreeFS.Fill(targetClient.CloudStorage, s);
+            string s = (path == null? string.Empty : path.Parent.GetFullPath());
+            btreeFS.Fill(targetClient, s);
         }
 
         public string SelectedPath

@@ -320,9 +320,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.tableLayoutPanel);
-            this.SetHeaderText("Configure Favorites");
+            this.FormTitle = "Configure Favorites";
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
-            this.SetHeaderImage(TorbeRo.Explorer.Console.Properties.Resources.favoriteFolder_32);
+            this.SetImage(TorbeRo.Explorer.Console.Properties.Resources.favoriteFolder_32);
             this.Name = "FavoritesDialog";
             this.Controls.SetChildIndex(this.ButtonsPanel, 0);
             this.Controls.SetChildIndex(this.headerPanel, 0);

@@ -7,6 +7,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 	{
 		System.ComponentModel.IContainer components;
 		readonly object lockObject = new Object();
+		bool released;
 
         public RepositoryUpgradeWaitForm()
 		{
@@ -25,7 +26,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             lock (lockObject)
             {
-                Monitor.Wait(lockObject);
+                while (!released)
+                    Monitor.Wait(lockObject);
             }
 		}
 
@@ -39,6 +41,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         {
             lock (lockObject)
             {
+                released = true;
                 Monitor.Pulse(lockObject);
             }
         }
@@ -69,7 +72,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // lblMessage
             // 
             this.lblMessage.Size = new System.Drawing.Size(185, 13);
-            this.lblMessage.Text = ExplorerC.Resources.strRepositoryUpgradeWaitFormMessage;
+            this.lblMessage.Text = Properties.Resources.strRepositoryUpgradeWaitFormMessage;
             // 
             // picWaitIcon
             // 

@@ -33,7 +33,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         void CancelButton_Click(object sender, EventArgs e)
         {
-            if (null != progressCallback) progressCallback.Et();
+            if (null != progressCallback) progressCallback.Cancel();
         }
 
         protected override void Dispose(bool disposing)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using System.Xml.Serialization;
 
 namespace TorbeRo.Explorer.Console.Options
@@ -9,7 +8,7 @@ namespace TorbeRo.Explorer.Console.Options
     [XmlRoot("SyncFolders")]
     public class SyncFolders : XmlStore<SyncFolders>
     {
-        [XmlAnyElement]
-        public List<XmlElement> SettingsCollection { get; set; } = new List<XmlElement>();
+        [XmlElement("SyncFolder")]
+        public List<SyncFolderSettings> SettingsCollection { get; set; } = new List<SyncFolderSettings>();
     }
 }

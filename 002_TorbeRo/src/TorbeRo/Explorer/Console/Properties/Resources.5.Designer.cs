@@ -191,6 +191,8 @@ namespace TorbeRo.Explorer.Console.Properties {
         public static string strQuestionMultiDelete => ResourceManager.GetString("strQuestionMultiDelete", resourceCulture);
         
         public static string strQuestionMultiMove => ResourceManager.GetString("strQuestionMultiMove", resourceCulture);
+
+        public static string strQuestionResumeQueue => ResourceManager.GetString("strQuestionResumeQueue", resourceCulture);
         
         public static string strQuestionMultiMoveInFolder => ResourceManager.GetString("strQuestionMultiMoveInFolder", resourceCulture);
         

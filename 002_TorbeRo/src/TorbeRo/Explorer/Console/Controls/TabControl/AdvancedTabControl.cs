@@ -9,7 +9,7 @@ namespace TorbeRo.Explorer.Console.Controls.TabControl
         {
             foreach (Cloud account in OptionsFactory.Factory.Instances)
             {
-                if (account.GetSettings().Name == connectionString)
+                if (account.ToString() == connectionString)
                 {
                     return account;
                 }

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Client.Security;
-using TorbeRo.Client.Command.CommandQueue;
+using TorbeRo.Client.Command;
+using static TorbeRo.Client.Command.CommandQueue;
 using TorbeRo.Base.HttpUtil;
 
 namespace TorbeRo.Explorer.Console.Options.Command
@@ -91,9 +92,9 @@ namespace TorbeRo.Explorer.Console.Options.Command
                 {
                     res.Source = SaveObject.GetSaveObject(command.Source);
                 }
-                if (command.Target != null)
+                if (command.Destination != null)
                 {
-                    res.Destination = SaveObject.GetSaveObject((CloudItem)command.Target, command.CommandType == TorbeRo.Client.Command.CommandType.Move);
+                    res.Destination = SaveObject.GetSaveObject((CloudItem)command.Destination, command.CommandType == TorbeRo.Client.Command.CommandType.Move);
                 }
                 res.Type = command.CommandType;
                 res.Size = command.Size;
@@ -183,9 +184,9 @@ namespace TorbeRo.Explorer.Console.Options.Command
             if (command.Argument is CloudItem)
             {
                 var container = (CloudItem)(command.Argument);
-                while (!container.IsOrderedExists(null))
+                while (!container.TryGetObject())
                 {
-                    container = container.GetParentContainer();
+                    container = container.Parent;
                     if (container == null) break;
                 }
 
@@ -193,7 +194,7 @@ namespace TorbeRo.Explorer.Console.Options.Command
                 {
                     return null;
                 }
-                CloudClientACL.Replace(acl, container.GetFSACL());
+                CloudClientACL.Replace(acl, container.GetPermissions());
             }
             else if (command.Argument is CloudClientACL)
             {
@@ -201,7 +202,7 @@ namespace TorbeRo.Explorer.Console.Options.Command
             }
             else
             {
-                CloudClientACL.Replace(acl, command.Source.GetFSACL());
+                CloudClientACL.Replace(acl, command.Source.GetPermissions());
             }
 
             return acl;
@@ -230,8 +231,8 @@ namespace TorbeRo.Explorer.Console.Options.Command
             }
             return new SaveObject
                    {
-                       Instance = obj.GetClient().Name,
-                       Path = obj.GetFullName(),
+                       Instance = obj.GetSettings().Name,
+                       Path = obj.GetFullPath(),
                        IsFile = obj is CloudFile,
                        SkipResolve = skipResolve,
                        Name = obj.GetName()
@@ -258,7 +259,7 @@ namespace TorbeRo.Explorer.Console.Options.Command
             CloudAccount instance = null;
             foreach (CloudAccount item in OptionsFactory.Factory.Instances)
             {
-                if (string.Equals(item.GetClient().Name, saveObject.Instance))
+                if (string.Equals(item.GetSettings().Name, saveObject.Instance))
                 {
                     instance = item;
                     break;
@@ -272,16 +273,11 @@ namespace TorbeRo.Explorer.Console.Options.Command
 
             if (saveObject.IsFile)
             {
-                CloudFile obj = instance.GetFile(saveObject.Path);
-                if (size > 0)
-                {
-                    obj.SetSize(size);
-                }
-                return obj;
+                return instance.GetFile(saveObject.Path);
             }
             else
             {
-                return instance.GetContainer(saveObject.Path, saveObject.SkipResolve);
+                return instance.GetFolder(saveObject.Path, saveObject.SkipResolve);
             }
         }
     }
@@ -312,10 +308,10 @@ namespace TorbeRo.Explorer.Console.Options.Command
             List<SaveCommand> list = new List<SaveCommand>();
             foreach (var pair in queue.GetItems())
             {
-                var command = pair.GetCommand() as SerializableCommand;
+                var command = pair.Command as SerializableCommand;
                 if (command == null || command.ContainsBlockCommand())
                 {
-                    var res = SaveCommand.GetSaveCommand(pair.GetCommand(), pair.GetStatus());
+                    var res = SaveCommand.GetSaveCommand(pair.Command, pair.Status);
                     if (res != null)
                     {
                         list.Add(res);
@@ -326,18 +322,18 @@ namespace TorbeRo.Explorer.Console.Options.Command
             CommandRequest queueInfo = queue.GetQueueInfo() as CommandRequest;
             if (queueInfo != null)
             {
-                if (queueInfo.GetSource() == null && queueInfo.GetTarget() == null && queueInfo.GetTag() is object[])
+                if (queueInfo.Source == null && queueInfo.Destination == null && queueInfo.Parameters is object[])
                 {
-                    if (((object[])(queueInfo.GetTag())).Length == 2)
+                    if (((object[])(queueInfo.Parameters)).Length == 2)
                     {
-                        source = ((object[])(queueInfo.GetTag()))[0] as SaveObject;
-                        target = ((object[])(queueInfo.GetTag()))[1] as SaveObject;
+                        source = ((object[])(queueInfo.Parameters))[0] as SaveObject;
+                        target = ((object[])(queueInfo.Parameters))[1] as SaveObject;
                     }
                 }
                 else
                 {
-                    source = SaveObject.GetSaveObject((CloudItem)queueInfo.GetSource());
-                    target = SaveObject.GetSaveObject((CloudItem)queueInfo.GetTarget());
+                    source = SaveObject.GetSaveObject((CloudItem)queueInfo.Source);
+                    target = SaveObject.GetSaveObject((CloudItem)queueInfo.Destination);
                 }
             }
             if (list.Count > 0)

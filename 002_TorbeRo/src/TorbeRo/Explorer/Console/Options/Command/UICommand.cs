@@ -1,10 +1,8 @@
 using System;
-using TorbeRo.Base.Exceptions;
 using TorbeRo.Base.Helpers;
 using TorbeRo.Base.Options;
 using TorbeRo.Client;
 using TorbeRo.Client.Command;
-using TorbeRo.S3Client.Client;
 using TorbeRo.S3Client.Options;
 
 using OptionsFactory = TorbeRo.Explorer.Console.Options.OptionsFactory;

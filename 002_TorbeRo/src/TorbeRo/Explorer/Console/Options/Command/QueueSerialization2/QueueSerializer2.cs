@@ -50,7 +50,7 @@ namespace TorbeRo.Explorer.Console.Options.Command.QueueSerialization2
         {
             try
             {
-                var di = new DirectoryInfo(fileName.Substring(0, fileName.LastIndexOf(@"\", StringComparison.InvariantCulture)));
+                var di = new DirectoryInfo(Path.GetDirectoryName(fileName));
                 if (!di.Exists)
                 {
                     di.Create();

@@ -1,0 +1,7 @@
+namespace TorbeRo.Client.Command
+{
+    public class IdleRunnableState
+    {
+        public bool IsIdlyRunning { get; set; }
+    }
+}
