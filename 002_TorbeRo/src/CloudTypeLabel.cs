@@ -8,7 +8,7 @@ public class CloudTypeLabel
     public CloudTypeLabel(CloudType cloudType)
     {
         this.cloudType = cloudType;
-        name = ProviderRegistry.GetProviders()[cloudType].Name;
+        name = ProviderRegistry.GetProviders()[cloudType].GetName();
     }
 
     public CloudTypeLabel(string name)

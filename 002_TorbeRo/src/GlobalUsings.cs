@@ -12,6 +12,7 @@ global using CommandRunner = TorbeRo.Client.Command.CommandQueue;
 global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using FileItem = TorbeRo.Client.IO.StorageFile;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using FR = TorbeRo.Client.Command.CommandType;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using IConnectionTask = TorbeRo.Client.Command.CancelToken;
 global using ProgressEventArgs = TorbeRo.Client.Command.QueueProgressChangedEventArgs;

@@ -215,12 +215,12 @@ namespace TorbeRo.Explorer.Console
             this.newTabItem,
             this.statusTab});
             this.tabStrip.Name = "tabStrip";
-            this.tabStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.tabStrip_ItemClicked);
             // 
             // newTabItem
             // 
             this.newTabItem.CheckOnClick = false;
             this.newTabItem.Name = "newTabItem";
+            this.newTabItem.Click += new System.EventHandler(this.tab_Click);
             resources.ApplyResources(this.newTabItem, "newTabItem");
             // 
             // statusTab
@@ -229,6 +229,7 @@ namespace TorbeRo.Explorer.Console
             this.statusTab.CheckOnClick = false;
             this.statusTab.Name = "statusTab";
             this.statusTab.Visible = false;
+            this.statusTab.Click += new System.EventHandler(this.tab_Click);
             resources.ApplyResources(this.statusTab, "statusTab");
             // 
             // splitContainer

@@ -38,12 +38,19 @@ namespace TorbeRo.Explorer.Console
         private static StorageFolder GetFolder(string account, string path)
         {
             Cloud cloud = AdvancedTabControl.GetAccountFromConnectionString(account);
-            return cloud == null || path == null ? null : cloud.GetFolder(path, true);
+            if (cloud == null)
+                return null;
+
+            if (string.IsNullOrEmpty(path))
+                return cloud.GetRoot();
+
+            return cloud.GetFolder(cloud is FileSystem && !System.IO.Path.IsPathRooted(path) ? System.IO.Path.DirectorySeparatorChar + path : path, true);
         }
 
         private void AddTab(ReleaseSources sources)
         {
             m_tab = new TabItem2 { TabMenu = sources, Image = s_noAccount };
+            m_tab.Click += tab_Click;
             tabStrip.Items.Insert(tabStrip.Items.IndexOf(newTabItem), m_tab);
         }
 
@@ -133,9 +140,9 @@ namespace TorbeRo.Explorer.Console
             }
         }
 
-        private void tabStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void tab_Click(object sender, System.EventArgs e)
         {
-            var tab = e.ClickedItem as RoundedToolButton;
+            var tab = (RoundedToolButton)sender;
             Point point = tabStrip.PointToClient(MousePosition);
             bool onClose = tab.Bounds.Contains(point) && point.X >= tab.Bounds.Right - (2 + RoundedToolButton.TextInset + RoundedToolButton.DefaultImageWidth);
             if (tab == newTabItem)

@@ -145,21 +145,31 @@ namespace TorbeRo.Explorer.Console
             StorageFolder folder = m_folders[pane];
             list.BeginUpdate();
             list.Items.Clear();
-            if (folder != null && folder.Parent != null)
-                list.Items.Add(new ListViewItem(new[] { StringTable.ParentFolderText(), string.Empty, string.Empty, string.Empty }) { Tag = folder.Parent });
-
-            foreach (StorageItem item in items ?? new StorageItem[0])
+            try
             {
-                var file = item as StorageFile;
-                list.Items.Add(new ListViewItem(new[]
+                if (folder != null && folder.Parent != null)
+                    list.Items.Add(new ListViewItem(new[] { StringTable.ParentFolderText(), string.Empty, string.Empty, string.Empty }) { Tag = folder.Parent });
+
+                foreach (StorageItem item in items ?? new StorageItem[0])
                 {
-                    item.GetDisplayName(),
-                    file == null ? string.Empty : file.GetSize().ToString(),
-                    file != null ? Resources.strFile : IsRoot(pane) ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
-                    item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
-                }) { Tag = item });
+                    var file = item as StorageFile;
+                    list.Items.Add(new ListViewItem(new[]
+                    {
+                        item.GetDisplayName(),
+                        file == null ? string.Empty : file.GetSize().ToString(),
+                        file != null ? Resources.strFile : IsRoot(pane) ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
+                    }) { Tag = item });
+                }
             }
-            list.EndUpdate();
+            catch (Exception ex)
+            {
+                ErrorForm.ShowError(this, ex.Message, ex);
+            }
+            finally
+            {
+                list.EndUpdate();
+            }
             UpdateTab();
         }
 
