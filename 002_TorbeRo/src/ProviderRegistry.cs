@@ -831,7 +831,7 @@ public class ProviderRegistry
             provider.SetLargeImage(Resources.auro32);
             provider.SetAddImage(Resources.auro32_add);
             provider.SetViewState(ViewState.Expanded);
-            provider.SetEditFormType(typeof(OpenStackEditForm));
+            provider.SetEditFormType(typeof(AuroEditForm));
             ProviderRegistry.providers.Add(CloudType.Auro, provider);
 
             provider = new ProviderDefinition();

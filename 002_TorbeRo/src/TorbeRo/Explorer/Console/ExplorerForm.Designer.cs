@@ -23,6 +23,9 @@ namespace TorbeRo.Explorer.Console
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -42,6 +45,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.accountsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -86,6 +90,27 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // accountsMenu
+            // 
+            this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.accountRegistrationMenuItem,
+            this.addExternalBucketMenuItem});
+            this.accountsMenu.Name = "accountsMenu";
+            resources.ApplyResources(this.accountsMenu, "accountsMenu");
+            this.accountsMenu.DropDownOpening += new System.EventHandler(this.accountsMenu_DropDownOpening);
+            // 
+            // accountRegistrationMenuItem
+            // 
+            this.accountRegistrationMenuItem.Name = "accountRegistrationMenuItem";
+            resources.ApplyResources(this.accountRegistrationMenuItem, "accountRegistrationMenuItem");
+            this.accountRegistrationMenuItem.Click += new System.EventHandler(this.accountRegistrationMenuItem_Click);
+            // 
+            // addExternalBucketMenuItem
+            // 
+            this.addExternalBucketMenuItem.Name = "addExternalBucketMenuItem";
+            resources.ApplyResources(this.addExternalBucketMenuItem, "addExternalBucketMenuItem");
+            this.addExternalBucketMenuItem.Click += new System.EventHandler(this.addExternalBucketMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -174,6 +199,9 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem accountsMenu;
+        private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

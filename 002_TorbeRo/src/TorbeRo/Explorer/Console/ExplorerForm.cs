@@ -22,6 +22,11 @@ namespace TorbeRo.Explorer.Console
             Icon = OptionsFactory.ProductIcon;
             Text = OptionsFactory.ProductName;
             accountComboBox.AddSelectionChanged(OnAccountChanged);
+            LoadAccounts();
+        }
+
+        private void LoadAccounts()
+        {
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
         }
 

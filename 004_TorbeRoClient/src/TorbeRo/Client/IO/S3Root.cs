@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using TorbeRo.Client.Options;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.IO
@@ -18,6 +19,13 @@ namespace TorbeRo.Client.IO
             foreach (var bucket in S3Connection.Wait(((S3Storage)m_cloud).GetConnection().AmazonClient.ListBucketsAsync()).Buckets ?? new List<Amazon.S3.Model.S3Bucket>())
             {
                 items.Add(new S3Bucket((S3Storage)m_cloud, bucket.BucketName, bucket.CreationDate.GetValueOrDefault()));
+            }
+            foreach (string name in ((S3Settings)m_cloud.GetSettings()).ExternalBuckets)
+            {
+                if (!items.Exists(item => item.GetName() == name))
+                {
+                    items.Add(new S3Bucket((S3Storage)m_cloud, name, DateTime.MinValue));
+                }
             }
             return items;
         }

@@ -4,6 +4,6 @@ namespace TorbeRo.Client.Options
     {
         S3ApiCredentials,
         IAMUserCredentials,
-        AccessKeyV4
+        AccessKeyV4 = IAMUserCredentials
     }
 }

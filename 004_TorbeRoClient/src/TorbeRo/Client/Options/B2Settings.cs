@@ -4,7 +4,7 @@ using TorbeRo.Base;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class B2Settings : Settings
+    public class B2Settings : S3Settings
     {
         public override CloudType CloudType
         {

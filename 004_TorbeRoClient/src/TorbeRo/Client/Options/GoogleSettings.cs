@@ -4,7 +4,7 @@ using TorbeRo.Base;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class GoogleSettings : Settings
+    public class GoogleSettings : S3Settings
     {
         public override CloudType CloudType
         {

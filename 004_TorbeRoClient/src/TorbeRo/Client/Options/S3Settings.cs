@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TorbeRo.Base;
 
 namespace TorbeRo.Client.Options
@@ -22,5 +23,9 @@ namespace TorbeRo.Client.Options
         public bool UseS3Accelerate { get; set; }
 
         public string SessionToken { get; set; }
+
+        public List<string> ExternalBuckets { get; set; } = new List<string>();
+
+        public List<string> RequesterPaysBuckets { get; set; } = new List<string>();
     }
 }

@@ -227,17 +227,46 @@ namespace TorbeRo.S3Client.S3
         private class Client : AmazonS3Client
         {
             private SignatureV2 m_signatureV2;
+            private RequesterPays m_requesterPays;
 
             public Client(S3Settings settings, AmazonS3Config config)
                 : base(new BasicAWSCredentials(settings.AWSKey, settings.AWSSecret), config)
             {
                 m_signatureV2.Enabled = settings.SignatureVersion == 2;
+                m_requesterPays.Buckets = settings.RequesterPaysBuckets;
             }
 
             protected override void CustomizeRuntimePipeline(RuntimePipeline pipeline)
             {
                 base.CustomizeRuntimePipeline(pipeline);
+                pipeline.AddHandlerBefore<Signer>(m_requesterPays = new RequesterPays());
                 pipeline.AddHandlerAfter<Signer>(m_signatureV2 = new SignatureV2());
+            }
+        }
+
+        private class RequesterPays : PipelineHandler
+        {
+            public List<string> Buckets;
+
+            public override void InvokeSync(IExecutionContext executionContext)
+            {
+                SetPayer(executionContext.RequestContext);
+                base.InvokeSync(executionContext);
+            }
+
+            public override Task<T> InvokeAsync<T>(IExecutionContext executionContext)
+            {
+                SetPayer(executionContext.RequestContext);
+                return base.InvokeAsync<T>(executionContext);
+            }
+
+            private void SetPayer(IRequestContext context)
+            {
+                var bucket = context.OriginalRequest.GetType().GetProperty("BucketName");
+                if (Buckets != null && bucket != null && Buckets.Contains(bucket.GetValue(context.OriginalRequest) as string))
+                {
+                    context.Request.Headers["x-amz-request-payer"] = "requester";
+                }
             }
         }
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorbeRo.Base;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Shared.Dialogs;
@@ -29,11 +30,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
             accountList.SetImageList(ProviderRegistry.GetSmallImageList());
 
             accountList.Items.Clear();
-            foreach(var item in (List<CloudAccount>)OptionsFactory.Factory.Instances)
+            foreach(var item in (List<Cloud>)OptionsFactory.Factory.Instances)
             {
-                if (item.GetCloudStorageHandler() != null && item.GetCloudStorageHandler().CloudType == CloudType.Azure)
+                if (item.GetSettings() != null && item.GetSettings().CloudType == CloudType.Azure)
                 {
-                    accountList.AddItem(item, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(item.GetCloudStorageHandler().CloudType.ToString()));
+                    accountList.AddItem(item, ProviderRegistry.GetSmallImageList().Images.IndexOfKey(item.GetSettings().CloudType.ToString()));
                 }
             }
 
@@ -41,7 +42,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 accountList.SelectedIndex = 0;
         }
 
-        public CloudAccount SelectedAccount { get { return (CloudAccount)accountList.SelectedItem; } }
+        public Cloud SelectedAccount { get { return (Cloud)accountList.SelectedItem; } }
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();

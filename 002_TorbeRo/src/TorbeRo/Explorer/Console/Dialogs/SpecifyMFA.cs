@@ -5,6 +5,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 {
     public class SpecifyMFA : BaseDialog
     {
+        private Label lblSerialNumber;
         private TextBox txtInput;
 
         public SpecifyMFA()
@@ -20,19 +21,32 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SpecifyMFA));
+            this.lblSerialNumber = new System.Windows.Forms.Label();
             this.txtInput = new System.Windows.Forms.TextBox();
+            this.ButtonsPanel.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // lblSerialNumber
+            // 
+            resources.ApplyResources(this.lblSerialNumber, "lblSerialNumber");
+            this.lblSerialNumber.Name = "lblSerialNumber";
             // 
             // txtInput
             // 
-            this.txtInput.Location = new System.Drawing.Point(12, 12);
+            resources.ApplyResources(this.txtInput, "txtInput");
             this.txtInput.Name = "txtInput";
-            this.txtInput.Size = new System.Drawing.Size(300, 20);
             // 
             // SpecifyMFA
             // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.txtInput);
+            this.Controls.Add(this.lblSerialNumber);
             this.Name = "SpecifyMFA";
+            this.Controls.SetChildIndex(this.lblSerialNumber, 0);
+            this.Controls.SetChildIndex(this.txtInput, 0);
+            this.ButtonsPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

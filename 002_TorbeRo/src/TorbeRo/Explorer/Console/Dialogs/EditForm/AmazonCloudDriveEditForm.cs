@@ -1,6 +1,12 @@
+using TorbeRo.Client.Options;
+
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 {
-    public class AmazonCloudDriveEditForm : BaseEditForm
+    public class AmazonCloudDriveEditForm : OneDriveEditForm
     {
+        protected override Settings CreateSettings()
+        {
+            return new AmazonCloudDriveSettings();
+        }
     }
 }

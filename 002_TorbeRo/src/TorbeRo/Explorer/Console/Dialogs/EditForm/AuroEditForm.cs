@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
@@ -61,11 +62,11 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             settings.AuthType = GetCurrentAuthType();
             settings.UseInternalUrls = chkUseInternalUrls.Checked;
 
-            if (settings.AuthType == OpenStackSettings.AuthTypes.KeystoneV2)
+            if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone)
             {
-                settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.TenantId : OpenStackSettings.TenantTypes.TenantName;
+                settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.Name : OpenStackSettings.TenantTypes.Id;
             }
-            else if (settings.AuthType == OpenStackSettings.AuthTypes.KeystoneV3)
+            else if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone3)
             {
                 GetSettingsKeystoneV3(settings);
             }
@@ -99,7 +100,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
 
                 txtTenant.Text = auroSettings.Tenant;
-                cmbTenantType.SelectedIndex = auroSettings.TenantType == OpenStackSettings.TenantTypes.TenantId ? 0 : 1;
+                cmbTenantType.SelectedIndex = auroSettings.TenantType == OpenStackSettings.TenantTypes.Id ? 1 : 0;
                 SetSettingsKeystoneV3(auroSettings);
                 EnableEndpointControls(true);
             }

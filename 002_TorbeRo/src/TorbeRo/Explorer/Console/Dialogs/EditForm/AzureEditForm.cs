@@ -86,6 +86,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         public override void SetSettings(ISettings settings)
         {
+            m_isEditMode = settings != null;
             SetAccountTypes();
             if (settings != null)
             {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorbeRo.Base;
 using TorbeRo.Client.Options;
+using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Shared.Dialogs;
 
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
@@ -11,6 +12,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
     {
         protected CloudType m_cloudType;
         protected bool m_isEditMode;
+        private bool m_isValid = true;
         protected Panel headerPanel;
         protected PictureBox pbHeader;
         protected Label lblHeader;
@@ -132,9 +134,10 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             SetInfoPanelVisible(valid);
         }
 
-        protected void SetInfoPanelVisible(bool visible)
+        protected void SetInfoPanelVisible(bool valid)
         {
-            lblInfoText.Visible = visible;
+            m_isValid = valid;
+            lblError.Visible = !valid;
         }
 
         protected void SetImage(Image image)
@@ -183,14 +186,20 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             btnTest.Enabled = enabled;
         }
 
-        protected void SetTestMode(bool enabled)
+        protected void SetTestMode(bool editMode)
         {
-            btnTest.Visible = enabled;
+            m_isEditMode = editMode;
+            btnTest.Visible = true;
         }
 
-        protected void TestConnection(bool enabled)
+        protected void TestConnection(bool editMode)
         {
-            SetTestMode(enabled);
+            SetTestMode(editMode);
+        }
+
+        protected void EnableEndpointControls(bool editMode)
+        {
+            SetTestMode(editMode);
         }
 
         protected void SetTestEnable(bool enabled)
@@ -200,17 +209,29 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         protected bool IsServerValid()
         {
-            return ValidateChildren();
+            return m_isValid;
         }
 
         protected bool IsValidSettings()
         {
-            return ValidateChildren();
+            return m_isValid;
         }
 
         protected bool CheckValidName()
         {
             return ValidateChildren();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            headerPanel.Width = lineTop.Width = ClientSize.Width;
+            lblHeader.Width = description.Width = ClientSize.Width - 78;
+            pbHeader.Left = ClientSize.Width - 44;
+            lblError.Top = ButtonsPanel.Top - 24;
+            btnTest.Top = ButtonsPanel.Top + 10;
+            headerPanel.SendToBack();
+            btnTest.BringToFront();
+            base.OnLoad(e);
         }
 
         private void InitializeComponent()
@@ -231,41 +252,50 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             this.lblInfoText = new System.Windows.Forms.Label();
             this.lblError = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pbHeader)).BeginInit();
-            this.headerPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // headerPanel
             // 
+            this.headerPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.headerPanel.BackColor = System.Drawing.SystemColors.Window;
-            this.headerPanel.Controls.Add(this.description);
-            this.headerPanel.Controls.Add(this.lblHeader);
-            this.headerPanel.Controls.Add(this.pbHeader);
-            this.headerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.headerPanel.Location = new System.Drawing.Point(0, 0);
             this.headerPanel.Name = "headerPanel";
             this.headerPanel.Size = new System.Drawing.Size(460, 60);
             // 
             // pbHeader
             // 
-            this.pbHeader.Location = new System.Drawing.Point(412, 14);
+            this.pbHeader.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pbHeader.BackColor = System.Drawing.SystemColors.Window;
+            this.pbHeader.Location = new System.Drawing.Point(416, 14);
             this.pbHeader.Name = "pbHeader";
             this.pbHeader.Size = new System.Drawing.Size(32, 32);
+            this.pbHeader.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pbHeader.TabStop = false;
             // 
             // lblHeader
             // 
+            this.lblHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblHeader.BackColor = System.Drawing.SystemColors.Window;
             this.lblHeader.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont, System.Drawing.FontStyle.Bold);
             this.lblHeader.Location = new System.Drawing.Point(12, 8);
             this.lblHeader.Name = "lblHeader";
-            this.lblHeader.Size = new System.Drawing.Size(390, 18);
+            this.lblHeader.Size = new System.Drawing.Size(394, 18);
             // 
             // description
             // 
+            this.description.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.description.BackColor = System.Drawing.SystemColors.Window;
             this.description.Location = new System.Drawing.Point(24, 28);
             this.description.Name = "description";
-            this.description.Size = new System.Drawing.Size(378, 28);
+            this.description.Size = new System.Drawing.Size(382, 30);
             // 
             // lineTop
             // 
+            this.lineTop.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.lineTop.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lineTop.Location = new System.Drawing.Point(0, 60);
             this.lineTop.Name = "lineTop";
@@ -273,24 +303,27 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             // 
             // lblDescription
             // 
-            this.lblDescription.Location = new System.Drawing.Point(12, 68);
+            this.lblDescription.Location = new System.Drawing.Point(12, 66);
             this.lblDescription.Name = "lblDescription";
-            this.lblDescription.Size = new System.Drawing.Size(436, 16);
+            this.lblDescription.Size = new System.Drawing.Size(0, 0);
             // 
             // separatorPanel
             // 
             this.separatorPanel.Name = "separatorPanel";
             this.separatorPanel.Size = new System.Drawing.Size(0, 0);
+            this.separatorPanel.Visible = false;
             // 
             // buttonPanel
             // 
             this.buttonPanel.Name = "buttonPanel";
             this.buttonPanel.Size = new System.Drawing.Size(0, 0);
+            this.buttonPanel.Visible = false;
             // 
             // buttonsPanelRight
             // 
             this.buttonsPanelRight.Name = "buttonsPanelRight";
             this.buttonsPanelRight.Size = new System.Drawing.Size(0, 0);
+            this.buttonsPanelRight.Visible = false;
             // 
             // cancelButton
             // 
@@ -300,36 +333,42 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             // 
             // btnTest
             // 
-            this.btnTest.Location = new System.Drawing.Point(12, 300);
+            this.btnTest.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnTest.Location = new System.Drawing.Point(12, 346);
             this.btnTest.Name = "btnTest";
-            this.btnTest.Size = new System.Drawing.Size(75, 23);
+            this.btnTest.Size = new System.Drawing.Size(110, 25);
+            this.btnTest.Text = "Test connection";
+            this.btnTest.UseVisualStyleBackColor = true;
             this.btnTest.Visible = false;
             // 
             // lnkHelp
             // 
-            this.lnkHelp.Location = new System.Drawing.Point(12, 276);
+            this.lnkHelp.Location = new System.Drawing.Point(12, 300);
             this.lnkHelp.Name = "lnkHelp";
-            this.lnkHelp.Size = new System.Drawing.Size(200, 16);
+            this.lnkHelp.Size = new System.Drawing.Size(200, 17);
+            this.lnkHelp.Visible = false;
             // 
             // lblInfo
             // 
-            this.lblInfo.Location = new System.Drawing.Point(12, 256);
             this.lblInfo.Name = "lblInfo";
-            this.lblInfo.Size = new System.Drawing.Size(436, 16);
+            this.lblInfo.Size = new System.Drawing.Size(0, 0);
+            this.lblInfo.Visible = false;
             // 
             // lblInfoText
             // 
-            this.lblInfoText.Location = new System.Drawing.Point(12, 236);
             this.lblInfoText.Name = "lblInfoText";
-            this.lblInfoText.Size = new System.Drawing.Size(436, 16);
+            this.lblInfoText.Size = new System.Drawing.Size(0, 0);
             this.lblInfoText.Visible = false;
             // 
             // lblError
             // 
+            this.lblError.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.lblError.ForeColor = System.Drawing.Color.Red;
-            this.lblError.Location = new System.Drawing.Point(12, 216);
+            this.lblError.Location = new System.Drawing.Point(12, 306);
             this.lblError.Name = "lblError";
-            this.lblError.Size = new System.Drawing.Size(436, 16);
+            this.lblError.Size = new System.Drawing.Size(436, 17);
+            this.lblError.Text = Resources.strEmpty;
             this.lblError.Visible = false;
             // 
             // BaseEditForm
@@ -346,10 +385,12 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             this.Controls.Add(this.separatorPanel);
             this.Controls.Add(this.lblDescription);
             this.Controls.Add(this.lineTop);
+            this.Controls.Add(this.pbHeader);
+            this.Controls.Add(this.description);
+            this.Controls.Add(this.lblHeader);
             this.Controls.Add(this.headerPanel);
             this.Name = "BaseEditForm";
             ((System.ComponentModel.ISupportInitialize)(this.pbHeader)).EndInit();
-            this.headerPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

@@ -80,6 +80,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         public override void SetSettings(ISettings settings)
         {
+            m_isEditMode = settings != null;
             if (settings != null)
             {
                 FtpSettings ftpSettings = (FtpSettings)settings;

@@ -14,7 +14,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             InitializeComponent();
         }
 
-        protected override CloudType GetCloudType()
+        public override CloudType GetCloudType()
         {
             return CloudType.GlacierChina;
         }

@@ -37,7 +37,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             UpdateDescription();
         }
 
-        protected virtual CloudType GetCloudType()
+        public override CloudType GetCloudType()
         {
             return CloudType.Glacier;
         }
@@ -74,6 +74,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         public override void SetSettings(ISettings settings)
         {
+            m_isEditMode = settings != null;
             if (settings != null)
             {
                 var azureSettings = (GlacierSettings)settings;
@@ -99,7 +100,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             {
                 tbName.Text = string.Empty;
                 Credentials.AccessKey = string.Empty;
-                Credentials.AccessKey = string.Empty;
+                Credentials.SecretKey = string.Empty;
 
                 Credentials.AuthType = AmazonAuthTypes.AccessKeyV4;
                 UseSslCheckBox.Enabled = true;

@@ -1,6 +1,12 @@
+using TorbeRo.Client.Options;
+
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 {
-    public class GoogleEditForm : BaseEditForm
+    public class GoogleEditForm : StorageAccountForm
     {
+        protected override Settings CreateSettings()
+        {
+            return new GoogleSettings();
+        }
     }
 }

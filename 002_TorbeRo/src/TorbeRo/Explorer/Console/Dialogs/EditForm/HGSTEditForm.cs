@@ -33,9 +33,10 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             using (var stringReader = new System.IO.StringReader(ServicePointText.Text.Trim()))
             {
                 string endpoint;
-                while (!String.IsNullOrEmpty(endpoint = stringReader.ReadLine()))
+                while ((endpoint = stringReader.ReadLine()) != null)
                 {
-                    controllers.Add(new TorbeRo.Client.Options.HGST.HGSTController(endpoint.Trim()));
+                    if (endpoint.Trim().Length > 0)
+                        controllers.Add(new TorbeRo.Client.Options.HGST.HGSTController(endpoint.Trim()));
                 }
             }
 

@@ -16,7 +16,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             InitializeComponent();
         }
 
-        protected override CloudType GetCloudType()
+        public override CloudType GetCloudType()
         {
             return CloudType.Leonovus;
         }

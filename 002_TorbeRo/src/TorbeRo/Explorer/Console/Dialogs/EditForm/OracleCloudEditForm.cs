@@ -1,6 +1,14 @@
+using TorbeRo.Client.Options;
+
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 {
     public class OracleCloudEditForm : OpenStackEditForm
     {
+        public override ISettings GetSettings()
+        {
+            var settings = new OracleSettings();
+            settings.PopulateFrom(base.GetSettings());
+            return settings;
+        }
     }
 }

@@ -249,8 +249,6 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             Controls.SetChildIndex(cmbAccountLocation, 0);
             Controls.SetChildIndex(lblAccountLocation, 0);
             Controls.SetChildIndex(btnTest, 0);
-            Controls.SetChildIndex(btnCancel, 0);
-            Controls.SetChildIndex(btnOK, 0);
             Controls.SetChildIndex(txtDisplayName, 0);
             Controls.SetChildIndex(txtApiKey, 0);
             Controls.SetChildIndex(txtAuthenticationService, 0);

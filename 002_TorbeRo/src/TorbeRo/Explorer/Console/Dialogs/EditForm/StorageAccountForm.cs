@@ -95,6 +95,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             {
                 WasabiSettings wSettings = (WasabiSettings)s3Settings;
                 wSettings.BetaStorage = IsBetaWasabiStorage;;
+                wSettings.MFASerialNumber = MFASerialNumber;
             }
             return s3Settings;
         }
@@ -136,7 +137,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             chkVersioning.Visible = m_cloudType==CloudType.S3;
             SetServicePointVisible(!(m_cloudType==CloudType.GoogleCloud || m_cloudType==CloudType.Wasabi));
             SetSignatureVisible(!(m_cloudType == CloudType.GoogleCloud || m_cloudType == CloudType.Wasabi || m_cloudType == CloudType.SambaClient));
-            SetMfaLinkVisible(false);
+            SetMfaLinkVisible(m_cloudType == CloudType.Wasabi);
         }
 
         private void FormValidate()

@@ -1,6 +1,12 @@
+using TorbeRo.Client.Options;
+
 namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 {
-    public class VMwareVCloudAirEditForm : BaseEditForm
+    public class VMwareVCloudAirEditForm : GoogleEditForm
     {
+        protected override Settings CreateSettings()
+        {
+            return new GoogleVMSettings();
+        }
     }
 }
