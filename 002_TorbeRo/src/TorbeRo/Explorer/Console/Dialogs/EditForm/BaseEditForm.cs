@@ -234,6 +234,15 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             base.OnLoad(e);
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
+            {
+                DialogResult = DialogResult.None;
+            }
+            base.OnVisibleChanged(e);
+        }
+
         private void InitializeComponent()
         {
             this.headerPanel = new System.Windows.Forms.Panel();
