@@ -297,5 +297,21 @@ namespace TorbeRo.Client.Tests
                 Assert.Equal(new[] { "InProgress", "2", "0", "10 bytes", "Succeeded", "a.txt 10 bytes" }, result.Select(o => o.ToString()));
             }
         }
+
+        [Fact]
+        public void NewCloudBucketMakesAGlacierVaultInTheRegionGivenByItsId()
+        {
+            using (var s = new PowerShellSession())
+            using (var http = new HttpClient(new HttpClientHandler { Proxy = new WebProxy("127.0.0.1", m_moto.ProxyPort) }))
+            {
+                s.Run("Set-CloudOption -ProxyAddress 127.0.0.1 -ProxyPort " + m_moto.ProxyPort + "\n$gl = Get-CloudGlacierConnection -Key AKIAEXAMPLE -Secret secret\n" +
+                    "$gl | New-CloudBucket -Name west-vault -Location us-west-2\n$gl | New-CloudBucket -Name eu-vault -Location eu-west-1");
+                Assert.False(s.Shell.HadErrors, s.Errors);
+                Func<string, string> vaults = region => http.GetStringAsync("http://glacier." + region + ".amazonaws.com/-/vaults").Result;
+                Assert.Contains("\"west-vault\"", vaults("us-west-2"));
+                Assert.Contains("\"eu-vault\"", vaults("eu-west-1"));
+                Assert.DoesNotContain("\"west-vault\"", vaults("eu-west-1"));
+            }
+        }
     }
 }

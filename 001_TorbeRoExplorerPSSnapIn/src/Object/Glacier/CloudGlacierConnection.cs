@@ -34,10 +34,10 @@ namespace TorbeRo.Explorer.PSSnapIn.Object.Glacier
 
         public override CloudFolder CreateBucket(string bucketName, string location)
         {
-            var loc = (BucketLocation)Enum.Parse(typeof(BucketLocation), location);
+            BucketLocation loc;
             var gl = m_instance as AwsClient;
-            var l = gl.GetRegions()[new GlacierRegion(loc)];
-            var f = ((VaultRoot)((Cloud)gl).GetRoot()).CreateVault(l.GetRegionId(), bucketName, null);
+            var regionId = Enum.TryParse(location, out loc) ? gl.GetRegions()[new GlacierRegion(loc)].GetRegionId() : location;
+            var f = ((VaultRoot)((Cloud)gl).GetRoot()).CreateVault(regionId, bucketName, null);
             return CreateCloudBucketObject(f);
         }
 
