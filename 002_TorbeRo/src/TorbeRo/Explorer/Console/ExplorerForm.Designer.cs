@@ -21,8 +21,10 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newContainerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -51,8 +53,10 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem,
             this.newBucketMenuItem,
             this.newVaultMenuItem,
+            this.newContainerMenuItem,
             this.renameMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.publicPrivateMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -75,6 +79,12 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.newVaultMenuItem, "newVaultMenuItem");
             this.newVaultMenuItem.Click += new System.EventHandler(this.newVaultMenuItem_Click);
             // 
+            // newContainerMenuItem
+            // 
+            this.newContainerMenuItem.Name = "newContainerMenuItem";
+            resources.ApplyResources(this.newContainerMenuItem, "newContainerMenuItem");
+            this.newContainerMenuItem.Click += new System.EventHandler(this.newContainerMenuItem_Click);
+            // 
             // renameMenuItem
             // 
             this.renameMenuItem.Name = "renameMenuItem";
@@ -86,6 +96,12 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // publicPrivateMenuItem
+            // 
+            this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
+            resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
+            this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -172,8 +188,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newContainerMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

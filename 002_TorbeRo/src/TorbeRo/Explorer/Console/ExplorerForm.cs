@@ -25,6 +25,10 @@ namespace TorbeRo.Explorer.Console
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
         }
 
+        private StorageFolder CurrentFolder => m_folder;
+
+        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
+
         private StorageItem SelectedItem
         {
             get
@@ -67,7 +71,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -109,7 +113,9 @@ namespace TorbeRo.Explorer.Console
             newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
             newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
             newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
+            newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+            publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)

@@ -1,25 +1,77 @@
-// Stands in for the OpenStack Swift account (OpenStack, Rackspace, HP, SoftLayer, CloudWatt and the other
-// Swift providers); its own issue brings the work against a Swift stand-in. Until then browsing it is not implemented.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
 using TorbeRo.Client.Options;
+using TorbeRo.OpenStackClient.Client;
+using TorbeRo.OpenStackClient.OracleCloud;
 
 namespace TorbeRo.Client.IO
 {
     public class ContainerSource : Cloud
     {
+        private SwiftClient m_client;
+
         public ContainerSource(OpenStackSettings settings)
             : base(settings)
         {
         }
 
+        public SwiftClient GetClient()
+        {
+            return m_client ?? (m_client = new SwiftClient((OpenStackSettings)GetSettings()));
+        }
+
+        public IEnumerable<string> A(string serviceName)
+        {
+            return GetClient().GetEndpoints().Where(endpoint => serviceName == null || endpoint.Service == serviceName).Select(endpoint => endpoint.Region).Distinct().ToList();
+        }
+
+        public string KK(string region)
+        {
+            return string.IsNullOrEmpty(region) ? new Uri(GetClient().GetStorageUrl(region)).Authority : region;
+        }
+
+        public OpenStackContainerInfo CreateContainer(string name, string region, ContainerType type)
+        {
+            var headers = new Dictionary<string, string>();
+            if (type == ContainerType.Archive)
+            {
+                headers["X-Storage-Class"] = "Archive";
+            }
+            var container = new OpenStackContainerInfo(this, region ?? GetClient().GetEndpoints()[0].Region, name);
+            GetClient().Send(HttpMethod.Put, container.ContainerUrl, null, headers, false);
+            return container;
+        }
+
         public override StorageFolder GetRoot()
         {
-            throw new NotImplementedException();
+            return new OpenStackRoot(this);
         }
 
         public override StorageFolder GetFolder(string path, bool skipResolve)
         {
-            throw new NotImplementedException();
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            if (parts[0].Length == 0)
+            {
+                return GetRoot();
+            }
+            string region = GetClient().GetEndpoints()[0].Region;
+            if (!skipResolve)
+            {
+                region = A(null).FirstOrDefault(code => new OpenStackContainerInfo(this, code, parts[0]).TryGetObject()) ?? region;
+            }
+            StorageFolder folder = GetFolder(region, parts[0], parts.Length == 1 ? string.Empty : parts[1].TrimEnd('/') + "/");
+            if (!skipResolve)
+            {
+                folder.GetObject();
+            }
+            return folder;
+        }
+
+        internal StorageFolder GetFolder(string region, string container, string prefix)
+        {
+            return prefix.Length == 0 ? new OpenStackContainerInfo(this, region, container) : new OpenStackFolder(this, region, container, prefix);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 
 namespace TorbeRo.Explorer.Console.Dialogs
 {

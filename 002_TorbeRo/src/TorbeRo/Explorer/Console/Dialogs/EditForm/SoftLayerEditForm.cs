@@ -79,7 +79,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
       if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone)
       {
-        settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.Id : OpenStackSettings.TenantTypes.Name;
+        settings.TenantType = cmbTenantType.SelectedIndex == 0 ? OpenStackSettings.TenantTypes.Name : OpenStackSettings.TenantTypes.Id;
       }
       else if (settings.AuthType == OpenStackSettings.AuthTypes.KeyStone3)
       {
@@ -103,7 +103,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
         chkUseInternalUrls.Checked = s.UseInternalUrls;
         SetKeyStoneToComboVersion(s.AuthType);
         txtTenant.Text = s.Tenant;
-        cmbTenantType.SelectedIndex = s.TenantType == OpenStackSettings.TenantTypes.Name ? 1 : 0;
+        cmbTenantType.SelectedIndex = s.TenantType == OpenStackSettings.TenantTypes.Id ? 1 : 0;
         SetSettingsKeystoneV3(s);
         TestConnection(true);
       }

@@ -1,0 +1,8 @@
+namespace TorbeRo.OpenStackClient.OracleCloud
+{
+    public enum ContainerType
+    {
+        Standard,
+        Archive
+    }
+}
