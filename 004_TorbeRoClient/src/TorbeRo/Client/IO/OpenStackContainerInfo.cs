@@ -13,11 +13,6 @@ namespace TorbeRo.Client.IO
 
         public bool IsPublic { get; set; }
 
-        public string Region
-        {
-            get { return m_region; }
-        }
-
         public override ObjectType ObjectType
         {
             get { return ObjectType.Bucket; }
