@@ -6,7 +6,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
     {
         public override ISettings GetSettings()
         {
-            var settings = new OracleSettings();
+            var settings = new OracleCloudSettings();
             settings.PopulateFrom(base.GetSettings());
             return settings;
         }

@@ -4,7 +4,7 @@ using TorbeRo.Base;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class OracleSettings : OpenStackSettings
+    public class OracleCloudSettings : OpenStackSettings
     {
         public override CloudType CloudType
         {
