@@ -16,11 +16,15 @@ namespace TorbeRo.Explorer.Console
 
         private void accountRegistrationMenuItem_Click(object sender, EventArgs e)
         {
+            Cloud account = accountComboBox.SelectedAccount;
             using (var dialog = new AccountRegistration())
             {
                 dialog.ShowDialog(this);
             }
             LoadAccounts();
+            accountComboBox.SelectedAccount = account;
+            if (accountComboBox.SelectedAccount != account)
+                Run(() => m_folder = null);
         }
 
         private void addExternalBucketMenuItem_Click(object sender, EventArgs e)
