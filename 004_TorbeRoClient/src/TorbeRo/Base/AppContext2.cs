@@ -5,6 +5,12 @@ namespace TorbeRo.Base
         private static readonly AppContext2 s_instance = new AppContext2();
 
         private readonly AppConfig m_config = new AppConfig();
+        private readonly PluginData m_pluginData = new PluginData();
+
+        public PluginData PluginData
+        {
+            get { return m_pluginData; }
+        }
 
         public static AppContext2 GetInstance()
         {

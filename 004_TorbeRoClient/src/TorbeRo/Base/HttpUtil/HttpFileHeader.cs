@@ -2,6 +2,10 @@ namespace TorbeRo.Base.HttpUtil
 {
     public class HttpFileHeader
     {
+        public HttpFileHeader()
+        {
+        }
+
         public HttpFileHeader(string name, string value)
             : this(name, value, false)
         {
@@ -14,10 +18,10 @@ namespace TorbeRo.Base.HttpUtil
             System = system;
         }
 
-        public string Name { get; private set; }
+        public string Name { get; set; }
 
-        public string Value { get; private set; }
+        public string Value { get; set; }
 
-        public bool System { get; private set; }
+        public bool System { get; set; }
     }
 }

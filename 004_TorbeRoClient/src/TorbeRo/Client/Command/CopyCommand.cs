@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using TorbeRo.Base.HttpUtil;
 using TorbeRo.Client.Compare;
 using TorbeRo.Client.IO;
+using TorbeRo.Client.Options.UploadRules;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.Command
@@ -46,6 +48,17 @@ namespace TorbeRo.Client.Command
                 {
                     if (m_destination is AWSFolder)
                     {
+                        foreach (BaseRules rule in copy != null && copy.Rules != null ? copy.Rules : new List<BaseRules>())
+                        {
+                            var headersRule = rule as HttpHeadersRules;
+                            if (headersRule == null || !rule.IsMatch(m_file, m_destination))
+                            {
+                                continue;
+                            }
+                            var ruleHeaders = new KeepHttpHeaders(headersRule.KeepHeadersType);
+                            headersRule.Headers.ForEach(header => ruleHeaders[header.Name] = header);
+                            headers = ruleHeaders.Apply(headers);
+                        }
                         ((AWSFolder)m_destination).CopyFile(m_file.GetName(), content, headers, parameters);
                     }
                     else

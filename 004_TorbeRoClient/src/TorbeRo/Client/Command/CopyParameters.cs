@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.Options.UploadRules;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.Command
@@ -9,6 +11,8 @@ namespace TorbeRo.Client.Command
 
         public S3SpecificRequestParameters RequestParameters { get; private set; }
 
+        public List<BaseRules> Rules { get; private set; }
+
         public void FillHeaders(HttpHeaders headers)
         {
             Headers = headers;
@@ -17,6 +21,11 @@ namespace TorbeRo.Client.Command
         public void FillParameters(S3SpecificRequestParameters parameters)
         {
             RequestParameters = parameters;
+        }
+
+        public void FillRules(List<BaseRules> rules)
+        {
+            Rules = rules;
         }
     }
 }

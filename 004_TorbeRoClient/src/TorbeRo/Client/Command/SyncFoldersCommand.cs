@@ -118,13 +118,7 @@ namespace TorbeRo.Client.Command
 
         private bool IsIncluded(string name)
         {
-            SyncFilter filter = m_settings.Filter;
-            if (filter == null || filter.FilterType == FilterTypes.None)
-            {
-                return true;
-            }
-            bool matched = filter.Filters.Exists(mask => Helpers.IsMatch(name, mask.Trim(), false));
-            return filter.FilterType == FilterTypes.IncludeItems ? matched : !matched;
+            return m_settings.Filter == null || m_settings.Filter.IsIncluded(name);
         }
 
         private bool IsExcludedFolder(string name)

@@ -8,6 +8,7 @@ using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Security;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.Command;
 using TorbeRo.Client.Options;
 using TorbeRo.Client.Security;
 using TorbeRo.S3Client.S3;
@@ -134,7 +135,7 @@ namespace TorbeRo.Client.IO
             Delete();
         }
 
-        public void Update(HttpHeaders headers, StorageClass? storageClass, ServerSideEncryption? encryption, SseCustomerKey destinationKey)
+        public void Update(KeepHttpHeaders headers, StorageClass? storageClass, ServerSideEncryption? encryption, SseCustomerKey destinationKey)
         {
             LoadHeaders();
             var userHeaders = new HttpHeaders();
@@ -147,10 +148,7 @@ namespace TorbeRo.Client.IO
             }
             if (headers != null)
             {
-                foreach (HttpFileHeader header in headers.Values)
-                {
-                    userHeaders[header.Name] = header;
-                }
+                userHeaders = headers.Apply(userHeaders);
             }
             CopyTo(m_key, userHeaders, storageClass, encryption, destinationKey);
         }

@@ -1,0 +1,9 @@
+namespace TorbeRo.Base.HttpUtil
+{
+    public enum KeepHeadersType
+    {
+        kHeaderUserDefined,
+        Any,
+        None
+    }
+}

@@ -1,7 +1,0 @@
-namespace TorbeRo.Client.Command
-{
-    public enum KeepHeadersType
-    {
-        kHeaderUserDefined
-    }
-}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TorbeRo.Client.Options.UploadRules
+{
+    [Serializable]
+    public class CompressionRules : BaseRules
+    {
+    }
+}

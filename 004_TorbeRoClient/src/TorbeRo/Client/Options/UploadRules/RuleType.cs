@@ -1,0 +1,9 @@
+namespace TorbeRo.Client.Options.UploadRules
+{
+    public enum RuleType
+    {
+        Compression,
+        Encryption,
+        HttpHeaders
+    }
+}
