@@ -101,21 +101,6 @@ public static partial class DisplayTextFormatter
 		return result.Trim(new[] { ' ', ',' });
 	}
 
-	public static string GetEncryptionAlgorithmName(EncryptionAlgorithm encryptionAlgorithm)
-	{
-		switch (encryptionAlgorithm)
-		{
-			case EncryptionAlgorithm.AES:
-				return Resources.strAES;
-			case EncryptionAlgorithm.DES:
-				return Resources.strDES;
-			case EncryptionAlgorithm.RC2:
-				return Resources.strRC2;
-			default:
-				return Resources.strTripleDES;
-		}
-	}
-
 	public static string GetAccountTypeName(AccountType accountType)
 	{
 		switch (accountType)
@@ -860,85 +845,7 @@ public static partial class DisplayTextFormatter
 			}
 		}
 	}
-	public static string GetSyncFilterText(SyncFilter filter)
-	{
-		string filterDesc = string.Empty;
-
-		switch (filter.FilterType)
-		{
-			case FilterTypes.ALL:
-				filterDesc = Resources.strRuleAllFiles;
-				break;
-			case FilterTypes.Includes:
-				filterDesc = string.Format(Resources.strRuleFilesOfTypes, filter.FiltersToString());
-				break;
-			case FilterTypes.Excludes:
-				filterDesc = string.Format(Resources.strRuleFilesExceptTypes, filter.FiltersToString());
-				break;
-		}
-		return filterDesc;
-	}
-
-	public static string GetBucketFilterText(BucketFilter filter, CloudType cloudType)
-	{
-		string filterDesc = string.Empty;
-
-		switch (filter.FilterType)
-		{
-			case BucketSelection.ALL:
-				filterDesc = ProviderRegistry.GetProviders()[cloudType].CloudObjectStorageAll;
-				break;
-			case BucketSelection.CloudFront:
-				filterDesc = Resources.strRuleAnyCloudFront;
-				break;
-			case BucketSelection.NoCloudFront:
-				filterDesc = Resources.strRuleExceptCloudFront;
-				break;
-			case BucketSelection.INCLUDES:
-				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].InclideNoCloudFrontFormat, filter.BucketsToString());
-				break;
-			case BucketSelection.EXCLUDES:
-				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].ExcludeNoCloudFrontFormat, filter.BucketsToString());
-				break;
-		}
-		return filterDesc;
-	}
-
-	public static string GetUploadRuleText(BaseRules rules, CloudType cloudType)
-	{
-		string ruleDesc = string.Empty;
-		
-		if (rules is CompressionRules)
-		{
-			ruleDesc = Resources.strRuleCompress;
-		}
-		if (rules is EncryptionRules)
-		{
-			ruleDesc = Resources.strRuleEncrypt;
-		}
-		if (rules is HttpHeadersRules)
-		{
-			ruleDesc = Resources.strRuleHttpHeaders;
-		}
-
-		return ruleDesc + string.Format(Resources.strWhenUptoadTo, GetSyncFilterText(rules.FileFilter), GetBucketFilterText(rules.BucketFilter, cloudType));
-	}
 	
-	public static string GetRuleTypeName(RuleType ruleType)
-	{
-		switch (ruleType)
-		{
-			case RuleType.Compression:
-				return Resources.strRuleCompress;
-			case RuleType.Encryption:
-				return Resources.strRuleEncrypt;
-			case RuleType.HttpHeaders:
-				return Resources.strSetHttpHeaders;
-		}
-
-		return string.Empty;
-	}
-
 	public static string GetGlacierJobStatusText(GlacierJobStatus? jobStatus, string description)
 	{
 		if (!jobStatus.HasValue)

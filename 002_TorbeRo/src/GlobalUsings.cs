@@ -4,3 +4,4 @@ global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;

@@ -49,6 +49,9 @@ public class ProviderRegistry
             provider.SetSettingsType(typeof(S3Settings));
             provider.SetSettingsTabType(typeof(S3SettingsTab));
             provider.SetEditFormType(typeof(S3EditForm));
+            provider.SetRuleAnyText(Resources.strRuleAnyBucket);
+            provider.SetRuleIncludeText(Resources.strRuleIncludeBucket);
+            provider.SetRuleExcludeText(Resources.strRuleExcludeBucket);
             ProviderRegistry.providers.Add(CloudType.S3, provider);
 
             provider = new ProviderDefinition();
@@ -68,6 +71,9 @@ public class ProviderRegistry
             provider.SetSettingsType(typeof(S3EUSettings));
             provider.SetSettingsTabType(typeof(S3ChineseSettingsTab));
             provider.SetEditFormType(typeof(S3ChineseEditForm));
+            provider.SetRuleAnyText(Resources.strRuleAnyBucket);
+            provider.SetRuleIncludeText(Resources.strRuleIncludeBucket);
+            provider.SetRuleExcludeText(Resources.strRuleExcludeBucket);
             ProviderRegistry.providers.Add(CloudType.S3Europe, provider);
 
             provider = new ProviderDefinition();
@@ -87,6 +93,9 @@ public class ProviderRegistry
             provider.SetSettingsType(typeof(S3ChineseSettings));
             provider.SetSettingsTabType(typeof(S3ChineseSettingsTab));
             provider.SetEditFormType(typeof(S3ChineseEditForm));
+            provider.SetRuleAnyText(Resources.strRuleAnyBucket);
+            provider.SetRuleIncludeText(Resources.strRuleIncludeBucket);
+            provider.SetRuleExcludeText(Resources.strRuleExcludeBucket);
             ProviderRegistry.providers.Add(CloudType.S3China, provider);
 
             provider = new ProviderDefinition();

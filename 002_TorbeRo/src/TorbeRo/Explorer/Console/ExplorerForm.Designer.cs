@@ -23,6 +23,11 @@ namespace TorbeRo.Explorer.Console
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -42,6 +47,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -52,10 +58,13 @@ namespace TorbeRo.Explorer.Console
             this.newBucketMenuItem,
             this.newVaultMenuItem,
             this.renameMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.setHttpHeadersMenuItem,
+            this.webUrlMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -86,6 +95,39 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // setHttpHeadersMenuItem
+            // 
+            this.setHttpHeadersMenuItem.Name = "setHttpHeadersMenuItem";
+            resources.ApplyResources(this.setHttpHeadersMenuItem, "setHttpHeadersMenuItem");
+            this.setHttpHeadersMenuItem.Click += new System.EventHandler(this.setHttpHeadersMenuItem_Click);
+            // 
+            // webUrlMenuItem
+            // 
+            this.webUrlMenuItem.Name = "webUrlMenuItem";
+            resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
+            this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.uploadRulesMenuItem,
+            this.httpHeadersMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            // 
+            // uploadRulesMenuItem
+            // 
+            this.uploadRulesMenuItem.Name = "uploadRulesMenuItem";
+            resources.ApplyResources(this.uploadRulesMenuItem, "uploadRulesMenuItem");
+            this.uploadRulesMenuItem.Click += new System.EventHandler(this.uploadRulesMenuItem_Click);
+            // 
+            // httpHeadersMenuItem
+            // 
+            this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
+            resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
+            this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -129,7 +171,7 @@ namespace TorbeRo.Explorer.Console
             this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView.FullRowSelect = true;
             this.listView.HideSelection = false;
-            this.listView.MultiSelect = false;
+            this.listView.MultiSelect = true;
             this.listView.Name = "listView";
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.Details;
@@ -174,6 +216,11 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

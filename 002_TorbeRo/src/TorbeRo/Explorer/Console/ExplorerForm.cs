@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
@@ -34,6 +36,16 @@ namespace TorbeRo.Explorer.Console
 
                 return listView.SelectedItems[0].Tag as StorageItem;
             }
+        }
+
+        private List<StorageItem> SelectedItems
+        {
+            get { return listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList(); }
+        }
+
+        private Cloud SelectedAccount
+        {
+            get { return accountComboBox.SelectedAccount; }
         }
 
         private bool IsCloudRoot

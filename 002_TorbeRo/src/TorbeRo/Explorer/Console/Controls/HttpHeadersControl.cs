@@ -170,8 +170,10 @@ namespace TorbeRo.Explorer.Console.Controls
                 editHeader.HttpHeader = header;
                 if (DialogResult.OK == editHeader.ShowDialog(this))
                 {
+                    _headerStorage.Remove(header.Name);
                     lvHeaders.SelectedItems[0].Text = editHeader.HeaderName;
                     lvHeaders.SelectedItems[0].SubItems[1].Text = editHeader.HttpHeader.Value;
+                    lvHeaders.SelectedItems[0].Tag = editHeader.HttpHeader;
                     _headerStorage[editHeader.HeaderName] = editHeader.HttpHeader;
                     TrigerOnChanged();
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.Base;
 using TorbeRo.Explorer.Console.Properties;
 
 namespace TorbeRo.Explorer.Console.Dialogs
@@ -18,7 +19,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         private void FillListView()
         {
             lwHeaders.Items.Clear();
-            foreach (var header in AppContext2.Instance.PluginData.HttpHeaders.GetHeadersThreadSafe())
+            foreach (var header in AppContext2.GetInstance().PluginData.HttpHeaders.GetHeadersThreadSafe())
             {
                 lwHeaders.Items.Add(CreateListViewItem(header));
             }
@@ -29,7 +30,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         private static ListViewItem CreateListViewItem(HeaderSettings header)
         {
-            return new ListViewItem(new string[] { header.KeyName, (header.IsSystem ? Resources.strSystem : Resources.strUserDefined) })
+            return new ListViewItem(new string[] { header.Name, (header.IsSystem ? Resources.strSystem : Resources.strUserDefined) })
             {
                 Tag = header
             };
@@ -59,14 +60,14 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
                 if (result == DialogResult.OK)
                 { 
-                    if (AppContext2.Instance.PluginData.HttpHeaders.Contains(dialog.Header))
+                    if (AppContext2.GetInstance().PluginData.HttpHeaders.Contains(dialog.Header))
                     {
                         MessageBox.Show(this, Resources.strHeaderAlreadyExist, Text, MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
                         return;   
                     }
 
-                    AppContext2.Instance.PluginData.HttpHeaders.SaveWithoutNotification(dialog.Header);
+                    AppContext2.GetInstance().PluginData.HttpHeaders.SaveWithoutNotification(dialog.Header);
                     lwHeaders.Items.Add(CreateListViewItem(dialog.Header));
                     saveChanges = true;
                 }
@@ -82,7 +83,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             if (result == DialogResult.Yes)
             {
-                AppContext2.Instance.PluginData.HttpHeaders.DeleteWithoutNotification((HeaderSettings)lwHeaders.SelectedItems[0].Tag);
+                AppContext2.GetInstance().PluginData.HttpHeaders.DeleteWithoutNotification((HeaderSettings)lwHeaders.SelectedItems[0].Tag);
                 lwHeaders.Items.Remove(lwHeaders.SelectedItems[0]);
                 saveChanges = true;
             }
@@ -94,7 +95,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             if (result == DialogResult.OK)
             {
-                AppContext2.Instance.PluginData.HttpHeaders.ResetHeaders();
+                AppContext2.GetInstance().PluginData.HttpHeaders.ResetHeaders();
                 FillListView();
                 saveChanges = true;
             }
@@ -116,10 +117,10 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
                 if (result == DialogResult.OK)
                 {
-                    AppContext2.Instance.PluginData.HttpHeaders.DeleteWithoutNotification(item);
-                    AppContext2.Instance.PluginData.HttpHeaders.SaveWithoutNotification(dialog.Header);
+                    AppContext2.GetInstance().PluginData.HttpHeaders.DeleteWithoutNotification(item);
+                    AppContext2.GetInstance().PluginData.HttpHeaders.SaveWithoutNotification(dialog.Header);
 
-                    lwHeaders.SelectedItems[0].Text = dialog.Header.KeyName;
+                    lwHeaders.SelectedItems[0].Text = dialog.Header.Name;
                     lwHeaders.SelectedItems[0].Tag = dialog.Header;
                     saveChanges = true;
                 }
@@ -155,7 +156,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         {
             if (saveChanges)
             {
-                AppContext2.Instance.PluginData.HttpHeaders.Save();
+                AppContext2.GetInstance().PluginData.HttpHeaders.Save();
             }
         }
 

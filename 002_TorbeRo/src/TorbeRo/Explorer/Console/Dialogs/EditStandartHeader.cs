@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.Base;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Shared.Dialogs;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using System.Xml.Serialization;
+using TorbeRo.Client.Options.UploadRules;
 
 namespace TorbeRo.Explorer.Console.Options
 {
@@ -9,7 +9,9 @@ namespace TorbeRo.Explorer.Console.Options
     [XmlRoot("UploadRules")]
     public class UploadRules : XmlStore<UploadRules>
     {
-        [XmlAnyElement]
-        public List<XmlElement> Rules { get; set; } = new List<XmlElement>();
+        [XmlElement(typeof(CompressionRules))]
+        [XmlElement(typeof(EncryptionRules))]
+        [XmlElement(typeof(HttpHeadersRules))]
+        public List<BaseRules> Rules { get; set; } = new List<BaseRules>();
     }
 }

@@ -55,7 +55,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
             this.httpHeadersControl1.Name = Localization.StringTable.GetString1486();
             this.httpHeadersControl1.Size = new System.Drawing.Size(487, 253);
             this.httpHeadersControl1.TabIndex = 3;
-            this.httpHeadersControl1.HttpHeadersChanged += new System.EventHandler(this.OnHttpHeadersChanged);
+            this.httpHeadersControl1.Changed += new System.EventHandler(this.OnHttpHeadersChanged);
             // 
             // HttpHeadersDialog
             // 

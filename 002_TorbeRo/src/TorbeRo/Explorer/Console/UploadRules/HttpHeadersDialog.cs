@@ -34,9 +34,14 @@ namespace TorbeRo.Explorer.Console.UploadRules
             set { httpHeadersControl1.KeepHeaders = value; }
         }
 
+        public void SetDescription(string text)
+        {
+            titleLabel.Text = text;
+        }
+
         private void OnHttpHeadersChanged(object sender, EventArgs e)
         {
-            btnOK.Enabled = !httpHeadersControl1.HasErrors();
+            btnOK.Enabled = !httpHeadersControl1.IsEmpty();
         }
     }
 }

@@ -10,7 +10,7 @@ using TorbeRo.Client.Options.UploadRules;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Properties;
-using TorbeRo.S3Client;
+using S3 = TorbeRo.S3Client.S3;
 using TorbeRo.Shared.Controls;
 using TorbeRo.Shared.Dialogs;
 
@@ -76,14 +76,14 @@ namespace TorbeRo.Explorer.Console.UploadRules
                 else if (m_rule is EncryptionRules)
                 {
                     cmbType.SelectedItem = ((List<ActionItem>)cmbType.DataSource).Find(new ActionItem(RuleType.Encryption).Match);
-                    if (m_account.GetAccountInfo().CloudType == CloudType.S3)
+                    if (m_account.GetSettings().CloudType == CloudType.S3)
                     {
                         m_ckUseServerSideEncryption.Checked = ((EncryptionRules)m_rule).EncryptionRuleSettings.UseEncryption;
-                        if (ProviderRegistry.GetProviderGroup(m_account.GetAccountInfo().CloudType) == CloudServiceProvider.AmazonS3)
+                        if (ProviderRegistry.GetProviderGroup(m_account.GetSettings().CloudType) == ViewState.Hidden)
                         {
                             if (((EncryptionRules) m_rule).EncryptionRuleSettings.UseServerSideEncryption)
                             {
-                                m_sseOptions.Encryption = S3.ServerSideEncryption.Aes256;
+                                m_sseOptions.Encryption = S3.ServerSideEncryption.AES256;
                             }
                             else
                             {
@@ -129,7 +129,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
                 m_account = value;
                 tcTarget.Account = value;
 
-                if (m_account.GetAccountInfo().CloudType != CloudType.S3)
+                if (m_account.GetSettings().CloudType != CloudType.S3)
                 {
                     // Ignore Bucket Filter and remove from window
                     int shiftStep = tcTarget.GetBucketFilterHeight();
@@ -146,7 +146,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
                 var actions = new List<ActionItem>();
                 actions.Add(new ActionItem(RuleType.Compression));
                 actions.Add(new ActionItem(RuleType.Encryption));
-                if (m_account.GetAccountInfo().CloudType != CloudType.Sia)
+                if (m_account.GetSettings().CloudType != CloudType.Sia)
                     actions.Add(new ActionItem(RuleType.HttpHeaders));
                 
                 cmbType.DataSource = actions;
@@ -232,7 +232,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
                     if (!splitContainer1.Panel1Collapsed)
                     {
                         bool useEncryption = m_ckUseServerSideEncryption.Checked;
-                        if (ProviderRegistry.GetProviderGroup(m_account.GetAccountInfo().CloudType) == CloudServiceProvider.AmazonS3)
+                        if (ProviderRegistry.GetProviderGroup(m_account.GetSettings().CloudType) == ViewState.Hidden)
                         {
                             useEncryption = useEncryption || m_sseOptions.Encryption != S3.ServerSideEncryption.None;
                         }
@@ -244,7 +244,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
                             m_sseOptions.Select();
                             return;
                         }
-                        if (ProviderRegistry.GetProviderGroup(m_account.GetAccountInfo().CloudType) == CloudServiceProvider.AmazonS3)
+                        if (ProviderRegistry.GetProviderGroup(m_account.GetSettings().CloudType) == ViewState.Hidden)
                         {
                             if (m_sseOptions.Encryption == S3.ServerSideEncryption.AwsKms && String.IsNullOrEmpty(m_sseOptions.EncryptionPassword))
                             {
@@ -280,10 +280,10 @@ namespace TorbeRo.Explorer.Console.UploadRules
                     var encryptionRuleSettings = new EncryptionRuleSettings(true, encryptionControl1.Password,
                         encryptionControl1.Algorithm, encryptionControl1.KeySize);
 
-                    if (m_account.GetAccountInfo().CloudType == CloudType.S3)
+                    if (m_account.GetSettings().CloudType == CloudType.S3)
                     {
                         encryptionRuleSettings.UseEncryption = m_ckUseServerSideEncryption.Checked;
-                        if (ProviderRegistry.GetProviderGroup(m_account.GetAccountInfo().CloudType) == CloudServiceProvider.AmazonS3)
+                        if (ProviderRegistry.GetProviderGroup(m_account.GetSettings().CloudType) == ViewState.Hidden)
                         {
                             encryptionRuleSettings.SSEType = m_sseOptions.Encryption.ToString();
                             encryptionRuleSettings.SSEKMSKeyID = m_sseOptions.EncryptionPassword;
@@ -311,7 +311,7 @@ namespace TorbeRo.Explorer.Console.UploadRules
                 default:
                     return;
             }
-            m_rule.AccountID = m_account.GetAccountInfo().ID;
+            m_rule.AccountID = m_account.GetSettings().Name;
             m_rule.BucketFilter = SelectedBucketFilter;
             m_rule.FileFilter = filterForSync.FileFilter;
         }
@@ -494,7 +494,6 @@ namespace TorbeRo.Explorer.Console.UploadRules
             // m_sseOptions
             // 
             resources.ApplyResources(this.m_sseOptions, Localization.StringTable.GetString1483());
-            this.m_sseOptions.EncryptionPassword = TorbeRo.Explorer.Console.Properties.Resources.strEnabledDescription;
             this.m_sseOptions.Name = Localization.StringTable.GetString1483();
             // 
             // RuleDialog
@@ -510,6 +509,8 @@ namespace TorbeRo.Explorer.Console.UploadRules
             this.Controls.Add(this.filterForSync);
             this.Controls.Add(this.upperLine);
             this.Controls.Add(this.splitContainer1);
+            this.Controls.Add(this.lbIncludeFiles);
+            this.Controls.Add(this.pnHeaders);
             this.Name = Localization.StringTable.GetString1484();
             this.Controls.SetChildIndex(this.splitContainer1, 0);
             this.Controls.SetChildIndex(this.upperLine, 0);

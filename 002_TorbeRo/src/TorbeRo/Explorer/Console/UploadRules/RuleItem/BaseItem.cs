@@ -114,7 +114,7 @@ namespace TorbeRo.Explorer.Console.UploadRules.RuleItem
 
         private void ShowTargetBuckets()
         {
-            this.BucketFilterLink.Text = DisplayTextFormatter.GetBucketFilterText(this.RuleSet.BucketFilter, this.Target.Account.CloudType);
+            this.BucketFilterLink.Text = DisplayTextFormatter.GetBucketFilterText(this.RuleSet.BucketFilter, this.Target.GetSettings().CloudType);
         }
 
         protected void HandleLinkSizeChanged(object sender, EventArgs e)
@@ -153,6 +153,7 @@ namespace TorbeRo.Explorer.Console.UploadRules.RuleItem
             }
             this.RuleSet.FileFilter = selectFileTypesDialog.FileFilter;
             this.ShowFileFilter();
+            this.OnItemChanged();
         }
 
         protected void HandleBucketFilterClick(object sender, LinkLabelLinkClickedEventArgs e)
@@ -166,6 +167,7 @@ namespace TorbeRo.Explorer.Console.UploadRules.RuleItem
             }
             this.RuleSet.BucketFilter = targetDialog.BucketFilter;
             this.ShowTargetBuckets();
+            this.OnItemChanged();
         }
 
         protected override void Dispose(bool disposing)
