@@ -336,7 +336,7 @@ namespace TorbeRo.Explorer.Tests
             ((Button)Find(dialog, button)).PerformClick();
         }
 
-        private static void Enter(Form dialog, string textBox, string text)
+        internal static void Enter(Form dialog, string textBox, string text)
         {
             Find(dialog, textBox).Text = text;
             Click(dialog, dialog.AcceptButton == null ? "btnOK" : ((Control)dialog.AcceptButton).Name);

@@ -97,6 +97,16 @@ namespace TorbeRo.Explorer.Tests
             Assert.Equal(0, curl.ExitCode);
         }
 
+        [Fact]
+        public void StandardHeaderIsOfferedWithItsValuesAfterRestart()
+        {
+            Put("page.txt", "x-amz-meta-any", "1");
+            string home = NewProgramFolder(Accounts());
+
+            Assert.Contains("x-amz-meta-team|User defined", Run(home, AddStandardHeader));
+            Assert.Equal(new[] { "True", "web" }, Run(home, OfferedHeader, m_bucket));
+        }
+
         private string Accounts()
         {
             return SettingsFile("7.8.0.0", "<Settings xsi:type='PhysicalFileSettings'><Name>Local disk</Name></Settings>" +
@@ -229,6 +239,53 @@ namespace TorbeRo.Explorer.Tests
                     Click(dialog, "btnOK");
                 });
                 Menu(form, "webUrlMenuItem");
+            }
+            Result(lines);
+        }
+
+        private static void AddStandardHeader()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("moto"))
+            {
+                OnDialog(dialog =>
+                {
+                    OnDialog(header =>
+                    {
+                        Find(header, "txtName").Text = "x-amz-meta-team";
+                        OnDialog(value => Enter(value, "txtName", "web"));
+                        Click(header, "btnAdd");
+                        Click(header, "btnOK");
+                    });
+                    Click(dialog, "btnAdd");
+                    lines.AddRange(((ListView)Find(dialog, "lwHeaders")).Items.Cast<ListViewItem>().Select(item => item.Text + "|" + item.SubItems[1].Text));
+                    Click(dialog, "btnOK");
+                });
+                Menu(form, "httpHeadersMenuItem");
+            }
+            Result(lines);
+        }
+
+        private static void OfferedHeader()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("moto", (string)Arg(0)))
+            {
+                Select(form, "page.txt");
+                OnDialog(dialog =>
+                {
+                    OnDialog(edit =>
+                    {
+                        var names = (ComboBox)Find(edit, "cmbName");
+                        lines.Add(names.Items.Contains("x-amz-meta-team").ToString());
+                        names.Text = "x-amz-meta-team";
+                        lines.AddRange(((ComboBox)Find(edit, "cmbValue")).Items.Cast<string>());
+                        Click(edit, "btnCancel");
+                    });
+                    Click(dialog, "btnAdd");
+                    Click(dialog, "btnCancel");
+                });
+                Menu(form, "setHttpHeadersMenuItem");
             }
             Result(lines);
         }
