@@ -30,7 +30,6 @@ namespace TorbeRo.Explorer.Console.UploadRules
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CloudAccount CloudAccountForRule
         {
-            get { return null; }
             set { tcTarget.Account = value; }
         }
 
