@@ -315,7 +315,7 @@ namespace TorbeRo.Explorer.Tests
             ((ListView)Find(form, "listView")).Items.Cast<ListViewItem>().First(item => item.Text == name).Selected = true;
         }
 
-        private static void Activate(ExplorerForm form, string name)
+        internal static void Activate(ExplorerForm form, string name)
         {
             Select(form, name);
             typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(form, "listView"), new object[] { EventArgs.Empty });

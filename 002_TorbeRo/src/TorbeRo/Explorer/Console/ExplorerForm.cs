@@ -27,6 +27,12 @@ namespace TorbeRo.Explorer.Console
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
         }
 
+        private StorageFolder CurrentFolder => m_folder;
+
+        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
+
+        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
+
         private StorageItem SelectedItem
         {
             get
@@ -36,16 +42,6 @@ namespace TorbeRo.Explorer.Console
 
                 return listView.SelectedItems[0].Tag as StorageItem;
             }
-        }
-
-        private List<StorageItem> SelectedItems
-        {
-            get { return listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList(); }
-        }
-
-        private Cloud SelectedAccount
-        {
-            get { return accountComboBox.SelectedAccount; }
         }
 
         private bool IsCloudRoot
@@ -79,7 +75,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -121,7 +117,9 @@ namespace TorbeRo.Explorer.Console
             newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
             newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
             newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
+            newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+            publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
