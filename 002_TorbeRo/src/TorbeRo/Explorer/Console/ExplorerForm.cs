@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
@@ -28,6 +30,8 @@ namespace TorbeRo.Explorer.Console
         private StorageFolder CurrentFolder => m_folder;
 
         private Cloud SelectedAccount => accountComboBox.SelectedAccount;
+
+        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
 
         private StorageItem SelectedItem
         {
