@@ -300,7 +300,7 @@ namespace TorbeRo.Explorer.Tests
 
         private static string Accounts(ExplorerForm form)
         {
-            return string.Join("|", ((ComboBox)Find(form, "cbxCloudAccounts")).Items.Cast<object>().Skip(1));
+            return string.Join("|", ((ComboBox)Find(form, "cbxCloudAccounts")).Items.Cast<object>().Where(item => !(item is string)));
         }
 
         private static void Menu(ExplorerForm form, string name)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
@@ -11,26 +10,23 @@ namespace TorbeRo.Explorer.Console
     {
         private void accountsMenu_DropDownOpening(object sender, EventArgs e)
         {
-            addExternalBucketMenuItem.Enabled = accountComboBox.SelectedAccount != null && accountComboBox.SelectedAccount.GetSettings() is S3Settings;
+            addExternalBucketMenuItem.Enabled = SelectedAccount != null && SelectedAccount.GetSettings() is S3Settings && CurrentFolder != null && CurrentFolder.Parent == null;
         }
 
         private void accountRegistrationMenuItem_Click(object sender, EventArgs e)
         {
-            Cloud account = accountComboBox.SelectedAccount;
             using (var dialog = new AccountRegistration())
             {
                 dialog.ShowDialog(this);
             }
             LoadAccounts();
-            accountComboBox.SelectedAccount = account;
-            if (accountComboBox.SelectedAccount != account)
-                Run(() => m_folder = null);
+            if (SelectedAccount == null)
+                OnAccountChanged(this, EventArgs.Empty);
         }
 
         private void addExternalBucketMenuItem_Click(object sender, EventArgs e)
         {
-            Cloud account = accountComboBox.SelectedAccount;
-            var settings = (S3Settings)account.GetSettings();
+            var settings = (S3Settings)SelectedAccount.GetSettings();
             using (var dialog = new AddS3ExternalBucket())
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
@@ -41,7 +37,7 @@ namespace TorbeRo.Explorer.Console
                     settings.RequesterPaysBuckets.Add(dialog.BucketName);
             }
             OptionsFactory.Factory.SaveSettings(false);
-            Run(() => m_folder = account.GetRoot());
+            RefreshList();
         }
     }
 }
