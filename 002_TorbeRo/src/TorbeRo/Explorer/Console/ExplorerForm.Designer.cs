@@ -30,6 +30,9 @@ namespace TorbeRo.Explorer.Console
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -49,6 +52,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.accountsMenu,
             this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
@@ -111,6 +115,26 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // accountsMenu
+            // 
+            this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.accountRegistrationMenuItem,
+            this.addExternalBucketMenuItem});
+            this.accountsMenu.Name = "accountsMenu";
+            resources.ApplyResources(this.accountsMenu, "accountsMenu");
+            this.accountsMenu.DropDownOpening += new System.EventHandler(this.accountsMenu_DropDownOpening);
+            // 
+            // accountRegistrationMenuItem
+            // 
+            this.accountRegistrationMenuItem.Name = "accountRegistrationMenuItem";
+            resources.ApplyResources(this.accountRegistrationMenuItem, "accountRegistrationMenuItem");
+            this.accountRegistrationMenuItem.Click += new System.EventHandler(this.accountRegistrationMenuItem_Click);
+            // 
+            // addExternalBucketMenuItem
+            // 
+            this.addExternalBucketMenuItem.Name = "addExternalBucketMenuItem";
+            resources.ApplyResources(this.addExternalBucketMenuItem, "addExternalBucketMenuItem");
+            this.addExternalBucketMenuItem.Click += new System.EventHandler(this.addExternalBucketMenuItem_Click);
             // 
             // setHttpHeadersMenuItem
             // 
@@ -239,6 +263,9 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem accountsMenu;
+        private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

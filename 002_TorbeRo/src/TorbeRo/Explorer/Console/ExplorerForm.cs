@@ -24,7 +24,14 @@ namespace TorbeRo.Explorer.Console
             Icon = OptionsFactory.ProductIcon;
             Text = OptionsFactory.ProductName;
             accountComboBox.AddSelectionChanged(OnAccountChanged);
+            LoadAccounts();
+        }
+
+        private void LoadAccounts()
+        {
+            Cloud account = accountComboBox.SelectedAccount;
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+            accountComboBox.SelectedAccount = account;
         }
 
         private StorageFolder CurrentFolder => m_folder;
