@@ -19,6 +19,11 @@ public static class AddonCatalog
         return s_licensed;
     }
 
+    public static bool IsFullLicense()
+    {
+        return s_licensed;
+    }
+
     public static bool EnterpriseCloudCheck()
     {
         return s_licensed;

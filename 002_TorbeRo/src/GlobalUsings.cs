@@ -1,7 +1,10 @@
+global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
+global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
+global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerAcl;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;

@@ -25,11 +25,13 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -67,12 +69,14 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem,
             this.deleteMenuItem,
             this.publicPrivateMenuItem,
+            this.containerAccessMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -115,6 +119,12 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // containerAccessMenuItem
+            // 
+            this.containerAccessMenuItem.Name = "containerAccessMenuItem";
+            resources.ApplyResources(this.containerAccessMenuItem, "containerAccessMenuItem");
+            this.containerAccessMenuItem.Click += new System.EventHandler(this.containerAccessMenuItem_Click);
             // accountsMenu
             // 
             this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -152,7 +162,8 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.uploadRulesMenuItem,
-            this.httpHeadersMenuItem});
+            this.httpHeadersMenuItem,
+            this.storageAnalyticsMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
@@ -168,6 +179,12 @@ namespace TorbeRo.Explorer.Console
             this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
             resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
             this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
+            // 
+            // storageAnalyticsMenuItem
+            // 
+            this.storageAnalyticsMenuItem.Name = "storageAnalyticsMenuItem";
+            resources.ApplyResources(this.storageAnalyticsMenuItem, "storageAnalyticsMenuItem");
+            this.storageAnalyticsMenuItem.Click += new System.EventHandler(this.storageAnalyticsMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -258,6 +275,8 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem containerAccessMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;

@@ -82,7 +82,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo || item is AzureContainer ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -140,6 +140,12 @@ namespace TorbeRo.Explorer.Console
 
         private void newBucketMenuItem_Click(object sender, EventArgs e)
         {
+            if (SelectedAccount is AzureStorage)
+            {
+                NewAzureContainer();
+                return;
+            }
+
             var storage = (S3Storage)accountComboBox.SelectedAccount;
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {

@@ -19,6 +19,8 @@ namespace TorbeRo.AzureClient.Options
 
         public string APIVersion { get; set; }
 
+        public long ChunkSize { get; set; } = 4 * 1024 * 1024;
+
         public bool UseParallelUpload { get; set; }
     }
 }

@@ -59,6 +59,8 @@ namespace TorbeRo.Client.Command
         GlacierStatusRecursive,
         GetVersion,
         Thumbnail,
-        Quota
+        Quota,
+        ContainerSettings,
+        CommandUpdateAzureMetricInfo
     }
 }

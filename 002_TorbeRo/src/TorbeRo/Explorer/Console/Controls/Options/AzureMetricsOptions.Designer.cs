@@ -59,6 +59,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             0,
             0,
             0});
+            this.ndnRetention.ValueChanged += new System.EventHandler(this.Edited);
             // 
             // chkDays
             // 

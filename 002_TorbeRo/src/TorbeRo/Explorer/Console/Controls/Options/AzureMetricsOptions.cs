@@ -105,7 +105,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 		public override ClientCommand GetNextPage()
 		{
 			List<CommandItem> accounts = new List<CommandItem>();
-			accounts.Add((CommandItem)((CloudAccount)GetAccount()).a());
+			accounts.Add((CommandItem)((CloudAccount)GetAccount()).GetRoot());
 
 			accountMetricsOptions.GetSettings().SetProcessStorageTracking(chkAzureUsage.Checked);
 			accountMetricsOptions.GetSettings().SetByBucketsMetrics(chkUsageByBuckets.Checked && chkAzureUsage.Checked);

@@ -1,0 +1,7 @@
+namespace TorbeRo.Base.Azure
+{
+    public interface INamedHierarchyNode
+    {
+        string Name { get; }
+    }
+}
