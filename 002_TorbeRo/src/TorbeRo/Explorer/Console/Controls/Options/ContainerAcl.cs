@@ -117,7 +117,6 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             resources.ApplyResources(this.gridPolicies, "gridPolicies");
             this.gridPolicies.AllowUserToAddRows = false;
             this.gridPolicies.AllowUserToDeleteRows = false;
-            this.gridPolicies.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.gridPolicies.Columns.AddRange(new DataGridViewColumn[] {
             this.colId,
             this.colStart,
