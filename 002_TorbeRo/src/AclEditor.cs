@@ -97,7 +97,7 @@ public class AclEditor
 
     public string GetItemName()
     {
-        return GetCloudItem().WebUrl;
+        return GetCloudItem().GetFullPath();
     }
 
     public string GetStatusText()

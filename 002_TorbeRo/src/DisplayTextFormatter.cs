@@ -90,17 +90,6 @@ public static partial class DisplayTextFormatter
 		return string.Format(Resources.strCapacityDetails, info.LastUpdated, ConfigContentProcessor.GetFormattedSize(info.BytesUsed, 3, 1), info.ObjectCount);
 	}
 
-	public static string JoinWithSeparators(string[] emails)
-	{
-		var result = string.Empty;
-		foreach (string email in emails)
-		{
-			result += email + Localization2.StringTable.CachedString185();
-		}
-
-		return result.Trim(new[] { ' ', ',' });
-	}
-
 	public static string GetEncryptionAlgorithmName(EncryptionAlgorithm encryptionAlgorithm)
 	{
 		switch (encryptionAlgorithm)

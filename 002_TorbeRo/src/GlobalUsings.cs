@@ -1,5 +1,6 @@
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
+global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;

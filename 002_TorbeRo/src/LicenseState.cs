@@ -9,4 +9,9 @@ public static class LicenseState
     {
         return LicenseManager2<ProductLicense>.IsActivated;
     }
+
+    public static bool IsDriverOrConsole()
+    {
+        return AddonCatalog.EnterpriseCloudCheck();
+    }
 }

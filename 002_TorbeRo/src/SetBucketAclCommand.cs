@@ -1,4 +1,5 @@
 using System;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Client.Security;
 using TorbeRo.Explorer.Console.Options;
@@ -18,7 +19,7 @@ public static class SetBucketAclCommand
             argsToLog[3] = "****";
         }
 
-        ErrorLogger.Debug(string.Format(Resources.strLogAppStartWithParams, DisplayTextFormatter.JoinWithSeparators(argsToLog)));
+        ErrorLogger.Debug(string.Format(Resources.strLogAppStartWithParams, AppDomain.CurrentDomain.BaseDirectory, DisplayTextFormatter.JoinWithSeparators(argsToLog)));
 
         try
         {
@@ -59,23 +60,23 @@ public static class SetBucketAclCommand
             Name = bucketToApplyAcl,
             AWSKey = awsAccessKey,
             AWSSecretEncrypted = awsSecretKey,
-            RequestStyle = TorbeRo.Base.HttpUtil.RequestStyle.Default,
+            RequestStyle = TorbeRo.Base.HttpUtil.RequestStyle.PathCompatible,
             UseSSL = false
         };
 
         CloudFrontClient cloudItemSettings = (CloudFrontClient)SettingsInstanceFactory.Create(settingsS3);
 
         ErrorLogger.Info(Resources.strLogCreateS3Connection);
-        BucketClient s3Client = CloudFrontClientFactory.Create(cloudItemSettings);
+        AWSFolder bucket = (AWSFolder)cloudItemSettings.GetBucket(bucketToApplyAcl);
 
         ErrorLogger.Info(string.Format(Resources.strLogGetAclForBucket, bucketToApplyAcl));
 
-        var bucketAcl = s3Client.GetBucketAcl(bucketToApplyAcl, null);
-        CloudClientACL aclToApply = new BucketAclData(cloudItemSettings, bucketToApplyAcl, string.Empty, null);
+        var bucketAcl = (S3ACL)bucket.GetPermissions();
+        CloudClientACL aclToApply = new S3ACL(cloudItemSettings.GetConnection(), bucketToApplyAcl, null);
 
         ErrorLogger.Info(string.Format(Resources.strLogListingBucket, bucketToApplyAcl));
 
-        var objectInBuckets = s3Client.ListObjects(bucketToApplyAcl, null);
+        var objectInBuckets = bucket.GetAllFiles();
         var dtToApplyFrom = DateTime.MinValue;
 
         var bucketSettings = OptionsFactory.Factory.Serializer.BucketSettings[bucketToApplyAcl];
@@ -89,17 +90,17 @@ public static class SetBucketAclCommand
 
         ErrorLogger.Info(string.Format(Resources.strApplyACLAfterDate, dtToApplyFrom));
 
-        foreach (LogRecordEntry objectInBucket in objectInBuckets)
+        foreach (S3File objectInBucket in objectInBuckets)
         {
-            if (objectInBucket.LastModified > dtToApplyFrom)
+            if (objectInBucket.GetModifyDate() > dtToApplyFrom)
             {
                 try
                 {
-                    s3Client.SetPermissions(bucketToApplyAcl, objectInBucket.FullName, null, bucketAcl, null);
+                    bucketAcl.Save(objectInBucket.Key);
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogger.Error(string.Format(Resources.strLogApplyAclFail, objectInBucket.FullName), ex);
+                    ErrorLogger.Error(string.Format(Resources.strLogApplyAclFail, objectInBucket.Key), ex);
                 }
             }
         }

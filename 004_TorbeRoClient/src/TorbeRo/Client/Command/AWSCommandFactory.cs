@@ -29,6 +29,12 @@ namespace TorbeRo.Client.Command
                         }
                     }
                     break;
+                case CommandType.SetPermissions:
+                    foreach (StorageItem item in args.GetSourceObjects())
+                    {
+                        args.Queue.Add(new AddPermissionsCommand(item, item.GetPermissions(), args));
+                    }
+                    break;
                 case CommandType.AmazonAddDescendantsPermissions:
                     foreach (StorageItem item in ((PermissionChecker)args.Parameters).Items)
                     {

@@ -55,7 +55,7 @@ namespace TorbeRo.Client.Command
             }
         }
 
-        public void RunCommand(CommandFactory factory, CommandEventArgs args, bool async)
+        public CommandQueue RunCommand(CommandFactory factory, CommandEventArgs args, bool async)
         {
             CommandQueue queue = args.Queue;
             lock (m_queues)
@@ -70,6 +70,7 @@ namespace TorbeRo.Client.Command
             {
                 Generate(factory, args);
             }
+            return queue;
         }
 
         public void Remove(CommandFactory factory)

@@ -1,4 +1,5 @@
 using System;
+using TorbeRo.Client.Security;
 
 namespace TorbeRo.Client.Options
 {
@@ -8,5 +9,7 @@ namespace TorbeRo.Client.Options
         public string BucketName { get; set; }
 
         public DateTime LastAclSetDate { get; set; }
+
+        public FakeCloudClientACL ACL { get; set; }
     }
 }

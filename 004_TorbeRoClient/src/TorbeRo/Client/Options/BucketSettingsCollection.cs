@@ -6,5 +6,9 @@ namespace TorbeRo.Client.Options
     [Serializable]
     public class BucketSettingsCollection : List<BucketSettings>
     {
+        public BucketSettings this[string bucketName]
+        {
+            get { return Find(settings => settings.BucketName == bucketName); }
+        }
     }
 }

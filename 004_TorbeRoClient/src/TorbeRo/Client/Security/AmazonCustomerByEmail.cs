@@ -2,6 +2,10 @@ namespace TorbeRo.Client.Security
 {
     public class AmazonCustomerByEmail : Principal
     {
+        public AmazonCustomerByEmail()
+        {
+        }
+
         public AmazonCustomerByEmail(string email)
             : base(email)
         {

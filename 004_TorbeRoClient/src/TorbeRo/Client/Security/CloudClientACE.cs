@@ -2,12 +2,16 @@ namespace TorbeRo.Client.Security
 {
     public class CloudClientACE
     {
+        public CloudClientACE()
+        {
+        }
+
         public CloudClientACE(Principal principal)
         {
             Principal = principal;
         }
 
-        public Principal Principal { get; private set; }
+        public Principal Principal { get; set; }
 
         public string UserName
         {

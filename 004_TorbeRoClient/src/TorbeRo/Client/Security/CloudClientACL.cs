@@ -15,12 +15,26 @@ namespace TorbeRo.Client.Security
             return ace;
         }
 
+        public void Add(CloudClientACE ace)
+        {
+            m_aces.Add(ace);
+        }
+
         public void RemovePrincipal(string userName)
         {
             m_aces.RemoveAll(ace => string.Equals(ace.UserName, userName, StringComparison.OrdinalIgnoreCase));
         }
 
         public abstract void Save();
+
+        public static void Replace(CloudClientACL target, CloudClientACL source)
+        {
+            target.m_aces.Clear();
+            foreach (CloudClientACE ace in source)
+            {
+                target.AddPrincipal(ace.Principal, ace.FullControl, ace.Write, ace.Read, ace.WriteACP, ace.ReadACP);
+            }
+        }
 
         public IEnumerator<CloudClientACE> GetEnumerator()
         {

@@ -1,0 +1,10 @@
+namespace TorbeRo.Base.Data
+{
+    public enum PrincipalType
+    {
+        User,
+        Group,
+        AllUsers,
+        AllAuthenticatedUsers
+    }
+}
