@@ -5,3 +5,4 @@ global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using TileListView = DoubleBufferedListView;

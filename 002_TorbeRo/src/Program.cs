@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Localization;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 
@@ -8,8 +9,14 @@ namespace TorbeRo.Explorer.Console
     static class Program
     {
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
+            if (args.Length > 0 && args[0].ToLower() == StringTable.pU())
+            {
+                SetBucketAclCommand.Run(args);
+                return;
+            }
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 

@@ -23,6 +23,10 @@ namespace TorbeRo.Explorer.Console
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -42,6 +46,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -52,7 +57,8 @@ namespace TorbeRo.Explorer.Console
             this.newBucketMenuItem,
             this.newVaultMenuItem,
             this.renameMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.aclMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -86,6 +92,32 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // aclMenuItem
+            // 
+            this.aclMenuItem.Name = "aclMenuItem";
+            resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
+            this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addressBookMenuItem,
+            this.securityAssessmentMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            // 
+            // addressBookMenuItem
+            // 
+            this.addressBookMenuItem.Name = "addressBookMenuItem";
+            resources.ApplyResources(this.addressBookMenuItem, "addressBookMenuItem");
+            this.addressBookMenuItem.Click += new System.EventHandler(this.addressBookMenuItem_Click);
+            // 
+            // securityAssessmentMenuItem
+            // 
+            this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
+            resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
+            this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -174,6 +206,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
@@ -35,6 +37,10 @@ namespace TorbeRo.Explorer.Console
                 return listView.SelectedItems[0].Tag as StorageItem;
             }
         }
+
+        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
+
+        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
 
         private bool IsCloudRoot
         {
@@ -110,6 +116,7 @@ namespace TorbeRo.Explorer.Console
             newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
             newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+            aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)

@@ -4,6 +4,10 @@ namespace TorbeRo.Client.Security
 {
     public class AmazonGroup : Principal
     {
+        public const string AllUsersUri = "http://acs.amazonaws.com/groups/global/AllUsers";
+
+        public const string AuthenticatedUsersUri = "http://acs.amazonaws.com/groups/global/AuthenticatedUsers";
+
         public AmazonGroup()
         {
         }
@@ -25,11 +29,11 @@ namespace TorbeRo.Client.Security
         {
             get
             {
-                if (Uri.EndsWith("/global/AllUsers"))
+                if (Uri == AllUsersUri)
                 {
                     return PrincipalType.AllUsers;
                 }
-                return Uri.EndsWith("/global/AuthenticatedUsers") ? PrincipalType.AllAuthenticatedUsers : PrincipalType.Group;
+                return Uri == AuthenticatedUsersUri ? PrincipalType.AllAuthenticatedUsers : PrincipalType.Group;
             }
         }
     }

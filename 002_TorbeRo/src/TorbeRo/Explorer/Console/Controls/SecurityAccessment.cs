@@ -24,9 +24,9 @@ namespace TorbeRo.Explorer.Console.Controls
     public class SecurityAccessment : UserControl
     {
         private const int ReportBatchSize = 4;
-        private const ObjectType ContainerObjectType = (ObjectType)4;
-        private const CommandType SetPermissionsCommand = (CommandType)9;
-        private const CommandType UpdatePermissionsCommand = (CommandType)11;
+        private const ObjectType ContainerObjectType = ObjectType.Bucket;
+        private const CommandType SetPermissionsCommand = CommandType.SetPermissions;
+        private const CommandType UpdatePermissionsCommand = CommandType.AmazonAddDescendantsPermissions;
 
         /// <summary>
         /// Occurs when the selected item is to be opened
@@ -38,8 +38,8 @@ namespace TorbeRo.Explorer.Console.Controls
         /// </summary>
         public event EventHandler Cleared;
 
-        private IConnectionTask currentTask;
-        private SortOrder2 sortOrder;
+        private CancelToken currentTask;
+        private SortOrder sortOrder = SortOrder.Ascending;
         private BackgroundWorker assessmentWorker;
         private CloudAccount lastInstance;
         private AclEditor[] results;
@@ -60,8 +60,8 @@ namespace TorbeRo.Explorer.Console.Controls
 
         private void Initialize()
         {
-            instancePanel.A(new ItemSelectedHandler(InstancePanel_ItemSelected));
-            instancePanel.A(new EventHandler(InstancePanel_InstanceChanged));
+            instancePanel.ItemSelected += new ItemSelectedHandler(InstancePanel_ItemSelected);
+            instancePanel.InstanceChanged += new EventHandler(InstancePanel_InstanceChanged);
 
             SetStyle(ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, true);
             foreach (object o in toolBar.Items)
@@ -71,7 +71,7 @@ namespace TorbeRo.Explorer.Console.Controls
         void InstancePanel_InstanceChanged(object sender, EventArgs e)
         {
             if (currentTask != null)
-                ((ConnectionCanceller)currentTask).Et();
+                currentTask.Cancel();
 
             SetBusy(false);
             UpdateToolbarState();
@@ -80,13 +80,13 @@ namespace TorbeRo.Explorer.Console.Controls
         public void SetInstances(Object state)
         {
             if (state is CloudAccount)
-                instancePanel.a((CloudAccount)state);
+                instancePanel.SelectInstance((CloudAccount)state);
             else if (state is List<CloudAccount>)
             {
                 foreach (CloudAccount instance in (List<CloudAccount>)state)
                 {
-                    instancePanel.a(instance);
-                    if (instancePanel.cXV != null)
+                    instancePanel.SelectInstance(instance);
+                    if (instancePanel.SelectedInstance != null)
                         break;
                 }
             }
@@ -108,7 +108,7 @@ namespace TorbeRo.Explorer.Console.Controls
         {
             get
             {
-                return instancePanel.a();
+                return instancePanel.IsBusy;
             }
         }
 
@@ -149,16 +149,16 @@ namespace TorbeRo.Explorer.Console.Controls
 
         protected void RefreshInstanceItems()
         {
-            if (instancePanel.cXV == null)
+            if (instancePanel.SelectedInstance == null)
                 return;
 
-            if (instancePanel.cXV == this.lastInstance)
+            if (instancePanel.SelectedInstance == this.lastInstance)
                 return;
 
-            this.lastInstance = instancePanel.cXV;
+            this.lastInstance = instancePanel.SelectedInstance;
 
             var list = new ArrayList();
-            list.AddRange(new CloudAccount[] { instancePanel.cXV });
+            list.AddRange(new CloudAccount[] { instancePanel.SelectedInstance });
 
             if (InvokeRequired)
             {
@@ -180,10 +180,10 @@ namespace TorbeRo.Explorer.Console.Controls
 
             if (currentTask != null)
             {
-                ((ConnectionCanceller)currentTask).Et();
+                currentTask.Cancel();
             }
 
-            currentTask = new AssessmentJob();
+            currentTask = new CancelToken();
             list.Add(currentTask);
 
             SetBusy(true);
@@ -228,29 +228,26 @@ namespace TorbeRo.Explorer.Console.Controls
                 var args = (ArrayList)e.Argument;
                 instance = (CloudAccount)args[0];
 
-                var progress = (IConnectionTask)args[args.Count - 1];
+                var progress = (CancelToken)args[args.Count - 1];
 
-                if (instance.a().b())
-                    instance.a().ac();
-
-                var items = instance.a().aC(progress);
+                var items = instance.GetRoot().GetCloudItems();
 
                 var acls = new List<AclEditor>();
 
                 foreach (CloudItem item in items)
                 {
-                    if (item.b() == ContainerObjectType)
+                    if (item.ObjectType == ContainerObjectType)
                         acls.Add(new AclEditor(item));
                 }
 
-                if (!worker.CancellationPending && !((ConnectionCanceller)progress).EU())
+                if (!worker.CancellationPending && !progress.IsCanceled())
                     worker.ReportProgress(0, acls.ToArray());
 
                 var start = 0;
 
                 for (var i = 0; i < acls.Count; i++)
                 {
-                    if (worker.CancellationPending || ((ConnectionCanceller)progress).EU())
+                    if (worker.CancellationPending || progress.IsCanceled())
                         break;
 
                     acls[i].LoadPermissions();
@@ -259,7 +256,7 @@ namespace TorbeRo.Explorer.Console.Controls
                     {
                         start = i;
 
-                        if (worker.CancellationPending || ((ConnectionCanceller)progress).EU())
+                        if (worker.CancellationPending || progress.IsCanceled())
                             break;
 
                         worker.ReportProgress(0, acls.ToArray());
@@ -268,7 +265,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
                 if (!worker.CancellationPending)
                 {
-                    if (((ConnectionCanceller)progress).EU())
+                    if (progress.IsCanceled())
                     {
                         foreach (AclEditor editor in acls)
                             editor.SetDataReady(true);
@@ -279,9 +276,6 @@ namespace TorbeRo.Explorer.Console.Controls
             }
             catch (Exception x)
             {
-                if (instance != null)
-                    instance.a().B(true);
-
                 e.Result = x;
             }
 
@@ -294,8 +288,8 @@ namespace TorbeRo.Explorer.Console.Controls
 
         private void SetBusyCore(bool busy)
         {
-            instancePanel.A(busy);
-            instancePanel.a(!busy);
+            instancePanel.SetBusy(busy);
+            instancePanel.SetSelectionEnabled(!busy);
         }
 
         private void Progress(object sender, ProgressChangedEventArgs e)
@@ -312,7 +306,7 @@ namespace TorbeRo.Explorer.Console.Controls
             if (e.Result is Exception)
             {
                 var m = Resources.strOperationCompleteWithErrors;
-                ErrorLogger.b(m, (Exception)e.Result);
+                ErrorLogger.Error(m, (Exception)e.Result);
                 ErrorForm.ShowError(this, m, (Exception)e.Result);
             }
             else
@@ -333,7 +327,7 @@ namespace TorbeRo.Explorer.Console.Controls
                 return;
             }
 
-            instancePanel.A(percent);
+            instancePanel.SetProgress(percent);
             SetItems(result);
 
             UpdateToolbarState();
@@ -363,7 +357,7 @@ namespace TorbeRo.Explorer.Console.Controls
             }
 
             AssessmentResult form = new AssessmentResult();
-            form.A(count, currentTask != null && ((ConnectionCanceller)currentTask).EU());
+            form.SetResult(count, currentTask != null && currentTask.IsCanceled());
 
             form.ShowDialog(this);
         }
@@ -402,7 +396,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
         private int CompareItems(AclEditor first, AclEditor second)
         {
-            bool ascending = sortOrder == SortOrder2.akj;
+            bool ascending = sortOrder == SortOrder.Ascending;
 
             var caseInsensitiveComparer = StringComparer.Create(System.Globalization.CultureInfo.InvariantCulture, true);
 
@@ -460,7 +454,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
             var selectedItem = GetSelectedItems();
 
-            if (instancePanel.cXV != null)
+            if (instancePanel.SelectedInstance != null)
             {
                 var toolbarEnabled = !this.IsPanelBusy;
 
@@ -486,20 +480,20 @@ namespace TorbeRo.Explorer.Console.Controls
 
         private static int CompareToolbarItems(ToolStripItem first, ToolStripItem second)
         {
-            IRefreshable x1 = first as IRefreshable;
-            IRefreshable x2 = second as IRefreshable;
+            StatefulToolStripButton x1 = first as StatefulToolStripButton;
+            StatefulToolStripButton x2 = second as StatefulToolStripButton;
 
-            int order1 = x1 == null ? 100 : x1.Ea();
-            int order2 = x2 == null ? 100 : x2.Ea();
+            int order1 = x1 == null ? 100 : x1.DisplayOrder;
+            int order2 = x2 == null ? 100 : x2.DisplayOrder;
 
             return order1 - order2;
         }
 
         public void ReloadInstance()
         {
-            if (instancePanel.cXV != null)
+            if (instancePanel.SelectedInstance != null)
             {
-                instancePanel.cXV.a().B(true);
+                this.lastInstance = null;
                 RefreshInstanceItems();
             }
         }
@@ -523,14 +517,14 @@ namespace TorbeRo.Explorer.Console.Controls
                 if (toolStripItem.Available)
                     showseparator = true;
 
-                var button = toolStripItem as IRefreshable;
+                var button = toolStripItem as StatefulToolStripButton;
                 if (button == null)
                     continue;
 
-                var allowMenuItems = button != null && button.dy();
-                var useToolTipText = button != null && button.dz();
+                var allowMenuItems = button != null && button.IsHidden;
+                var useToolTipText = button != null && button.IsSticky;
 
-                var separator = button != null && button.Eb();
+                var separator = button != null && button.IsLocked;
 
                 if (!(toolStripItem.Available | allowMenuItems))
                     continue;
@@ -542,7 +536,7 @@ namespace TorbeRo.Explorer.Console.Controls
                 {
                     foreach (ToolStripMenuItem subitem in ((ToolStripDropDownItem)toolStripItem).DropDownItems)
                     {
-                        var allowSubMenu = subitem is IRefreshable && ((IRefreshable)subitem).dy();
+                        var allowSubMenu = subitem is OptionMenuItem && ((OptionMenuItem)subitem).IsHidden;
                         if (!(subitem.Available | allowSubMenu))
                             continue;
 
@@ -578,7 +572,7 @@ namespace TorbeRo.Explorer.Console.Controls
                 var listItem = (AclEditor)aclList.SelectedItems[0].Tag;
 
                 var args = new ReleaseSources();
-                args.primaryPolicy = instancePanel.cXV;
+                args.primaryPolicy = instancePanel.SelectedInstance;
                 args.primaryStore = listItem.GetCloudItem() as FolderItem;
                 args.secondaryPolicy = ((List<CloudAccount>)OptionsFactory.Factory.Instances)[0];
                 args.secondaryEndpoint = new EndpointSetting(string.Empty);
@@ -638,8 +632,8 @@ namespace TorbeRo.Explorer.Console.Controls
             sortAscendingButton.Checked = sender == sortAscendingButton;
 
             var newsort = sortOrder;
-            newsort = sortDescendingButton.Checked ? SortOrder2.akK : newsort;
-            newsort = sortAscendingButton.Checked ? SortOrder2.akj : newsort;
+            newsort = sortDescendingButton.Checked ? SortOrder.Descending : newsort;
+            newsort = sortAscendingButton.Checked ? SortOrder.Ascending : newsort;
 
             if (sortOrder != newsort)
             {
@@ -657,7 +651,7 @@ namespace TorbeRo.Explorer.Console.Controls
             var selected = GetSelectedItems();
             if (selected.Count > 0)
             {
-                var form = new AclHorisontal(ProviderRegistry.GetProviderGroup(selected[0].GetCloudItem().Gd().CloudType));
+                var form = new AclHorisontal(ProviderRegistry.GetProviderGroup(selected[0].GetCloudItem().GetSettings().CloudType));
 
                 try
                 {
@@ -667,11 +661,11 @@ namespace TorbeRo.Explorer.Console.Controls
                         list.Add(item.GetCloudItem());
                     }
 
-                    form.A(list);
+                    form.SetItems(list);
 
-                    if (form.ShowDialog(this) == DialogResult.OK && form.A() != null)
+                    if (form.ShowDialog(this) == DialogResult.OK && form.Command != null)
                     {
-                        form.A().A(new EventHandler<CommandEventArgs>(this.OnCommandCompleted));
+                        form.Command.QueueItemCompleted += new EventHandler<QueueItemEventArgs>(this.OnCommandCompleted);
                     }
                 }
                 catch (Exception ex)
@@ -681,29 +675,29 @@ namespace TorbeRo.Explorer.Console.Controls
             }
         }
 
-        private void OnCommandCompleted(object sender, CommandEventArgs args)
+        private void OnCommandCompleted(object sender, QueueItemEventArgs args)
         {
-            var command = sender as CommandRunner;
+            var command = sender as CommandQueue;
 
             if (command == null)
                 return;
 
-            command.a(new EventHandler<CommandEventArgs>(this.OnCommandCompleted));
+            command.QueueItemCompleted -= new EventHandler<QueueItemEventArgs>(this.OnCommandCompleted);
 
-            var acl = (CommandRequest)command.u();
+            var acl = args.Item as CommandRequest;
 
             if (acl == null)
             {
-                ErrorLogger.b(Localization.StringTable.yu(), command.h());
+                ErrorLogger.LogError(Localization.StringTable.yu());
             }
             else
             {
-                if (((CloudCommand)acl).A() == UpdatePermissionsCommand || ((CloudCommand)acl).A() == SetPermissionsCommand)
+                if (acl.CommandType == UpdatePermissionsCommand || acl.CommandType == SetPermissionsCommand)
                 {
                     var reloaded = false;
                     if (results != null)
                     {
-                        foreach (CloudItem it in acl.a())
+                        foreach (CloudItem it in acl.GetSourceObjects())
                         {
                             foreach (AclEditor editor in results)
                             {
@@ -750,8 +744,8 @@ namespace TorbeRo.Explorer.Console.Controls
 
             var request = new CommandRequest(controls, SetPermissionsCommand, null);
 
-            var command = CommandExecutor.A().A(OptionsFactory.Factory.GetCommandFactory(SetPermissionsCommand, controls[0], null), request, false);
-            command.A(new EventHandler<CommandEventArgs>(this.OnCommandCompleted));
+            request.Queue.QueueItemCompleted += new EventHandler<QueueItemEventArgs>(this.OnCommandCompleted);
+            CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(SetPermissionsCommand, controls[0], null), request, false);
         }
 
         #region Components designer generated code
@@ -867,8 +861,8 @@ namespace TorbeRo.Explorer.Console.Controls
             //
             // toolBar
             //
-            toolBar.B(Color.FromArgb(192, 192, 192));
-            toolBar.a(Color.FromArgb(228, 229, 229));
+            toolBar.BorderColor = Color.FromArgb(192, 192, 192);
+            toolBar.BackColor = Color.FromArgb(228, 229, 229);
             toolBar.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             toolBar.Items.AddRange(new ToolStripItem[] {refreshButton,
             fixAllButton,
@@ -883,7 +877,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
             resources.ApplyResources(toolBar, Localization.StringTable.ng());
             toolBar.Name = Localization.StringTable.ng();
-            toolBar.A(Color.FromArgb(208, 208, 207));
+            toolBar.LineColor = Color.FromArgb(208, 208, 207);
             // 
             // refreshButton
             // 
@@ -905,8 +899,8 @@ namespace TorbeRo.Explorer.Console.Controls
             this.fixSelectedButton.Image = global::TorbeRo.Explorer.Console.Properties.Resources.ok1;
             resources.ApplyResources(this.fixSelectedButton, Localization.StringTable.yy());
             this.fixSelectedButton.Name = Localization.StringTable.yy();
-            this.fixSelectedButton.cxO = true;
-            this.fixSelectedButton.cxP = 1;
+            this.fixSelectedButton.IsSticky = true;
+            this.fixSelectedButton.DisplayOrder = 1;
             this.fixSelectedButton.Click += new System.EventHandler(this.OnEditPolicy_Click);
             // 
             // toolStripSeparator1
@@ -920,8 +914,8 @@ namespace TorbeRo.Explorer.Console.Controls
             this.openButton.Image = global::TorbeRo.Explorer.Console.Properties.Resources.open;
             resources.ApplyResources(this.openButton, Localization.StringTable.yZ());
             this.openButton.Name = Localization.StringTable.yZ();
-            this.openButton.cxP = 3;
-            this.openButton.cxp = true;
+            this.openButton.DisplayOrder = 3;
+            this.openButton.IsLocked = true;
             this.openButton.Click += new System.EventHandler(this.AclEditToolStripMenuItemClick);
             // 
             // aclButton
@@ -929,7 +923,7 @@ namespace TorbeRo.Explorer.Console.Controls
             this.aclButton.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.aclButton, Localization.StringTable.yz());
             this.aclButton.Name = Localization.StringTable.yz();
-            this.aclButton.cxP = 2;
+            this.aclButton.DisplayOrder = 2;
             this.aclButton.Click += new System.EventHandler(this.AclEditButtonClick);
             // 
             // toolStripSeparator2
@@ -952,7 +946,7 @@ namespace TorbeRo.Explorer.Console.Controls
             this.sortAscendingButton.Image = global::TorbeRo.Explorer.Console.Properties.Resources.a_z_select;
             resources.ApplyResources(this.sortAscendingButton, Localization.StringTable.ZB());
             this.sortAscendingButton.Name = Localization.StringTable.ZB();
-            this.sortAscendingButton.cxP = 7;
+            this.sortAscendingButton.DisplayOrder = 7;
             this.sortAscendingButton.Click += new System.EventHandler(this.ViewPopupMenuItem_Click);
             // 
             // sortDescendingButton
@@ -963,14 +957,14 @@ namespace TorbeRo.Explorer.Console.Controls
             this.sortDescendingButton.Image = global::TorbeRo.Explorer.Console.Properties.Resources.z_a_select;
             resources.ApplyResources(this.sortDescendingButton, Localization.StringTable.Zb());
             this.sortDescendingButton.Name = Localization.StringTable.Zb();
-            this.sortDescendingButton.cxP = 8;
+            this.sortDescendingButton.DisplayOrder = 8;
             this.sortDescendingButton.Click += new System.EventHandler(this.ViewPopupMenuItem_Click);
             // 
             // instancePanel
             // 
             resources.ApplyResources(this.instancePanel, Localization.StringTable.ZC());
             this.instancePanel.Name = Localization.StringTable.ZC();
-            this.instancePanel.A(false);
+            this.instancePanel.SetBusy(false);
             // 
             // SecurityAccessment
             // 

@@ -374,6 +374,10 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.Move:
                     commandFactory = GetCommandFactory(source, target);
                     break;
+                case CommandType.SetPermissions:
+                case CommandType.AmazonAddDescendantsPermissions:
+                    commandFactory = new AWSCommandFactory();
+                    break;
                 default:
                     commandFactory = new DefaultCommandFactory();
                     break;
