@@ -5,4 +5,5 @@ global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using TileListView = DoubleBufferedListView;

@@ -21,10 +21,16 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newContainerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -56,12 +62,17 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem,
             this.newBucketMenuItem,
             this.newVaultMenuItem,
+            this.newContainerMenuItem,
             this.renameMenuItem,
             this.deleteMenuItem,
+            this.publicPrivateMenuItem,
+            this.setHttpHeadersMenuItem,
+            this.webUrlMenuItem,
             this.aclMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -81,6 +92,12 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.newVaultMenuItem, "newVaultMenuItem");
             this.newVaultMenuItem.Click += new System.EventHandler(this.newVaultMenuItem_Click);
             // 
+            // newContainerMenuItem
+            // 
+            this.newContainerMenuItem.Name = "newContainerMenuItem";
+            resources.ApplyResources(this.newContainerMenuItem, "newContainerMenuItem");
+            this.newContainerMenuItem.Click += new System.EventHandler(this.newContainerMenuItem_Click);
+            // 
             // renameMenuItem
             // 
             this.renameMenuItem.Name = "renameMenuItem";
@@ -93,6 +110,24 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
             // 
+            // publicPrivateMenuItem
+            // 
+            this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
+            resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
+            this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // setHttpHeadersMenuItem
+            // 
+            this.setHttpHeadersMenuItem.Name = "setHttpHeadersMenuItem";
+            resources.ApplyResources(this.setHttpHeadersMenuItem, "setHttpHeadersMenuItem");
+            this.setHttpHeadersMenuItem.Click += new System.EventHandler(this.setHttpHeadersMenuItem_Click);
+            // 
+            // webUrlMenuItem
+            // 
+            this.webUrlMenuItem.Name = "webUrlMenuItem";
+            resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
+            this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
+            // 
             // aclMenuItem
             // 
             this.aclMenuItem.Name = "aclMenuItem";
@@ -102,10 +137,25 @@ namespace TorbeRo.Explorer.Console
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.uploadRulesMenuItem,
+            this.httpHeadersMenuItem,
             this.addressBookMenuItem,
             this.securityAssessmentMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            // 
+            // uploadRulesMenuItem
+            // 
+            this.uploadRulesMenuItem.Name = "uploadRulesMenuItem";
+            resources.ApplyResources(this.uploadRulesMenuItem, "uploadRulesMenuItem");
+            this.uploadRulesMenuItem.Click += new System.EventHandler(this.uploadRulesMenuItem_Click);
+            // 
+            // httpHeadersMenuItem
+            // 
+            this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
+            resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
+            this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
             // 
             // addressBookMenuItem
             // 
@@ -161,7 +211,7 @@ namespace TorbeRo.Explorer.Console
             this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView.FullRowSelect = true;
             this.listView.HideSelection = false;
-            this.listView.MultiSelect = false;
+            this.listView.MultiSelect = true;
             this.listView.Name = "listView";
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.Details;
@@ -204,10 +254,16 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newContainerMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
         private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;

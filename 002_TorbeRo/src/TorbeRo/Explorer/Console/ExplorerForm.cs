@@ -27,6 +27,12 @@ namespace TorbeRo.Explorer.Console
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
         }
 
+        private StorageFolder CurrentFolder => m_folder;
+
+        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
+
+        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
+
         private StorageItem SelectedItem
         {
             get
@@ -37,10 +43,6 @@ namespace TorbeRo.Explorer.Console
                 return listView.SelectedItems[0].Tag as StorageItem;
             }
         }
-
-        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
-
-        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
 
         private bool IsCloudRoot
         {
@@ -73,7 +75,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -115,7 +117,9 @@ namespace TorbeRo.Explorer.Console
             newFolderMenuItem.Enabled = m_folder != null && !IsCloudRoot;
             newBucketMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is S3Storage;
             newVaultMenuItem.Enabled = IsCloudRoot && accountComboBox.SelectedAccount is Glacier;
+            newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+            publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
             aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
         }
 
