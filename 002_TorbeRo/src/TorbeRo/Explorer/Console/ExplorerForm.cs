@@ -127,6 +127,7 @@ namespace TorbeRo.Explorer.Console
             newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
+            aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
