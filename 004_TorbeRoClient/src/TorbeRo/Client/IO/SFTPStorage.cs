@@ -1,25 +1,45 @@
-// Stands in for the SFTP account (an SFTPSettings account); its own issue brings the work through SSH.NET
-// against a loopback SFTP server. Until then browsing it is not implemented.
 using System;
+using Renci.SshNet;
 using TorbeRo.Client.Options;
 
 namespace TorbeRo.Client.IO
 {
     public class SFTPStorage : Cloud
     {
+        private readonly SftpClient m_client;
+
         public SFTPStorage(SFTPSettings settings)
             : base(settings)
         {
+            var server = new Uri(settings.SFTPServer.Contains("://") ? settings.SFTPServer : "sftp://" + settings.SFTPServer);
+            m_client = new SftpClient(server.Host, server.Port == -1 ? 22 : server.Port, settings.UserName, settings.Password ?? string.Empty);
         }
 
         public override StorageFolder GetRoot()
         {
-            throw new NotImplementedException();
+            return new SFTPFolder(this, "/");
         }
 
         public override StorageFolder GetFolder(string path, bool skipResolve)
         {
-            throw new NotImplementedException();
+            var folder = new SFTPFolder(this, path);
+            if (!skipResolve)
+            {
+                folder.GetObject();
+            }
+            return folder;
+        }
+
+        internal T Run<T>(Func<SftpClient, T> action)
+        {
+            lock (m_client)
+            {
+                if (!m_client.IsConnected)
+                {
+                    m_client.Connect();
+                }
+            }
+            return action(m_client);
         }
     }
 }
