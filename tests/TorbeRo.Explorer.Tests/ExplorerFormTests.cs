@@ -292,7 +292,7 @@ namespace TorbeRo.Explorer.Tests
             return Open("Local disk", path == null ? new string[0] : path.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries));
         }
 
-        private static ExplorerForm Open(string account, params string[] path)
+        internal static ExplorerForm Open(string account, params string[] path)
         {
             OptionsFactory.Factory.ApplyOptions();
             var form = new ExplorerForm();
@@ -305,44 +305,44 @@ namespace TorbeRo.Explorer.Tests
             return form;
         }
 
-        private static string Listed(ExplorerForm form)
+        internal static string Listed(ExplorerForm form)
         {
             return string.Join("|", ((ListView)Find(form, "listView")).Items.Cast<ListViewItem>().Select(item => item.Text));
         }
 
-        private static void Select(ExplorerForm form, string name)
+        internal static void Select(ExplorerForm form, string name)
         {
             ((ListView)Find(form, "listView")).Items.Cast<ListViewItem>().First(item => item.Text == name).Selected = true;
         }
 
-        private static void Activate(ExplorerForm form, string name)
+        internal static void Activate(ExplorerForm form, string name)
         {
             Select(form, name);
             typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(form, "listView"), new object[] { EventArgs.Empty });
         }
 
-        private static void Menu(ExplorerForm form, string name)
+        internal static void Menu(ExplorerForm form, string name)
         {
             form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == name).PerformClick();
         }
 
-        private static Control Find(Control parent, string name)
+        internal static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true)[0];
         }
 
-        private static void Click(Form dialog, string button)
+        internal static void Click(Form dialog, string button)
         {
             ((Button)Find(dialog, button)).PerformClick();
         }
 
-        private static void Enter(Form dialog, string textBox, string text)
+        internal static void Enter(Form dialog, string textBox, string text)
         {
             Find(dialog, textBox).Text = text;
             Click(dialog, dialog.AcceptButton == null ? "btnOK" : ((Control)dialog.AcceptButton).Name);
         }
 
-        private static void OnDialog(Action<Form> action)
+        internal static void OnDialog(Action<Form> action)
         {
             var shown = Application.OpenForms.Cast<Form>().ToList();
             var timer = new Timer { Interval = 100 };

@@ -38,7 +38,7 @@ namespace TorbeRo.Explorer.Console
 
         private bool IsCloudRoot
         {
-            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem); }
+            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem || accountComboBox.SelectedAccount is FtpStorage || accountComboBox.SelectedAccount is SFTPStorage); }
         }
 
         private void OnAccountChanged(object sender, EventArgs e)

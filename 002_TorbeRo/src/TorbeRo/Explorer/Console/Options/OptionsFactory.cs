@@ -50,7 +50,9 @@ namespace TorbeRo.Explorer.Console.Options
                             if (settings.CloudType == CloudType.GGS || settings.CloudType == CloudType.GGSTordaFen)
                                 continue;
 
-                            m_instances.Add(SettingsInstanceFactory.Create(settings));
+                            Cloud account = SettingsInstanceFactory.Create(settings);
+                            if (account != null)
+                                m_instances.Add(account);
                         }
                     }
                 }
@@ -439,7 +441,9 @@ namespace TorbeRo.Explorer.Console.Options
         {
             Serializer.SettingsCollection.Add(newSettings);
             Serializer.Save(Serializer, PathToConfig);
-            m_instances.Add(SettingsInstanceFactory.Create(newSettings));
+            Cloud account = SettingsInstanceFactory.Create(newSettings);
+            if (account != null)
+                m_instances.Add(account);
 
             OnSettingsChanged(browse);
         }
