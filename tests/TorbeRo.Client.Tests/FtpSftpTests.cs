@@ -39,7 +39,7 @@ namespace TorbeRo.Client.Tests
                 var ftp = new FtpStorage(new FtpSettings { Name = kind, FtpServer = m_ftp.Server, UserName = m_ftp.User, Password = password ?? m_ftp.Password, UsePassive = true });
                 return (ftp, new FtpFolder(ftp, "/"), m_ftp.Root);
             }
-            var sftp = new SFTPStorage(new SFTPSettings { Name = kind, SFTPServer = m_sftp.Server, UserName = m_sftp.User, Password = password ?? m_sftp.Password });
+            var sftp = new SFTPStorage(new SFTPSettings { Name = kind, Server = m_sftp.Server, UserName = m_sftp.User, Password = password ?? m_sftp.Password });
             return (sftp, new SFTPFolder(sftp, m_sftp.Root), m_sftp.Root);
         }
 

@@ -50,7 +50,7 @@ namespace TorbeRo.Explorer.Tests
         public void FolderIsMadeRenamedAndDeletedOnTheServer(string kind)
         {
             string account = kind == "ftp" ? FtpAccount() :
-                "<Settings xsi:type='SFTPSettings'><Name>sftp</Name><SFTPServer>" + m_sftp.Server + "</SFTPServer><UserName>" + m_sftp.User +
+                "<Settings xsi:type='SFTPSettings'><Name>sftp</Name><Server>" + m_sftp.Server + "</Server><UserName>" + m_sftp.User +
                 "</UserName><Password>" + Settings.Encrypt(m_sftp.Password) + "</Password></Settings>";
             string served = kind == "ftp" ? m_ftp.Root : m_sftp.Root;
             File.WriteAllText(Path.Combine(served, "seen-" + m_unique + ".txt"), "seen");

@@ -11,7 +11,7 @@ namespace TorbeRo.Client.IO
         public SFTPStorage(SFTPSettings settings)
             : base(settings)
         {
-            var server = new Uri(settings.SFTPServer.Contains("://") ? settings.SFTPServer : "sftp://" + settings.SFTPServer);
+            var server = new Uri(settings.Server.Contains("://") ? settings.Server : "sftp://" + settings.Server);
             m_client = new SftpClient(server.Host, server.Port == -1 ? 22 : server.Port, settings.UserName, settings.Password ?? string.Empty);
         }
 

@@ -15,7 +15,7 @@ namespace TorbeRo.Client.Options
             get { return CloudType.Sftp; }
         }
 
-        public string SFTPServer { get; set; }
+        public string Server { get; set; }
 
         public string UserName { get; set; }
 

@@ -83,7 +83,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 		public static System.Windows.Forms.DialogResult ShowDialog(System.Windows.Forms.IWin32Window owner, string networkPath)
 		{
             string host = networkPath.Replace(@"\\", "");
-            host = host.Substring(0, host.IndexOf(@"\"));
+            host = host.Split('\\')[0];
 
             NetworkPassword fm = new NetworkPassword();
 
