@@ -35,6 +35,9 @@ namespace TorbeRo.Explorer.Console
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -71,7 +74,8 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem,
             this.containerAccessMenuItem,
             this.setHttpHeadersMenuItem,
-            this.webUrlMenuItem});
+            this.webUrlMenuItem,
+            this.aclMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -158,11 +162,19 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
             this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
             // 
+            // aclMenuItem
+            // 
+            this.aclMenuItem.Name = "aclMenuItem";
+            resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
+            this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
+            // 
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
+            this.addressBookMenuItem,
+            this.securityAssessmentMenuItem,
             this.storageAnalyticsMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
@@ -179,6 +191,18 @@ namespace TorbeRo.Explorer.Console
             this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
             resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
             this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
+            // 
+            // addressBookMenuItem
+            // 
+            this.addressBookMenuItem.Name = "addressBookMenuItem";
+            resources.ApplyResources(this.addressBookMenuItem, "addressBookMenuItem");
+            this.addressBookMenuItem.Click += new System.EventHandler(this.addressBookMenuItem_Click);
+            // 
+            // securityAssessmentMenuItem
+            // 
+            this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
+            resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
+            this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
             // 
             // storageAnalyticsMenuItem
             // 
@@ -285,6 +309,9 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;
         private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

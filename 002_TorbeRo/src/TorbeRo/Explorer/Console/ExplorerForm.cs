@@ -53,7 +53,7 @@ namespace TorbeRo.Explorer.Console
 
         private bool IsCloudRoot
         {
-            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem); }
+            get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem || accountComboBox.SelectedAccount is FtpStorage || accountComboBox.SelectedAccount is SFTPStorage); }
         }
 
         private void OnAccountChanged(object sender, EventArgs e)
@@ -127,6 +127,7 @@ namespace TorbeRo.Explorer.Console
             newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
+            aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
