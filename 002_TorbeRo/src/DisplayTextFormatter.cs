@@ -778,17 +778,6 @@ public static partial class DisplayTextFormatter
 		return string.Empty;
 	}
 
-	public static string FormatShortDate(System.DateTime date)
-	{
-		DateTimeFormatInfo formatter = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
-		char[] chars = formatter.DateSeparator.ToCharArray();
-		char[] charsToTrim = new char[chars.Length + 2];
-		chars.CopyTo(charsToTrim, 0);
-		charsToTrim[charsToTrim.Length - 2] = 'Y';
-		charsToTrim[charsToTrim.Length - 1] = 'y';
-		return date.ToString(formatter.ShortDatePattern.Trim(charsToTrim));
-	}
-
 	public static string GetDistributionStatusText(DistributionStatus ds)
 	{
 		switch (ds)
@@ -804,19 +793,10 @@ public static partial class DisplayTextFormatter
 		}
 	}
 
-	public static string GetYesNoText(bool value)
-	{
-		return value ? Resources.strYesForWrapper : Resources.strNoForWrapper;
-	}
 	
 	public static string GetOnOffText(bool value)
 	{
 		return value ? Resources.strOnForWrapper : Resources.strOffForWrapper;
-	}
-
-	public static string GetEnabledText(bool value)
-	{
-		return value ? Resources.strEnabled : Resources.strDisabled;
 	}
 
 	public static void RemoveControlRow(System.Windows.Forms.TableLayoutPanel tableLayoutPanel, System.Windows.Forms.Control control)

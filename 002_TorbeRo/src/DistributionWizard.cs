@@ -14,7 +14,7 @@ public partial class DistributionWizard : WizardLauncher
     private BucketInfo folder;
     private BucketNode bucket;
     private bool isEditMode = false;
-    private DistributionSource existingDistribution;
+    private DistributionInfo existingDistribution;
     private CustomDistribution cfDistribution;
     private bool other;
     private SelectDistribution selectStep;
@@ -235,7 +235,7 @@ public partial class DistributionWizard : WizardLauncher
 
     public void LoadDistribution(string id)
     {
-        DistributionClient client = CloudFrontClientFactory.CreateClient(folder.GetCredentials());
+        DistributionClient client = CloudFrontClientFactory.GetClient(folder.GetSettings());
         existingDistribution = client.GetDistribution(id);
 
         originAdvancedStep.Origins = ((DistributionConfig2)((DistributionInfo)existingDistribution).GetConfig()).Origins;
@@ -251,25 +251,25 @@ public partial class DistributionWizard : WizardLauncher
 
     public void LoadOrigin(string id)
     {
-        DistributionClient client = CloudFrontClientFactory.CreateClient(folder.GetCredentials());
-        cfDistribution = client.GetCustomDistribution(id);
+        DistributionClient client = CloudFrontClientFactory.GetClient(folder.GetSettings());
+        cfDistribution = client.GetStreamingDistribution(id);
 
-        originStep.CustomOrigin = ((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin != null;
-        if (((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin == null)
+        originStep.CustomOrigin = cfDistribution.GetConfig().CustomOrigin != null;
+        if (cfDistribution.GetConfig().CustomOrigin == null)
         {
-            originStep.OriginName = ((CustomOriginInfo)cfDistribution).GetConfig().S3Origin.DnsName;
+            originStep.OriginName = cfDistribution.GetConfig().S3Origin.DomainName;
         }
         else
         {
-            originStep.OriginName = ((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin.DnsName;
-            originStep.CustomHttpPort = ((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin.HttpPort;
-            originStep.CustomHttpsPort = ((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin.HttpsPort;
-            originStep.OriginProtocolPolicy = ((CustomOriginInfo)cfDistribution).GetConfig().CustomOrigin.ProtocolPolicy;
+            originStep.OriginName = cfDistribution.GetConfig().CustomOrigin.DomainName;
+            originStep.CustomHttpPort = cfDistribution.GetConfig().CustomOrigin.HttpPort;
+            originStep.CustomHttpsPort = cfDistribution.GetConfig().CustomOrigin.HttpsPort;
+            originStep.OriginProtocolPolicy = cfDistribution.GetConfig().CustomOrigin.ProtocolPolicy;
         }
 
-        originStep.Cnames = ((CustomOriginInfo)cfDistribution).GetConfig().Cnames.ToArray();
-        advancedOptionsStep.Enable = ((CustomOriginInfo)cfDistribution).GetConfig().Enabled;
-        advancedOptionsStep.Comment = ((CustomOriginInfo)cfDistribution).GetConfig().Comment;
+        originStep.Cnames = cfDistribution.GetConfig().Cnames.ToArray();
+        advancedOptionsStep.Enable = cfDistribution.GetConfig().Enabled;
+        advancedOptionsStep.Comment = cfDistribution.GetConfig().Comment;
     }
 
     private void selectStep_ButtonNextClick(CancelEventArgs e)
@@ -398,7 +398,7 @@ public partial class DistributionWizard : WizardLauncher
         {
             if (other)
             {
-                loggingStep.SetLoggingConfig(((CustomOriginInfo)cfDistribution).GetConfig().Logging);
+                loggingStep.SetLoggingConfig(cfDistribution.GetConfig().Logging);
             }
             else
             {
@@ -414,10 +414,10 @@ public partial class DistributionWizard : WizardLauncher
 
         if (isEditMode && cfDistribution != null)
         {
-            privateContentStep.PrivateContentEnabled = !string.IsNullOrEmpty(((CustomOriginInfo)cfDistribution).GetConfig().OriginAccessIdentity);
-            privateContentStep.SetOriginId(((CustomOriginInfo)cfDistribution).GetConfig().OriginAccessIdentity);
-            privateContentStep.SetSigners(((CustomOriginInfo)cfDistribution).GetConfig().TrustedSigners);
-            privateContentStep.SetSelfSigner(((CustomOriginInfo)cfDistribution).GetConfig().SelfSigner);
+            privateContentStep.PrivateContentEnabled = !string.IsNullOrEmpty(cfDistribution.GetConfig().OriginAccessIdentity);
+            privateContentStep.SetOriginId(cfDistribution.GetConfig().OriginAccessIdentity);
+            privateContentStep.SetSigners(cfDistribution.GetConfig().TrustedSigners);
+            privateContentStep.SetSelfSigner(cfDistribution.GetConfig().SelfSigner);
         }
     }
 
@@ -437,7 +437,7 @@ public partial class DistributionWizard : WizardLauncher
             }
 
             CommandOptions options = new CommandOptions();
-            options.Credentials = folder.GetCredentials();
+            options.Credentials = folder.GetSettings();
             if (isEditMode)
             {
                 options.Distribution = (CustomOriginInfo)cfDistribution;
@@ -476,7 +476,7 @@ public partial class DistributionWizard : WizardLauncher
             }
             CommandRequest cmd = new CommandRequest(list, type, (FolderItem)folder, null, options);
 
-            CommandExecutor.GetInstance().AddCommand(OptionsFactory.Factory.GetCommandFactory(cmd.Type, (cmd.Origins != null) && (cmd.Origins.Count > 0) ? cmd.Origins[0] : null, (CloudItem)cmd.OriginFolder), cmd);
+            CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(cmd.Type, (cmd.Origins != null) && (cmd.Origins.Count > 0) ? cmd.Origins[0] : null, (CloudItem)cmd.OriginFolder), cmd, true);
             return;
         }
 
@@ -505,7 +505,7 @@ public partial class DistributionWizard : WizardLauncher
         config.Comment = advancedOptionsStep.Comment;
         config.Enabled = advancedOptionsStep.Enable;
 
-        DistributionCommand command = isEditMode ? new DistributionCommand(folder.GetCredentials(), config, (DistributionInfo)existingDistribution) : new DistributionCommand(folder.GetCredentials(), config);
+        DistributionCommand command = isEditMode ? new DistributionCommand(folder.GetSettings(), config, (DistributionInfo)existingDistribution) : new DistributionCommand(folder.GetSettings(), config);
         CommandType commandType;
         if (deliveryType.SelectedDelivery == ListViewMode.Descending)
         {
@@ -516,7 +516,7 @@ public partial class DistributionWizard : WizardLauncher
             commandType = isEditMode ? CommandType.UpdateDistribution : CommandType.CreateCloudFrontDistribution;
         }
         CommandRequest command2 = new CommandRequest(new List<CloudItem>(), commandType, (FolderItem)folder, null, command);
-        CommandExecutor.GetInstance().AddCommand(OptionsFactory.Factory.GetCommandFactory(command2.Type, (command2.Origins != null) && (command2.Origins.Count > 0) ? command2.Origins[0] : null, (CloudItem)command2.OriginFolder), command2);
+        CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(command2.Type, (command2.Origins != null) && (command2.Origins.Count > 0) ? command2.Origins[0] : null, (CloudItem)command2.OriginFolder), command2, true);
     }
 
     protected override System.Drawing.Image GetBannerImage()

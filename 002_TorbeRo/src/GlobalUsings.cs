@@ -4,3 +4,6 @@ global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
+global using TorbeRo.S3Client.CloudFront;

@@ -61,33 +61,33 @@ public class WizardStepCollection : CollectionBase
     protected override void OnInsertComplete(int index, object value)
     {
         base.OnInsertComplete(index, value);
-        ((WizardStep)value).A(this.Wizard);
-        ((WizardStep)value).C(new EventHandler(this.OnStepChanged));
-        wizardForm.A(index);
+        ((WizardStep)value).Wizard = this.Wizard;
+        ((WizardStep)value).IsValidChanged += new EventHandler(this.OnStepChanged);
+        wizardForm.ShowStep(index);
     }
 
     protected override void OnRemoveComplete(int index, object value)
     {
         base.OnRemoveComplete(index, value);
-        ((WizardStep)value).c(new EventHandler(this.OnStepChanged));
-        if (wizardForm.B() == index)
+        ((WizardStep)value).IsValidChanged -= new EventHandler(this.OnStepChanged);
+        if (wizardForm.CurrentIndex == index)
         {
             if (index < this.InnerList.Count)
             {
-                wizardForm.A(index);
+                wizardForm.ShowStep(index);
             }
             else
             {
-                wizardForm.A(this.InnerList.Count - 1);
+                wizardForm.ShowStep(this.InnerList.Count - 1);
             }
         }
     }
 
     private void OnStepChanged(object sender, EventArgs e)
     {
-        if ((object)wizardForm.e() == sender)
+        if ((object)wizardForm.CurrentStep == sender)
         {
-            wizardForm.a(((WizardStep)sender).IsValid);
+            wizardForm.NextEnabled = ((WizardStep)sender).IsValid;
         }
     }
 }
@@ -104,17 +104,17 @@ public class WizardLauncher
             this.form = new WizardForm();
             if (this.GetBannerImage() != null)
             {
-                form.a(this.GetBannerImage());
+                form.OptionsPanelRight = this.GetBannerImage();
             }
             form.Icon = TorbeRo.Explorer.Console.Options.OptionsFactory.ProductIcon;
-            form.C(TorbeRo.Explorer.Console.Options.OptionsFactory.Factory.Serializer.GeneralOptions.AskBeforeClosingTab);
+            form.AskBeforeClosing = TorbeRo.Explorer.Console.Options.OptionsFactory.Factory.Serializer.GeneralOptions.AskBeforeClosingTab;
         }
         return this.form;
     }
 
     public DialogResult ShowDialog(IWin32Window parent)
     {
-        return GetForm().A(parent);
+        return GetForm().ShowDialog(parent);
     }
 
     protected virtual Image GetBannerImage()

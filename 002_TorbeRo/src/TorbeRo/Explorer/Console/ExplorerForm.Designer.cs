@@ -23,6 +23,8 @@ namespace TorbeRo.Explorer.Console
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -42,6 +44,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -86,6 +89,20 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cloudFrontMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            // 
+            // cloudFrontMenuItem
+            // 
+            this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
+            resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
+            this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -174,6 +191,8 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

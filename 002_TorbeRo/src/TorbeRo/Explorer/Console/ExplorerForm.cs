@@ -36,6 +36,8 @@ namespace TorbeRo.Explorer.Console
             }
         }
 
+        private Cloud SelectedAccount => accountComboBox.SelectedAccount;
+
         private bool IsCloudRoot
         {
             get { return m_folder != null && m_folder.Parent == null && !(accountComboBox.SelectedAccount is FileSystem); }

@@ -23,6 +23,8 @@ namespace TorbeRo.Base.Options
 
         public bool UseMasterPassword { get; set; }
 
+        public bool AskBeforeClosingTab { get; set; }
+
         public string HashCode { get; set; }
     }
 }

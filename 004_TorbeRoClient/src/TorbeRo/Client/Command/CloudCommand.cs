@@ -15,6 +15,11 @@ namespace TorbeRo.Client.Command
         {
         }
 
+        public CommandType GetCommandType()
+        {
+            return CommandType;
+        }
+
         public void Add(StorageFolder folder)
         {
             GetSourceObjects().Add(folder);

@@ -14,5 +14,25 @@ namespace TorbeRo.Client.Command
             : base(items, commandType, source, destination, parameters)
         {
         }
+
+        public CommandType Type
+        {
+            get { return CommandType; }
+        }
+
+        public List<StorageItem> Origins
+        {
+            get { return GetSourceObjects(); }
+        }
+
+        public List<StorageItem> FilesFrom
+        {
+            get { return GetSourceObjects(); }
+        }
+
+        public StorageFolder OriginFolder
+        {
+            get { return Source; }
+        }
     }
 }

@@ -59,6 +59,18 @@ namespace TorbeRo.Client.Command
         GlacierStatusRecursive,
         GetVersion,
         Thumbnail,
-        Quota
+        Quota,
+        CreateDistribution,
+        UpdateDistribution,
+        DisableDistribution,
+        CreateCloudFrontDistribution,
+        CreateCloudfront,
+        UpdateCloudfront,
+        DeleteDistribution,
+        DeleteStreamingDistribution,
+        CreateStreamingDistribution,
+        SetStreamingDistributionProperties,
+        SetStreamingDistributionPropertiesExtended,
+        CreateInvalidation
     }
 }

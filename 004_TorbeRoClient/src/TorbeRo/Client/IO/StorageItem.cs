@@ -16,6 +16,11 @@ namespace TorbeRo.Client.IO
 
         public abstract ObjectType ObjectType { get; }
 
+        public Cloud Account
+        {
+            get { return m_cloud; }
+        }
+
         public abstract StorageFolder Parent { get; }
 
         public abstract string GetName();

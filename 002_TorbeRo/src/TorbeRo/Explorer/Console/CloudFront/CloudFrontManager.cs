@@ -78,7 +78,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
         {
             get
             {
-                return accountOptions.GetRootFolder();
+                return accountOptions.GetRoot();
             }
         }
 
@@ -104,18 +104,18 @@ namespace TorbeRo.Explorer.Console.CloudFront
         }
         private void LoadAccounts()
         {
-            ErrorLogger.Trace(StringTable.LoadAccountsTrace());
+            ErrorLogger.Debug(StringTable.LoadAccountsTrace());
             cloudFrontAccounts = new List<CloudFrontClient>();
             accountsComboBox.Items.Clear();
 
             foreach (CloudAccount profile in OptionsFactory.Factory.Instances)
             {
                 // if profile uses AWSCloudFront
-                if (profile.GetCloudStorage() != null && profile is CloudFrontClient cloudFrontOption &&
-                    profile.GetCloudStorage().CloudType == CloudType.AmazonCloudFront)
+                if (profile.GetSettings() != null && profile is CloudFrontClient cloudFrontOption &&
+                    profile.GetSettings().CloudType == CloudType.S3)
                 {
                     cloudFrontAccounts.Add(cloudFrontOption);
-                    accountsComboBox.Items.Add(profile.GetCloudStorage().Name);
+                    accountsComboBox.Items.Add(profile.GetSettings().Name);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
         private void PopulateDistribution()
         {
-            var accountManager = CloudFrontClientFactory.GetClient(accountOptions as CloudFrontClient);
+            var accountManager = CloudFrontClientFactory.GetClient(accountOptions);
             CloudFrontViewList sdVu = new CloudFrontViewList(accountManager.GetAllDistributions());
 
             // write dictionary into DataSource
@@ -154,7 +154,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
             }
             catch (Exception exception)
             {
-                ErrorLogger.LogError(StringTable.CriticalErrorMessage(), exception);
+                ErrorLogger.Error(StringTable.CriticalErrorMessage(), exception);
                 MessageBox.Show(this, exception.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -177,6 +177,12 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
         private void VerifyDistribution(object sender, EventArgs e)
         {
+            if (LicenseManager2<ProductLicense>.IsFreeware())
+            {
+                OnlyProInvalidation.ShowInvalidation(this);
+                return;
+            }
+
             try
             {
                 if (distributionsGridView.SelectedRows.Count > 0)
@@ -187,8 +193,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
                         return;
                     }
 
-                    ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource).GetCloudFront(
-                        distributionsGridView.SelectedCells[0].RowIndex);
+                    ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex];
 
                     List<CloudItem> customOriginList = new List<CloudItem>();
                     string[] userCustomOriginPaths = null;
@@ -197,7 +202,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
                         string tempOrigin = selectedDistribution.Origin.Substring(0,
                             selectedDistribution.Origin.Length - appMark.Length);
 
-                        FolderItem tempBucketAccount = accountOptions.CloudAccountForBucket(tempOrigin, true);
+                        FolderItem tempBucketAccount = ((CloudFrontClient)accountOptions).GetBucket(tempOrigin);
                         customOriginList.Add(tempBucketAccount);
                     }
                     else
@@ -219,8 +224,8 @@ namespace TorbeRo.Explorer.Console.CloudFront
                     }
 
                     InvalidationParams creator = new InvalidationParams(selectedDistribution.GetDistributionID(), accountOptions as CloudFrontClient, userCustomOriginPaths);
-                    CloudCommand command = new CommandRequest(customOriginList, CommandType.CreateInvalidation, accountOptions.GetRootFolder(), null, creator);
-                    CommandExecutor.Instance.Run(OptionsFactory.Factory.GetCommandFactory(command.GetCommandType(), null, null), command);
+                    CloudCommand command = new CommandRequest(customOriginList, CommandType.CreateInvalidation, accountOptions.GetRoot(), null, creator);
+                    CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(command.GetCommandType(), null, null), command, true);
                 }
             }
             catch (Exception ex)
@@ -241,8 +246,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
                 return;
             }
 
-            ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource).
-                GetCloudFront(distributionsGridView.SelectedCells[0].RowIndex);
+            ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex];
 
             try
             {
@@ -251,7 +255,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
             }
             catch (Exception exception)
             {
-                ErrorLogger.LogError(StringTable.CriticalErrorMessage(), exception);
+                ErrorLogger.Error(StringTable.CriticalErrorMessage(), exception);
                 MessageBox.Show(this, exception.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -268,8 +272,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
             {
                 if (distributionsGridView.SelectedRows.Count > 0)
                 {
-                    ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource).GetCloudFront(
-                       distributionsGridView.SelectedCells[0].RowIndex);
+                    ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex];
                     string id = selectedDistribution.GetDistributionID();
 
                     CommandOptionsBase deleter = new CommandOptionsBase(accountOptions as CloudFrontClient, id);
@@ -277,11 +280,11 @@ namespace TorbeRo.Explorer.Console.CloudFront
                     var command = new CommandRequest(
                         new List<CloudItem>(),
                         selectedDistribution.IsStreaming ? CommandType.DeleteStreamingDistribution : CommandType.DeleteDistribution,
-                        accountOptions.GetRootFolder(),
+                        accountOptions.GetRoot(),
                         null,
                         deleter);
 
-                    CommandExecutor.Instance.Run(OptionsFactory.Factory.GetCommandFactory(command.GetCommandType(), command.FilesFrom?.Count > 0 ? command.FilesFrom[0] : null, command.Destination), command);
+                    CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(command.GetCommandType(), command.FilesFrom?.Count > 0 ? command.FilesFrom[0] : null, command.Destination), command, true);
 
                     ((CloudFrontViewList)distributionsGridView.DataSource).RemoveView(selectedDistribution);
                 }
@@ -294,8 +297,16 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
         private void DistributionLoggingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource).
-                GetCloudFront(distributionsGridView.SelectedCells[0].RowIndex);
+            if (LicenseManager2<ProductLicense>.IsFreeware())
+            {
+                using (var dialog = new OnlyProVersionCloudFront())
+                {
+                    dialog.ShowDialog(this);
+                }
+                return;
+            }
+
+            ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex];
             InvalidationList d = new InvalidationList();
             d.Account = accountOptions as CloudFrontClient;
             d.DistributionId = selectedDistribution.GetDistributionID();
@@ -309,8 +320,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
             bool loggingAbilty = false;
             if (distributionsGridView.SelectedRows.Count > 0)
             {
-                loggingAbilty = !((CloudFrontViewList)distributionsGridView.DataSource).GetCloudFront(
-                                distributionsGridView.SelectedCells[0].RowIndex).IsStreaming;
+                loggingAbilty = !((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex].IsStreaming;
             }
 
             distributionLoggingContextMenu.Enabled = distributionLoggingButton.Enabled = loggingAbilty;
@@ -318,12 +328,11 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
             if (distributionsGridView.SelectedCells.Count > 1)
             {
-                ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource).
-                    GetCloudFront(distributionsGridView.SelectedCells[0].RowIndex);
+                ICloudFrontView selectedDistribution = ((CloudFrontViewList)distributionsGridView.DataSource)[distributionsGridView.SelectedCells[0].RowIndex];
 
                 string id = selectedDistribution.GetDistributionID();
                 bool isStreaming = selectedDistribution.IsStreaming;
-                var accountManager = CloudFrontClientFactory.GetClient(accountOptions as CloudFrontClient);
+                var accountManager = CloudFrontClientFactory.GetClient(accountOptions);
                 CustomOriginInfo awsDist;
                 if (!isStreaming)
                 {

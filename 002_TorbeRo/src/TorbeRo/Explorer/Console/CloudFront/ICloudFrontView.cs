@@ -4,8 +4,6 @@ namespace TorbeRo.Explorer.Console.CloudFront
     using System.Drawing;
     using System.Reflection;
     using TorbeRo.Base;
-    using TorbeRo.Base.Arguments;
-    using TorbeRo.Shared.Interfaces;
 
     [Obfuscation]
     internal interface ICloudFrontView 

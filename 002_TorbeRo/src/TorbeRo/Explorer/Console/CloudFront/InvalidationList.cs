@@ -84,7 +84,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
             try
             {
-                DistributionResult d = CloudFrontClientFactory.Create(this.Account).GetDistribution(this.DistributionId);
+                DistributionInfo d = CloudFrontClientFactory.GetClient(this.Account).GetDistribution(this.DistributionId);
                 if (worker.CancellationPending) { e.Cancel = true; return; }
 
                 DataTable dt = new DataTable();

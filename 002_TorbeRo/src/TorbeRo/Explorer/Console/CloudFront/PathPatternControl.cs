@@ -8,7 +8,6 @@ using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Controls.Options;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.S3Client.CloudFront;
-using TorbeRo.S3Client.CloudFront.XmlSyntax;
 
 namespace TorbeRo.Explorer.Console.CloudFront
 {
@@ -114,7 +113,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
         : string.Format(Resources.strAutomaticallyGeneratedByCloudberryExplorerForBucket, folder.Name);
       try
       {
-        var client = new CloudFrontClient(rootFolder.Account);
+        var client = CloudFrontClientFactory.GetClient(rootFolder.GetSettings());
         identities = client.GetOriginAccessIdentities();
         if (identities == null || identities.Count == 0)
         {

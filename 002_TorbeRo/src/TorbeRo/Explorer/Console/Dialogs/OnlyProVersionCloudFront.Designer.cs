@@ -10,7 +10,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 		public OnlyProVersionCloudFront()
 		{
 			InitializeComponent();
-			base.ArrangeControls();
+			base.Init();
 		}
 
 		/// <summary> 

@@ -374,6 +374,17 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.Move:
                     commandFactory = GetCommandFactory(source, target);
                     break;
+                case CommandType.CreateDistribution:
+                case CommandType.UpdateDistribution:
+                case CommandType.DisableDistribution:
+                case CommandType.CreateCloudFrontDistribution:
+                case CommandType.CreateCloudfront:
+                case CommandType.UpdateCloudfront:
+                case CommandType.DeleteDistribution:
+                case CommandType.DeleteStreamingDistribution:
+                case CommandType.CreateInvalidation:
+                    commandFactory = new CloudFrontCommandFactory();
+                    break;
                 default:
                     commandFactory = new DefaultCommandFactory();
                     break;

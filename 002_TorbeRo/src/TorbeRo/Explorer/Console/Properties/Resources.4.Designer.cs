@@ -1262,6 +1262,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
         
+        public static string strMinTTLSummary {
+            get {
+                return ResourceManager.GetString("strMinTTLSummary", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Comment.
         /// </summary>

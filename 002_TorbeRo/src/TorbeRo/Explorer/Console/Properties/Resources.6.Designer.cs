@@ -1336,6 +1336,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
         
+        public static string strWizardCancelQuestion {
+            get {
+                return ResourceManager.GetString("strWizardCancelQuestion", resourceCulture);
+            }
+        }
+        
         public static string strWouldYouLikeEnableShowDeletedVersion {
             get {
                 return ResourceManager.GetString("strWouldYouLikeEnableShowDeletedVersion", resourceCulture);

@@ -93,7 +93,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 
         public long MinTTL
         {
-            get { return ttlOptions.B(); }
+            get { return ttlOptions.MinTTL; }
         }
 
         private void ChangeWarningVisible()
@@ -115,7 +115,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
             }
             catch (Exception ex)
             {
-                ErrorLogger.b("lnkCloudFrontPricing_LinkClicked", ex);
+                ErrorLogger.Error("lnkCloudFrontPricing_LinkClicked", ex);
             }
         }
 
@@ -139,7 +139,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
                         summaryText += Environment.NewLine + string.Format(Properties.Resources.strMiscSummaryDefaultRoot, this.DefaultRoot);
                     }
 
-                    summaryText += Environment.NewLine + ttlOptions.b();
+                    summaryText += Environment.NewLine + ttlOptions.Description;
                 }
 
                 return summaryText;
@@ -235,7 +235,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
             // 
             resources.ApplyResources(ttlOptions, "ttlOptions");
             ttlOptions.MinimumSize = new System.Drawing.Size(261, 21);
-            ttlOptions.A(0L);
+            ttlOptions.MinTTL = 0L;
             ttlOptions.Name = "ttlOptions";
             // 
             // AdvancedOptions

@@ -49,11 +49,11 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 			get
 			{
                 var behaviors = new CacheBehaviorCollection();
-				behaviors.A(new List<CacheBehavior>());
+				behaviors.Items = new List<CacheBehavior>();
 
 				foreach (DataRow row in m_cacheBehaviorsTable.Rows)
 				{
-					behaviors.a().Add((CacheBehavior)row["CacheBehavior"]);
+					behaviors.Items.Add((CacheBehavior)row["CacheBehavior"]);
 				}
 				return behaviors;
 			}
@@ -65,9 +65,9 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 					return;
 				}
 				m_cacheBehaviorsTable.Rows.Clear();
-				foreach (var cacheBehavior in value.a())
+				foreach (var cacheBehavior in value.Items)
 				{
-					m_cacheBehaviorsTable.Rows.Add(new object[]{cacheBehavior.A(), cacheBehavior});
+					m_cacheBehaviorsTable.Rows.Add(new object[]{cacheBehavior.PathPattern, cacheBehavior});
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 				return;
 			}
 			CacheBehavior cacheBehavior = dlg.CacheBehavior;
-			m_cacheBehaviorsTable.Rows.Add(new object[]{cacheBehavior.A(), cacheBehavior});
+			m_cacheBehaviorsTable.Rows.Add(new object[]{cacheBehavior.PathPattern, cacheBehavior});
 			dataGrid.Update();
 		}
 

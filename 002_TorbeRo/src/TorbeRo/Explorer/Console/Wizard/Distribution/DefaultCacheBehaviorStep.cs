@@ -50,7 +50,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 					string.Format(Properties.Resources.strTargetOrigin, pathPatternControl.TargetOriginName) +
 					Environment.NewLine +
 					"\t" +
-					string.Format(Properties.Resources.strEnableQueryString, DisplayTextFormatter.GetYesNoText(DefaultCacheBehavior.B().A())) +
+					string.Format(Properties.Resources.strEnableQueryString, DisplayTextFormatter.GetYesNoText(DefaultCacheBehavior.ForwardedValues.QueryString)) +
 					Environment.NewLine +
 					"\t" +
 					pathPatternControl.TTLOptionDescription;

@@ -92,7 +92,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 			{
 				return;
 			}
-			C();
+			OnChanged();
 		}
 
 		protected override void Dispose(bool disposing)

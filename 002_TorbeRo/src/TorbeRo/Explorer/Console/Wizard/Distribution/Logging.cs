@@ -24,9 +24,9 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 				return null;
 			}
 			var logging = new LoggingConfig2();
-			logging.A(this.IsLoggingEnabled());
-			logging.a(GetLogPrefix());
-			logging.B(GetLogBucket());
+			logging.Enabled = this.IsLoggingEnabled();
+			logging.Prefix = GetLogPrefix();
+			logging.Bucket = GetLogBucket();
 			return logging;
 		}
 
@@ -39,9 +39,9 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 	            SetLogBucket(string.Empty);
 	            return;
 	        }
-	        SetLoggingEnabled(policy.A());
-	        SetLogPrefix(policy.B());
-	        SetLogBucket(policy.b());
+	        SetLoggingEnabled(policy.Enabled);
+	        SetLogPrefix(policy.Prefix);
+	        SetLogBucket(policy.Bucket);
 	    }
 		
         public void SetLoggingConfig(LoggingConfig policy)
@@ -53,39 +53,39 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 				SetLogBucket(string.Empty);
 				return;
 			}
-			SetLoggingEnabled(policy.B());
-			SetLogPrefix(policy.a());
-			SetLogBucket(policy.A());
+			SetLoggingEnabled(policy.Enabled);
+			SetLogPrefix(policy.Prefix);
+			SetLogBucket(policy.Bucket);
 		}
 
 		public bool IsLoggingEnabled()
 		{
-			return _loggingControl.A();
+			return _loggingControl.LoggingEnabled;
 		}
 
 		public void SetLoggingEnabled(bool value)
 		{
-			_loggingControl.A(value);
+			_loggingControl.LoggingEnabled = value;
 		}
 
 		public string GetLogBucket()
 		{
-			return _loggingControl.B();
+			return _loggingControl.LogBucket;
 		}
 
 		public void SetLogBucket(string value)
 		{
-			_loggingControl.A(value);
+			_loggingControl.LogBucket = value;
 		}
 
 		public string GetLogPrefix()
 		{
-			return _loggingControl.b();
+			return _loggingControl.LogPrefix;
 		}
 
 		public void SetLogPrefix(string value)
 		{
-			_loggingControl.a(value);
+			_loggingControl.LogPrefix = value;
 		}
 
 
@@ -115,22 +115,21 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 		{
 			get
 			{
-				return _loggingControl.G();
+				return _loggingControl.IsValid;
 			}
 		}
 
 		public void Load(FolderItem curFolder, BucketNode bucket)
 		{
-			_loggingControl.F();
-			_loggingControl.A(curFolder);
-			_loggingControl.B(bucket == null ? string.Empty : ((CloudItem)bucket).u());
-			_loggingControl.e();
-			_loggingControl.a((LoggingConfig) null);
+			_loggingControl.Clear();
+			_loggingControl.RootFolder = curFolder;
+			_loggingControl.DefaultBucket = bucket == null ? string.Empty : bucket.Name;
+			_loggingControl.LoadBuckets();
 		}
 
 		private void _loggingControl_OnChecked(object sender, EventArgs e)
 		{
-			C();
+			OnChanged();
 		}
 		#endregion
 
@@ -151,10 +150,10 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 			// 
 			// _loggingControl
 			// 
-			this._loggingControl.B((string)null);
+			this._loggingControl.DefaultBucket = null;
 			resources.ApplyResources(this._loggingControl, Localization.StringTable.GetString635());
 			this._loggingControl.Name = Localization.StringTable.GetString635();
-			this._loggingControl.A(new EventHandler(this._loggingControl_OnChecked));
+			this._loggingControl.Checked += new EventHandler(this._loggingControl_OnChecked);
 			// 
 			// Logging
 			// 

@@ -21,7 +21,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 
             public override string ToString()
             {
-                return m_folder.DisplayName;
+                return m_folder.GetDisplayName();
             }
 
             public BucketInfo AsBucket()

@@ -22,12 +22,12 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
             var comment = bucket == null ? Resources.strAutomaticallyGeneratedByCloudberryExplorer : string.Format(Resources.strAutomaticallyGeneratedByCloudberryExplorerForBucket, bucket.Name);
             try
             {
-                CloudFrontClient client = new CloudFrontClient(rootFolder.PathImpl);
-                identities = client.ListOriginAccessIdentities();
+                DistributionClient client = CloudFrontClientFactory.GetClient(rootFolder.GetSettings());
+                identities = client.GetOriginAccessIdentities();
                 if (identities == null || identities.Count == 0)
                 {
                     OriginAccessIdentity identity = client.CreateOriginAccessIdentity(comment);
-                    ErrorLogger.LogInfo(Localization.StringTable.GetString637(), identity.Id, identity.S3CanonicalUserId);
+                    ErrorLogger.Info(Localization.StringTable.GetString637(), identity.Id, identity.S3CanonicalUserId);
                     var identityInfo = new OriginAccessIdentity2()
                     {
                         Comment = identity.Config.Comment,
@@ -39,13 +39,13 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
                     identities.Add(identityInfo.Id, identityInfo);
                 }
                 foreach(var item in identities.Values)
-                    ErrorLogger.LogInfo(Localization.StringTable.GetString638(), item.Id, item.S3CanonicalUserId);
+                    ErrorLogger.Info(Localization.StringTable.GetString638(), item.Id, item.S3CanonicalUserId);
             }
             catch (TorbeRo.S3Client.CloudFront.NotSignedInCloudFrontException ex)
             {
-                ErrorLogger.LogError(Resources.strNotSignedUpForCloudFront, ex);
+                ErrorLogger.Error(Resources.strNotSignedUpForCloudFront, ex);
             }
-            PrivateContentControl.SetRootFolder(
+            PrivateContentControl.AccessOptions = (
                 new OriginAccessOptions(
                     null,
                     identities
@@ -56,11 +56,11 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
         {
             get
             {
-                return PrivateContentControl.Activated;
+                return PrivateContentControl.RestrictViewerAccess;
             }
             set
             {
-                PrivateContentControl.Activated = value;
+                PrivateContentControl.RestrictViewerAccess = value;
             }
         }
         public string GetOriginId()
@@ -73,19 +73,19 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
         }
         public bool IsSelfSigner()
         {
-            return PrivateContentControl.SelfAsTrustedSigneer;
+            return PrivateContentControl.TrustedSelf;
         }
         public void SetSelfSigner(bool value)
         {
-            PrivateContentControl.SelfAsTrustedSigneer = value;
+            PrivateContentControl.TrustedSelf = value;
         }
         public List<string> GetSigners()
         {
-            return PrivateContentControl.AdditionalTrustedSigners;
+            return PrivateContentControl.TrustedSigners;
         }
         public void SetSigners(List<string> signers)
         {
-            PrivateContentControl.AdditionalTrustedSigners = signers;
+            PrivateContentControl.TrustedSigners = signers;
         }
         public override string SummaryText
         {

@@ -1,0 +1,7 @@
+namespace TorbeRo.S3Client.CloudFront
+{
+    public class ForwardedValues
+    {
+        public bool QueryString { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TorbeRo.S3Client.CloudFront
+{
+    public class LoggingConfig2 : LoggingConfig
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.S3Client.CloudFront
+{
+    public enum OriginProtocolPolicy
+    {
+        HttpOnly,
+        MatchViewer,
+        HttpsOnly
+    }
+}
