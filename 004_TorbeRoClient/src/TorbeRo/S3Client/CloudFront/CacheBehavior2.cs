@@ -23,7 +23,7 @@ namespace TorbeRo.S3Client.CloudFront
             ViewerProtocolPolicy = DistributionConfig2.Parse<ViewerProtocolPolicy>(DistributionClient.Value(element, "ViewerProtocolPolicy"));
             ForwardedValues = new ForwardedValues { QueryString = DistributionClient.Value(element, "ForwardedValues/QueryString") == "true" };
             MinTTL = long.Parse(DistributionClient.Value(element, "MinTTL") ?? "0");
-            List<string> signers = DistributionClient.Items(element.Element(DistributionClient.Xmlns + "TrustedSigners") ?? new XElement("None"), "AwsAccountNumber").Select(signer => signer.Value).ToList();
+            List<string> signers = DistributionClient.Items(element.Element(DistributionClient.Xmlns + "TrustedSigners"), "AwsAccountNumber").Select(signer => signer.Value).ToList();
             TrustedSigners = signers.Count == 0 ? null : new TrustedSigners { Signers = signers };
         }
 

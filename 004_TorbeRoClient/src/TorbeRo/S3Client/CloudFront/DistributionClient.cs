@@ -138,7 +138,7 @@ namespace TorbeRo.S3Client.CloudFront
 
         internal static IEnumerable<XElement> Items(XElement list, string name)
         {
-            XElement items = list.Element(Xmlns + "Items");
+            XElement items = list == null ? null : list.Element(Xmlns + "Items");
             return items == null ? Enumerable.Empty<XElement>() : items.Elements(Xmlns + name);
         }
 

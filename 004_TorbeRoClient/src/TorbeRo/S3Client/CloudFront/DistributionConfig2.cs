@@ -23,7 +23,7 @@ namespace TorbeRo.S3Client.CloudFront
             DefaultCacheBehavior = new CacheBehavior2();
             DefaultCacheBehavior.Load(element.Element(ns + "DefaultCacheBehavior"));
             var behaviors = new List<CacheBehavior>();
-            foreach (XElement item in DistributionClient.Items(element.Element(ns + "CacheBehaviors") ?? new XElement("None"), "CacheBehavior"))
+            foreach (XElement item in DistributionClient.Items(element.Element(ns + "CacheBehaviors"), "CacheBehavior"))
             {
                 var behavior = new CacheBehavior { PathPattern = DistributionClient.Value(item, "PathPattern") };
                 behavior.Load(item);

@@ -138,7 +138,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             {
                 return;
             }
-            Show(m_steps[index]);
+            Show(m_steps[index], false);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -148,7 +148,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             WizardStep first = Find(-1, 1);
             if (first != null)
             {
-                Show(first);
+                Show(first, false);
             }
         }
 
@@ -174,7 +174,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             return null;
         }
 
-        private void Show(WizardStep step)
+        private void Show(WizardStep step, bool fromNext)
         {
             bodyPanel.SuspendLayout();
             bodyPanel.Controls.Clear();
@@ -183,12 +183,16 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             step.Dock = DockStyle.Fill;
             bodyPanel.Controls.Add(step);
             bodyPanel.ResumeLayout();
+            step.RaiseStepEntered();
+            if (fromNext)
+            {
+                step.OnShowFromNext(this);
+            }
             SetupPanelVisibility(step is TorbeRo.Wizard.WelcomeStep);
             titleLabel.Text = step.Title ?? step.Text;
             descriptionLabel.Text = step.Description;
-            step.RaiseStepEntered();
             btnBack.Enabled = step.CanBack && Find(CurrentIndex, -1) != null;
-            btnNext.Text = Find(CurrentIndex, 1) == null ? (step is TorbeRo.Wizard.Summary ? ((TorbeRo.Wizard.Summary)step).FinishButtonText : null) ?? Resources.strFinish : Resources.strNext;
+            btnNext.Text = Find(CurrentIndex, 1) == null ? Resources.strFinish : Resources.strNext;
             btnNext.Enabled = step.IsValid;
             step.Selected();
         }
@@ -215,8 +219,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             {
                 return;
             }
-            next.OnShowFromNext(this);
-            Show(next);
+            Show(next, true);
         }
 
         private void btnBack_Click(object sender, EventArgs e)
@@ -224,7 +227,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             WizardStep previous = Find(CurrentIndex, -1);
             if (previous != null && m_current.RaiseButtonPreviousClick() && m_current.RaiseStepHide())
             {
-                Show(previous);
+                Show(previous, false);
             }
         }
 

@@ -9,14 +9,18 @@ namespace TorbeRo.Wizard
         private IContainer components;
         private Label lblMessage;
         private TextBox txtDetails;
+        private Label lblFinish;
 
         public Summary()
         {
             InitializeComponent();
         }
 
-        [DefaultValue(null)]
-        public string FinishButtonText { get; set; }
+        public string FinishButtonText
+        {
+            get { return lblFinish.Text; }
+            set { lblFinish.Text = value; }
+        }
 
         public string Message
         {
@@ -46,6 +50,7 @@ namespace TorbeRo.Wizard
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Summary));
             this.lblMessage = new System.Windows.Forms.Label();
             this.txtDetails = new System.Windows.Forms.TextBox();
+            this.lblFinish = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // lblMessage
@@ -60,8 +65,14 @@ namespace TorbeRo.Wizard
             this.txtDetails.Name = "txtDetails";
             this.txtDetails.ReadOnly = true;
             // 
+            // lblFinish
+            // 
+            resources.ApplyResources(this.lblFinish, "lblFinish");
+            this.lblFinish.Name = "lblFinish";
+            // 
             // Summary
             // 
+            this.Controls.Add(this.lblFinish);
             this.Controls.Add(this.txtDetails);
             this.Controls.Add(this.lblMessage);
             resources.ApplyResources(this, "$this");
