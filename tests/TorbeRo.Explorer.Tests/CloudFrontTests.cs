@@ -5,6 +5,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using TorbeRo.Client.Command;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.CloudFront;
@@ -56,7 +57,7 @@ namespace TorbeRo.Explorer.Tests
 
             string[] lines = Run(Home(), EditThenDelete, id, "new-" + m_unique + ".example.com");
 
-            Assert.Equal("new-" + m_unique + ".example.com" + ", ", lines[0]);
+            Assert.Equal(new[] { "Disabled", "new-" + m_unique + ".example.com, " }, lines);
             Assert.DoesNotContain(id, Service().DownloadString(Api));
         }
 
@@ -126,7 +127,8 @@ namespace TorbeRo.Explorer.Tests
                     Click(wizard, "btnNext");
                 });
                 Button(manager, "createDistributionButton");
-                WaitUntil(manager, () => Listed(manager).Any(view => !before.Contains(view.GetDistributionID())));
+                WaitForCommands();
+                Button(manager, "refreshButton");
                 string id = Listed(manager).First(view => !before.Contains(view.GetDistributionID())).GetDistributionID();
                 lines.Add(id);
                 Select(manager, id);
@@ -175,15 +177,14 @@ namespace TorbeRo.Explorer.Tests
                     Click(wizard, "btnNext");
                 });
                 Button(manager, "editDistributionButton");
-                WaitUntil(manager, () =>
-                {
-                    Select(manager, id);
-                    return Find(manager, "m_txtEnabled").Text == TorbeRo.Explorer.Console.Properties.Resources.strDisabled;
-                });
+                WaitForCommands();
+                Button(manager, "refreshButton");
+                Select(manager, id);
+                lines.Add(Find(manager, "m_txtEnabled").Text);
                 lines.Add(Find(manager, "m_txtCname").Text);
                 OnDialog(box => ((Button)All(box).OfType<Button>().First(button => button.Text.Replace("&", string.Empty) == "Yes")).PerformClick());
                 Button(manager, "deleteDistributionButton");
-                WaitUntil(manager, () => Listed(manager).All(view => view.GetDistributionID() != id));
+                WaitForCommands();
             });
             Result(lines);
         }
@@ -224,18 +225,17 @@ namespace TorbeRo.Explorer.Tests
             return grid.DataSource == null ? new List<CloudFrontViewImpl>() : ((System.Collections.IList)grid.DataSource).Cast<CloudFrontViewImpl>().ToList();
         }
 
-        private static void WaitUntil(Form manager, Func<bool> done)
+        private static void WaitForCommands()
         {
             for (int i = 0; i < 100; i++)
             {
-                Button(manager, "refreshButton");
-                if (done())
+                List<CommandQueue> queues = CommandManager.Instance.GetQueues();
+                if (queues.All(queue => queue.GetItems().Count > 0 && queue.GetItems().All(item => item.Status == CommandQueue.QueueItemStatus.Success || item.Status == CommandQueue.QueueItemStatus.Fail)))
                     return;
 
-                Application.DoEvents();
                 Thread.Sleep(200);
             }
-            throw new TimeoutException("the distribution list did not change");
+            throw new TimeoutException("the CloudFront commands did not finish");
         }
 
         private static void Button(Form manager, string name)
