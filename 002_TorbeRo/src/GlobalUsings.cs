@@ -1,3 +1,4 @@
+global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
@@ -7,3 +8,4 @@ global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using TileListView = DoubleBufferedListView;
+global using TorbeRo.S3Client.CloudFront;

@@ -28,6 +28,7 @@ namespace TorbeRo.Explorer.Console
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -161,6 +162,7 @@ namespace TorbeRo.Explorer.Console
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cloudFrontMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -168,6 +170,13 @@ namespace TorbeRo.Explorer.Console
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            // 
+            // cloudFrontMenuItem
+            // 
+            this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
+            resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
+            this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -285,6 +294,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;
