@@ -1,5 +1,6 @@
 global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
 global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
+global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
@@ -10,3 +11,4 @@ global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerA
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using TileListView = DoubleBufferedListView;
+global using TorbeRo.S3Client.CloudFront;

@@ -61,6 +61,18 @@ namespace TorbeRo.Client.Command
         Thumbnail,
         Quota,
         SetPermissions,
+        CreateDistribution,
+        UpdateDistribution,
+        DisableDistribution,
+        CreateCloudFrontDistribution,
+        CreateCloudfront,
+        UpdateCloudfront,
+        DeleteDistribution,
+        DeleteStreamingDistribution,
+        CreateStreamingDistribution,
+        SetStreamingDistributionProperties,
+        SetStreamingDistributionPropertiesExtended,
+        CreateInvalidation,
         ContainerSettings,
         CommandUpdateAzureMetricInfo
     }

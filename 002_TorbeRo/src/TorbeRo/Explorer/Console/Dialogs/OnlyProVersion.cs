@@ -1,19 +1,19 @@
+using System;
 using System.Windows.Forms;
 using TorbeRo.Explorer.Console.Options;
-using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Shared.Dialogs;
 
 namespace TorbeRo.Explorer.Console.Dialogs
 {
     public class OnlyProVersion : BaseDialog
     {
-        private Label lblMessage;
+        private PictureBox picPro;
         protected LinkLabel LnkPurchaseWndExpActivedWnf;
+        protected Button LnkPurchaseProduct;
 
         public OnlyProVersion()
         {
             InitializeComponent();
-            lblMessage.Text = Resources.strFeatureAvailableOnlyInPro;
         }
 
         public static new void Show(IWin32Window owner)
@@ -24,45 +24,60 @@ namespace TorbeRo.Explorer.Console.Dialogs
             }
         }
 
-        private void LnkPurchaseWndExpActivedWnf_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        protected void Init()
+        {
+            AcceptButton = LnkPurchaseProduct;
+            CancelButton = btnCancel;
+        }
+
+        private void Purchase(object sender, EventArgs e)
         {
             DisplayTextFormatter.OpenUrl(OptionsFactory.BuyPage, false);
+            Close();
         }
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OnlyProVersion));
-            this.lblMessage = new System.Windows.Forms.Label();
+            this.picPro = new System.Windows.Forms.PictureBox();
             this.LnkPurchaseWndExpActivedWnf = new System.Windows.Forms.LinkLabel();
-            this.ButtonsPanel.SuspendLayout();
+            this.LnkPurchaseProduct = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.picPro)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnCancel
+            // btnOK
             // 
-            resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnOK.Visible = false;
             // 
-            // lblMessage
+            // picPro
             // 
-            resources.ApplyResources(this.lblMessage, "lblMessage");
-            this.lblMessage.Name = "lblMessage";
+            this.picPro.Image = global::TorbeRo.Explorer.Console.Properties.Resources.options;
+            resources.ApplyResources(this.picPro, "picPro");
+            this.picPro.Name = "picPro";
+            this.picPro.TabStop = false;
             // 
             // linkPurchase
             // 
             resources.ApplyResources(this.LnkPurchaseWndExpActivedWnf, "linkPurchase");
             this.LnkPurchaseWndExpActivedWnf.Name = "linkPurchase";
             this.LnkPurchaseWndExpActivedWnf.TabStop = true;
-            this.LnkPurchaseWndExpActivedWnf.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LnkPurchaseWndExpActivedWnf_LinkClicked);
+            this.LnkPurchaseWndExpActivedWnf.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Purchase);
+            // 
+            // buttonOk
+            // 
+            resources.ApplyResources(this.LnkPurchaseProduct, "buttonOk");
+            this.LnkPurchaseProduct.Name = "buttonOk";
+            this.LnkPurchaseProduct.UseVisualStyleBackColor = true;
+            this.LnkPurchaseProduct.Click += new System.EventHandler(this.Purchase);
             // 
             // OnlyProVersion
             // 
-            resources.ApplyResources(this, "$this");
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ButtonsPanel.Controls.Add(this.LnkPurchaseProduct);
             this.Controls.Add(this.LnkPurchaseWndExpActivedWnf);
-            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.picPro);
+            resources.ApplyResources(this, "$this");
             this.Name = "OnlyProVersion";
-            this.Controls.SetChildIndex(this.lblMessage, 0);
-            this.Controls.SetChildIndex(this.LnkPurchaseWndExpActivedWnf, 0);
-            this.ButtonsPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.picPro)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
