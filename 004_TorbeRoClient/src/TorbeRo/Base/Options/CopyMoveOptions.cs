@@ -17,6 +17,8 @@ namespace TorbeRo.Base.Options
             s_instance = instance ?? new CopyMoveOptions();
         }
 
+        public OverwriteAction OverwriteAction { get; set; }
+
         public PermissionsInheritance PermissionsInheritance { get; set; }
 
         public bool KeepExistingHeaders { get; set; }
@@ -24,5 +26,13 @@ namespace TorbeRo.Base.Options
         public bool DoNotChangePermissionsForExisting { get; set; }
 
         public bool KeepExistingPemissionsOnCloudCopy { get; set; }
+
+        public bool AllowCountThreshold { get; set; }
+
+        public bool AllowBytesThreshold { get; set; }
+
+        public int CommandCompletedCountThreshold { get; set; } = 1;
+
+        public int CommandCompletedMBytesThreshold { get; set; } = 1;
     }
 }

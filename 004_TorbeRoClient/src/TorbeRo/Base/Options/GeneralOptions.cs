@@ -19,10 +19,39 @@ namespace TorbeRo.Base.Options
 
         public int RetryAttempts { get; set; } = 1;
 
-        public int TimeBetweenRetryAttempts { get; set; } = 5;
+        public int TimeBetweenRetryAttempts { get; set; } = 5000;
 
         public bool UseMasterPassword { get; set; }
 
         public string HashCode { get; set; }
+
+        public bool AskBeforeClosingTab { get; set; }
+
+        public bool CheckForNewVersion { get; set; }
+
+        public ShowInSystemTray ShowInTray { get; set; }
+
+        public bool DontAksBeforeCopyMove { get; set; }
+
+        public bool DontShowHiddenFilesAndFolder { get; set; }
+
+        public bool DeleteToRecycleBin { get; set; }
+
+        public QueueMode QueueVisualMode { get; set; }
+
+        public string DefaultPathForExport { get; set; }
+
+        public string DefaultPathForImport { get; set; }
+
+        public string CBLEMail { get; set; }
+
+        public string MIVEVOPassword { get; set; }
+
+        public string MIVEVOSettingsEncryptionPassword { get; set; }
+
+        public string GetMIVEVOSettingsEncryptionPassword()
+        {
+            return MIVEVOSettingsEncryptionPassword;
+        }
     }
 }

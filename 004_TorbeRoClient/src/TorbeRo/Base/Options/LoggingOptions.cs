@@ -8,8 +8,11 @@ namespace TorbeRo.Base.Options
     {
         public string LogPath { get; set; }
 
+        public LoggingLevel LoggingLevel { get; set; } = LoggingLevel.Error;
+
         public void ApplyOptions()
         {
+            LogService.SetLoggingLevel(LoggingLevel);
             if (!string.IsNullOrEmpty(LogPath))
             {
                 LogService.SetLogPath(LogPath);

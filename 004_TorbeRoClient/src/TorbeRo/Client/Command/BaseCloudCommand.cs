@@ -22,6 +22,8 @@ namespace TorbeRo.Client.Command
 
         public string CommandKey { get; set; }
 
+        public bool Skipped { get; protected set; }
+
         public virtual CopyInfo GetCopyInfo()
         {
             return null;

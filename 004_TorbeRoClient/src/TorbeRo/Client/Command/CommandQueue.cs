@@ -22,7 +22,7 @@ namespace TorbeRo.Client.Command
         private readonly List<QueueItem> m_items = new List<QueueItem>();
         private readonly object m_lock = new object();
         private readonly int[] m_counts = new int[6];
-        private Thread m_thread;
+        private int m_workers;
         private int m_next;
         private int m_insertAt;
         private bool m_sleeping = true;
@@ -173,10 +173,10 @@ namespace TorbeRo.Client.Command
 
         private void Wake()
         {
-            if (m_thread == null && !m_disposed)
+            while (m_workers < Math.Max(1, AdvancedOptions.Instance.ThreadCount) && !m_disposed)
             {
-                m_thread = new Thread(Run) { IsBackground = true, Name = "CommandQueue" };
-                m_thread.Start();
+                m_workers++;
+                new Thread(Run) { IsBackground = true, Name = "CommandQueue" }.Start();
             }
             Monitor.PulseAll(m_lock);
         }
@@ -201,15 +201,16 @@ namespace TorbeRo.Client.Command
             {
                 QueueItem item;
                 bool enteredSleeping = false;
+                bool completed = false;
                 lock (m_lock)
                 {
-                    while ((item = TakeNext()) == null && !m_disposed && m_sleeping && !m_closed)
+                    while ((item = TakeNext()) == null && !m_disposed && (m_counts[(int)QueueItemStatus.Processing] > 0 || m_sleeping && !m_closed))
                     {
                         Monitor.Wait(m_lock);
                     }
                     if (m_disposed)
                     {
-                        m_thread = null;
+                        m_workers--;
                         return;
                     }
                     if (item == null)
@@ -218,7 +219,7 @@ namespace TorbeRo.Client.Command
                         m_sleeping = true;
                         if (!enteredSleeping)
                         {
-                            m_thread = null;
+                            completed = --m_workers == 0;
                         }
                     }
                     else
@@ -232,7 +233,10 @@ namespace TorbeRo.Client.Command
                 }
                 else if (item == null)
                 {
-                    QueueCompleted?.Invoke(this, new QueueCompleletedEventArg());
+                    if (completed)
+                    {
+                        QueueCompleted?.Invoke(this, new QueueCompleletedEventArg());
+                    }
                     return;
                 }
                 else
@@ -254,7 +258,7 @@ namespace TorbeRo.Client.Command
                     command.LastError = null;
                     s_log.DebugFormat("{0} {1}", command.CommandType, command.Arg.GetFullPath());
                     command.Execute(this);
-                    status = QueueItemStatus.Success;
+                    status = command.Skipped ? QueueItemStatus.Warning : QueueItemStatus.Success;
                     s_log.InfoFormat("{0} {1}: done", command.CommandType, command.Arg.GetFullPath());
                     break;
                 }
@@ -267,12 +271,13 @@ namespace TorbeRo.Client.Command
                         status = QueueItemStatus.Fail;
                         break;
                     }
-                    Thread.Sleep(GeneralOptions.Instance.TimeBetweenRetryAttempts * 1000);
+                    Thread.Sleep(GeneralOptions.Instance.TimeBetweenRetryAttempts);
                 }
             }
             lock (m_lock)
             {
                 SetStatus(item, status);
+                Monitor.PulseAll(m_lock);
             }
             StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
             QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));

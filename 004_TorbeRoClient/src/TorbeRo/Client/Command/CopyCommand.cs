@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Base.Options;
 using TorbeRo.Client.Compare;
 using TorbeRo.Client.IO;
 using TorbeRo.S3Client.S3;
@@ -28,6 +30,12 @@ namespace TorbeRo.Client.Command
             if (string.Equals(m_file.Parent.GetFullPath(), m_destination.GetFullPath()) && m_file.GetSettings() == m_destination.GetSettings())
             {
                 throw new IOException(string.Format("'{0}' cannot be copied onto itself.", m_file.GetFullPath()));
+            }
+            if (!(Args.Parameters is SyncSettings) && CopyMoveOptions.Instance.OverwriteAction == OverwriteAction.AlwaysSkip
+                && Array.Exists(m_destination.FindCloudItem(m_file.GetName()), item => item is StorageFile))
+            {
+                Skipped = true;
+                return;
             }
             var copy = Args.Parameters as CopyParameters;
             HttpHeaders headers = copy != null ? copy.Headers : Args.Parameters is SyncSettings ? ((SyncSettings)Args.Parameters).Headers : null;

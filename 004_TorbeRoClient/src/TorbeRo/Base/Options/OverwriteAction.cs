@@ -1,0 +1,9 @@
+namespace TorbeRo.Base.Options
+{
+    public enum OverwriteAction
+    {
+        AskAlways,
+        AlwaysOverwrite,
+        AlwaysSkip
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorbeRo.Base.Options
+{
+    public enum QueueMode
+    {
+        Detailed,
+        SmoothProgress
+    }
+}

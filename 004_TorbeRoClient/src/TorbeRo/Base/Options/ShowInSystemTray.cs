@@ -1,0 +1,9 @@
+namespace TorbeRo.Base.Options
+{
+    public enum ShowInSystemTray
+    {
+        Never,
+        OnlyWhenMinimized,
+        Always
+    }
+}

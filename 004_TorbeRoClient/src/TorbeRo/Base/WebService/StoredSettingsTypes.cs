@@ -1,0 +1,7 @@
+namespace TorbeRo.Base.WebService
+{
+    public enum StoredSettingsTypes
+    {
+        Client
+    }
+}
