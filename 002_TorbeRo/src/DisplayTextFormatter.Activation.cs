@@ -106,4 +106,14 @@ public static partial class DisplayTextFormatter
 	}
 
 	static partial void AddActivationLinks(SelectActivation activation);
+
+	static partial void AddActivationLinks(SelectActivation activation)
+	{
+		activation.ProxySettingsLinkClicked += delegate
+		{
+			TorbeRo.Explorer.Console.Options.Options options = new TorbeRo.Explorer.Console.Options.Options();
+			options.SelectedTab(TorbeRo.Explorer.Console.Options.Options.OptionsTabs.Proxy);
+			options.ShowDialog(activation);
+		};
+	}
 }

@@ -966,11 +966,5 @@ public static partial class DisplayTextFormatter
 	static partial void AddActivationLinks(SelectActivation activation)
 	{
 		activation.ReportIssueLinkClicked += delegate { TorbeRo.Explorer.Console.Dialogs.Diagnostic.ShowReport(activation); };
-		activation.ProxySettingsLinkClicked += delegate
-		{
-			TorbeRo.Explorer.Console.Dialogs.Options options = new TorbeRo.Explorer.Console.Dialogs.Options();
-			options.SelectedTab(TorbeRo.Explorer.Console.Dialogs.Options.OptionsTabs.Proxy);
-			options.ShowDialog(activation);
-		};
 	}
 }

@@ -1,6 +1,10 @@
+global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
+global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
+global using fn = System.EventArgs;
+global using OptionsExportHelper = TorbeRo.Explorer.Console.Options.ExportHelper;

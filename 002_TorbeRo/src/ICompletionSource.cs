@@ -2,6 +2,7 @@ using System;
 
 public interface ICompletionSource
 {
-    bool IsCompleted { get; }
-    event EventHandler Completed;
+    bool IsCompleted();
+    void AddCompletedHandler(EventHandler handler);
+    void RemoveCompletedHandler(EventHandler handler);
 }

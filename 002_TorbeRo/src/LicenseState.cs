@@ -5,6 +5,11 @@ public static class LicenseState
         return LicenseManager2<ProductLicense>.IsActivated;
     }
 
+    public static bool HasProEdition()
+    {
+        return LicenseManager2<ProductLicense>.IsActivated;
+    }
+
     public static bool IsAdmin()
     {
         return LicenseManager2<ProductLicense>.IsActivated;

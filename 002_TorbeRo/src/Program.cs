@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 
@@ -15,6 +16,18 @@ namespace TorbeRo.Explorer.Console
 
             AppContext.Icon = AppContext.IconTransparent = OptionsFactory.ProductIcon;
             AppContext.FormTitle = OptionsFactory.ProductName;
+
+            if (OptionsFactory.Factory.Serializer.GeneralOptions.UseMasterPassword)
+            {
+                using (var ask = new AskMasterPassword { MasterPassword = OptionsFactory.Factory.Serializer.GeneralOptions.HashCode })
+                {
+                    if (ask.ShowDialog() != DialogResult.OK)
+                        return;
+
+                    Settings.MasterPassword = ask.EnteredPassword;
+                }
+            }
+
             OptionsFactory.Factory.ApplyOptions();
 
             using (Form activation = DisplayTextFormatter.GetActivationForm(out _, null))

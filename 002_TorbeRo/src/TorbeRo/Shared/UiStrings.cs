@@ -3,8 +3,20 @@ using ConsoleResources = TorbeRo.Explorer.Console.Properties.Resources;
 
 namespace TorbeRo.Shared
 {
-    public static class UiStrings
+    public class UiStrings
     {
+        private static readonly UiStrings s_instance = new UiStrings();
+
+        public static UiStrings GetInstance()
+        {
+            return s_instance;
+        }
+
+        public Bitmap GetWaitImage()
+        {
+            return ConsoleResources.process4;
+        }
+
         public static string Resources_OK
         {
             get { return ConsoleResources.strOk; }

@@ -25,6 +25,12 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.masterPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -42,6 +48,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -52,7 +59,10 @@ namespace TorbeRo.Explorer.Console
             this.newBucketMenuItem,
             this.newVaultMenuItem,
             this.renameMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.settingsSeparator,
+            this.exportSettingsMenuItem,
+            this.importSettingsMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -86,6 +96,42 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // settingsSeparator
+            // 
+            this.settingsSeparator.Name = "settingsSeparator";
+            // 
+            // exportSettingsMenuItem
+            // 
+            this.exportSettingsMenuItem.Name = "exportSettingsMenuItem";
+            resources.ApplyResources(this.exportSettingsMenuItem, "exportSettingsMenuItem");
+            this.exportSettingsMenuItem.Click += new System.EventHandler(this.exportSettingsMenuItem_Click);
+            // 
+            // importSettingsMenuItem
+            // 
+            this.importSettingsMenuItem.Name = "importSettingsMenuItem";
+            resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
+            this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.optionsMenuItem,
+            this.masterPasswordMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            // 
+            // optionsMenuItem
+            // 
+            this.optionsMenuItem.Name = "optionsMenuItem";
+            resources.ApplyResources(this.optionsMenuItem, "optionsMenuItem");
+            this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
+            // 
+            // masterPasswordMenuItem
+            // 
+            this.masterPasswordMenuItem.Name = "masterPasswordMenuItem";
+            resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
+            this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -184,5 +230,11 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader sizeColumn;
         private System.Windows.Forms.ColumnHeader typeColumn;
         private System.Windows.Forms.ColumnHeader modifiedColumn;
+        private System.Windows.Forms.ToolStripSeparator settingsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem exportSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem masterPasswordMenuItem;
     }
 }

@@ -60,7 +60,7 @@ namespace TorbeRo.Shared.Controls
             while (wt < lblNote.Width)
             {
                 str = str + " ";
-                wt = TextRenderer.MeasureText(str, lblNoteText.Font).Width;
+                wt = TextRenderer.MeasureText(str + ".", lblNoteText.Font).Width - TextRenderer.MeasureText(".", lblNoteText.Font).Width;
             }
 
             //lets add space to look better

@@ -37,7 +37,7 @@ namespace TorbeRo.Shared.Dialogs
             this.DialogResult = DialogResult.Cancel;
             this.Close();
 
-            m_cancelable.OnCancelTriggered();
+            m_cancelable.Cancel();
         }
 
         private void TaskCompleted(Task task)

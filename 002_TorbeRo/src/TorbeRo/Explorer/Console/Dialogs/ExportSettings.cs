@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TorbeRo.Base.Options;
 using TorbeRo.Base.WebService;
 using TorbeRo.Client.Options;
-using TorbeRo.Client.Options.UploadRules;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Shared.Controls;
@@ -138,7 +137,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                                 {
                                     InitialDirectory =
                                         OptionsFactory.Factory.Serializer.GeneralOptions.DefaultPathForExport,
-                                    FileName = string.Format(Resources.Strings.ExportSettingsDefaultFilename,
+                                    FileName = string.Format(Properties.Resources.ExportSettingsDefaultFilename,
                                                              DateTime.Now.ToString("yyyy-MM-dd")),
                                     Filter = Properties.Resources.strConfigFilesFilter,
                                 };
@@ -387,9 +386,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // lblUpload
             // 
-            this.lblUpload.SetCaption(Resources.Strings.ExportSettingsDescription);
+            this.lblUpload.Caption = Properties.Resources.ExportSettingsDescription;
             resources.ApplyResources(this.lblUpload, "lblUpload");
-            this.lblUpload.SetIcon(Properties.Resources.options);
+            this.lblUpload.Icon = Properties.Resources.options;
             this.lblUpload.Name = "lblUpload";
             // 
             // ExportSettings

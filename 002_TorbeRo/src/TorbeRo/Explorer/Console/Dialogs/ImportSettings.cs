@@ -104,10 +104,10 @@ namespace TorbeRo.Explorer.Console.Dialogs
         private string MasterKeyHandler(string message)
         {
             AskMasterPassword frm = new AskMasterPassword();
-            frm.MasterPassword(message);
+            frm.MasterPassword = message;
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                return frm.EnteredPassword();
+                return frm.EnteredPassword;
             }
 
             throw new Exception(Properties.Resources.strImportWasCanceledByUser);
@@ -127,13 +127,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
             {
                 youAreSignedInControl = new YouAreSignedIn();
                 youAreSignedInControl.Dock = DockStyle.Fill;
-                youAreSignedInControl.AddSignOutRequested(YouAreSignedInControl_OpenAccountSettings);
+                youAreSignedInControl.SignOutRequested += YouAreSignedInControl_OpenAccountSettings;
             }
 
             pnlLogin.Controls.Clear();
             pnlLogin.Controls.Add(youAreSignedInControl);
 
-            youAreSignedInControl.Email(GeneralOptions.Instance.CBLEMail);
+            youAreSignedInControl.Email = GeneralOptions.Instance.CBLEMail;
 
             return youAreSignedInControl;
         }
@@ -144,7 +144,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             {
                 youAreNotSignedInControl = new YouAreNotSignedIn();
                 youAreNotSignedInControl.Dock = DockStyle.Fill;
-                youAreNotSignedInControl.AddSignInRequested(YouAreNotSignedInControl_SignInClicked);
+                youAreNotSignedInControl.SignInRequested += YouAreNotSignedInControl_SignInClicked;
             }
 
             pnlLogin.Controls.Clear();
@@ -550,9 +550,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // imageAndLabel
             // 
-            this.imageAndLabel.SetCaption("");
+            this.imageAndLabel.Caption = "";
             resources.ApplyResources(this.imageAndLabel, "imageAndLabel");
-            this.imageAndLabel.SetIcon(Properties.Resources.options);
+            this.imageAndLabel.Icon = Properties.Resources.options;
             this.imageAndLabel.Name = "imageAndLabel";
             // 
             // ImportSettings

@@ -6,6 +6,8 @@ namespace TorbeRo.Explorer.Console.Options
 {
     public class ExportHelper
     {
+        public const string Postfix = "snf";
+
         private const string SyncFileName = "sync.list";
         private const string RulesFileName = "rules.list";
         private const string FavoritesFileName = "favorites.xml";

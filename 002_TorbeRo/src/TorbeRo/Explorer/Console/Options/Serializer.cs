@@ -979,6 +979,14 @@ namespace TorbeRo.Explorer.Console.Options
         }
 
         /// <summary>
+        /// Gets the master password the secrets are encrypted with.
+        /// </summary>
+        public string GetMasterPassword()
+        {
+            return Settings.MasterPassword;
+        }
+
+        /// <summary>
         /// Sets the master password.
         /// </summary>
         /// <param name="masterPassword">The master password.</param>

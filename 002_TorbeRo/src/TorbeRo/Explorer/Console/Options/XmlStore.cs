@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace TorbeRo.Explorer.Console.Options
@@ -26,6 +27,16 @@ namespace TorbeRo.Explorer.Console.Options
         public void Save()
         {
             Save(m_path);
+        }
+
+        protected static bool Mentions(XmlElement entry, string name)
+        {
+            foreach (XmlNode node in entry.SelectNodes("descendant-or-self::*[not(*)]"))
+            {
+                if (node.InnerText == name)
+                    return true;
+            }
+            return false;
         }
 
         internal void Save(string path)

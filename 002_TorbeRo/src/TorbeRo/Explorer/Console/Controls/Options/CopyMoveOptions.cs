@@ -73,9 +73,9 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         {
             permissionsCombo.Items.Clear();
 
-            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strDoNotInherit, PermissionsInheritance.None));
-            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strInheritCloudFront, PermissionsInheritance.CloudFront));
-            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strInheritPermissions, PermissionsInheritance.FromParent));
+            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strDoNotInherit, PermissionsInheritance.DoNotInherit));
+            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strInheritCloudFront, PermissionsInheritance.OnlyForCloudFront));
+            permissionsCombo.Items.Add(new InheritanceItem(Properties.Resources.strInheritPermissions, PermissionsInheritance.InheritAll));
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
                 return item.GetInheritance();
             }
 
-            return PermissionsInheritance.None;
+            return PermissionsInheritance.DoNotInherit;
         }
 
         protected void SetPermissionsInheritance(PermissionsInheritance value)

@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorbeRo.Base;
+using TorbeRo.Client;
 using TorbeRo.Explorer.Console.Dialogs;
-using TorbeRo.Explorer.Console.Options.OptionsFactory;
+using static TorbeRo.Explorer.Console.Options.OptionsFactory;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Shared.Controls;
 using Localization;
@@ -55,7 +56,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 		{
 			this._lstLogLevel.Items.Clear();
 			this._lstLogLevel.Items.Add(new DiagnosticOptions.LogLevelItem(LoggingLevel.Fatal, Resources.strNoLog));
-			this._lstLogLevel.Items.Add(new DiagnosticOptions.LogLevelItem(LoggingLevel.Information, Resources.strLowLevel));
+			this._lstLogLevel.Items.Add(new DiagnosticOptions.LogLevelItem(LoggingLevel.Info, Resources.strLowLevel));
 			this._lstLogLevel.Items.Add(new DiagnosticOptions.LogLevelItem(LoggingLevel.Debug, Resources.strHighLevel));
 			this.AddDebugLevel();
 		}
@@ -100,15 +101,15 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 		private void OnSelectLogPathClick(object sender, EventArgs e)
 		{
 			LogFileSaveDialog saveDialog = new LogFileSaveDialog();
-			saveDialog.B(this._txtLogPath.Text);
-			saveDialog.C(Localization2.StringTable.aEF());
-			saveDialog.b(Resources.strLogFilesFilter);
-			saveDialog.A(Resources.strSaveLogsFileDialogTitle);
-			if (saveDialog.A(this) != DialogResult.OK)
+			saveDialog.SetFileName(this._txtLogPath.Text);
+			saveDialog.SetDefaultExt(Localization2.StringTable.aEF());
+			saveDialog.SetFilter(Resources.strLogFilesFilter);
+			saveDialog.SetTitle(Resources.strSaveLogsFileDialogTitle);
+			if (saveDialog.ShowDialog(this) != DialogResult.OK)
 			{
 				return;
 			}
-			this._txtLogPath.Text = saveDialog.A();
+			this._txtLogPath.Text = saveDialog.GetFileName();
 		}
 
 		private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -226,9 +227,9 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 				if (obj is LoggingLevel)
 				{
 					LoggingLevel loggingLevel = (LoggingLevel)obj;
-					if (loggingLevel >= LoggingLevel.Information && loggingLevel <= LoggingLevel.Error)
+					if (loggingLevel >= LoggingLevel.Info && loggingLevel <= LoggingLevel.Error)
 					{
-						return this.GetLevel() == LoggingLevel.Information;
+						return this.GetLevel() == LoggingLevel.Info;
 					}
 					return this.GetLevel() == loggingLevel;
 				}

@@ -37,7 +37,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
             LoadShowInTrayItems();
 
-            chkCheckForNewVersion.Visible = !LicenseManager2<ProductLicense>.I();
+            chkCheckForNewVersion.Visible = !LicenseManager2<ProductLicense>.IsCustomProduct();
         }
 
         public override void PreInit()
