@@ -159,7 +159,7 @@ namespace TorbeRo.Client.Tests
             using (var s = new PowerShellSession())
             {
                 var values = s.Run("Set-CloudOption -ThreadCount 3 -PermissionsInheritance inheritall -KeepExistingHeaders $true -ProxyAddress 127.0.0.1 -ProxyPort 3128\n" +
-                    "[TorbeRo.Base.Options.AdvancedOptions]::Instance.ThreadCount\n[TorbeRo.Base.Options.CopyMoveOptions]::Instance.PermissionsInheritance.ToString()");
+                    "[TorbeRo.Base.Options.AdvancedOptions]::Instance.ThreadCount\n[TorbeRo.Base.Options.CopyMoveOptions]::Instance.PermissionsInheritance.ToString()\nSet-CloudOption -ThreadCount 1");
                 Assert.Equal(new[] { "3", "InheritAll" }, values.Select(o => o.ToString()));
                 Assert.Contains("<ProxyPort>3128</ProxyPort>", File.ReadAllText(Path.Combine(PowerShellSession.UserFolder, "proxy.xml")));
             }

@@ -26,7 +26,7 @@ namespace TorbeRo.Explorer.Console
             {
                 var password = new SpecifySettingsEncryptionPassword { Dock = DockStyle.Fill };
                 dialog.Text = OptionsFactory.ProductName;
-                dialog.ClientSize = new Size(password.Width, password.Height);
+                dialog.ClientSize = new Size(password.Width * 5 / 4, password.Height);
                 dialog.Controls.Add(password);
                 password.BringToFront();
                 if (OptionsFactory.Factory.Serializer.GeneralOptions.UseMasterPassword)

@@ -23,6 +23,7 @@ namespace TorbeRo.Client.Command
         private readonly object m_lock = new object();
         private readonly int[] m_counts = new int[6];
         private int m_workers;
+        private int m_busy;
         private int m_next;
         private int m_insertAt;
         private bool m_sleeping = true;
@@ -187,6 +188,11 @@ namespace TorbeRo.Client.Command
             {
                 if (m_items[i].Status == QueueItemStatus.Pending)
                 {
+                    if (!(m_items[i].Command is CopyCommand) && m_busy > 0)
+                    {
+                        return null;
+                    }
+                    m_busy++;
                     m_next = m_insertAt = i + 1;
                     SetStatus(m_items[i], QueueItemStatus.Processing);
                     return m_items[i];
@@ -204,7 +210,7 @@ namespace TorbeRo.Client.Command
                 bool completed = false;
                 lock (m_lock)
                 {
-                    while ((item = TakeNext()) == null && !m_disposed && (m_counts[(int)QueueItemStatus.Processing] > 0 || m_sleeping && !m_closed))
+                    while ((item = TakeNext()) == null && !m_disposed && (m_busy > 0 || m_sleeping && !m_closed))
                     {
                         Monitor.Wait(m_lock);
                     }
@@ -277,11 +283,21 @@ namespace TorbeRo.Client.Command
             lock (m_lock)
             {
                 SetStatus(item, status);
-                Monitor.PulseAll(m_lock);
             }
-            StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
-            QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));
-            ProgressChanged?.Invoke(this, new QueueProgressChangedEventArgs(GetProgress()));
+            try
+            {
+                StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
+                QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));
+                ProgressChanged?.Invoke(this, new QueueProgressChangedEventArgs(GetProgress()));
+            }
+            finally
+            {
+                lock (m_lock)
+                {
+                    m_busy--;
+                    Monitor.PulseAll(m_lock);
+                }
+            }
         }
 
         private void Raise(EventHandler handler)

@@ -167,11 +167,12 @@ namespace TorbeRo.S3Client.S3
             {
                 var map = new ContentTypeMap();
                 map.Load();
-                m_contentTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                var contentTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 foreach (KeyValuePair<string, string> type in map.GetContentTypes())
                 {
-                    m_contentTypes[type.Key] = type.Value;
+                    contentTypes[type.Key] = type.Value;
                 }
+                m_contentTypes = contentTypes;
             }
             string contentType;
             return m_contentTypes.TryGetValue(Path.GetExtension(key), out contentType) ? contentType : "application/octet-stream";
