@@ -1,11 +1,12 @@
+// Stands in for the client of the vendor's MIVEVO account and stored-settings service (sign in, store and fetch
+// settings), which cannot be reached from here: every call that needs the service is refused, so the MIVEVO choices
+// of the export and import dialogs end in that error.
 using System;
 using System.Collections.Generic;
 using TorbeRo.Base.WebService;
 
 namespace TorbeRo.Base.Options
 {
-    // The client of the vendor's MIVEVO account and stored-settings service, which cannot be reached from here:
-    // every call that needs the service is refused.
     public class AccountService
     {
         private static readonly AccountService s_instance = new AccountService();
