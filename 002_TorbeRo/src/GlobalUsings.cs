@@ -1,11 +1,15 @@
 global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
+global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
+global using OptionsExportHelper = TorbeRo.Explorer.Console.Options.ExportHelper;
 global using TileListView = DoubleBufferedListView;
+global using fn = System.EventArgs;
 global using TorbeRo.S3Client.CloudFront;

@@ -39,6 +39,11 @@ namespace TorbeRo.Explorer.Console
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.masterPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -73,7 +78,10 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
-            this.aclMenuItem});
+            this.aclMenuItem,
+            this.settingsSeparator,
+            this.exportSettingsMenuItem,
+            this.importSettingsMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -159,6 +167,22 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
             this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
             // 
+            // settingsSeparator
+            // 
+            this.settingsSeparator.Name = "settingsSeparator";
+            // 
+            // exportSettingsMenuItem
+            // 
+            this.exportSettingsMenuItem.Name = "exportSettingsMenuItem";
+            resources.ApplyResources(this.exportSettingsMenuItem, "exportSettingsMenuItem");
+            this.exportSettingsMenuItem.Click += new System.EventHandler(this.exportSettingsMenuItem_Click);
+            // 
+            // importSettingsMenuItem
+            // 
+            this.importSettingsMenuItem.Name = "importSettingsMenuItem";
+            resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
+            this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -166,7 +190,9 @@ namespace TorbeRo.Explorer.Console
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
-            this.securityAssessmentMenuItem});
+            this.securityAssessmentMenuItem,
+            this.optionsMenuItem,
+            this.masterPasswordMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
@@ -201,6 +227,18 @@ namespace TorbeRo.Explorer.Console
             this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
             resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
             this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
+            // 
+            // optionsMenuItem
+            // 
+            this.optionsMenuItem.Name = "optionsMenuItem";
+            resources.ApplyResources(this.optionsMenuItem, "optionsMenuItem");
+            this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
+            // 
+            // masterPasswordMenuItem
+            // 
+            this.masterPasswordMenuItem.Name = "masterPasswordMenuItem";
+            resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
+            this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -313,5 +351,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader sizeColumn;
         private System.Windows.Forms.ColumnHeader typeColumn;
         private System.Windows.Forms.ColumnHeader modifiedColumn;
+        private System.Windows.Forms.ToolStripSeparator settingsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem exportSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem masterPasswordMenuItem;
     }
 }
