@@ -1,6 +1,7 @@
 global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
 global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
 global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
 global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
@@ -8,7 +9,10 @@ global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerAcl;
+global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
+global using OptionsExportHelper = TorbeRo.Explorer.Console.Options.ExportHelper;
 global using TileListView = DoubleBufferedListView;
+global using fn = System.EventArgs;
 global using TorbeRo.S3Client.CloudFront;

@@ -15,7 +15,6 @@ using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.Controls.Options;
-using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Tests;
 using Xunit;
 using static TorbeRo.Explorer.Tests.ExplorerFormTests;
@@ -117,8 +116,8 @@ namespace TorbeRo.Explorer.Tests
         {
             string home = NewProgramFolder(SettingsFile("7.8.0.0", "</SettingsCollection><AzureOptions><ChunkSize>3145728</ChunkSize></AzureOptions><SettingsCollection>"));
 
-            Assert.Equal(new[] { "3", "False" }, Run(home, SetBlockSize, 5));
-            Assert.Equal(new[] { "5", "False" }, Run(home, SetBlockSize, 5));
+            Assert.Equal(new[] { "Azure Multipart Upload", "3", "False" }, Run(home, SetBlockSize, 5));
+            Assert.Equal(new[] { "Azure Multipart Upload", "5", "False" }, Run(home, SetBlockSize, 5));
         }
 
         [Fact]
@@ -257,18 +256,22 @@ namespace TorbeRo.Explorer.Tests
 
         private static void SetBlockSize()
         {
-            OptionsFactory.Factory.ApplyOptions();
             var lines = new List<string>();
-            using (var page = new AzureMultipartUploadOptions())
+            using (ExplorerForm form = Open("My Computer"))
             {
-                page.PreInit();
-                var size = (NumericUpDown)Find(page, "numChunkSize");
-                lines.Add(size.Value.ToString());
-                lines.Add(Find(page, "cbxParallelUpload").Enabled.ToString());
-                size.Value = (int)Arg(0);
-                page.Apply();
+                OnDialog(dialog =>
+                {
+                    var pages = (TreeView)Find(dialog, "pagesTree");
+                    pages.SelectedNode = pages.Nodes.Cast<TreeNode>().First(node => node.Tag is AzureMultipartUploadOptions);
+                    var size = (NumericUpDown)Find(dialog, "numChunkSize");
+                    lines.Add(pages.SelectedNode.Text);
+                    lines.Add(size.Value.ToString());
+                    lines.Add(Find(dialog, "cbxParallelUpload").Enabled.ToString());
+                    size.Value = (int)Arg(0);
+                    Click(dialog, "btnOK");
+                });
+                Menu(form, "optionsMenuItem");
             }
-            OptionsFactory.Factory.SaveSettings(true);
             Result(lines);
         }
 

@@ -41,6 +41,11 @@ namespace TorbeRo.Explorer.Console
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.masterPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -76,7 +81,10 @@ namespace TorbeRo.Explorer.Console
             this.containerAccessMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
-            this.aclMenuItem});
+            this.aclMenuItem,
+            this.settingsSeparator,
+            this.exportSettingsMenuItem,
+            this.importSettingsMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -169,6 +177,22 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
             this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
             // 
+            // settingsSeparator
+            // 
+            this.settingsSeparator.Name = "settingsSeparator";
+            // 
+            // exportSettingsMenuItem
+            // 
+            this.exportSettingsMenuItem.Name = "exportSettingsMenuItem";
+            resources.ApplyResources(this.exportSettingsMenuItem, "exportSettingsMenuItem");
+            this.exportSettingsMenuItem.Click += new System.EventHandler(this.exportSettingsMenuItem_Click);
+            // 
+            // importSettingsMenuItem
+            // 
+            this.importSettingsMenuItem.Name = "importSettingsMenuItem";
+            resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
+            this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -177,7 +201,9 @@ namespace TorbeRo.Explorer.Console
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
             this.securityAssessmentMenuItem,
-            this.storageAnalyticsMenuItem});
+            this.storageAnalyticsMenuItem,
+            this.optionsMenuItem,
+            this.masterPasswordMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
@@ -218,6 +244,18 @@ namespace TorbeRo.Explorer.Console
             this.storageAnalyticsMenuItem.Name = "storageAnalyticsMenuItem";
             resources.ApplyResources(this.storageAnalyticsMenuItem, "storageAnalyticsMenuItem");
             this.storageAnalyticsMenuItem.Click += new System.EventHandler(this.storageAnalyticsMenuItem_Click);
+            // 
+            // optionsMenuItem
+            // 
+            this.optionsMenuItem.Name = "optionsMenuItem";
+            resources.ApplyResources(this.optionsMenuItem, "optionsMenuItem");
+            this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
+            // 
+            // masterPasswordMenuItem
+            // 
+            this.masterPasswordMenuItem.Name = "masterPasswordMenuItem";
+            resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
+            this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -332,5 +370,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader sizeColumn;
         private System.Windows.Forms.ColumnHeader typeColumn;
         private System.Windows.Forms.ColumnHeader modifiedColumn;
+        private System.Windows.Forms.ToolStripSeparator settingsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem exportSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem masterPasswordMenuItem;
     }
 }
