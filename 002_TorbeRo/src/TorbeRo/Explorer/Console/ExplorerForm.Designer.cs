@@ -25,12 +25,14 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -76,6 +78,7 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem,
             this.deleteMenuItem,
             this.publicPrivateMenuItem,
+            this.containerAccessMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
             this.aclMenuItem,
@@ -86,6 +89,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -128,6 +132,12 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // containerAccessMenuItem
+            // 
+            this.containerAccessMenuItem.Name = "containerAccessMenuItem";
+            resources.ApplyResources(this.containerAccessMenuItem, "containerAccessMenuItem");
+            this.containerAccessMenuItem.Click += new System.EventHandler(this.containerAccessMenuItem_Click);
             // accountsMenu
             // 
             this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -191,6 +201,7 @@ namespace TorbeRo.Explorer.Console
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
             this.securityAssessmentMenuItem,
+            this.storageAnalyticsMenuItem,
             this.optionsMenuItem,
             this.masterPasswordMenuItem});
             this.toolsMenu.Name = "toolsMenu";
@@ -227,6 +238,12 @@ namespace TorbeRo.Explorer.Console
             this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
             resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
             this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
+            // 
+            // storageAnalyticsMenuItem
+            // 
+            this.storageAnalyticsMenuItem.Name = "storageAnalyticsMenuItem";
+            resources.ApplyResources(this.storageAnalyticsMenuItem, "storageAnalyticsMenuItem");
+            this.storageAnalyticsMenuItem.Click += new System.EventHandler(this.storageAnalyticsMenuItem_Click);
             // 
             // optionsMenuItem
             // 
@@ -329,6 +346,8 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem containerAccessMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
