@@ -90,32 +90,6 @@ public static partial class DisplayTextFormatter
 		return string.Format(Resources.strCapacityDetails, info.LastUpdated, ConfigContentProcessor.GetFormattedSize(info.BytesUsed, 3, 1), info.ObjectCount);
 	}
 
-	public static string JoinWithSeparators(string[] emails)
-	{
-		var result = string.Empty;
-		foreach (string email in emails)
-		{
-			result += email + Localization2.StringTable.CachedString185();
-		}
-
-		return result.Trim(new[] { ' ', ',' });
-	}
-
-	public static string GetEncryptionAlgorithmName(EncryptionAlgorithm encryptionAlgorithm)
-	{
-		switch (encryptionAlgorithm)
-		{
-			case EncryptionAlgorithm.AES:
-				return Resources.strAES;
-			case EncryptionAlgorithm.DES:
-				return Resources.strDES;
-			case EncryptionAlgorithm.RC2:
-				return Resources.strRC2;
-			default:
-				return Resources.strTripleDES;
-		}
-	}
-
 	public static string GetAccountTypeName(AccountType accountType)
 	{
 		switch (accountType)
@@ -778,17 +752,6 @@ public static partial class DisplayTextFormatter
 		return string.Empty;
 	}
 
-	public static string FormatShortDate(System.DateTime date)
-	{
-		DateTimeFormatInfo formatter = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
-		char[] chars = formatter.DateSeparator.ToCharArray();
-		char[] charsToTrim = new char[chars.Length + 2];
-		chars.CopyTo(charsToTrim, 0);
-		charsToTrim[charsToTrim.Length - 2] = 'Y';
-		charsToTrim[charsToTrim.Length - 1] = 'y';
-		return date.ToString(formatter.ShortDatePattern.Trim(charsToTrim));
-	}
-
 	public static string GetDistributionStatusText(DistributionStatus ds)
 	{
 		switch (ds)
@@ -804,19 +767,10 @@ public static partial class DisplayTextFormatter
 		}
 	}
 
-	public static string GetYesNoText(bool value)
-	{
-		return value ? Resources.strYesForWrapper : Resources.strNoForWrapper;
-	}
 	
 	public static string GetOnOffText(bool value)
 	{
 		return value ? Resources.strOnForWrapper : Resources.strOffForWrapper;
-	}
-
-	public static string GetEnabledText(bool value)
-	{
-		return value ? Resources.strEnabled : Resources.strDisabled;
 	}
 
 	public static void RemoveControlRow(System.Windows.Forms.TableLayoutPanel tableLayoutPanel, System.Windows.Forms.Control control)
@@ -860,85 +814,7 @@ public static partial class DisplayTextFormatter
 			}
 		}
 	}
-	public static string GetSyncFilterText(SyncFilter filter)
-	{
-		string filterDesc = string.Empty;
-
-		switch (filter.FilterType)
-		{
-			case FilterTypes.ALL:
-				filterDesc = Resources.strRuleAllFiles;
-				break;
-			case FilterTypes.Includes:
-				filterDesc = string.Format(Resources.strRuleFilesOfTypes, filter.FiltersToString());
-				break;
-			case FilterTypes.Excludes:
-				filterDesc = string.Format(Resources.strRuleFilesExceptTypes, filter.FiltersToString());
-				break;
-		}
-		return filterDesc;
-	}
-
-	public static string GetBucketFilterText(BucketFilter filter, CloudType cloudType)
-	{
-		string filterDesc = string.Empty;
-
-		switch (filter.FilterType)
-		{
-			case BucketSelection.ALL:
-				filterDesc = ProviderRegistry.GetProviders()[cloudType].CloudObjectStorageAll;
-				break;
-			case BucketSelection.CloudFront:
-				filterDesc = Resources.strRuleAnyCloudFront;
-				break;
-			case BucketSelection.NoCloudFront:
-				filterDesc = Resources.strRuleExceptCloudFront;
-				break;
-			case BucketSelection.INCLUDES:
-				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].InclideNoCloudFrontFormat, filter.BucketsToString());
-				break;
-			case BucketSelection.EXCLUDES:
-				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].ExcludeNoCloudFrontFormat, filter.BucketsToString());
-				break;
-		}
-		return filterDesc;
-	}
-
-	public static string GetUploadRuleText(BaseRules rules, CloudType cloudType)
-	{
-		string ruleDesc = string.Empty;
-		
-		if (rules is CompressionRules)
-		{
-			ruleDesc = Resources.strRuleCompress;
-		}
-		if (rules is EncryptionRules)
-		{
-			ruleDesc = Resources.strRuleEncrypt;
-		}
-		if (rules is HttpHeadersRules)
-		{
-			ruleDesc = Resources.strRuleHttpHeaders;
-		}
-
-		return ruleDesc + string.Format(Resources.strWhenUptoadTo, GetSyncFilterText(rules.FileFilter), GetBucketFilterText(rules.BucketFilter, cloudType));
-	}
 	
-	public static string GetRuleTypeName(RuleType ruleType)
-	{
-		switch (ruleType)
-		{
-			case RuleType.Compression:
-				return Resources.strRuleCompress;
-			case RuleType.Encryption:
-				return Resources.strRuleEncrypt;
-			case RuleType.HttpHeaders:
-				return Resources.strSetHttpHeaders;
-		}
-
-		return string.Empty;
-	}
-
 	public static string GetGlacierJobStatusText(GlacierJobStatus? jobStatus, string description)
 	{
 		if (!jobStatus.HasValue)
@@ -966,11 +842,5 @@ public static partial class DisplayTextFormatter
 	static partial void AddActivationLinks(SelectActivation activation)
 	{
 		activation.ReportIssueLinkClicked += delegate { TorbeRo.Explorer.Console.Dialogs.Diagnostic.ShowReport(activation); };
-		activation.ProxySettingsLinkClicked += delegate
-		{
-			TorbeRo.Explorer.Console.Dialogs.Options options = new TorbeRo.Explorer.Console.Dialogs.Options();
-			options.SelectedTab(TorbeRo.Explorer.Console.Dialogs.Options.OptionsTabs.Proxy);
-			options.ShowDialog(activation);
-		};
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using Localization;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 
@@ -8,13 +10,31 @@ namespace TorbeRo.Explorer.Console
     static class Program
     {
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
+            if (args.Length > 0 && args[0].ToLower() == StringTable.pU())
+            {
+                SetBucketAclCommand.Run(args);
+                return;
+            }
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
             AppContext.Icon = AppContext.IconTransparent = OptionsFactory.ProductIcon;
             AppContext.FormTitle = OptionsFactory.ProductName;
+
+            if (OptionsFactory.Factory.Serializer.GeneralOptions.UseMasterPassword)
+            {
+                using (var ask = new AskMasterPassword { MasterPassword = OptionsFactory.Factory.Serializer.GeneralOptions.HashCode })
+                {
+                    if (ask.ShowDialog() != DialogResult.OK)
+                        return;
+
+                    Settings.MasterPassword = ask.EnteredPassword;
+                }
+            }
+
             OptionsFactory.Factory.ApplyOptions();
 
             using (Form activation = DisplayTextFormatter.GetActivationForm(out _, null))

@@ -21,8 +21,24 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newVaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newContainerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.transferSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -33,12 +49,16 @@ namespace TorbeRo.Explorer.Console
             this.addFavoriteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.organizeFavoritesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.favoritesSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.syncFoldersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabStrip = new System.Windows.Forms.ToolStrip();
             this.newTabItem = new LabelTab();
             this.statusTab = new StatusTab();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
+            this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.masterPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -79,6 +99,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.accountsMenu,
             this.favoritesMenu,
             this.toolsMenu,
             this.helpMenu});
@@ -90,15 +111,26 @@ namespace TorbeRo.Explorer.Console
             this.newFolderMenuItem,
             this.newBucketMenuItem,
             this.newVaultMenuItem,
+            this.newContainerMenuItem,
             this.renameMenuItem,
             this.deleteMenuItem,
             this.transferSeparator,
             this.copyMenuItem,
             this.moveMenuItem,
-            this.copyToMenuItem});
+            this.copyToMenuItem,
+            this.publicPrivateMenuItem,
+            this.containerAccessMenuItem,
+            this.setHttpHeadersMenuItem,
+            this.webUrlMenuItem,
+            this.aclMenuItem,
+            this.settingsSeparator,
+            this.exportSettingsMenuItem,
+            this.importSettingsMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
             this.fileMenu.DropDownClosed += new System.EventHandler(this.fileMenu_DropDownClosed);
             // 
             // newFolderMenuItem
@@ -119,6 +151,12 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.newVaultMenuItem, "newVaultMenuItem");
             this.newVaultMenuItem.Click += new System.EventHandler(this.newVaultMenuItem_Click);
             // 
+            // newContainerMenuItem
+            // 
+            this.newContainerMenuItem.Name = "newContainerMenuItem";
+            resources.ApplyResources(this.newContainerMenuItem, "newContainerMenuItem");
+            this.newContainerMenuItem.Click += new System.EventHandler(this.newContainerMenuItem_Click);
+            // 
             // renameMenuItem
             // 
             this.renameMenuItem.Name = "renameMenuItem";
@@ -130,6 +168,137 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem.Name = "deleteMenuItem";
             resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
             this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // publicPrivateMenuItem
+            // 
+            this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
+            resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
+            this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // containerAccessMenuItem
+            // 
+            this.containerAccessMenuItem.Name = "containerAccessMenuItem";
+            resources.ApplyResources(this.containerAccessMenuItem, "containerAccessMenuItem");
+            this.containerAccessMenuItem.Click += new System.EventHandler(this.containerAccessMenuItem_Click);
+            // accountsMenu
+            // 
+            this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.accountRegistrationMenuItem,
+            this.addExternalBucketMenuItem});
+            this.accountsMenu.Name = "accountsMenu";
+            resources.ApplyResources(this.accountsMenu, "accountsMenu");
+            this.accountsMenu.DropDownOpening += new System.EventHandler(this.accountsMenu_DropDownOpening);
+            // 
+            // accountRegistrationMenuItem
+            // 
+            this.accountRegistrationMenuItem.Name = "accountRegistrationMenuItem";
+            resources.ApplyResources(this.accountRegistrationMenuItem, "accountRegistrationMenuItem");
+            this.accountRegistrationMenuItem.Click += new System.EventHandler(this.accountRegistrationMenuItem_Click);
+            // 
+            // addExternalBucketMenuItem
+            // 
+            this.addExternalBucketMenuItem.Name = "addExternalBucketMenuItem";
+            resources.ApplyResources(this.addExternalBucketMenuItem, "addExternalBucketMenuItem");
+            this.addExternalBucketMenuItem.Click += new System.EventHandler(this.addExternalBucketMenuItem_Click);
+            // 
+            // setHttpHeadersMenuItem
+            // 
+            this.setHttpHeadersMenuItem.Name = "setHttpHeadersMenuItem";
+            resources.ApplyResources(this.setHttpHeadersMenuItem, "setHttpHeadersMenuItem");
+            this.setHttpHeadersMenuItem.Click += new System.EventHandler(this.setHttpHeadersMenuItem_Click);
+            // 
+            // webUrlMenuItem
+            // 
+            this.webUrlMenuItem.Name = "webUrlMenuItem";
+            resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
+            this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
+            // 
+            // aclMenuItem
+            // 
+            this.aclMenuItem.Name = "aclMenuItem";
+            resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
+            this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
+            // 
+            // settingsSeparator
+            // 
+            this.settingsSeparator.Name = "settingsSeparator";
+            // 
+            // exportSettingsMenuItem
+            // 
+            this.exportSettingsMenuItem.Name = "exportSettingsMenuItem";
+            resources.ApplyResources(this.exportSettingsMenuItem, "exportSettingsMenuItem");
+            this.exportSettingsMenuItem.Click += new System.EventHandler(this.exportSettingsMenuItem_Click);
+            // 
+            // importSettingsMenuItem
+            // 
+            this.importSettingsMenuItem.Name = "importSettingsMenuItem";
+            resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
+            this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cloudFrontMenuItem,
+            this.uploadRulesMenuItem,
+            this.httpHeadersMenuItem,
+            this.addressBookMenuItem,
+            this.securityAssessmentMenuItem,
+            this.storageAnalyticsMenuItem,
+            this.optionsMenuItem,
+            this.masterPasswordMenuItem,
+            this.syncFoldersMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            resources.ApplyResources(this.toolsMenu, "toolsMenu");
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            // 
+            // cloudFrontMenuItem
+            // 
+            this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
+            resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
+            this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
+            // 
+            // uploadRulesMenuItem
+            // 
+            this.uploadRulesMenuItem.Name = "uploadRulesMenuItem";
+            resources.ApplyResources(this.uploadRulesMenuItem, "uploadRulesMenuItem");
+            this.uploadRulesMenuItem.Click += new System.EventHandler(this.uploadRulesMenuItem_Click);
+            // 
+            // httpHeadersMenuItem
+            // 
+            this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
+            resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
+            this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
+            // 
+            // addressBookMenuItem
+            // 
+            this.addressBookMenuItem.Name = "addressBookMenuItem";
+            resources.ApplyResources(this.addressBookMenuItem, "addressBookMenuItem");
+            this.addressBookMenuItem.Click += new System.EventHandler(this.addressBookMenuItem_Click);
+            // 
+            // securityAssessmentMenuItem
+            // 
+            this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
+            resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
+            this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
+            // 
+            // storageAnalyticsMenuItem
+            // 
+            this.storageAnalyticsMenuItem.Name = "storageAnalyticsMenuItem";
+            resources.ApplyResources(this.storageAnalyticsMenuItem, "storageAnalyticsMenuItem");
+            this.storageAnalyticsMenuItem.Click += new System.EventHandler(this.storageAnalyticsMenuItem_Click);
+            // 
+            // optionsMenuItem
+            // 
+            this.optionsMenuItem.Name = "optionsMenuItem";
+            resources.ApplyResources(this.optionsMenuItem, "optionsMenuItem");
+            this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
+            // 
+            // masterPasswordMenuItem
+            // 
+            this.masterPasswordMenuItem.Name = "masterPasswordMenuItem";
+            resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
+            this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
             // 
             // transferSeparator
             // 
@@ -180,13 +349,6 @@ namespace TorbeRo.Explorer.Console
             // favoritesSeparator
             // 
             this.favoritesSeparator.Name = "favoritesSeparator";
-            // 
-            // toolsMenu
-            // 
-            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.syncFoldersMenuItem});
-            this.toolsMenu.Name = "toolsMenu";
-            resources.ApplyResources(this.toolsMenu, "toolsMenu");
             // 
             // syncFoldersMenuItem
             // 
@@ -300,7 +462,6 @@ namespace TorbeRo.Explorer.Console
             // modifiedColumn
             // 
             resources.ApplyResources(this.modifiedColumn, "modifiedColumn");
-            // 
             // rightAccountPanel
             // 
             resources.ApplyResources(this.rightAccountPanel, "rightAccountPanel");
@@ -439,8 +600,24 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newVaultMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newContainerMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem containerAccessMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem accountsMenu;
+        private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;
@@ -459,7 +636,6 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem addFavoriteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem organizeFavoritesMenuItem;
         private System.Windows.Forms.ToolStripSeparator favoritesSeparator;
-        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem syncFoldersMenuItem;
         private System.Windows.Forms.ToolStrip tabStrip;
         private LabelTab newTabItem;
@@ -481,5 +657,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader queueStatusColumn;
         private System.Windows.Forms.ColumnHeader queueErrorColumn;
         private TorbeRo.Explorer.Console.Controls.ImageAndLabel queueErrorLabel;
+        private System.Windows.Forms.ToolStripSeparator settingsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem exportSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem masterPasswordMenuItem;
     }
 }

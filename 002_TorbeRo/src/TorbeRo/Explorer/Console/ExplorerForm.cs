@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
@@ -91,7 +92,7 @@ namespace TorbeRo.Explorer.Console
 
         private bool IsRoot(int pane)
         {
-            return m_folders[pane] != null && m_folders[pane].Parent == null && !(m_accounts[pane].SelectedAccount is FileSystem);
+            return m_folders[pane] != null && m_folders[pane].Parent == null && !(m_accounts[pane].SelectedAccount is FileSystem || m_accounts[pane].SelectedAccount is FtpStorage || m_accounts[pane].SelectedAccount is SFTPStorage);
         }
 
         private void OnAccountChanged(object sender, EventArgs e)
@@ -157,7 +158,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsRoot(pane) ? (item.GetSettings() is GlacierSettings ? Resources.strVault : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsRoot(pane) ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo || item is AzureContainer ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -216,7 +217,12 @@ namespace TorbeRo.Explorer.Console
             newFolderMenuItem.Enabled = CurrentFolder != null && !IsCloudRoot;
             newBucketMenuItem.Enabled = IsCloudRoot && SelectedAccount is S3Storage;
             newVaultMenuItem.Enabled = IsCloudRoot && SelectedAccount is Glacier;
+            newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
+            publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
+            aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
+            copyMenuItem.Enabled = moveMenuItem.Enabled = SelectedItems.Count > 0 && m_folders[1 - m_pane] != null;
+            copyToMenuItem.Enabled = SelectedItems.Count > 0;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
@@ -230,6 +236,12 @@ namespace TorbeRo.Explorer.Console
 
         private void newBucketMenuItem_Click(object sender, EventArgs e)
         {
+            if (SelectedAccount is AzureStorage)
+            {
+                NewAzureContainer();
+                return;
+            }
+
             var storage = (S3Storage)SelectedAccount;
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {

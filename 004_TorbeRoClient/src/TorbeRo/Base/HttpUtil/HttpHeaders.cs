@@ -1,17 +1,16 @@
 using System;
 using System.Collections.Generic;
-using TorbeRo.Client.Command;
 
 namespace TorbeRo.Base.HttpUtil
 {
     public class HttpHeaders : Dictionary<string, HttpFileHeader>
     {
+        private KeepHeadersType m_keepHeadersType;
+
         public HttpHeaders()
             : base(StringComparer.OrdinalIgnoreCase)
         {
         }
-
-        private KeepHeadersType m_keepHeadersType;
 
         public KeepHeadersType GetKeepHeadersType()
         {

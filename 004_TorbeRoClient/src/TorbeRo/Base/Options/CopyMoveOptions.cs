@@ -26,5 +26,13 @@ namespace TorbeRo.Base.Options
         public bool DoNotChangePermissionsForExisting { get; set; }
 
         public bool KeepExistingPemissionsOnCloudCopy { get; set; }
+
+        public bool AllowCountThreshold { get; set; }
+
+        public bool AllowBytesThreshold { get; set; }
+
+        public int CommandCompletedCountThreshold { get; set; } = 1;
+
+        public int CommandCompletedMBytesThreshold { get; set; } = 1;
     }
 }

@@ -24,7 +24,8 @@ namespace TorbeRo.Client.Command
         private readonly object m_lock = new object();
         private readonly int[] m_counts = new int[Enum.GetValues(typeof(QueueItemStatus)).Length];
         private CommandEventArgs m_info;
-        private Thread m_thread;
+        private int m_workers;
+        private int m_busy;
         private int m_next;
         private int m_insertAt;
         private bool m_sleeping = true;
@@ -208,10 +209,10 @@ namespace TorbeRo.Client.Command
 
         private void Wake()
         {
-            if (m_thread == null && !m_disposed)
+            while (m_workers < Math.Max(1, AdvancedOptions.Instance.ThreadCount) && !m_disposed)
             {
-                m_thread = new Thread(Run) { IsBackground = true, Name = "CommandQueue" };
-                m_thread.Start();
+                m_workers++;
+                new Thread(Run) { IsBackground = true, Name = "CommandQueue" }.Start();
             }
             Monitor.PulseAll(m_lock);
         }
@@ -222,6 +223,11 @@ namespace TorbeRo.Client.Command
             {
                 if (m_items[i].Status == QueueItemStatus.Pending)
                 {
+                    if (!(m_items[i].Command is CopyCommand) && m_busy > 0)
+                    {
+                        return null;
+                    }
+                    m_busy++;
                     m_next = m_insertAt = i + 1;
                     SetStatus(m_items[i], QueueItemStatus.Processing);
                     return m_items[i];
@@ -236,15 +242,16 @@ namespace TorbeRo.Client.Command
             {
                 QueueItem item;
                 bool enteredSleeping = false;
+                bool completed = false;
                 lock (m_lock)
                 {
-                    while ((item = TakeNext()) == null && !m_disposed && m_sleeping && !m_closed)
+                    while ((item = TakeNext()) == null && !m_disposed && (m_busy > 0 || m_sleeping && !m_closed))
                     {
                         Monitor.Wait(m_lock);
                     }
                     if (m_disposed)
                     {
-                        m_thread = null;
+                        m_workers--;
                         return;
                     }
                     if (item == null)
@@ -253,7 +260,7 @@ namespace TorbeRo.Client.Command
                         m_sleeping = true;
                         if (!enteredSleeping)
                         {
-                            m_thread = null;
+                            completed = --m_workers == 0;
                         }
                     }
                     else
@@ -267,7 +274,10 @@ namespace TorbeRo.Client.Command
                 }
                 else if (item == null)
                 {
-                    QueueCompleted?.Invoke(this, new QueueCompleletedEventArg());
+                    if (completed)
+                    {
+                        QueueCompleted?.Invoke(this, new QueueCompleletedEventArg());
+                    }
                     return;
                 }
                 else
@@ -302,16 +312,27 @@ namespace TorbeRo.Client.Command
                         status = QueueItemStatus.Fail;
                         break;
                     }
-                    Thread.Sleep(GeneralOptions.Instance.TimeBetweenRetryAttempts * 1000);
+                    Thread.Sleep(GeneralOptions.Instance.TimeBetweenRetryAttempts);
                 }
             }
             lock (m_lock)
             {
                 SetStatus(item, status);
             }
-            StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
-            QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));
-            ProgressChanged?.Invoke(this, new QueueProgressChangedEventArgs(GetProgress()));
+            try
+            {
+                StatusChanged?.Invoke(this, new QueueItemStatusChangedEventArgs(item));
+                QueueItemCompleted?.Invoke(this, new QueueItemEventArgs(command.Args));
+                ProgressChanged?.Invoke(this, new QueueProgressChangedEventArgs(GetProgress()));
+            }
+            finally
+            {
+                lock (m_lock)
+                {
+                    m_busy--;
+                    Monitor.PulseAll(m_lock);
+                }
+            }
         }
 
         private void Raise(EventHandler handler)

@@ -10,11 +10,33 @@ namespace TorbeRo.Client.Command
         public CommandRequest(List<StorageItem> items, CommandType commandType, object parameters)
             : base(items, commandType, parameters)
         {
+            OverwriteAction = CopyMoveOptions.Instance.OverwriteAction;
         }
 
         public CommandRequest(List<StorageItem> items, CommandType commandType, StorageFolder source, StorageFolder destination, object parameters)
             : base(items, commandType, source, destination, parameters)
         {
+            OverwriteAction = CopyMoveOptions.Instance.OverwriteAction;
+        }
+
+        public CommandType Type
+        {
+            get { return CommandType; }
+        }
+
+        public List<StorageItem> Origins
+        {
+            get { return GetSourceObjects(); }
+        }
+
+        public List<StorageItem> FilesFrom
+        {
+            get { return GetSourceObjects(); }
+        }
+
+        public StorageFolder OriginFolder
+        {
+            get { return Source; }
         }
 
         public OverwriteAction OverwriteAction { get; set; }

@@ -1,9 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Base.Options;
 using TorbeRo.Client.Compare;
 using TorbeRo.Client.Command.SerializationItems;
 using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
+using TorbeRo.Client.Options.UploadRules;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Client.Command
@@ -42,15 +46,16 @@ namespace TorbeRo.Client.Command
 
         protected internal override void Execute(CommandQueue queue)
         {
-            var request = Args as CommandRequest;
-            Skipped = request != null && Destination.FindCloudItem(m_file.GetName()).Length != 0 && !request.Overwrites(m_file);
-            if (Skipped)
-            {
-                return;
-            }
             if (string.Equals(m_file.Parent.GetFullPath(), Destination.GetFullPath()) && m_file.GetSettings() == Destination.GetSettings())
             {
                 throw new IOException(string.Format("'{0}' cannot be copied onto itself.", m_file.GetFullPath()));
+            }
+            var request = Args as CommandRequest;
+            Skipped = !(Args.Parameters is SyncSettings) && Array.Exists(Destination.FindCloudItem(m_file.GetName()), item => item is StorageFile)
+                && (request != null ? !request.Overwrites(m_file) : CopyMoveOptions.Instance.OverwriteAction == OverwriteAction.AlwaysSkip);
+            if (Skipped)
+            {
+                return;
             }
             var copy = Args.Parameters as CopyParameters;
             HttpHeaders headers = Headers ?? (copy != null ? copy.Headers : Args.Parameters is SyncSettings ? ((SyncSettings)Args.Parameters).Headers : null);
@@ -69,6 +74,17 @@ namespace TorbeRo.Client.Command
                 {
                     if (Destination is AWSFolder)
                     {
+                        foreach (BaseRules rule in copy != null && copy.Rules != null ? copy.Rules : new List<BaseRules>())
+                        {
+                            var headersRule = rule as HttpHeadersRules;
+                            if (headersRule == null || !rule.IsMatch(m_file, Destination))
+                            {
+                                continue;
+                            }
+                            var ruleHeaders = new KeepHttpHeaders(headersRule.KeepHeadersType);
+                            headersRule.Headers.ForEach(header => ruleHeaders[header.Name] = header);
+                            headers = ruleHeaders.Apply(headers);
+                        }
                         ((AWSFolder)Destination).CopyFile(m_file.GetName(), content, headers, parameters);
                     }
                     else

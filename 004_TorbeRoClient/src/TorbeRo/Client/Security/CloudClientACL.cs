@@ -15,21 +15,26 @@ namespace TorbeRo.Client.Security
             return ace;
         }
 
+        public void Add(CloudClientACE ace)
+        {
+            m_aces.Add(ace);
+        }
+
         public void RemovePrincipal(string userName)
         {
             m_aces.RemoveAll(ace => string.Equals(ace.UserName, userName, StringComparison.OrdinalIgnoreCase));
         }
 
-        public static void Replace(FakeCloudClientACL target, CloudClientACL source)
+        public abstract void Save();
+
+        public static void Replace(CloudClientACL target, CloudClientACL source)
         {
-            target.Grants.Clear();
+            target.m_aces.Clear();
             foreach (CloudClientACE ace in source)
             {
-                target.Grants.Add(new FakeCloudClientACL.Grant { UserName = ace.UserName, FullControl = ace.FullControl, Read = ace.Read, ReadACP = ace.ReadACP, Write = ace.Write, WriteACP = ace.WriteACP });
+                target.AddPrincipal(ace.Principal, ace.FullControl, ace.Write, ace.Read, ace.WriteACP, ace.ReadACP);
             }
         }
-
-        public abstract void Save();
 
         public IEnumerator<CloudClientACE> GetEnumerator()
         {

@@ -1,32 +1,43 @@
 using System;
-using System.Collections.Generic;
+using System.Linq;
 
 namespace TorbeRo.Client.Security
 {
     [Serializable]
-    public class FakeCloudClientACL
+    public class FakeCloudClientACL : CloudClientACL
     {
         public static Type[] SerializeTypes
         {
-            get { return new[] { typeof(FakeCloudClientACL) }; }
+            get { return new[] { typeof(FakeCloudClientACL), typeof(AmazonCanonicalUser), typeof(AmazonCustomerByEmail), typeof(AmazonGroup) }; }
         }
 
-        public List<Grant> Grants { get; set; } = new List<Grant>();
-
-        [Serializable]
-        public class Grant
+        public static FakeCloudClientACL Clone(CloudClientACL acl)
         {
-            public string UserName { get; set; }
+            var clone = new FakeCloudClientACL();
+            Replace(clone, acl);
+            return clone;
+        }
 
-            public bool FullControl { get; set; }
+        public override void Save()
+        {
+            throw new NotSupportedException("This access control list belongs to no item.");
+        }
 
-            public bool Read { get; set; }
+        public override bool Equals(object obj)
+        {
+            var acl = obj as CloudClientACL;
+            return acl != null && Grants(this).SequenceEqual(Grants(acl));
+        }
 
-            public bool ReadACP { get; set; }
+        public override int GetHashCode()
+        {
+            return string.Join(";", Grants(this)).GetHashCode();
+        }
 
-            public bool Write { get; set; }
-
-            public bool WriteACP { get; set; }
+        private static string[] Grants(CloudClientACL acl)
+        {
+            return acl.Select(ace => string.Join("|", ace.Principal.GetType().Name, ace.Principal is AmazonCanonicalUser ? ((AmazonCanonicalUser)ace.Principal).Id : ace.Principal is AmazonGroup ? ((AmazonGroup)ace.Principal).Uri : ace.UserName,
+                ace.FullControl, ace.Read, ace.Write, ace.ReadACP, ace.WriteACP)).OrderBy(grant => grant, StringComparer.Ordinal).ToArray();
         }
     }
 }
