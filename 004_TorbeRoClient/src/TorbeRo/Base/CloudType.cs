@@ -77,6 +77,7 @@ namespace TorbeRo.Base
         Wasabi = 81,
         S3China = 82,
         OneDriveBusiness = 84,
-        GoogleCloud = 85
+        GoogleCloud = 85,
+        EvaporateSource = 86
     }
 }

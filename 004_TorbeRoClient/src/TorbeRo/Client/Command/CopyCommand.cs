@@ -50,7 +50,7 @@ namespace TorbeRo.Client.Command
                     }
                     else
                     {
-                        m_destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
+                        m_destination.CreateFile((parameters as GlacierSpecificRequestParameters)?.DescriptionPrefix + m_file.GetName(), content, m_file.GetModifyDate());
                     }
                 }
             }

@@ -30,6 +30,12 @@ namespace TorbeRo.Client.Command
                         args.Queue.Add(new RenameCommand(item, ((RenameArgs)args.Parameters).NewName, args));
                     }
                     break;
+                case CommandType.RestoreGlacierFile:
+                    foreach (StorageItem item in args.GetSourceObjects())
+                    {
+                        args.Queue.Add(new GlacierRangeRestoreCommand((Archive)item, args));
+                    }
+                    break;
                 case CommandType.SyncFolders:
                     args.Queue.Add(new SyncFoldersCommand((SyncSettings)args.Parameters, args));
                     break;

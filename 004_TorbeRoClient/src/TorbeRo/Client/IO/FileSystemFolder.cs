@@ -86,6 +86,7 @@ namespace TorbeRo.Client.IO
         public override StorageFile CreateFile(string name, Stream content, DateTime modifyDate)
         {
             string path = Path.Combine(m_path, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (var stream = File.Create(path))
             {
                 content.CopyTo(stream);

@@ -29,6 +29,16 @@ namespace TorbeRo.Client.IO
             return m_regions;
         }
 
+        public IDictionary<BucketRegion, RegionDetails> GetLocations()
+        {
+            var locations = new Dictionary<BucketRegion, RegionDetails>();
+            foreach (GlacierRegion region in m_regions.Values)
+            {
+                locations.Add(region.GetRegion(), new RegionDetails(region.GetRegion(), region.GetRegionId()));
+            }
+            return locations;
+        }
+
         public override StorageFolder GetRoot()
         {
             return new GlacierVaultRoot(this);

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using TorbeRo.S3Client.Glacier.Jobs;
 
 namespace TorbeRo.Client.IO
 {
@@ -68,7 +70,17 @@ namespace TorbeRo.Client.IO
 
         public override Stream OpenRead()
         {
-            throw new NotSupportedException(string.Format("Archive '{0}' is read by a retrieval job.", GetName()));
+            AWSArchiveJob job = GetRetrievalJob();
+            if (job == null || job.GetStatus() != GlacierJobStatus.Succeeded)
+            {
+                throw new NotSupportedException(string.Format("Archive '{0}' is read by a retrieval job.", GetName()));
+            }
+            return m_vault.GetJobOutput(job.GetId());
+        }
+
+        public AWSArchiveJob GetRetrievalJob()
+        {
+            return m_vault.GetJobs(GlacierJobTypes.ArchiveRetrieval).Where(job => job.GetArchiveId() == m_id).OrderBy(job => job.GetCreationDate()).LastOrDefault();
         }
 
         public override string GetArchiveId()

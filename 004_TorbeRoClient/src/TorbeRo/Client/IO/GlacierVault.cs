@@ -147,6 +147,18 @@ namespace TorbeRo.Client.IO
             return (AWSArchiveJob)GetJob(response.Headers.GetValues("x-amz-job-id").First(), callback);
         }
 
+        public AWSArchiveJob RetrieveArchive(string archiveId)
+        {
+            byte[] body = Encoding.UTF8.GetBytes("{\"Type\":\"archive-retrieval\",\"ArchiveId\":\"" + archiveId + "\"}");
+            HttpResponseMessage response = Client.Send(HttpMethod.Post, m_region, Path + "/jobs", body, null);
+            return (AWSArchiveJob)GetJob(response.Headers.GetValues("x-amz-job-id").First(), null);
+        }
+
+        public Stream GetJobOutput(string jobId)
+        {
+            return Client.Send(HttpMethod.Get, m_region, Path + "/jobs/" + jobId + "/output", null, null).Content.ReadAsStreamAsync().GetAwaiter().GetResult();
+        }
+
         public IJob GetJob(string jobId, object callback)
         {
             return new GlacierJob(this, Client.SendForJson(HttpMethod.Get, m_region, Path + "/jobs/" + jobId));

@@ -6,12 +6,16 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using TorbeRo.Base.HttpUtil;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
+using TorbeRo.S3Client.Options;
 
 namespace TorbeRo.S3Client.Glacier
 {
     public class GlacierClient
     {
+        private static readonly string[] s_strategies = { "FreeTier", "BytesPerHour", "None" };
+
         private readonly GlacierSettings m_settings;
         private readonly HttpClient m_http = new HttpClient(UrlEncoding.CreateHandler());
 
@@ -71,6 +75,28 @@ namespace TorbeRo.S3Client.Glacier
         {
             HttpResponseMessage response = Send(method, region, path, null, null);
             return JsonDocument.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult()).RootElement;
+        }
+
+        public RestorePolicy GetDataRetrievalPolicy(BucketRegion region)
+        {
+            var policy = new RestorePolicy();
+            foreach (JsonElement item in SendForJson(HttpMethod.Get, region.GetCode(), "/-/policies/data-retrieval").GetProperty("Policy").GetProperty("Rules").EnumerateArray())
+            {
+                var rule = new RestoreRule();
+                JsonElement bytesPerHour;
+                rule.A((GlacierRetrievalRateLimits)Array.IndexOf(s_strategies, item.GetProperty("Strategy").GetString()));
+                rule.A(item.TryGetProperty("BytesPerHour", out bytesPerHour) && bytesPerHour.ValueKind == JsonValueKind.Number ? bytesPerHour.GetInt64() : 0);
+                policy.A().Add(rule);
+            }
+            return policy;
+        }
+
+        public void SetDataRetrievalPolicy(BucketRegion region, RestorePolicy policy)
+        {
+            var rules = policy.A().Select(rule => rule.A() == GlacierRetrievalRateLimits.Paid
+                ? (object)new { Strategy = s_strategies[(int)rule.A()], BytesPerHour = rule.a() }
+                : new { Strategy = s_strategies[(int)rule.A()] });
+            Send(HttpMethod.Put, region.GetCode(), "/-/policies/data-retrieval", JsonSerializer.SerializeToUtf8Bytes(new { Policy = new { Rules = rules } }), null);
         }
 
         public static string TreeHash(byte[] data)

@@ -2,7 +2,8 @@ namespace TorbeRo.S3Client.Options
 {
     public enum GlacierRetrievalRateLimits
     {
-        No,
-        Specified
+        Free,
+        Paid,
+        Max
     }
 }

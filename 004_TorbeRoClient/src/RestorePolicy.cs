@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+public class RestorePolicy
+{
+    private readonly List<RestoreRule> m_rules = new List<RestoreRule>();
+
+    public IList<RestoreRule> A()
+    {
+        return m_rules;
+    }
+}
