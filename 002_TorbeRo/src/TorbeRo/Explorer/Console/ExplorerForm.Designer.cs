@@ -25,6 +25,12 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToGlacierMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.getInventoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.jobStatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrieveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrievalPoliciesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -56,7 +62,13 @@ namespace TorbeRo.Explorer.Console
             this.newContainerMenuItem,
             this.renameMenuItem,
             this.deleteMenuItem,
-            this.publicPrivateMenuItem});
+            this.publicPrivateMenuItem,
+            this.copyToGlacierMenuItem,
+            this.getInventoryMenuItem,
+            this.jobStatusMenuItem,
+            this.restoreMenuItem,
+            this.retrieveMenuItem,
+            this.retrievalPoliciesMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
@@ -102,6 +114,42 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // copyToGlacierMenuItem
+            // 
+            this.copyToGlacierMenuItem.Name = "copyToGlacierMenuItem";
+            resources.ApplyResources(this.copyToGlacierMenuItem, "copyToGlacierMenuItem");
+            this.copyToGlacierMenuItem.Click += new System.EventHandler(this.copyToGlacierMenuItem_Click);
+            // 
+            // getInventoryMenuItem
+            // 
+            this.getInventoryMenuItem.Name = "getInventoryMenuItem";
+            resources.ApplyResources(this.getInventoryMenuItem, "getInventoryMenuItem");
+            this.getInventoryMenuItem.Click += new System.EventHandler(this.getInventoryMenuItem_Click);
+            // 
+            // jobStatusMenuItem
+            // 
+            this.jobStatusMenuItem.Name = "jobStatusMenuItem";
+            resources.ApplyResources(this.jobStatusMenuItem, "jobStatusMenuItem");
+            this.jobStatusMenuItem.Click += new System.EventHandler(this.jobStatusMenuItem_Click);
+            // 
+            // restoreMenuItem
+            // 
+            this.restoreMenuItem.Name = "restoreMenuItem";
+            resources.ApplyResources(this.restoreMenuItem, "restoreMenuItem");
+            this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
+            // 
+            // retrieveMenuItem
+            // 
+            this.retrieveMenuItem.Name = "retrieveMenuItem";
+            resources.ApplyResources(this.retrieveMenuItem, "retrieveMenuItem");
+            this.retrieveMenuItem.Click += new System.EventHandler(this.retrieveMenuItem_Click);
+            // 
+            // retrievalPoliciesMenuItem
+            // 
+            this.retrievalPoliciesMenuItem.Name = "retrievalPoliciesMenuItem";
+            resources.ApplyResources(this.retrievalPoliciesMenuItem, "retrievalPoliciesMenuItem");
+            this.retrievalPoliciesMenuItem.Click += new System.EventHandler(this.retrievalPoliciesMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -192,6 +240,12 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyToGlacierMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem getInventoryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem jobStatusMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrieveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrievalPoliciesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

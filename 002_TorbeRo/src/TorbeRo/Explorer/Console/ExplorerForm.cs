@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.IO;
@@ -39,6 +41,8 @@ namespace TorbeRo.Explorer.Console
                 return listView.SelectedItems[0].Tag as StorageItem;
             }
         }
+
+        private List<StorageItem> SelectedItems => listView.SelectedItems.Cast<ListViewItem>().Where(item => item.Text != StringTable.ParentFolderText()).Select(item => (StorageItem)item.Tag).ToList();
 
         private bool IsCloudRoot
         {
@@ -116,6 +120,9 @@ namespace TorbeRo.Explorer.Console
             newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
+            copyToGlacierMenuItem.Enabled = (SelectedAccount is FileSystem || SelectedAccount is S3Storage) && SelectedItems.Any(item => item is StorageFile);
+            getInventoryMenuItem.Enabled = jobStatusMenuItem.Enabled = SelectedVault != null;
+            restoreMenuItem.Enabled = retrieveMenuItem.Enabled = SelectedItem is GlacierArchive;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Controls;
 using TorbeRo.Explorer.Console.Options;
 
@@ -56,8 +57,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
             AccountList availableProviders = new AccountList();
 
             foreach (CloudAccount provider in OptionsFactory.Factory.Instances)
-                if (provider.A().CloudType == Base.CloudType.Amazon)
-                    availableProviders.A(provider);
+                if (provider.GetSettings().CloudType == Base.CloudType.Glacier)
+                    availableProviders.Add(provider);
 
             siSelectAccount.LoadAccounts(availableProviders);
         }

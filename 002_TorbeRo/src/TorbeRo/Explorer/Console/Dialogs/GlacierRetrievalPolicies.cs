@@ -4,6 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using TorbeRo.Explorer.Console.Controls.Options;
 using TorbeRo.Explorer.Console.Options;
+using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
+using AccountEntry = TorbeRo.Client.IO.Glacier;
 
 
 namespace TorbeRo.Explorer.Console.Dialogs
@@ -30,7 +33,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         {
             InitializeComponent();
             
-            accountList.A(ProviderRegistry.GetSmallImageList());
+            accountList.SetImageList(ProviderRegistry.GetSmallImageList());
             
             Setup();
         }
@@ -46,13 +49,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 foreach (CloudAccount account in OptionsFactory.Factory.Instances)
                 {
                     Client.Options.GlacierSettings
-                        glacierProvider = account.A() as
+                        glacierProvider = account.GetSettings() as
                             Client.Options.
                             GlacierSettings; // glacier provider
 
-                    if ((glacierProvider != null) && (account.A().CloudType != Base.CloudType.EvaporateSource))
-                        accountList.A(account,
-                            ProviderRegistry.GetSmallImageList().Images.IndexOfKey(account.A().CloudType.ToString()));
+                    if ((glacierProvider != null) && (account.GetSettings().CloudType != Base.CloudType.EvaporateSource))
+                        accountList.AddItem(account,
+                            ProviderRegistry.GetSmallImageList().Images.IndexOfKey(account.GetSettings().CloudType.ToString()));
                 }
 
                 if (accountList.Items.Count > 0)
@@ -74,7 +77,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             if (account != null)
             {
-                foreach (BucketRegion region in account.b().Keys)
+                foreach (BucketRegion region in account.GetLocations().Keys)
                     cbBuckets.Items.Add(new RegionItem(region, account));
             }
 
@@ -135,7 +138,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 EnableRetrievalControls(true);
 
                 if (progressCallback != null)
-                    ((ConnectionCanceller)progressCallback).Et();
+                    ((ConnectionCanceller)progressCallback).Cancel();
                 
                 progressCallback = new CancelSource();
 
@@ -153,10 +156,10 @@ namespace TorbeRo.Explorer.Console.Dialogs
         void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             var dp = (RestoreRequest)e.Argument;
-            e.Result = dp.Key.Account.B().a(dp.Key.Region, dp.Callback);
+            e.Result = dp.Key.Account.GetClient().GetDataRetrievalPolicy(dp.Key.Region);
             
             if (dp.Callback != null)
-                dp.Callback.EU();
+                dp.Callback.IsCanceled();
         }
         
         void EnableRetrievalControls(bool disable)
@@ -175,9 +178,12 @@ namespace TorbeRo.Explorer.Console.Dialogs
             try
             {
                 if (e.Error != null)
-                    throw e.Error;
+                {
+                    TorbeRo.Shared.Dialogs.ErrorForm.ShowError(this, e.Error.Message, e.Error);
+                    return;
+                }
 
-                if ((progressCallback != null) && ((ConnectionCanceller)progressCallback).EU())
+                if ((progressCallback != null) && ((ConnectionCanceller)progressCallback).IsCanceled())
                     return;
 
                 var smartRestoreControl = new GlacierSmartRestore();
@@ -262,7 +268,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             var dp = (SaveRequest)e.Argument;
 
             foreach (var setting in dp.Policies)
-                dp.Account.B().A(setting.Key.Region, setting.Value, null);
+                setting.Key.Account.GetClient().SetDataRetrievalPolicy(setting.Key.Region, setting.Value);
         }
 
         void worker_RunWorkerCompletedSave(object sender, RunWorkerCompletedEventArgs e)
@@ -270,7 +276,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             try
             {
                 if (e.Error != null)
-                    throw e.Error;
+                    TorbeRo.Shared.Dialogs.ErrorForm.ShowError(this, e.Error.Message, e.Error);
             }
             finally
             {
@@ -396,7 +402,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             public override string ToString()
             {
-                return Account.b()[Policy].a();
+                return Account.GetLocations()[Policy].GetName();
             }
         }
 

@@ -364,6 +364,7 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.GetExternalLink:
                 case CommandType.GlacierStatus:
                 case CommandType.GlacierStatusRecursive:
+                case CommandType.GlacierInventory:
                 case CommandType.GetVersion:
                 case CommandType.Thumbnail:
                     commandFactory = GetCommandFactory(source);

@@ -2443,6 +2443,72 @@ namespace TorbeRo.Explorer.Console.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Free of charge: up to {0} a day (5% of the {1} stored, prorated daily).
+        /// </summary>
+        public static string strGlacierFreeTierEstimate
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierFreeTierEstimate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0} started {1}: {2}
+        /// </summary>
+        public static string strGlacierJobLine
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierJobLine", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The vault '{0}' has no jobs.
+        /// </summary>
+        public static string strGlacierNoJobs
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierNoJobs", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Every retrieval request is accepted, whatever it costs.
+        /// </summary>
+        public static string strGlacierNoLimitEstimate
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierNoLimitEstimate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to No retrieval job has been started for '{0}'. Use Restore to start one.
+        /// </summary>
+        public static string strGlacierNoRetrievalJob
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierNoRetrievalJob", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to At this rate up to {0} can be retrieved a day.
+        /// </summary>
+        public static string strGlacierRateEstimate
+        {
+            get
+            {
+                return ResourceManager.GetString("strGlacierRateEstimate", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Glacier Retrieval Options.
         /// </summary>
         public static string strGlacierRetrievalOptions
