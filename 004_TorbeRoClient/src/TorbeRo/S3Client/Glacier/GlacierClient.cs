@@ -17,7 +17,6 @@ namespace TorbeRo.S3Client.Glacier
         private static readonly string[] s_strategies = { "FreeTier", "BytesPerHour", "None" };
 
         private readonly GlacierSettings m_settings;
-        private readonly HttpClient m_http = new HttpClient(UrlEncoding.CreateHandler());
 
         public GlacierClient(GlacierSettings settings)
         {
@@ -52,7 +51,11 @@ namespace TorbeRo.S3Client.Glacier
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
             request.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + m_settings.AWSKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + Hex(Hmac(key, stringToSign)));
-            HttpResponseMessage response = m_http.SendAsync(request).GetAwaiter().GetResult();
+            HttpResponseMessage response;
+            using (var http = new HttpClient(UrlEncoding.CreateHandler()))
+            {
+                response = http.SendAsync(request).GetAwaiter().GetResult();
+            }
             if (!response.IsSuccessStatusCode)
             {
                 string text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
