@@ -1,6 +1,7 @@
 global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
 global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
 global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CancelSource = TorbeRo.Client.Command.CancelToken;
 global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
@@ -8,8 +9,8 @@ global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
-global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerAcl;
 global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
+global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerAcl;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using OptionsExportHelper = TorbeRo.Explorer.Console.Options.ExportHelper;

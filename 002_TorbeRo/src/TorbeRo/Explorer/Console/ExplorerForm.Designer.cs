@@ -39,6 +39,12 @@ namespace TorbeRo.Explorer.Console
             this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToGlacierMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.getInventoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.jobStatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrieveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrievalPoliciesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -82,6 +88,12 @@ namespace TorbeRo.Explorer.Console
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
             this.aclMenuItem,
+            this.copyToGlacierMenuItem,
+            this.getInventoryMenuItem,
+            this.jobStatusMenuItem,
+            this.restoreMenuItem,
+            this.retrieveMenuItem,
+            this.retrievalPoliciesMenuItem,
             this.settingsSeparator,
             this.exportSettingsMenuItem,
             this.importSettingsMenuItem});
@@ -257,6 +269,42 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
             this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
             // 
+            // copyToGlacierMenuItem
+            // 
+            this.copyToGlacierMenuItem.Name = "copyToGlacierMenuItem";
+            resources.ApplyResources(this.copyToGlacierMenuItem, "copyToGlacierMenuItem");
+            this.copyToGlacierMenuItem.Click += new System.EventHandler(this.copyToGlacierMenuItem_Click);
+            // 
+            // getInventoryMenuItem
+            // 
+            this.getInventoryMenuItem.Name = "getInventoryMenuItem";
+            resources.ApplyResources(this.getInventoryMenuItem, "getInventoryMenuItem");
+            this.getInventoryMenuItem.Click += new System.EventHandler(this.getInventoryMenuItem_Click);
+            // 
+            // jobStatusMenuItem
+            // 
+            this.jobStatusMenuItem.Name = "jobStatusMenuItem";
+            resources.ApplyResources(this.jobStatusMenuItem, "jobStatusMenuItem");
+            this.jobStatusMenuItem.Click += new System.EventHandler(this.jobStatusMenuItem_Click);
+            // 
+            // restoreMenuItem
+            // 
+            this.restoreMenuItem.Name = "restoreMenuItem";
+            resources.ApplyResources(this.restoreMenuItem, "restoreMenuItem");
+            this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
+            // 
+            // retrieveMenuItem
+            // 
+            this.retrieveMenuItem.Name = "retrieveMenuItem";
+            resources.ApplyResources(this.retrieveMenuItem, "retrieveMenuItem");
+            this.retrieveMenuItem.Click += new System.EventHandler(this.retrieveMenuItem_Click);
+            // 
+            // retrievalPoliciesMenuItem
+            // 
+            this.retrievalPoliciesMenuItem.Name = "retrievalPoliciesMenuItem";
+            resources.ApplyResources(this.retrievalPoliciesMenuItem, "retrievalPoliciesMenuItem");
+            this.retrievalPoliciesMenuItem.Click += new System.EventHandler(this.retrievalPoliciesMenuItem_Click);
+            // 
             // helpMenu
             // 
             this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -360,6 +408,12 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
         private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyToGlacierMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem getInventoryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem jobStatusMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrieveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrievalPoliciesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

@@ -128,6 +128,9 @@ namespace TorbeRo.Explorer.Console
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
             aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
+            copyToGlacierMenuItem.Enabled = (SelectedAccount is FileSystem || SelectedAccount is S3Storage) && SelectedItems.Any(item => item is StorageFile);
+            getInventoryMenuItem.Enabled = jobStatusMenuItem.Enabled = SelectedVault != null;
+            restoreMenuItem.Enabled = retrieveMenuItem.Enabled = SelectedItem is GlacierArchive;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
