@@ -2,6 +2,7 @@ global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
 global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
 global using AssessmentJob = TorbeRo.Client.Command.CancelToken;
 global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CancelSource = TorbeRo.Client.Command.CancelToken;
 global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;

@@ -221,6 +221,9 @@ namespace TorbeRo.Explorer.Console
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
             aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
+            copyToGlacierMenuItem.Enabled = (SelectedAccount is FileSystem || SelectedAccount is S3Storage) && SelectedItems.Any(item => item is StorageFile);
+            getInventoryMenuItem.Enabled = jobStatusMenuItem.Enabled = SelectedVault != null;
+            restoreMenuItem.Enabled = retrieveMenuItem.Enabled = SelectedItem is GlacierArchive;
             copyMenuItem.Enabled = moveMenuItem.Enabled = SelectedItems.Count > 0 && m_folders[1 - m_pane] != null;
             copyToMenuItem.Enabled = SelectedItems.Count > 0;
         }

@@ -89,7 +89,7 @@ namespace TorbeRo.Client.Command
                     }
                     else
                     {
-                        Destination.CreateFile(m_file.GetName(), content, m_file.GetModifyDate());
+                        Destination.CreateFile((parameters as GlacierSpecificRequestParameters)?.DescriptionPrefix + m_file.GetName(), content, m_file.GetModifyDate());
                     }
                 }
             }
