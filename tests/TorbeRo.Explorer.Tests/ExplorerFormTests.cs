@@ -348,7 +348,7 @@ namespace TorbeRo.Explorer.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => !shown.Contains(form));
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => !shown.Contains(form) && !(form is TorbeRo.Shared.Dialogs.CancelableWaitForm));
                 if (dialog == null)
                     return;
 

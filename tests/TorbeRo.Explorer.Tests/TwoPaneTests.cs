@@ -155,18 +155,10 @@ namespace TorbeRo.Explorer.Tests
         [Fact]
         public void ConnectingWaitsAndCancelStopsIt()
         {
-            var silent = new TcpListener(IPAddress.Loopback, 0);
-            silent.Start();
-            try
-            {
-                string home = NewProgramFolder(SettingsFile("7.8.0.0", "<Settings xsi:type='S3Settings'><Name>silent</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret><ServicePoint>http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "</ServicePoint></Settings>" + S3Account()));
+            int silent = Moto.FreePort();
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", "<Settings xsi:type='S3Settings'><Name>silent</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret><ServicePoint>http://127.0.0.1:" + silent + "</ServicePoint></Settings>" + S3Account()));
 
-                Assert.Equal(new[] { "CancelableWaitForm", "", "0", "AttemptToConnect", "Connection succeeded.", "AttemptToConnect", "closed" }, Run(home, ConnectAndCancel));
-            }
-            finally
-            {
-                silent.Stop();
-            }
+            Assert.Equal(new[] { "CancelableWaitForm", "", "0", "AttemptToConnect", "Connection succeeded.", "AttemptToConnect", "closed" }, Run(home, ConnectAndCancel, silent));
         }
 
         private static void UseTabs()
@@ -188,7 +180,6 @@ namespace TorbeRo.Explorer.Tests
                 lines.Add(Listed(form));
 
                 Tab(form, "newTabItem").PerformClick();
-                OnDialog(box => box.DialogResult = DialogResult.Yes);
                 typeof(ExplorerForm).GetMethod("CloseTab", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { PathTabs(form)[2] });
                 lines.Add(Listed(form));
                 lines.Add(PathTabs(form).Count.ToString());
@@ -407,11 +398,14 @@ namespace TorbeRo.Explorer.Tests
         private static void ConnectAndCancel()
         {
             var lines = new List<string>();
+            var silent = new TcpListener(IPAddress.Loopback, (int)Arg(0));
+            silent.Start();
             using (ExplorerForm form = Open(null))
             {
-                OnDialog(wait =>
+                OnForm(open => open is TorbeRo.Shared.Dialogs.CancelableWaitForm, wait =>
                 {
                     lines.Add(wait.GetType().Name);
+                    WhenShown(wait);
                     Click(wait, "btnCancel");
                 });
                 ((AccountComboBox)Find(form, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "silent");
@@ -437,6 +431,7 @@ namespace TorbeRo.Explorer.Tests
                         OnDialog(dialog =>
                         {
                             lines.Add(dialog.GetType().Name);
+                            WhenShown(dialog);
                             if (account == "moto")
                             {
                                 for (int i = 0; i < 100 && Find(dialog, "progressBar1").Visible; i++)
@@ -454,6 +449,7 @@ namespace TorbeRo.Explorer.Tests
                     }
                 }
             }
+            silent.Stop();
             Result(lines);
         }
 
@@ -489,19 +485,24 @@ namespace TorbeRo.Explorer.Tests
         {
             OptionsFactory.Factory.ApplyOptions();
             var form = new ExplorerForm();
+            OnForm(open => !(open is ExplorerForm), answer);
+            form.Show();
+            return form;
+        }
+
+        private static void OnForm(Func<Form, bool> match, Action<Form> action)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => !(open is ExplorerForm));
-                if (box == null)
+                Form found = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
+                if (found == null)
                     return;
 
                 timer.Stop();
-                answer(box);
+                action(found);
             };
             timer.Start();
-            form.Show();
-            return form;
         }
 
         private static string[] Parts(object path)
@@ -543,6 +544,15 @@ namespace TorbeRo.Explorer.Tests
         {
             StatusTab status = ((ToolStrip)Find(form, "tabStrip")).Items.OfType<StatusTab>().Single();
             return status.OkCount + " of " + (status.OkCount + status.ErrorCount + status.PendingCount + status.SkippedCount) + ", " + status.ErrorCount + " errors";
+        }
+
+        private static void WhenShown(Form dialog)
+        {
+            for (int i = 0; i < 100 && !dialog.Visible; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         private static void WaitForQueue()

@@ -86,7 +86,7 @@ namespace TorbeRo.Explorer.Console
 
         private void CloseTab(TabItem2 tab)
         {
-            if (MessageBox.Show(this, Properties.Resources.strDelTabMsg, OptionsFactory.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (OptionsFactory.Factory.Serializer.GeneralOptions.AskBeforeClosingTab && MessageBox.Show(this, Properties.Resources.strDelTabMsg, OptionsFactory.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
             int index = tabStrip.Items.IndexOf(tab);

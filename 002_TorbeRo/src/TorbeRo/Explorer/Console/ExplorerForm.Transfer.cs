@@ -17,7 +17,6 @@ namespace TorbeRo.Explorer.Console
     public partial class ExplorerForm
     {
         private readonly HashSet<CommandQueue> m_watched = new HashSet<CommandQueue>();
-        private bool m_dontAskTransfer;
 
         private void fileMenu_DropDownClosed(object sender, EventArgs e)
         {
@@ -60,7 +59,7 @@ namespace TorbeRo.Explorer.Console
                 return;
             }
 
-            if (!m_dontAskTransfer)
+            if (!OptionsFactory.Factory.Serializer.GeneralOptions.DontAksBeforeCopyMove)
             {
                 string question = items.Count == 1
                     ? string.Format(type == CommandType.Copy ? Resources.strQuestionCopy : Resources.strQuestionMove, items[0].GetName(), destination.GetFullPath())
@@ -69,10 +68,12 @@ namespace TorbeRo.Explorer.Console
                 if (MessageBoxDontAskAgain.ShowWithDontAskAgain(this, question, out dontAsk) != DialogResult.Yes)
                     return;
 
-                m_dontAskTransfer = dontAsk;
+                OptionsFactory.Factory.Serializer.GeneralOptions.DontAksBeforeCopyMove = dontAsk;
             }
 
-            var request = new CommandRequest(items, type, CurrentFolder, destination, null) { OverwriteAction = CopyMoveOptions.Instance.OverwriteAction };
+            var parameters = new CopyParameters();
+            parameters.FillRules(OptionsFactory.Factory.UploadRules.Rules);
+            var request = new CommandRequest(items, type, CurrentFolder, destination, parameters);
             request.AskOverwrite = file => AskOverwrite(request, file);
             RunCommand(request);
         }

@@ -100,7 +100,7 @@ namespace TorbeRo.Explorer.Console
             if (m_loadingTab)
                 return;
 
-            int pane = Array.IndexOf(m_accounts, sender);
+            int pane = sender is AccountComboBox ? Array.IndexOf(m_accounts, sender) : m_pane;
             Cloud account = m_accounts[pane].SelectedAccount;
             StorageFolder root = null;
             StorageItem[] items = null;

@@ -161,7 +161,11 @@ namespace TorbeRo.Explorer.Console.Controls
                 && cbxCloudAccounts.Items.Count > 0
                 && cbxCloudAccounts.Items[0].ToString() == _strSelectAccount)
             {
+                object selected = cbxCloudAccounts.SelectedItem;
+                _updating = true;
                 cbxCloudAccounts.RemoveItemAt(0);
+                cbxCloudAccounts.SelectedItem = selected;
+                _updating = false;
             }
 
 

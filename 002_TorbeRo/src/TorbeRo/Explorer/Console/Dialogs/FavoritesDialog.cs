@@ -151,6 +151,15 @@ namespace TorbeRo.Explorer.Console.Dialogs
             btnDelete.Enabled = (dataGridView.SelectedRows.Count > 0);
         }
 
+        private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value == System.DBNull.Value)
+            {
+                e.Value = null;
+                e.FormattingApplied = true;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -229,6 +238,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_CellDoubleClick);
             this.dataGridView.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
+            this.dataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             // 
             // clmDisplayName
             // 
