@@ -51,8 +51,8 @@ namespace TorbeRo.Client.Command
                 throw new IOException(string.Format("'{0}' cannot be copied onto itself.", m_file.GetFullPath()));
             }
             var request = Args as CommandRequest;
-            Skipped = !(Args.Parameters is SyncSettings) && Array.Exists(Destination.FindCloudItem(m_file.GetName()), item => item is StorageFile)
-                && (request != null ? !request.Overwrites(m_file) : CopyMoveOptions.Instance.OverwriteAction == OverwriteAction.AlwaysSkip);
+            Skipped = !(Args.Parameters is SyncSettings) && (request != null ? request.OverwriteAction != OverwriteAction.AlwaysOverwrite : CopyMoveOptions.Instance.OverwriteAction == OverwriteAction.AlwaysSkip)
+                && Array.Exists(Destination.FindCloudItem(m_file.GetName()), item => item is StorageFile) && (request == null || !request.Overwrites(m_file));
             if (Skipped)
             {
                 return;

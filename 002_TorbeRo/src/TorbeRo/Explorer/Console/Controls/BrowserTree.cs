@@ -6,6 +6,8 @@ namespace TorbeRo.Explorer.Console.Controls
 {
     public class BrowserTree : TreeView
     {
+        private FolderItem m_selectedFolder;
+
         public BrowserTree()
         {
             HideSelection = false;
@@ -24,7 +26,7 @@ namespace TorbeRo.Explorer.Console.Controls
 
         public FolderItem SelectedFolder
         {
-            get { return SelectedNode == null ? null : (FolderItem)SelectedNode.Tag; }
+            get { return m_selectedFolder; }
             set { SelectedPath = value == null ? string.Empty : value.GetFullPath(); }
         }
 
@@ -82,6 +84,7 @@ namespace TorbeRo.Explorer.Console.Controls
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            m_selectedFolder = e.Node == null ? null : (FolderItem)e.Node.Tag;
             if (SelectedPathChanged != null)
                 SelectedPathChanged(this, EventArgs.Empty);
         }

@@ -24,6 +24,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         private System.Windows.Forms.DataGridViewImageColumn clmTargetAccountImage;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTargetAccountName;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTargetDirectory;
+        private System.Windows.Forms.DataGridViewTextBoxColumn clmFavorite;
 
         public FavoritesDialog()
         {
@@ -180,6 +181,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.clmTargetAccountImage = new System.Windows.Forms.DataGridViewImageColumn();
             this.clmTargetAccountName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmTargetDirectory = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmFavorite = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnEdit = new System.Windows.Forms.Button();
@@ -229,7 +231,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.clmSourceDirectory,
             this.clmTargetAccountImage,
             this.clmTargetAccountName,
-            this.clmTargetDirectory});
+            this.clmTargetDirectory,
+            this.clmFavorite});
             this.dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.ReadOnly = true;
@@ -295,6 +298,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
             resources.ApplyResources(this.clmTargetDirectory, "clmTargetDirectory");
             this.clmTargetDirectory.Name = "clmTargetDirectory";
             this.clmTargetDirectory.ReadOnly = true;
+            // 
+            // clmFavorite
+            // 
+            this.clmFavorite.DataPropertyName = "Favorite";
+            this.clmFavorite.Name = "Favorite";
+            this.clmFavorite.ReadOnly = true;
+            this.clmFavorite.Visible = false;
             // 
             // tableLayoutPanel
             // 
