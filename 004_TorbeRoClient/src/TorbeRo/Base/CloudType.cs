@@ -78,6 +78,7 @@ namespace TorbeRo.Base
         S3China = 82,
         OneDriveBusiness = 84,
         GoogleCloud = 85,
-        Sia = 86
+        Sia = 86,
+        LocalStorage = 87
     }
 }

@@ -29,6 +29,15 @@ namespace TorbeRo.Client.Command
                         }
                     }
                     break;
+                case CommandType.RestoreFromGlacierStorageClass:
+                    foreach (StorageItem item in args.GetSourceObjects())
+                    {
+                        foreach (S3File file in item is AWSFolder ? ((AWSFolder)item).GetAllFiles() : new[] { (S3File)item })
+                        {
+                            args.Queue.Add(new RestoreObjectCommand(file, (int)args.Parameters, args));
+                        }
+                    }
+                    break;
                 case CommandType.AmazonAddDescendantsPermissions:
                     foreach (StorageItem item in ((PermissionChecker)args.Parameters).Items)
                     {

@@ -59,6 +59,7 @@ namespace TorbeRo.Client.Command
         GlacierStatusRecursive,
         GetVersion,
         Thumbnail,
-        Quota
+        Quota,
+        RestoreFromGlacierStorageClass
     }
 }

@@ -172,6 +172,27 @@ namespace TorbeRo.Client.IO
             acl.Save(key);
         }
 
+        public ObjectLockRetention GetRetention()
+        {
+            GetObjectMetadataResponse response = S3Connection.Wait(Connection.AmazonClient.GetObjectMetadataAsync(new GetObjectMetadataRequest { BucketName = m_bucket, Key = m_key }));
+            if (response.ObjectLockMode == null || response.ObjectLockRetainUntilDate == null)
+            {
+                return null;
+            }
+            return new ObjectLockRetention { Mode = response.ObjectLockMode == ObjectLockMode.Compliance ? FileLockMode.Compliance : FileLockMode.Governance, RetainUntilDate = response.ObjectLockRetainUntilDate.Value.ToUniversalTime() };
+        }
+
+        public void SetRetention(FileLockMode mode, DateTime retainUntilDate)
+        {
+            var retention = new Amazon.S3.Model.ObjectLockRetention { Mode = mode == FileLockMode.Compliance ? ObjectLockRetentionMode.Compliance : ObjectLockRetentionMode.Governance, RetainUntilDate = retainUntilDate };
+            S3Connection.Wait(Connection.AmazonClient.PutObjectRetentionAsync(new PutObjectRetentionRequest { BucketName = m_bucket, Key = m_key, Retention = retention }));
+        }
+
+        public void Restore(int days)
+        {
+            S3Connection.Wait(Connection.AmazonClient.RestoreObjectAsync(new RestoreObjectRequest { BucketName = m_bucket, Key = m_key, Days = days }));
+        }
+
         public override Stream OpenRead()
         {
             var request = new GetObjectRequest { BucketName = m_bucket, Key = m_key };

@@ -1,0 +1,8 @@
+namespace TorbeRo.Client.IO
+{
+    public enum FileLockMode
+    {
+        Compliance,
+        Governance
+    }
+}

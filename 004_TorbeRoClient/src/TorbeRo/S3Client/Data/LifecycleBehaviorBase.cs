@@ -1,0 +1,11 @@
+using System;
+
+namespace TorbeRo.S3Client.Data
+{
+    public class LifecycleBehaviorBase
+    {
+        public int? Days { get; set; }
+
+        public DateTime? Date { get; set; }
+    }
+}
