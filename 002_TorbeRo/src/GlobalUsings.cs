@@ -1,7 +1,10 @@
+global using BucketNode = TorbeRo.Client.IO.S3Bucket;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
+global using CloudFile = TorbeRo.Client.IO.StorageFile;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
+global using VaultItem = TorbeRo.Client.IO.GlacierVault;

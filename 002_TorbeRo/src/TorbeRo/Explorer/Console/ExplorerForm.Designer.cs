@@ -27,6 +27,10 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lifecycleRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.objectLockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -64,11 +68,16 @@ namespace TorbeRo.Explorer.Console
             this.deleteMenuItem,
             this.publicPrivateMenuItem,
             this.setHttpHeadersMenuItem,
-            this.webUrlMenuItem});
+            this.webUrlMenuItem,
+            this.lifecycleRulesMenuItem,
+            this.objectLockMenuItem,
+            this.restoreMenuItem,
+            this.propertiesMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.propertiesMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -123,6 +132,31 @@ namespace TorbeRo.Explorer.Console
             this.webUrlMenuItem.Name = "webUrlMenuItem";
             resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
             this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
+            // 
+            // lifecycleRulesMenuItem
+            // 
+            this.lifecycleRulesMenuItem.Name = "lifecycleRulesMenuItem";
+            resources.ApplyResources(this.lifecycleRulesMenuItem, "lifecycleRulesMenuItem");
+            this.lifecycleRulesMenuItem.Click += new System.EventHandler(this.lifecycleRulesMenuItem_Click);
+            // 
+            // objectLockMenuItem
+            // 
+            this.objectLockMenuItem.Name = "objectLockMenuItem";
+            resources.ApplyResources(this.objectLockMenuItem, "objectLockMenuItem");
+            this.objectLockMenuItem.Click += new System.EventHandler(this.objectLockMenuItem_Click);
+            // 
+            // restoreMenuItem
+            // 
+            this.restoreMenuItem.Name = "restoreMenuItem";
+            resources.ApplyResources(this.restoreMenuItem, "restoreMenuItem");
+            this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
+            // 
+            // propertiesMenuItem
+            // 
+            this.propertiesMenuItem.Image = TorbeRo.Explorer.Console.Properties.Resources.properties;
+            this.propertiesMenuItem.Name = "propertiesMenuItem";
+            resources.ApplyResources(this.propertiesMenuItem, "propertiesMenuItem");
+            this.propertiesMenuItem.Click += new System.EventHandler(this.propertiesMenuItem_Click);
             // 
             // toolsMenu
             // 
@@ -236,6 +270,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem lifecycleRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem objectLockMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;

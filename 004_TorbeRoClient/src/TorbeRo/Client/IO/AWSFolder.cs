@@ -147,6 +147,11 @@ namespace TorbeRo.Client.IO
             return new S3File((S3Storage)m_cloud, m_bucket, m_prefix + file.GetName());
         }
 
+        public StorageFolder GetBucket()
+        {
+            return ((S3Storage)m_cloud).GetBucket(m_bucket);
+        }
+
         public override CloudClientACL GetPermissions()
         {
             return m_acl ?? (m_acl = new S3ACL(Connection, m_bucket, m_prefix.Length == 0 ? null : m_prefix));

@@ -17,6 +17,11 @@ namespace TorbeRo.Client.IO
 {
     public class S3Bucket : AmazonBucket
     {
+        public static S3Bucket FromItem(StorageItem item)
+        {
+            return (S3Bucket)(item is S3File ? ((S3File)item).GetBucket() : ((AWSFolder)item).GetBucket());
+        }
+
         private readonly DateTime m_created;
 
         public S3Bucket(S3Storage cloud, string name, DateTime created)
@@ -220,8 +225,8 @@ namespace TorbeRo.Client.IO
                 Id = string.IsNullOrEmpty(rule.Id) ? Guid.NewGuid().ToString("N") : rule.Id,
                 Filter = new LifecycleFilter { Prefix = rule.Prefix ?? string.Empty },
                 Status = rule.Enabled ? LifecycleRuleStatus.Enabled : LifecycleRuleStatus.Disabled,
-                Transitions = rule.Transition == null ? null : rule.Transition.Select(t => new Amazon.S3.Model.LifecycleTransition { Days = t.Days, Date = t.Date, StorageClass = S3StorageClass.FindValue(t.StorageClass.ToString()) }).ToList(),
-                NoncurrentVersionTransitions = rule.NoncurrentVersionTransition == null ? null : rule.NoncurrentVersionTransition.Select(t => new LifecycleRuleNoncurrentVersionTransition { NoncurrentDays = t.Days, StorageClass = S3StorageClass.FindValue(t.StorageClass.ToString()) }).ToList(),
+                Transitions = rule.Transition == null ? null : rule.Transition.Select(t => new Amazon.S3.Model.LifecycleTransition { Days = t.Days, Date = t.Date, StorageClass = Amazon.S3.S3StorageClass.FindValue(t.StorageClass.ToString()) }).ToList(),
+                NoncurrentVersionTransitions = rule.NoncurrentVersionTransition == null ? null : rule.NoncurrentVersionTransition.Select(t => new LifecycleRuleNoncurrentVersionTransition { NoncurrentDays = t.Days, StorageClass = Amazon.S3.S3StorageClass.FindValue(t.StorageClass.ToString()) }).ToList(),
                 AbortIncompleteMultipartUpload = rule.AbortIncompleteMultipartUpload == null ? null : new LifecycleRuleAbortIncompleteMultipartUpload { DaysAfterInitiation = rule.AbortIncompleteMultipartUpload.DaysAfterInitiation },
                 Expiration = rule.Expiration == null ? null : new LifecycleRuleExpiration { Days = rule.Expiration.Days, Date = rule.Expiration.Date },
                 NoncurrentVersionExpiration = rule.NoncurrentVersionExpiration == null ? null : new LifecycleRuleNoncurrentVersionExpiration { NoncurrentDays = rule.NoncurrentVersionExpiration.Days }
@@ -234,7 +239,7 @@ namespace TorbeRo.Client.IO
             S3Connection.Wait(Connection.AmazonClient.DeleteLifecycleConfigurationAsync(new DeleteLifecycleConfigurationRequest { BucketName = m_bucket }));
         }
 
-        private static StorageClass ToStorageClass(S3StorageClass storageClass)
+        private static StorageClass ToStorageClass(Amazon.S3.S3StorageClass storageClass)
         {
             return (StorageClass)Enum.Parse(typeof(StorageClass), storageClass.Value);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -52,9 +53,14 @@ namespace TorbeRo.Client.IO
             get { return m_bucket; }
         }
 
-        public string Key
+        public override string Key
         {
             get { return m_key; }
+        }
+
+        public override IDictionary<string, string> Metadata
+        {
+            get { return new Dictionary<string, string> { { "BucketName", m_bucket } }; }
         }
 
         public override ObjectType ObjectType

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 
 namespace TorbeRo.Client.IO
@@ -7,6 +8,16 @@ namespace TorbeRo.Client.IO
         protected StorageFile(Cloud cloud)
             : base(cloud)
         {
+        }
+
+        public virtual string Key
+        {
+            get { return GetFullPath(); }
+        }
+
+        public virtual IDictionary<string, string> Metadata
+        {
+            get { return null; }
         }
 
         public abstract long GetSize();

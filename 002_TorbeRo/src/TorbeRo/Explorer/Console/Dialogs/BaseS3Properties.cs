@@ -58,19 +58,19 @@ namespace TorbeRo.Explorer.Console.Dialogs
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BaseS3Properties));
-            this.tabControlCustom.SuspendLayout();
+            this.tabControl.SuspendLayout();
             this.SuspendLayout();
             // 
             // tabControlCustom
             // 
-            this.tabControlCustom.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControlCustom_Deselecting);
+            this.tabControl.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControlCustom_Deselecting);
             // 
             // BaseS3Properties
             // 
             resources.ApplyResources(this, StringTable.CachedString7());
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = StringTable.BaseS3PropertiesName();
-            this.tabControlCustom.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

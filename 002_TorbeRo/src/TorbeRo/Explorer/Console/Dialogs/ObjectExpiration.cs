@@ -41,7 +41,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 this.lblDescription.Text = string.Format(this.lblDescription.Text, m_bucket.GetName());
                 this.Text = String.Format(this.Text, m_bucket.GetName());
 
-				if (m_bucket.GetAccount().CloudType == CloudType.LocalStorage)
+				if (m_bucket.GetSettings().CloudType == CloudType.LocalStorage)
 				{
 					this.listView.Columns.Remove(this.clmnChangeToIA);
 					this.listView.Columns.Remove(this.clmnIntelligentTiering);
@@ -105,27 +105,27 @@ namespace TorbeRo.Explorer.Console.Dialogs
             {
                 foreach (var transition in rule.Transition)
                 {
-                    if (transition.StorageClass == StorageClass.DeepArchive)
+                    if (transition.StorageClass == StorageClass.DEEP_ARCHIVE)
                     {
                         toDeepGlacier = GetDaysDateString(transition);
                     }
-                    else if (transition.StorageClass == StorageClass.GlacierIR)
+                    else if (transition.StorageClass == StorageClass.GLACIER_IR)
                     {
                         glacierIR = GetDaysDateString(transition);
                     }
-                    else if (transition.StorageClass == StorageClass.IntelligentTiering)
+                    else if (transition.StorageClass == StorageClass.INTELLIGENT_TIERING)
                     {
                         toIntelligentTiering = GetDaysDateString(transition);
                     }
-                    else if (transition.StorageClass == StorageClass.StandardInfrequentAccess)
+                    else if (transition.StorageClass == StorageClass.STANDARD_IA)
                     {
                         toIA = GetDaysDateString(transition);
                     }
-                    else if (transition.StorageClass == StorageClass.OnezoneInfrequently)
+                    else if (transition.StorageClass == StorageClass.ONEZONE_IA)
                     {
                         toOnezoneIA = GetDaysDateString(transition);
                     }
-                    else if (transition.StorageClass == StorageClass.Glacier)
+                    else if (transition.StorageClass == StorageClass.GLACIER)
                     {
                         toGlacier = GetDaysDateString(transition);
                     }
@@ -143,7 +143,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             {
                 foreach (var transition in rule.NoncurrentVersionTransition)
                 {
-                    if (transition.StorageClass == StorageClass.Glacier)
+                    if (transition.StorageClass == StorageClass.GLACIER)
                     {
                         GetDaysString(transition);                            
                     }
@@ -155,7 +155,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             var noncurrentExpiration = GetDaysString(rule.NoncurrentVersionExpiration);
 
             ListViewItem lvi = null;
-			if (m_bucket.GetAccount().CloudType == CloudType.LocalStorage)
+			if (m_bucket.GetSettings().CloudType == CloudType.LocalStorage)
 				lvi = new ListViewItem(new[] { filter, expiration });
 			else
 				lvi = new ListViewItem(new[] { filter, toIA, toIntelligentTiering, toOnezoneIA, glacierIR, toGlacier, toDeepGlacier, expiration });
@@ -233,32 +233,32 @@ namespace TorbeRo.Explorer.Console.Dialogs
             {
                 foreach (var transition in valueRule.Transition)
                 {
-                    if (transition.StorageClass == StorageClass.StandardInfrequentAccess)
+                    if (transition.StorageClass == StorageClass.STANDARD_IA)
                     {
                         columnToIA = GetDaysDateString(transition);
                     }
 
-                    if (transition.StorageClass == StorageClass.IntelligentTiering)
+                    if (transition.StorageClass == StorageClass.INTELLIGENT_TIERING)
                     {
                         columnToIntelligentTiering = GetDaysDateString(transition);
                     }
 
-                    if (transition.StorageClass == StorageClass.OnezoneInfrequently)
+                    if (transition.StorageClass == StorageClass.ONEZONE_IA)
                     {
                         columnToOneZoneIA = GetDaysDateString(transition);
                     }
 
-                    if (transition.StorageClass == StorageClass.Glacier)
+                    if (transition.StorageClass == StorageClass.GLACIER)
                     {
                         columnToGlacier = GetDaysDateString(transition);
                     }
 
-                    if (transition.StorageClass == StorageClass.GlacierIR)
+                    if (transition.StorageClass == StorageClass.GLACIER_IR)
                     {
                         columnToGlacierIR = GetDaysDateString(transition);
                     }
 
-                    if (transition.StorageClass == StorageClass.DeepArchive)
+                    if (transition.StorageClass == StorageClass.DEEP_ARCHIVE)
                     {
                         columnToDeepGlacier = GetDaysDateString(transition);
                     }
@@ -271,7 +271,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 string.Format(Resources.strInDays, valueRule.AbortIncompleteMultipartUpload.DaysAfterInitiation);
             }
 
-            if (m_bucket.GetAccount().CloudType == CloudType.LocalStorage)
+            if (m_bucket.GetSettings().CloudType == CloudType.LocalStorage)
             {
                 //expiration
                 listViewItem.SubItems[1].Text = GetDaysDateString(valueRule.Expiration);

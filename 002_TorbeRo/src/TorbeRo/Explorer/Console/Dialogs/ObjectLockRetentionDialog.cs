@@ -61,7 +61,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 label3.Text = string.Format(TorbeRo.Explorer.Console.Properties.Resources.strRetainUntilDateWithPlaceholder, objectLockRetention.RetainUntilDate);
                 if (objectLockRetention.Mode == FileLockMode.Compliance && allowShorten)
                 {
-                    rbComplianceMode.Enabled = false;
+                    rbGovernanceMode.Enabled = false;
                 }
 
                 if (objectLockRetention.RetainUntilDate > DateTime.UtcNow)
@@ -93,7 +93,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         public FileLockMode GetLockMode()
         {
-            return rbComplianceMode.Checked ? FileLockMode.Governance : FileLockMode.Compliance;
+            return rbComplianceMode.Checked ? FileLockMode.Compliance : FileLockMode.Governance;
         }
 
         public DateTime GetRetainUntil()

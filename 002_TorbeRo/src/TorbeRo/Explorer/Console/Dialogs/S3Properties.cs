@@ -73,7 +73,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             
             _generalOptions.InitControls(blobDescriptors[0]);
 
-            if (ProviderRegistry.GetProviderGroup(blobDescriptors[0].GetSettings().CloudType) == Client.Providers.CloudStorageType.Amazon)
+            if (ProviderRegistry.GetProviderGroup(blobDescriptors[0].GetSettings().CloudType) == ViewState.Hidden)
             {
                 _loggingOptions.InitControls(blobDescriptors[0]);
                 _requesterPayOptions.InitControls(blobDescriptors[0]);
@@ -88,8 +88,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         void SafeRemoveTab(TabPage tab)
         {
-            if (_tabControl.TabPages.Contains(tab))
-                _tabControl.TabPages.Remove(tab);
+            if (tabControl.TabPages.Contains(tab))
+                tabControl.TabPages.Remove(tab);
         }
 
         public override void SelectTab(PropertyContext page)
@@ -97,34 +97,34 @@ namespace TorbeRo.Explorer.Console.Dialogs
             switch (page)
             {
                 case PropertyContext.General:
-                    _tabControl.SelectTab(_generalTab);
+                    tabControl.SelectTab(tabGeneral);
                     break;
                 case PropertyContext.Logging:
-                    _tabControl.SelectTab(_logingTab);
+                    tabControl.SelectTab(_logingTab);
                     break;
                 case PropertyContext.Requester:
-                    _tabControl.SelectTab(_requesterPayTab);
+                    tabControl.SelectTab(_requesterPayTab);
                     break;
                 case PropertyContext.S3Acceleration:
-                    _tabControl.SelectTab(_s3AccelerateTab);
+                    tabControl.SelectTab(_s3AccelerateTab);
                     break;
                 case PropertyContext.ACLPolicy:
-                    _tabControl.SelectTab(_aclTab);
+                    tabControl.SelectTab(_aclTab);
                     break;
                 case PropertyContext.BucketVersioning:
-                    _tabControl.SelectTab(_versioningTab);
+                    tabControl.SelectTab(_versioningTab);
                     break;
                 case PropertyContext.Website:
-                    _tabControl.SelectTab(_websiteTab);
+                    tabControl.SelectTab(_websiteTab);
                     break;
                 case PropertyContext.CloudFront:
-                    _tabControl.SelectTab(_cloudFrontTab);
+                    tabControl.SelectTab(_cloudFrontTab);
                     break;
                 case PropertyContext.BucketDefaults:
-                    _tabControl.SelectTab(_objectLockTab);
+                    tabControl.SelectTab(_objectLockTab);
                     break;
                 case PropertyContext.Tags:
-                    _tabControl.SelectTab(_taggingTab);
+                    tabControl.SelectTab(_taggingTab);
                     break;
             }
         }
@@ -166,8 +166,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this._cloudFrontDownloadsOptions = new CloudFrontDownloadsOptions();
             this._taggingTab = new TabPage();
             this._taggingOptions = new TaggingOptions();
-            this._tabControl.SuspendLayout();
-            this._generalTab.SuspendLayout();
+            this.tabControl.SuspendLayout();
+            this.tabGeneral.SuspendLayout();
             this.ButtonsPanel.SuspendLayout();
             this._aclTab.SuspendLayout();
             this._logingTab.SuspendLayout();
@@ -182,36 +182,36 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // _tabControl
             // 
-            this._tabControl.Controls.Add(this._aclTab);
-            this._tabControl.Controls.Add(this._logingTab);
-            this._tabControl.Controls.Add(this._requesterPayTab);
-            this._tabControl.Controls.Add(this._s3AccelerateTab);
-            this._tabControl.Controls.Add(this._versioningTab);
-            this._tabControl.Controls.Add(this._objectLockTab);
-            this._tabControl.Controls.Add(this._websiteTab);
-            this._tabControl.Controls.Add(this._cloudFrontTab);
-            this._tabControl.Controls.Add(this._taggingTab);
-            this._tabControl.Multiline = true;
-            resources.ApplyResources(this._tabControl, "_tabControl");
-            this._tabControl.Controls.SetChildIndex(this._taggingTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._cloudFrontTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._websiteTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._objectLockTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._versioningTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._s3AccelerateTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._requesterPayTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._logingTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._aclTab, 0);
-            this._tabControl.Controls.SetChildIndex(this._generalTab, 0);
+            this.tabControl.Controls.Add(this._aclTab);
+            this.tabControl.Controls.Add(this._logingTab);
+            this.tabControl.Controls.Add(this._requesterPayTab);
+            this.tabControl.Controls.Add(this._s3AccelerateTab);
+            this.tabControl.Controls.Add(this._versioningTab);
+            this.tabControl.Controls.Add(this._objectLockTab);
+            this.tabControl.Controls.Add(this._websiteTab);
+            this.tabControl.Controls.Add(this._cloudFrontTab);
+            this.tabControl.Controls.Add(this._taggingTab);
+            this.tabControl.Multiline = true;
+            resources.ApplyResources(this.tabControl, "_tabControl");
+            this.tabControl.Controls.SetChildIndex(this._taggingTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._cloudFrontTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._websiteTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._objectLockTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._versioningTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._s3AccelerateTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._requesterPayTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._logingTab, 0);
+            this.tabControl.Controls.SetChildIndex(this._aclTab, 0);
+            this.tabControl.Controls.SetChildIndex(this.tabGeneral, 0);
             // 
             // _generalTab
             // 
-            this._generalTab.Controls.Add(_generalOptions);
-            resources.ApplyResources(this._generalTab, "_generalTab");
+            this.tabGeneral.Controls.Add(_generalOptions);
+            resources.ApplyResources(this.tabGeneral, "_generalTab");
             // 
             // _separatorLine
             // 
-            resources.ApplyResources(this._separatorLine, "_separatorLine");
+            resources.ApplyResources(this.bottomLine, "_separatorLine");
             // 
             // ButtonsPanel
             // 
@@ -232,7 +232,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // _generalPage
             // 
-            this._generalOptions.Title = Properties.Resources.strEnabledDescription;
+            this._generalOptions.Title = Properties.Resources.strGeneral;
             resources.ApplyResources(this._generalOptions, "_generalPage");
             this._generalOptions.Icon = Properties.Resources.options;
             this._generalOptions.SetChanged(false);
@@ -356,8 +356,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "S3Properties";
-            this._tabControl.ResumeLayout(false);
-            this._generalTab.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
+            this.tabGeneral.ResumeLayout(false);
             this.ButtonsPanel.ResumeLayout(false);
             this._aclTab.ResumeLayout(false);
             this._logingTab.ResumeLayout(false);

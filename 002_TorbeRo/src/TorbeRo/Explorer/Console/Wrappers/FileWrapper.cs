@@ -58,7 +58,7 @@ namespace TorbeRo.Explorer.Console.Wrappers
         {
             get
             {
-                return m_postponedOperationsManager.ReadPostponed(this, () => m_file.Size.ToString());
+                return m_postponedOperationsManager.ReadPostponed(this, () => m_file.GetSize().ToString());
             }
         }
 
@@ -89,7 +89,7 @@ namespace TorbeRo.Explorer.Console.Wrappers
         {
             get
             {
-                return m_postponedOperationsManager.ReadPostponed(this, () => m_webUrl ?? (m_webUrl = ((IWebUrlItem)m_file).GetUrl(UrlType.Https, string.Empty, default(DateTime?))));
+                return m_postponedOperationsManager.ReadPostponed(this, () => m_webUrl ?? (m_webUrl = ((IWebItem)m_file).GetUrl(UrlType.HTTPS, string.Empty, default(DateTime?), false, false)));
             }
         }
 
@@ -103,9 +103,9 @@ namespace TorbeRo.Explorer.Console.Wrappers
             {
                 return m_postponedOperationsManager.ReadPostponed(this, () => {
                     var dt = DateTime.MinValue;
-                    if (!dt.Equals(m_file.DateModified))
+                    if (!dt.Equals(m_file.GetModifyDate()))
                     {
-                        return m_file.DateModified.ToString();
+                        return m_file.GetModifyDate().ToString();
                     }
 
                     return Resources.strUnknown;
