@@ -34,6 +34,12 @@ namespace TorbeRo.Explorer.Console
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
@@ -53,6 +59,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.accountsMenu,
             this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Name = "menuStrip";
@@ -69,6 +76,7 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
+            this.aclMenuItem,
             this.lifecycleRulesMenuItem,
             this.objectLockMenuItem,
             this.restoreMenuItem,
@@ -120,6 +128,26 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // accountsMenu
+            // 
+            this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.accountRegistrationMenuItem,
+            this.addExternalBucketMenuItem});
+            this.accountsMenu.Name = "accountsMenu";
+            resources.ApplyResources(this.accountsMenu, "accountsMenu");
+            this.accountsMenu.DropDownOpening += new System.EventHandler(this.accountsMenu_DropDownOpening);
+            // 
+            // accountRegistrationMenuItem
+            // 
+            this.accountRegistrationMenuItem.Name = "accountRegistrationMenuItem";
+            resources.ApplyResources(this.accountRegistrationMenuItem, "accountRegistrationMenuItem");
+            this.accountRegistrationMenuItem.Click += new System.EventHandler(this.accountRegistrationMenuItem_Click);
+            // 
+            // addExternalBucketMenuItem
+            // 
+            this.addExternalBucketMenuItem.Name = "addExternalBucketMenuItem";
+            resources.ApplyResources(this.addExternalBucketMenuItem, "addExternalBucketMenuItem");
+            this.addExternalBucketMenuItem.Click += new System.EventHandler(this.addExternalBucketMenuItem_Click);
             // 
             // setHttpHeadersMenuItem
             // 
@@ -132,6 +160,12 @@ namespace TorbeRo.Explorer.Console
             this.webUrlMenuItem.Name = "webUrlMenuItem";
             resources.ApplyResources(this.webUrlMenuItem, "webUrlMenuItem");
             this.webUrlMenuItem.Click += new System.EventHandler(this.webUrlMenuItem_Click);
+            // 
+            // aclMenuItem
+            // 
+            this.aclMenuItem.Name = "aclMenuItem";
+            resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
+            this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
             // 
             // lifecycleRulesMenuItem
             // 
@@ -153,7 +187,6 @@ namespace TorbeRo.Explorer.Console
             // 
             // propertiesMenuItem
             // 
-            this.propertiesMenuItem.Image = TorbeRo.Explorer.Console.Properties.Resources.properties;
             this.propertiesMenuItem.Name = "propertiesMenuItem";
             resources.ApplyResources(this.propertiesMenuItem, "propertiesMenuItem");
             this.propertiesMenuItem.Click += new System.EventHandler(this.propertiesMenuItem_Click);
@@ -162,7 +195,9 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.uploadRulesMenuItem,
-            this.httpHeadersMenuItem});
+            this.httpHeadersMenuItem,
+            this.addressBookMenuItem,
+            this.securityAssessmentMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
@@ -178,6 +213,18 @@ namespace TorbeRo.Explorer.Console
             this.httpHeadersMenuItem.Name = "httpHeadersMenuItem";
             resources.ApplyResources(this.httpHeadersMenuItem, "httpHeadersMenuItem");
             this.httpHeadersMenuItem.Click += new System.EventHandler(this.httpHeadersMenuItem_Click);
+            // 
+            // addressBookMenuItem
+            // 
+            this.addressBookMenuItem.Name = "addressBookMenuItem";
+            resources.ApplyResources(this.addressBookMenuItem, "addressBookMenuItem");
+            this.addressBookMenuItem.Click += new System.EventHandler(this.addressBookMenuItem_Click);
+            // 
+            // securityAssessmentMenuItem
+            // 
+            this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
+            resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
+            this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -277,6 +324,12 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem accountsMenu;
+        private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;

@@ -24,7 +24,14 @@ namespace TorbeRo.Explorer.Console
             Icon = OptionsFactory.ProductIcon;
             Text = OptionsFactory.ProductName;
             accountComboBox.AddSelectionChanged(OnAccountChanged);
+            LoadAccounts();
+        }
+
+        private void LoadAccounts()
+        {
+            Cloud account = accountComboBox.SelectedAccount;
             accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+            accountComboBox.SelectedAccount = account;
         }
 
         private StorageFolder CurrentFolder => m_folder;
@@ -120,6 +127,7 @@ namespace TorbeRo.Explorer.Console
             newContainerMenuItem.Enabled = IsCloudRoot && SelectedAccount is ContainerSource;
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
+            aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)

@@ -60,6 +60,7 @@ namespace TorbeRo.Client.Command
         GetVersion,
         Thumbnail,
         Quota,
-        RestoreFromGlacierStorageClass
+        RestoreFromGlacierStorageClass,
+        SetPermissions
     }
 }

@@ -50,7 +50,9 @@ namespace TorbeRo.Explorer.Console.Options
                             if (settings.CloudType == CloudType.GGS || settings.CloudType == CloudType.GGSTordaFen)
                                 continue;
 
-                            m_instances.Add(SettingsInstanceFactory.Create(settings));
+                            Cloud account = SettingsInstanceFactory.Create(settings);
+                            if (account != null)
+                                m_instances.Add(account);
                         }
                     }
                 }
@@ -374,6 +376,10 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.Move:
                     commandFactory = GetCommandFactory(source, target);
                     break;
+                case CommandType.SetPermissions:
+                case CommandType.AmazonAddDescendantsPermissions:
+                    commandFactory = new AWSCommandFactory();
+                    break;
                 default:
                     commandFactory = new DefaultCommandFactory();
                     break;
@@ -439,7 +445,9 @@ namespace TorbeRo.Explorer.Console.Options
         {
             Serializer.SettingsCollection.Add(newSettings);
             Serializer.Save(Serializer, PathToConfig);
-            m_instances.Add(SettingsInstanceFactory.Create(newSettings));
+            Cloud account = SettingsInstanceFactory.Create(newSettings);
+            if (account != null)
+                m_instances.Add(account);
 
             OnSettingsChanged(browse);
         }
