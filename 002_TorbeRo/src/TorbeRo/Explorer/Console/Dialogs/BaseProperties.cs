@@ -113,10 +113,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
             if (e.Cancel)
                 return;
 
-            foreach (BackgroundWorker worker in dicWorkers.Values)
+            foreach (KeyValuePair<IWizardPage, BackgroundWorker> worker in dicWorkers)
             {
-                if (worker.IsBusy)
-                    worker.CancelAsync();
+                worker.Value.RunWorkerCompleted -= worker.Key.InitCompleted;
+                if (worker.Value.IsBusy)
+                    worker.Value.CancelAsync();
             }
         }
 

@@ -586,6 +586,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // btnOK
             // 
             resources.ApplyResources(this.btnOK, "btnOK");
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // bottomLine

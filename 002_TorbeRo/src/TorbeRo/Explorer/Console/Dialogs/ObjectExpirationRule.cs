@@ -40,8 +40,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
         {
             set
             {
-                if (value.GetSettings().CloudType == CloudType.LocalStorage)
-                    chkTransition.Visible = cmbStorageClass.Visible = dayDateTransition.Visible = false;
+                if (value.GetSettings().CloudType != CloudType.LocalStorage)
+                    return;
+
+                chkTransition.Checked = false;
+                chkTransition.Visible = cmbStorageClass.Visible = dayDateTransition.Visible = false;
             }
         }
 
@@ -107,7 +110,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         protected override string GetErrorString()
         {
-            bool transition = chkTransition.Checked && chkTransition.Visible;
+            bool transition = chkTransition.Checked;
             if (transition && !dayDateTransition.UseNumeric && dayDateTransition.SelectedDate.Date <= DateTime.UtcNow.Date)
                 return Resources.strTransitionDateIsInPast;
 
