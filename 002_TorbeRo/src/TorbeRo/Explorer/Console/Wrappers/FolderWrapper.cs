@@ -1,7 +1,6 @@
 namespace TorbeRo.Explorer.Console.Wrappers
 {
     using System;
-    using System.Collections.Generic;
 
     using Client.IO;
 

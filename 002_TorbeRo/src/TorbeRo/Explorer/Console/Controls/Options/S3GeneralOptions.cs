@@ -11,7 +11,6 @@ using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.Explorer.Console.Wrappers;
 using TorbeRo.Explorer.Console.Wrappers.Base;
 using TorbeRo.S3Client.S3;
-using TorbeRo.S3Client.S3.Headers;
 using TorbeRo.Shared.Controls;
 using TorbeRo.Shared.Dialogs;
 
