@@ -334,7 +334,7 @@ namespace TorbeRo.Explorer.Tests
                     ((ComboBox)dialog.Controls.OfType<ComboBox>().Single()).SelectedIndex = 1;
                     Click(dialog, "btnOK");
                 });
-                Menu(form, "restoreMenuItem");
+                Menu(form, "restoreStorageClassMenuItem");
                 WaitForCommand(CommandType.RestoreFromGlacierStorageClass);
             }
             Result(new string[0]);

@@ -17,7 +17,7 @@ namespace TorbeRo.Explorer.Console
             propertiesMenuItem.Enabled = s3Items;
             lifecycleRulesMenuItem.Enabled = SelectedItem is S3Bucket;
             objectLockMenuItem.Enabled = s3Items && items.All(item => item is S3File);
-            restoreMenuItem.Enabled = s3Items && !IsCloudRoot;
+            restoreStorageClassMenuItem.Enabled = s3Items && !IsCloudRoot;
         }
 
         private void propertiesMenuItem_Click(object sender, EventArgs e)
@@ -33,7 +33,7 @@ namespace TorbeRo.Explorer.Console
         {
             using (var dialog = new ObjectExpiration())
             {
-                dialog.S3Bucket = (BucketNode)SelectedItem;
+                dialog.S3Bucket = new BucketNode((S3Storage)SelectedAccount, SelectedItem.GetName());
                 dialog.ShowDialog(this);
             }
         }
@@ -50,7 +50,7 @@ namespace TorbeRo.Explorer.Console
             }
         }
 
-        private void restoreMenuItem_Click(object sender, EventArgs e)
+        private void restoreStorageClassMenuItem_Click(object sender, EventArgs e)
         {
             using (var dialog = new RestoreFromGlacierStorageClassDialog())
             {

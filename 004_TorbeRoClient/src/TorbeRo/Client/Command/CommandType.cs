@@ -60,7 +60,21 @@ namespace TorbeRo.Client.Command
         GetVersion,
         Thumbnail,
         Quota,
-        RestoreFromGlacierStorageClass,
-        SetPermissions
+        SetPermissions,
+        CreateDistribution,
+        UpdateDistribution,
+        DisableDistribution,
+        CreateCloudFrontDistribution,
+        CreateCloudfront,
+        UpdateCloudfront,
+        DeleteDistribution,
+        DeleteStreamingDistribution,
+        CreateStreamingDistribution,
+        SetStreamingDistributionProperties,
+        SetStreamingDistributionPropertiesExtended,
+        CreateInvalidation,
+        ContainerSettings,
+        CommandUpdateAzureMetricInfo,
+        RestoreFromGlacierStorageClass
     }
 }

@@ -17,7 +17,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         private Label lblDays;
         private NumericUpDown numDays;
 
-        private BucketNode m_bucket;
+        private S3Bucket m_bucket;
         private BucketObjectLockInfo m_objectLock;
 
         public BucketDefaults()
@@ -29,7 +29,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CloudItem SelectedItem
         {
-            set { m_bucket = BucketNode.FromItem(value); }
+            set { m_bucket = S3Bucket.FromItem(value); }
         }
 
         public override void InitDoWork(object sender, DoWorkEventArgs e)

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.S3Client.Data;
 
@@ -17,7 +18,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         private TextBox txtTargetPrefix;
         private Label lblNote;
 
-        private BucketNode m_bucket;
+        private S3Bucket m_bucket;
         private BucketLoggingInfo m_logging;
         private string[] m_buckets;
 
@@ -29,7 +30,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
         public void InitControls(CloudItem item)
         {
-            m_bucket = BucketNode.FromItem(item);
+            m_bucket = S3Bucket.FromItem(item);
         }
 
         public override void InitDoWork(object sender, DoWorkEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Properties;
 
 namespace TorbeRo.Explorer.Console.Controls.Options
@@ -11,7 +12,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         private CheckBox chkAccelerate;
         private Label lblDescription;
 
-        private BucketNode m_bucket;
+        private S3Bucket m_bucket;
         private bool m_enabled;
 
         public S3AccelerateOptions()
@@ -22,7 +23,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
         public void InitControls(CloudItem item)
         {
-            m_bucket = BucketNode.FromItem(item);
+            m_bucket = S3Bucket.FromItem(item);
         }
 
         public override void InitDoWork(object sender, DoWorkEventArgs e)

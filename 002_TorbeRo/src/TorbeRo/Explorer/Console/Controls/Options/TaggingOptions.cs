@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Dialogs;
 
 namespace TorbeRo.Explorer.Console.Controls.Options
@@ -11,7 +12,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         private IContainer components;
         private EditTags editTags;
 
-        private BucketNode m_bucket;
+        private S3Bucket m_bucket;
         private TagDictionary m_tags;
 
         public TaggingOptions()
@@ -41,7 +42,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
         public void InitControls(CloudItem item)
         {
-            m_bucket = BucketNode.FromItem(item);
+            m_bucket = S3Bucket.FromItem(item);
         }
 
         public override void PreInit()

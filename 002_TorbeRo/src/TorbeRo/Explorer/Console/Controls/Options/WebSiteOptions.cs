@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Properties;
 using TorbeRo.S3Client.Data;
 
@@ -16,7 +17,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         private TextBox txtErrorDocument;
         private Label lblNote;
 
-        private BucketNode m_bucket;
+        private S3Bucket m_bucket;
         private BucketWebsiteInfo m_website;
 
         public WebSiteOptions()
@@ -28,7 +29,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
         public void InitControls(CloudItem item)
         {
-            m_bucket = BucketNode.FromItem(item);
+            m_bucket = S3Bucket.FromItem(item);
         }
 
         public override void InitDoWork(object sender, DoWorkEventArgs e)
