@@ -28,6 +28,10 @@ namespace TorbeRo.Explorer.Console
             this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lifecycleRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.objectLockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreStorageClassMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -94,6 +98,10 @@ namespace TorbeRo.Explorer.Console
             this.restoreMenuItem,
             this.retrieveMenuItem,
             this.retrievalPoliciesMenuItem,
+            this.lifecycleRulesMenuItem,
+            this.objectLockMenuItem,
+            this.restoreStorageClassMenuItem,
+            this.propertiesMenuItem,
             this.settingsSeparator,
             this.exportSettingsMenuItem,
             this.importSettingsMenuItem});
@@ -102,6 +110,7 @@ namespace TorbeRo.Explorer.Console
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.propertiesMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -204,6 +213,30 @@ namespace TorbeRo.Explorer.Console
             this.importSettingsMenuItem.Name = "importSettingsMenuItem";
             resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
             this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
+            // lifecycleRulesMenuItem
+            // 
+            this.lifecycleRulesMenuItem.Name = "lifecycleRulesMenuItem";
+            resources.ApplyResources(this.lifecycleRulesMenuItem, "lifecycleRulesMenuItem");
+            this.lifecycleRulesMenuItem.Click += new System.EventHandler(this.lifecycleRulesMenuItem_Click);
+            // 
+            // objectLockMenuItem
+            // 
+            this.objectLockMenuItem.Name = "objectLockMenuItem";
+            resources.ApplyResources(this.objectLockMenuItem, "objectLockMenuItem");
+            this.objectLockMenuItem.Click += new System.EventHandler(this.objectLockMenuItem_Click);
+            // 
+            // restoreStorageClassMenuItem
+            // 
+            this.restoreStorageClassMenuItem.Name = "restoreStorageClassMenuItem";
+            resources.ApplyResources(this.restoreStorageClassMenuItem, "restoreStorageClassMenuItem");
+            this.restoreStorageClassMenuItem.Click += new System.EventHandler(this.restoreStorageClassMenuItem_Click);
+            // 
+            // propertiesMenuItem
+            // 
+            this.propertiesMenuItem.Name = "propertiesMenuItem";
+            resources.ApplyResources(this.propertiesMenuItem, "propertiesMenuItem");
+            this.propertiesMenuItem.Click += new System.EventHandler(this.propertiesMenuItem_Click);
             // 
             // toolsMenu
             // 
@@ -398,6 +431,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem lifecycleRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem objectLockMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreStorageClassMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
