@@ -7,5 +7,7 @@ global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
+global using MimeTypeMap = System.Collections.Generic.Dictionary<string, string>;
 global using TileListView = DoubleBufferedListView;
 global using TorbeRo.S3Client.CloudFront;
+global using TorbeRo.S3Client.ImportExport;

@@ -26,5 +26,9 @@ namespace TorbeRo.Base.Options
         public bool AskBeforeClosingTab { get; set; }
 
         public string HashCode { get; set; }
+
+        public string ImportExportManifestLocation { get; set; }
+
+        public string ImportExportEndpoint { get; set; } = "https://importexport.amazonaws.com/";
     }
 }

@@ -194,7 +194,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             if (!this.isLoading)
             {
                 this.TryToSaveFields();
-                base.RaiseIsValidChanged();
+                base.UpdateIsValid();
             }
         }
 
@@ -525,7 +525,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
                         this.MimeMappings.Remove(pair2.Key);
                     }
                 }
-                base.RaiseIsValidChanged();
+                base.UpdateIsValid();
             }
         }
 
@@ -599,7 +599,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
             catch (Exception exception)
             {
-                ErrorLogger.ShowErrorMessage(StringTable.GetString565(), exception);
+                ErrorLogger.Error(StringTable.GetString565(), exception);
             }
         }
 
@@ -630,7 +630,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             if (!this.isLoading)
             {
                 this.TryToSaveFields();
-                base.RaiseIsValidChanged();
+                base.UpdateIsValid();
             }
         }
 
@@ -890,7 +890,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Policy
 
         private void OnProviderIdChanged(object d, EventArgs e)
         {
-            this.RaiseIsValidChanged();
+            this.UpdateIsValid();
         }
 
         private void OnInstructionsLinkClicked(object d, LinkLabelLinkClickedEventArgs e)

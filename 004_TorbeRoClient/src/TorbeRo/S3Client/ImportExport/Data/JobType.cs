@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.ImportExport.Data
+{
+    public enum JobType
+    {
+        Import,
+        Export
+    }
+}
