@@ -5,6 +5,7 @@ global using CloudFrontClient = TorbeRo.Client.IO.S3Storage;
 global using CloudItem = TorbeRo.Client.IO.StorageItem;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
+global using CredentialsProvider = TorbeRo.Client.Options.Settings;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using MimeTypeMap = System.Collections.Generic.Dictionary<string, string>;

@@ -219,7 +219,7 @@ public class ImportExportWizard : WizardLauncher
                 catch (Exception exception)
                 {
                     e.Cancel = true;
-                    ErrorLogger.Log(Localization.StringTable.GetString406(), exception);
+                    ErrorLogger.Error(Localization.StringTable.GetString406(), exception);
                     ErrorForm.ShowError(GetForm(), Properties.Resources.strCreateJobRequestFailed, exception);
                 }
             }
@@ -234,7 +234,7 @@ public class ImportExportWizard : WizardLauncher
                 catch (Exception exception)
                 {
                     e.Cancel = true;
-                    ErrorLogger.Log(Localization.StringTable.GetString407(), exception);
+                    ErrorLogger.Error(Localization.StringTable.GetString407(), exception);
                     ErrorForm.ShowError(GetForm(), Properties.Resources.strUpdateJobRequestFailed, exception);
                 }
             }
@@ -247,13 +247,13 @@ public class ImportExportWizard : WizardLauncher
                     string bucketName, key;
                     if (CloudFrontClientFactory.TryParseUrl(labelUrl, out bucketName, out key))
                     {
-                        labelUrl = CloudFrontClientFactory.GetSignedUrl(new CloudFrontClient(_manifestStep.SelectedAccount.GetCredentials()), bucketName, key, string.Empty, UrlType.Https, TimeSpan.FromDays(1d), null, null, null);
+                        labelUrl = new S3File((CloudFrontClient)_manifestStep.SelectedAccount, bucketName, key).GetUrl(UrlType.HTTPS, string.Empty, DateTime.Now.AddDays(1d), false, false);
                     }
                     _finishStep.SetLinkTarget(labelUrl);
                 }
                 catch (Exception exception)
                 {
-                    ErrorLogger.Log(Localization.StringTable.GetString408(), exception);
+                    ErrorLogger.Error(Localization.StringTable.GetString408(), exception);
                     ErrorForm.ShowError(GetForm(), Localization.StringTable.GetString409(), exception);
                 }
             }
@@ -274,7 +274,7 @@ public class ImportExportWizard : WizardLauncher
         if (!_isFinished && GetForm().CurrentStep is NewFinish)
         {
             GetForm().FinishVisible = false;
-            if (DialogResult.Yes == MessageBox.Show(GetForm(), Properties.Resources.strDoYouWantToSaveSignature, GetForm().Text, MessageBoxButtons.YesNo))
+            if (DialogResult.Yes == MessageBox.Show(GetForm(), string.Format(Properties.Resources.strDoYouWantToSaveSignature, _finishStep.GetCreatedJob().JobId), GetForm().Text, MessageBoxButtons.YesNo))
             {
                 SaveSignatureFile(e);
             }

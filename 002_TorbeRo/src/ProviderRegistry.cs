@@ -52,6 +52,7 @@ public class ProviderRegistry
             provider.SetRuleAnyText(Resources.strRuleAnyBucket);
             provider.SetRuleIncludeText(Resources.strRuleIncludeBucket);
             provider.SetRuleExcludeText(Resources.strRuleExcludeBucket);
+            provider.SetSelectContainersText(Resources.strSelectBucketsText);
             ProviderRegistry.providers.Add(CloudType.S3, provider);
 
             provider = new ProviderDefinition();

@@ -29,6 +29,7 @@ namespace TorbeRo.Explorer.Console
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -163,6 +164,7 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cloudFrontMenuItem,
+            this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -171,12 +173,19 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.importExportMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
             // 
             this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
             resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
             this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
+            // 
+            // importExportMenuItem
+            // 
+            this.importExportMenuItem.Name = "importExportMenuItem";
+            resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
+            this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -295,6 +304,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;

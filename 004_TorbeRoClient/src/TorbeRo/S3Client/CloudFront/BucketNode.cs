@@ -17,6 +17,11 @@ namespace TorbeRo.S3Client.CloudFront
             get { return GetName(); }
         }
 
+        public BucketLocationResult Node
+        {
+            get { return new BucketLocationResult(((S3Storage)Account).GetLocation()); }
+        }
+
         public string OriginDomainName
         {
             get { return GetName() + ".s3.amazonaws.com"; }

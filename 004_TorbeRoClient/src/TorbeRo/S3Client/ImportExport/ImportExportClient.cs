@@ -69,10 +69,7 @@ namespace TorbeRo.S3Client.ImportExport
                 JobType = (JobType)Enum.Parse(typeof(JobType), Value(result, "JobType")),
                 ProgressCode = Value(result, "ProgressCode"),
                 ProgressMessage = Value(result, "ProgressMessage"),
-                LocationMessage = Value(result, "LocationMessage"),
-                Carrier = Value(result, "Carrier"),
                 CreationDate = DateTime.Parse(Value(result, "CreationDate"), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal),
-                SignatureFileContents = Value(result, "SignatureFileContents"),
                 CurrentManifest = Value(result, "CurrentManifest")
             };
         }
@@ -123,8 +120,16 @@ namespace TorbeRo.S3Client.ImportExport
                 string stringToSign = "POST\n" + endpoint.Host.ToLowerInvariant() + (endpoint.IsDefaultPort ? string.Empty : ":" + endpoint.Port) + "\n" + endpoint.AbsolutePath + "\n" + query;
                 query += "&Signature=" + Uri.EscapeDataString(Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(stringToSign))));
             }
-            HttpResponseMessage response = m_http.PostAsync(endpoint, new StringContent(query, Encoding.UTF8, "application/x-www-form-urlencoded")).GetAwaiter().GetResult();
-            XElement root = XDocument.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult()).Root;
+            XElement root;
+            try
+            {
+                HttpResponseMessage response = m_http.PostAsync(endpoint, new StringContent(query, Encoding.UTF8, "application/x-www-form-urlencoded")).GetAwaiter().GetResult();
+                root = XDocument.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult()).Root;
+            }
+            catch (Exception e) when (e is HttpRequestException || e is System.Xml.XmlException)
+            {
+                throw new ImportExportException(e.Message);
+            }
             XElement error = root.Descendants().FirstOrDefault(e => e.Name.LocalName == "Error");
             if (error != null)
             {

@@ -104,7 +104,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             }
             catch (Exception ex)
             {
-				ErrorLogger.b(Options.OptionsFactory.BuyPage, ex);
+				ErrorLogger.Error(Options.OptionsFactory.BuyPage, ex);
             }
         }
 

@@ -27,8 +27,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
 			set
 			{
 				cloudAccount = value;
-				Text = ProviderRegistry.GetProviders()[cloudAccount.GetSettings().CloudType].DisplayName;
-				DescriptionLabel.Text = ProviderRegistry.GetProviders()[cloudAccount.GetSettings().CloudType].SelectContainer;
+				Text = ProviderRegistry.GetProviders()[cloudAccount.GetSettings().CloudType].GetName();
+				DescriptionLabel.Text = ProviderRegistry.GetProviders()[cloudAccount.GetSettings().CloudType].GetSelectContainersText();
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
 			try
 			{
-				e.Result = sourcePath.GetClient().ListLocations();
+				e.Result = sourcePath.GetRoot().GetFolders();
 			}
 			catch (Exception ex)
 			{
@@ -124,7 +124,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
 			foreach (var entry in entries)
 			{
-				var lvi = new ListViewItem(entry.DisplayName, 0);
+				var lvi = new ListViewItem(entry.GetDisplayName(), 0);
 				lvi.Tag = entry;
 				lvBuckets.Items.Add(lvi);
 

@@ -408,6 +408,12 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strCanceled", resourceCulture);
             }
         }
+
+        public static string strCancelImportExportJob {
+            get {
+                return ResourceManager.GetString("strCancelImportExportJob", resourceCulture);
+            }
+        }
         public static string strCancell {
             get {
                 return ResourceManager.GetString("strCancell", resourceCulture);

@@ -1981,6 +1981,17 @@ namespace TorbeRo.Explorer.Console.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to AWS Import/Export writes the exported files to the device and ships it back to this address..
+        /// </summary>
+        public static string strExportReturnAddressDescription
+        {
+            get
+            {
+                return ResourceManager.GetString("strExportReturnAddressDescription", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Export operation was canceled by user.
         /// </summary>
         public static string strExportWasCanceledByUser

@@ -12,13 +12,7 @@ namespace TorbeRo.S3Client.ImportExport.Data
 
         public string ProgressMessage { get; set; }
 
-        public string LocationMessage { get; set; }
-
-        public string Carrier { get; set; }
-
         public DateTime CreationDate { get; set; }
-
-        public string SignatureFileContents { get; set; }
 
         public string CurrentManifest { get; set; }
     }

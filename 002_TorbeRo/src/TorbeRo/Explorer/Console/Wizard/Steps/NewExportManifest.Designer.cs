@@ -148,6 +148,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.Controls.Add(this.lblStep4);
             this.Controls.Add(this.lblStep3);
             this.Controls.Add(this.cbxCarrier);
+            this.Controls.Add(this.lblCarrier);
             this.Controls.Add(this.lblStep2);
             this.Name = Localization.StringTable.GetString543();
             this.Load += new System.EventHandler(this.NewExportManifest_Load);

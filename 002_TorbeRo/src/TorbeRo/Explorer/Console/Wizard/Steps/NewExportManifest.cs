@@ -23,7 +23,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
         public override bool IsValid =>
             base.IsValid
             && cbxCarrier.SelectedItem != null
-            && !string.IsNullOrEmpty(TargetPathSelector.B())
+            && !string.IsNullOrEmpty(TargetPathSelector.BucketPathString)
             && PasswordBox.Text.Trim().Length > 0
             && !string.IsNullOrEmpty(cbxCarrier.SelectedItem.ToString());
 
@@ -31,14 +31,14 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
         {
             base.RestoreSelection();
 
-            Carrier = ((ExportJobOptions)Settings).A();
+            Carrier = ((ExportJobOptions)Settings).Carrier;
         }
 
         public override void ApplyToSettings()
         {
             base.ApplyToSettings();
 
-            ((ExportJobOptions)Settings).A(Carrier);
+            ((ExportJobOptions)Settings).Carrier = Carrier;
         }
 
         protected override void ClearSelection()
@@ -52,7 +52,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
         {
             if (TargetPathSelector != null)
             {
-                TargetPathSelector.A(AccountSelector.cXy);
+                TargetPathSelector.SetOptions(AccountSelector.SelectedAccount);
             }
 
             base.OnAccountChanged(sender, e);
@@ -67,7 +67,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
         private void cbxCarrier_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _ = base.BucketPath;
+            UpdateIsValid();
         }
 
         protected override void Dispose(bool disposing)

@@ -105,7 +105,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             // BucketPathSelector
             // 
             this.BucketPathSelector.AllowEmptyInput = false;
-            this.BucketPathSelector.BucketPathString = global::TorbeRo.Explorer.Console.Properties.Resources.strCommentDescription;
+            this.BucketPathSelector.BucketPathString = string.Empty;
             resources.ApplyResources(this.BucketPathSelector, "mLogSelectBucketPath");
             this.BucketPathSelector.SetOptions(null);
             this.BucketPathSelector.Name = "mLogSelectBucketPath";
@@ -137,7 +137,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             // TargetPathSelector
             // 
             this.TargetPathSelector.AllowEmptyInput = false;
-            this.TargetPathSelector.BucketPathString = global::TorbeRo.Explorer.Console.Properties.Resources.strCommentDescription;
+            this.TargetPathSelector.BucketPathString = string.Empty;
             resources.ApplyResources(this.TargetPathSelector, "mLogPathSelectBucketPath");
             this.TargetPathSelector.SetOptions(null);
             this.TargetPathSelector.Name = "mLogPathSelectBucketPath";

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TorbeRo.Base;
 using TorbeRo.Client.IO;
+using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Wizard.Base;
@@ -40,9 +41,9 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
                 AccountList l = new AccountList();
                 foreach (CloudAccount o in OptionsFactory.Factory.Instances)
                 {
-                    if (o.Provider.CloudType == CloudType.Amazon)
+                    if (o.GetSettings().CloudType == CloudType.S3)
                     {
-                        l.AddAccount(o);
+                        l.Add(o);
                     }
                 }
 
@@ -57,6 +58,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
         {
             this.mImportJobId = jobId;
             this.ManifestContext = helper;
+            this.SourceAccount = s3Account;
             
             this.ManifestFileBox.Visible = !hideManifestControls;
             this.BrowseLabel.Visible = !hideManifestControls;
@@ -173,7 +175,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
         public virtual void ApplyToSettings()
         {
             Settings.SourceBucket = BucketPath;
-            Settings.S3Bucket = AccountSelector.SelectedAccount.Provider.UniqueName;
+            Settings.S3Bucket = ((AWSSettings)AccountSelector.SelectedAccount.GetSettings()).AWSKey;
 
             Settings.Manifest = this.PathTextBox.Text;
             Settings.SeparateLogDestination = true;
@@ -215,7 +217,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
                 BucketPathSelector.SetOptions(account);
                 TargetPathSelector.SetOptions(account);
                 TargetPathSelector.SetDefaultBucket();
-                ManifestContext = account.Helper;
+                ManifestContext = account.GetSettings();
 
                 OnIsValidChanged(sender, e);
             }
@@ -243,7 +245,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
         void OnSelectedBucketChanged(object sender, EventArgs e)
         {
-            if (SelectedAccount != null && SelectedAccount.Provider != null)
+            if (SelectedAccount != null && SelectedAccount.GetSettings() != null)
             {
                 BucketNode browser = new BucketNode((CloudFrontClient)SelectedAccount, BucketPath);
                 Location = ((BucketLocationResult)browser.Node).BucketLocation;
@@ -260,7 +262,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
 
             mWizard.SetIsComplete(IsValid);
-            OnIsCompleteChanged();
+            UpdateIsValid();
         }
 
         void SelectManifestButton_click(object sender, EventArgs e)
@@ -362,7 +364,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
         private void OnSelectedLogPathBucketPathChanged(object sender, EventArgs e)
         {
-            OnIsCompleteChanged();
+            UpdateIsValid();
         }
 
         private void LoadManifest(List<string> manifest)
@@ -393,7 +395,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
                 BrowseButton.Enabled = true;
             }
 
-            OnIsCompleteChanged();
+            UpdateIsValid();
 
             if (this.mLoadCompleted != null)
             {
@@ -417,7 +419,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             bool foundProvider = false;
             foreach (CloudAccount o in OptionsFactory.Factory.Instances)
             {
-                if (o.Provider.UniqueName.Equals(Settings.GetProviderID()))
+                if (((o.GetSettings() as AWSSettings)?.AWSKey ?? string.Empty).Equals(Settings.GetProviderID()))
                 {
                     AccountSelector.SelectedAccount = o;
 
@@ -483,7 +485,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
         private void PasswordBox_TextChanged(object sender, EventArgs e)
         {
-            OnIsCompleteChanged();
+            UpdateIsValid();
         }
 
         private void ShowPasswordCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -91,7 +91,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.Controls.Add(this.lblDescription);
             this.Controls.Add(this.lblWelcome);
             this.Name = Localization.StringTable.GetString522();
-            this.a(false);
+            this.CanBack = false;
             this.ResumeLayout(false);
             this.PerformLayout();
 

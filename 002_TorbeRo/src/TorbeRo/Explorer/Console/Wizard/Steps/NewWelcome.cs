@@ -71,7 +71,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
             catch (Exception ex)
             {
-                ErrorLogger.b(Localization.StringTable.GetString520(), ex);
+                ErrorLogger.Error(Localization.StringTable.GetString520(), ex);
             }
         }
     }
