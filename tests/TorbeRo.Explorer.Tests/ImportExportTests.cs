@@ -63,6 +63,14 @@ namespace TorbeRo.Explorer.Tests
         }
 
         [Fact]
+        public void WizardUpdatesPendingJob()
+        {
+            string[] lines = Run(Home(), UpdatePendingJob, m_bucket);
+
+            Assert.Equal(new[] { "Job '" + lines[0] + "' has been updated successfully", "True" }, lines.Skip(1));
+        }
+
+        [Fact]
         public void PackingSlipPreviewDrawsTheJobOnTheSlip()
         {
             string[] lines = Run(Home(), PreviewPackingSlip, m_bucket);
@@ -150,11 +158,34 @@ namespace TorbeRo.Explorer.Tests
             Result(lines);
         }
 
+        private static void UpdatePendingJob()
+        {
+            var client = new ImportExportClient(Account());
+            string id = client.CreateJob(JobType.Import, Manifest("to update"), false, null).JobId;
+            var lines = new List<string> { id };
+            WithJobs(jobs =>
+            {
+                ((ListView)Find(jobs, "lvJobs")).Items.Cast<ListViewItem>().First(item => item.Text == id).Selected = true;
+                OnDialog(wizard =>
+                {
+                    for (int step = 0; step < 3; step++)
+                    {
+                        Click(wizard, "btnNext");
+                    }
+                    Find(wizard, "txtCity").Text = "Portland";
+                    Click(wizard, "btnNext");
+                    lines.Add(Find(wizard, "label8").Text);
+                    wizard.Close();
+                });
+                Button(jobs, "updateJobButton");
+            });
+            lines.Add(client.GetStatus(id, null).CurrentManifest.Contains("city: Portland").ToString());
+            Result(lines);
+        }
+
         private static void PreviewPackingSlip()
         {
-            OptionsFactory.Factory.ApplyOptions();
-            var account = (S3Storage)OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "moto");
-            CreateJobResult job = new ImportExportClient(account).CreateJob(JobType.Import, "manifestVersion: 2.0\ndeviceId: DEV-" + Arg(0) + "\ncomment: printed on the slip\nbucket: " + Arg(0) + "\n", false, null);
+            CreateJobResult job = new ImportExportClient(Account()).CreateJob(JobType.Import, Manifest("printed on the slip"), false, null);
             var lines = new List<string> { job.JobId };
             WithJobs(jobs =>
             {
@@ -178,6 +209,18 @@ namespace TorbeRo.Explorer.Tests
                 Button(jobs, "packingSlipButton");
             });
             Result(lines);
+        }
+
+        private static S3Storage Account()
+        {
+            OptionsFactory.Factory.ApplyOptions();
+            return (S3Storage)OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "moto");
+        }
+
+        private static string Manifest(string comment)
+        {
+            return "manifestVersion: 2.0\naccessKeyId: AKIAMOTO\ndeviceId: DEV-" + Arg(0) + "\ncomment: " + comment + "\nnotificationEmail: owner@example.com\nbucket: " + Arg(0) +
+                "\nreturnAddress:\n    name: Jane Roe\n    street1: 1 Main St\n    city: Seattle\n    country: USA\n    phoneNumber: 555-0100\n";
         }
 
         private static void FillManifest(Form wizard, List<string> refusal)

@@ -170,14 +170,14 @@ namespace TorbeRo.S3Client.ImportExport
             Email = Get(values, "notificationEmail");
             RetPrefix = Get(values, "trueCryptPassword");
             string logBucket = Get(values, "logBucket");
-            LogDestination = logBucket == null ? string.Empty : logBucket + "/" + Get(values, "logPrefix");
+            LogDestination = logBucket == null ? string.Empty : Join(logBucket, Get(values, "logPrefix"));
             Prefix = string.Empty;
             return true;
         }
 
         protected virtual void ReadJob(Dictionary<string, string> values)
         {
-            SourceBucket = Get(values, "bucket") + "/" + Get(values, "prefix");
+            SourceBucket = Join(Get(values, "bucket"), Get(values, "prefix"));
             Format = Enum.GetValues(typeof(ImportFormat)).Cast<ImportFormat>().FirstOrDefault(format => EnumLabels.GetLabel(format) == Get(values, "fileSystem"));
             if (Format == ImportFormat.Unknown)
             {
@@ -197,6 +197,11 @@ namespace TorbeRo.S3Client.ImportExport
             {
                 text.Append(key).Append(key.EndsWith("-") ? " " : ": ").Append(value).Append('\n');
             }
+        }
+
+        protected static string Join(string bucket, string prefix)
+        {
+            return string.IsNullOrEmpty(prefix) ? bucket : bucket + "/" + prefix;
         }
 
         private static string[] Split(string path)

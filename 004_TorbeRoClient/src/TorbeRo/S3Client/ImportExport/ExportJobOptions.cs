@@ -29,7 +29,7 @@ namespace TorbeRo.S3Client.ImportExport
 
         protected override void ReadJob(Dictionary<string, string> values)
         {
-            SourceBucket = Get(values, "exportBucket") + "/" + Get(values, "prefix");
+            SourceBucket = Join(Get(values, "exportBucket"), Get(values, "prefix"));
             Carrier = Get(values, "carrier");
             Folder = Get(values, "targetDirectory");
             DateFormat = Get(values, "dateFormat");

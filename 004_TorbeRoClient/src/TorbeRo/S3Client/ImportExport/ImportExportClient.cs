@@ -40,7 +40,7 @@ namespace TorbeRo.S3Client.ImportExport
         public UpdateJobResult UpdateJob(string jobId, string manifest, JobType jobType, string apiVersion)
         {
             XElement result = Send("UpdateJob", apiVersion, "JobId", jobId, "Manifest", manifest, "JobType", jobType.ToString(), "ValidateOnly", "false");
-            return new UpdateJobResult { Success = Value(result, "Success") == "true", WarningMessage = Value(result, "WarningMessage") };
+            return new UpdateJobResult { JobId = jobId, WarningMessage = Value(result, "WarningMessage") };
         }
 
         public IEnumerable<string> GetJobIds(string apiVersion)

@@ -183,6 +183,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             step.Dock = DockStyle.Fill;
             bodyPanel.Controls.Add(step);
             bodyPanel.ResumeLayout();
+            step.Select();
             step.RaiseStepEntered();
             if (fromNext)
             {

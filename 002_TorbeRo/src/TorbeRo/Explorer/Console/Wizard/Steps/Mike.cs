@@ -247,7 +247,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.txtFolder.Text = this.folder;
             this.txtDescription.Text = this.description;
             this.isLoading = false;
-            this.txtEmail.Text = LicenseData.Instance.UserEmail;
+            this.txtEmail.Text = this.Email.Length > 0 ? this.Email : LicenseData.Instance.UserEmail;
         }
 
         private void InitializeComponent()

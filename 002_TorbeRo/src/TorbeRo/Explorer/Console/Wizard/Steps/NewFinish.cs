@@ -118,7 +118,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             updateJobResult = value;
 
             Description = Properties.Resources.strUpdateJobProcessCompleted;
-            lblInfo.Text = TorbeRo.Explorer.Console.Properties.Resources.strJobSuccessfullyUpdated;
+            lblInfo.Text = string.Format(TorbeRo.Explorer.Console.Properties.Resources.strJobSuccessfullyUpdated, value.JobId);
 
             if (string.IsNullOrEmpty(updateJobResult.WarningMessage))
             {
