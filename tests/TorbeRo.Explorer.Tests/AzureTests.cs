@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -146,6 +147,24 @@ namespace TorbeRo.Explorer.Tests
             Assert.Equal(7, properties.HourMetrics.RetentionPolicy.Days);
             Assert.True(properties.Logging.Write);
             Assert.Equal(new[] { "azurite", "True", "True", "7" }, Run(home, EditMetrics, null, 0));
+        }
+
+        [Fact]
+        public void ContainerFolderAndBlobPropertiesShowTheirFields()
+        {
+            string name = "props-" + m_unique;
+            m_service.GetBlobContainerClient(name).Create();
+            Upload(name, "docs/a.txt", "12345");
+            string url = Upload(name, "docs/b.txt", "123");
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", Account()));
+
+            DateTimeOffset modified = m_service.GetBlobContainerClient(name).GetBlobClient("docs/b.txt").GetProperties().Value.LastModified;
+            Assert.Equal(new[]
+            {
+                "General|Container name=" + name + "|Total files=2|Total size=8 bytes",
+                "General|Container name=" + name + "|Total files=2|Total size=8 bytes",
+                "General|Object Key=docs/b.txt|Container name=" + name + "|Last Modified=" + modified.LocalDateTime + "|Size=3|Web URL=" + url
+            }, Run(home, ShowProperties, name));
         }
 
         private AzureSettings Settings()
@@ -299,6 +318,32 @@ namespace TorbeRo.Explorer.Tests
                 });
                 Menu(form, "containerAccessMenuItem");
                 WaitForQueue();
+            }
+            Result(lines);
+        }
+
+        private static void ShowProperties()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("azurite"))
+            {
+                string[] path = { (string)Arg(0), "docs", "b.txt" };
+                for (int i = 0; i < path.Length; i++)
+                {
+                    if (i > 0)
+                        Activate(form, path[i - 1]);
+                    Select(form, path[i]);
+                    OnDialog(dialog =>
+                    {
+                        object wrapper = ((PropertyGrid)Find(dialog, "propertyGrid")).SelectedObject;
+                        PropertyDescriptor[] properties = TypeDescriptor.GetProperties(wrapper).Cast<PropertyDescriptor>().ToArray();
+                        WaitFor(() => properties.All(property => (string)property.GetValue(wrapper) != TorbeRo.Explorer.Console.Properties.Resources.strRetrievingData));
+                        IEnumerable<string> tabs = ((TabControl)Find(dialog, "tabControl")).TabPages.Cast<TabPage>().Select(tab => tab.Text);
+                        lines.Add(string.Join("|", tabs.Concat(properties.Select(property => property.DisplayName + "=" + property.GetValue(wrapper)))));
+                        Click(dialog, "btnCancel");
+                    });
+                    Menu(form, "propertiesMenuItem");
+                }
             }
             Result(lines);
         }

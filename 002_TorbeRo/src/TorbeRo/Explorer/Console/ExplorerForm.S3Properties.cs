@@ -14,7 +14,7 @@ namespace TorbeRo.Explorer.Console
         {
             List<StorageItem> items = SelectedItems;
             bool s3Items = SelectedAccount is S3Storage && items.Count > 0 && items.All(item => item is AWSFolder || item is S3File);
-            propertiesMenuItem.Enabled = s3Items;
+            propertiesMenuItem.Enabled = s3Items || SelectedAccount is AzureStorage && items.Count > 0 && items.All(item => item is AzureFolder || item is AzureFile);
             lifecycleRulesMenuItem.Enabled = SelectedItem is S3Bucket;
             objectLockMenuItem.Enabled = s3Items && items.All(item => item is S3File);
             restoreStorageClassMenuItem.Enabled = s3Items && !IsCloudRoot;

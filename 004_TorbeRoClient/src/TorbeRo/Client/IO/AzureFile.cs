@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using Azure.Core;
 using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
 using Azure.Storage.Sas;
@@ -50,6 +52,26 @@ namespace TorbeRo.Client.IO
         public override DateTime GetModifyDate()
         {
             return m_modified;
+        }
+
+        public override string Key
+        {
+            get { return m_name; }
+        }
+
+        public override IDictionary<string, string> Metadata
+        {
+            get { return new Dictionary<string, string> { { "BucketName", m_container } }; }
+        }
+
+        public override IDictionary<string, string> GetMetadata()
+        {
+            var metadata = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (HttpHeader header in Client.GetProperties().GetRawResponse().Headers)
+            {
+                metadata[header.Name] = header.Value;
+            }
+            return metadata;
         }
 
         public override long GetSize()

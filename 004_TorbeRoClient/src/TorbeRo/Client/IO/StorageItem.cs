@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Client.Security;
@@ -33,6 +34,17 @@ namespace TorbeRo.Client.IO
         public abstract string GetFullPath();
 
         public abstract DateTime GetModifyDate();
+
+        public DateTime GetDateModifiedUtc()
+        {
+            DateTime modified = GetModifyDate();
+            return modified == DateTime.MinValue ? modified : modified.ToUniversalTime();
+        }
+
+        public virtual IDictionary<string, string> GetMetadata()
+        {
+            return null;
+        }
 
         public abstract bool TryGetObject();
 

@@ -84,6 +84,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 _cloudFrontDownloadsOptions.InitControls(blobDescriptors[0]);
                 _taggingOptions.InitControls(blobDescriptors[0]);
             }
+            else
+            {
+                foreach (TabPage tab in new[] { _aclTab, _logingTab, _requesterPayTab, _s3AccelerateTab, _versioningTab, _objectLockTab, _websiteTab, _cloudFrontTab, _taggingTab })
+                    SafeRemoveTab(tab);
+            }
         }
 
         void SafeRemoveTab(TabPage tab)

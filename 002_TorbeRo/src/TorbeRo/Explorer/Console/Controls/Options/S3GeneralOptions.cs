@@ -44,8 +44,13 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         public void InitControls(CloudItem item)
         {
             m_item = item;
-            propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
-            lblStorageClass.Visible = cmbStorageClass.Visible = sseOptions.Visible = item.ObjectType != ObjectType.Bucket;
+            if (item is AzureFile)
+                propertyGrid.SelectedObject = new AzureFileWrapper(item, m_postponedOperationsManager);
+            else if (item is AzureFolder)
+                propertyGrid.SelectedObject = new AzureFolderWrapper(item, m_postponedOperationsManager);
+            else
+                propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
+            lblStorageClass.Visible = cmbStorageClass.Visible = sseOptions.Visible = item.ObjectType != ObjectType.Bucket && item.Account is S3Storage;
         }
 
         public override void InitDoWork(object sender, DoWorkEventArgs e)
