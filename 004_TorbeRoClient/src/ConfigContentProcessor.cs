@@ -7,7 +7,7 @@ using System.Xml;
 
 public static class ConfigContentProcessor
 {
-    private static readonly string[] s_passwordElements = { "AWSSecret", "Password", "ApiKey", "SharedKey", "EncryptionPassword", "DecryptionPassword" };
+    private static readonly string[] s_passwordElements = { "AWSSecret", "Password", "ApiKey", "SharedKey", "EncryptionPassword", "DecryptionPassword", "RefreshToken" };
 
     public static string Hash(string salt, string password)
     {
@@ -29,6 +29,16 @@ public static class ConfigContentProcessor
     public static string CreateUniqueFileName()
     {
         return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tmp");
+    }
+
+    public static string FormatSize(long size, int maxDecimals, int minDecimals)
+    {
+        return TorbeRo.Client.IO.SizeFormatter.Format(size, minDecimals, maxDecimals);
+    }
+
+    public static string UnescapeDataString(string value)
+    {
+        return Uri.UnescapeDataString(value);
     }
 
     public static string RemovePasswordsFromConfig(string config, string[] elementNames)

@@ -142,6 +142,17 @@ namespace TorbeRo.Explorer.Console
         private void newBucketMenuItem_Click(object sender, EventArgs e)
         {
             var storage = (S3Storage)accountComboBox.SelectedAccount;
+            if (storage is B2Storage)
+            {
+                NewB2Bucket((B2Storage)storage);
+                return;
+            }
+            if (storage is GoogleStorage)
+            {
+                NewGoogleBucket((GoogleStorage)storage);
+                return;
+            }
+
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {
                 dialog.FillLocations();

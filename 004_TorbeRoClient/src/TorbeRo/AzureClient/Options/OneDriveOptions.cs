@@ -16,5 +16,13 @@ namespace TorbeRo.AzureClient.Options
         {
             s_instance = instance ?? new OneDriveOptions();
         }
+
+        public long ChunkSize { get; set; } = 10 * 1024 * 1024;
+
+        public string AuthorizeUrl { get; set; } = "https://login.microsoftonline.com/common/oauth2/v2.0/authorize";
+
+        public string TokenUrl { get; set; } = "https://login.microsoftonline.com/common/oauth2/v2.0/token";
+
+        public string ClientId { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace TorbeRo.Client.IO
 {
     public abstract class StorageFolder : StorageItem
     {
+        private Dictionary<string, string> m_totalData;
+
         protected StorageFolder(Cloud cloud)
             : base(cloud)
         {
@@ -55,6 +57,36 @@ namespace TorbeRo.Client.IO
         public StorageItem[] FindCloudItem(string name)
         {
             return Array.FindAll(GetCloudItems(), item => string.Equals(item.GetName(), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public Dictionary<string, string> GetTotalData(object sync)
+        {
+            lock (sync)
+            {
+                if (m_totalData == null)
+                {
+                    long[] totals = new long[2];
+                    AddTotals(this, totals);
+                    m_totalData = new Dictionary<string, string> { { "TotalFiles", totals[0].ToString() }, { "TotalSize", totals[1].ToString() } };
+                }
+                return m_totalData;
+            }
+        }
+
+        private static void AddTotals(StorageFolder folder, long[] totals)
+        {
+            foreach (StorageItem item in folder.LoadItems())
+            {
+                if (item is StorageFolder)
+                {
+                    AddTotals((StorageFolder)item, totals);
+                }
+                else
+                {
+                    totals[0]++;
+                    totals[1] += ((StorageFile)item).GetSize();
+                }
+            }
         }
 
         public StorageFolder GetFolder(string name)

@@ -4,7 +4,7 @@ using TorbeRo.Base;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class AmazonCloudDriveSettings : Settings
+    public class AmazonCloudDriveSettings : OAuth20SettingsBase
     {
         public override CloudType CloudType
         {

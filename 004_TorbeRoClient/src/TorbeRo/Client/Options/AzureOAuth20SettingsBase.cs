@@ -3,7 +3,7 @@ using System;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public abstract class AzureOAuth20SettingsBase : Settings
+    public abstract class AzureOAuth20SettingsBase : OAuth20SettingsBase
     {
     }
 }

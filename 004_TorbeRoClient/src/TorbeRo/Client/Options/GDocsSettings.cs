@@ -4,7 +4,7 @@ using TorbeRo.Base;
 namespace TorbeRo.Client.Options
 {
     [Serializable]
-    public class GDocsSettings : Settings
+    public class GDocsSettings : OAuth20SettingsBase
     {
         public override CloudType CloudType
         {

@@ -16,5 +16,13 @@ namespace TorbeRo.S3Client.AmazonCloudDrive
         {
             s_instance = instance ?? new AmazonCloudDriveOptions();
         }
+
+        public string AuthorizeUrl { get; set; } = "https://www.amazon.com/ap/oa";
+
+        public string TokenUrl { get; set; } = "https://api.amazon.com/auth/o2/token";
+
+        public string ClientId { get; set; }
+
+        public string ClientSecret { get; set; }
     }
 }

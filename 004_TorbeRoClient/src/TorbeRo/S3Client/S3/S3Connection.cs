@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 using Amazon;
 using Amazon.Runtime;
@@ -17,6 +18,8 @@ namespace TorbeRo.S3Client.S3
 {
     public class S3Connection : IS3Connection
     {
+        public const string BucketStorageClass = "StorageClass";
+
         private static readonly string[] s_userHeaders = { "Content-Type", "Cache-Control", "Content-Disposition", "Content-Encoding", "Content-Language", "Expires", "x-amz-website-redirect-location" };
 
         private readonly S3Settings m_settings;
@@ -240,6 +243,7 @@ namespace TorbeRo.S3Client.S3
             {
                 base.CustomizeRuntimePipeline(pipeline);
                 pipeline.AddHandlerBefore<Signer>(m_requesterPays = new RequesterPays());
+                pipeline.AddHandlerBefore<Signer>(new CreateBucketStorageClass());
                 pipeline.AddHandlerAfter<Signer>(m_signatureV2 = new SignatureV2());
             }
         }
@@ -267,6 +271,33 @@ namespace TorbeRo.S3Client.S3
                 {
                     context.Request.Headers["x-amz-request-payer"] = "requester";
                 }
+            }
+        }
+
+        private class CreateBucketStorageClass : PipelineHandler
+        {
+            public override void InvokeSync(IExecutionContext executionContext)
+            {
+                AddStorageClass(executionContext.RequestContext);
+                base.InvokeSync(executionContext);
+            }
+
+            public override Task<T> InvokeAsync<T>(IExecutionContext executionContext)
+            {
+                AddStorageClass(executionContext.RequestContext);
+                return base.InvokeAsync<T>(executionContext);
+            }
+
+            private static void AddStorageClass(IRequestContext context)
+            {
+                object storageClass;
+                if (!(context.OriginalRequest is PutBucketRequest) || !((IAmazonWebServiceRequest)context.OriginalRequest).RequestState.TryGetValue(BucketStorageClass, out storageClass))
+                {
+                    return;
+                }
+                string body = context.Request.Content == null || context.Request.Content.Length == 0 ? "<CreateBucketConfiguration></CreateBucketConfiguration>" : Encoding.UTF8.GetString(context.Request.Content);
+                int end = body.LastIndexOf("</CreateBucketConfiguration>", StringComparison.Ordinal);
+                context.Request.Content = Encoding.UTF8.GetBytes(body.Substring(0, end) + "<StorageClass>" + storageClass + "</StorageClass>" + body.Substring(end));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TorbeRo.GoogleClient.Google;
 using TorbeRo.S3Client.S3;
 
 namespace TorbeRo.Explorer.Console.Controls
@@ -15,7 +16,17 @@ namespace TorbeRo.Explorer.Console.Controls
             cbxStorageClass.DataSource = Enum.GetValues(typeof(StorageClass));
         }
 
-        public ViewState InstanceType { get; set; }
+        private ViewState m_instanceType;
+
+        public ViewState InstanceType
+        {
+            get { return m_instanceType; }
+            set
+            {
+                m_instanceType = value;
+                cbxStorageClass.DataSource = Enum.GetValues(value == ViewState.Visible ? typeof(GoogleStorageClasses) : typeof(StorageClass));
+            }
+        }
 
         public int StorageClass
         {

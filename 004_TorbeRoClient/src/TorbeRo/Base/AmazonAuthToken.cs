@@ -1,0 +1,6 @@
+namespace TorbeRo.Base
+{
+    public class AmazonAuthToken : AuthToken
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TorbeRo.Base
+{
+    public interface IAuthTokenExchanger
+    {
+        AuthToken GetToken(string clientId, string secretKey, string code, string redirectUri);
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorbeRo.Client.Backblaze.IO
+{
+    public enum B2BucketTypes
+    {
+        allPrivate,
+        allPublic
+    }
+}

@@ -1,0 +1,8 @@
+using TorbeRo.Base;
+
+namespace TorbeRo.GoogleClient.Data
+{
+    public class GoogleAuthToken : AuthToken
+    {
+    }
+}
