@@ -1,8 +1,11 @@
 using TorbeRo.GoogleClient.Data;
+using TorbeRo.GoogleClient.GDocs.Options;
+using TorbeRo.S3Client.AmazonCloudDrive;
 using TorbeRo.Base;
 using TorbeRo.Base.Exceptions;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -31,6 +34,7 @@ namespace TorbeRo.Shared.Dialogs
         private bool m_useCustomWebBrowser;
         private bool m_azure = false;
         private bool m_amazon = false;
+        private string m_userAgent;
 
         public InteractiveAuthenticationForm()
         {
@@ -45,8 +49,8 @@ namespace TorbeRo.Shared.Dialogs
                 return (GoogleAuthToken)Invoke(new Func<GoogleAuthToken>(() => GetAuthToken(clientId, secretKey, scope)));
             }
 
-            var REQUEST = string.Format("https://accounts.google.com/o/oauth2/auth?scope={0}&response_type=code&redirect_uri=urn:ietf:wg:oauth:2.0:oob" +
-                   "&client_id={1}&accout_type=HOSTED", scope, clientId);
+            var REQUEST = string.Format("{2}?scope={0}&response_type=code&redirect_uri=urn:ietf:wg:oauth:2.0:oob" +
+                   "&client_id={1}&accout_type=HOSTED", scope, clientId, GoogleDriveOptions.Instance.AuthorizeUrl);
 
             Url = REQUEST;
 
@@ -56,7 +60,7 @@ namespace TorbeRo.Shared.Dialogs
 
             ConsoleForm.Invoke(new MethodInvoker(delegate
             {
-                var t = new Thread(() => Process.Start(REQUEST));
+                var t = new Thread(() => { try { Process.Start(REQUEST); } catch (Win32Exception) { } });
                 t.Start();
 
                 _dialog.ShowDialog(ConsoleForm);
@@ -121,8 +125,8 @@ namespace TorbeRo.Shared.Dialogs
                 return (AmazonAuthToken)this.Invoke(new Func<AmazonAuthToken>(() => GetAmazonCloudDriveAuthToken(clientId, secretKey, scope)));
             }
 
-            var request = string.Format("https://www.amazon.com/ap/oa?client_id={0}&scope={1} profile&response_type=code&redirect_uri={2}",
-                clientId, scope, "https://aws.amazon.com");
+            var request = string.Format("{3}?client_id={0}&scope={1} profile&response_type=code&redirect_uri={2}",
+                clientId, scope, "https://aws.amazon.com", AmazonCloudDriveOptions.Instance.AuthorizeUrl);
 
 
             Url = request;
@@ -146,12 +150,11 @@ namespace TorbeRo.Shared.Dialogs
                 return;
 
             m_token = null;
+            m_userAgent = p_userAgent;
 
             ConsoleForm.Invoke(new MethodInvoker(() =>
             {
                 this.ShowDialog(ConsoleForm);
-
-                Navigate(p_userAgent);
             }));
         }
         
@@ -185,7 +188,7 @@ namespace TorbeRo.Shared.Dialogs
                 InitWebComponent(ctlBrowser);
                 Controls.Add(ctlBrowser);
 
-                Navigate();
+                Navigate(m_userAgent);
             }
             else
             {
@@ -223,7 +226,7 @@ namespace TorbeRo.Shared.Dialogs
                             ConfigContentProcessor.UnescapeDataString(variable.Substring("error_description=".Length)).Replace('+', ' ');
                     }
                 }
-                this.Hide();
+                this.Close();
                 if (querySegment.Contains("error=access_denied&error_subcode=cancel"))
                 {
                     throw new Status403Exception("Access denied");
@@ -250,7 +253,7 @@ namespace TorbeRo.Shared.Dialogs
                         tocken = tocken.Substring(0, index);
                     }
                 }
-                this.Hide();
+                this.Close();
             }
 
             if (!string.IsNullOrEmpty(tocken))
@@ -301,6 +304,7 @@ namespace TorbeRo.Shared.Dialogs
             {
                 key = Keys.None;
                 e.Cancel = true; //back for webBrowser URI go to Url+ "/" .Looks like webBrowser don't want to accept not "/" ending URL.
+                return;
             }
 
             e.Cancel = CheckForClosingUrl(e.Url);
@@ -325,7 +329,7 @@ namespace TorbeRo.Shared.Dialogs
                     }
                     m_token = returnSplit.Length > 1 ? returnSplit[1] : null;
                     StopWebBrowser();
-                    Hide();
+                    Close();
                 }
                 return true;
             }

@@ -43,7 +43,6 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             AutoScaleMode = AutoScaleMode.Font;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             Name = "GoogleSignOutWaitForm";
-            Text = Resources.strEnabledDescription;
             ((ISupportInitialize)picWaitIcon).EndInit();
             ResumeLayout(false);
             PerformLayout();

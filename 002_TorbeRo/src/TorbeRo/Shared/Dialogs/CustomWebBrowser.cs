@@ -1,0 +1,8 @@
+namespace TorbeRo.Shared.Dialogs
+{
+    using System.Windows.Forms;
+
+    public class CustomWebBrowser : WebBrowser
+    {
+    }
+}
