@@ -10,6 +10,7 @@ using TorbeRo.Base.Exceptions;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.Controls;
+using TorbeRo.Explorer.Console.Controls.Options;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.S3Client.AmazonCloudDrive;
 using TorbeRo.Shared.Dialogs;
@@ -20,11 +21,11 @@ using static TorbeRo.Explorer.Tests.ExplorerFormTests;
 namespace TorbeRo.Explorer.Tests
 {
     [Collection("program runs")]
-    public class SignInTests : ProgramFolderTests, IClassFixture<SignInServer>
+    public class CloudDriveTests : ProgramFolderTests, IClassFixture<SignInServer>
     {
         private readonly SignInServer m_signIn;
 
-        public SignInTests(SignInServer signIn)
+        public CloudDriveTests(SignInServer signIn)
         {
             m_signIn = signIn;
         }
@@ -59,6 +60,16 @@ namespace TorbeRo.Explorer.Tests
 
             Assert.Equal(new[] { "Access denied", "onedrive" }, Run(home, SignIn, CloudType.OneDrive, "onedrive"));
             Assert.Null(StoredToken(home));
+        }
+
+        [Fact]
+        public void OneDriveChunkSizeIsKeptAfterARestart()
+        {
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", string.Empty));
+
+            Assert.Equal(new[] { "10" }, Run(home, SetChunkSize, 25));
+            Assert.Equal(new[] { "25" }, Run(home, SetChunkSize, 25));
+            Assert.Contains("<ChunkSize>26214400</ChunkSize>", File.ReadAllText(Path.Combine(home, "TorbeRo", "TordaFen Explorer", "settings.list")));
         }
 
         [Fact]
@@ -119,6 +130,20 @@ namespace TorbeRo.Explorer.Tests
                 lines.AddRange(((ComboBox)Find(form, "cbxCloudAccounts")).Items.Cast<object>().Skip(1).Select(item => item.ToString()));
             }
             Result(lines);
+        }
+
+        private static void SetChunkSize()
+        {
+            OptionsFactory.Factory.ApplyOptions();
+            using (var page = new OneDriveMultipartUploadOptions())
+            {
+                page.PreInit();
+                var chunkSize = (NumericUpDown)Find(page, "numChunkSize");
+                Result(new[] { chunkSize.Value.ToString() });
+                chunkSize.Value = (int)Arg(0);
+                page.Apply();
+                OptionsFactory.Factory.SaveSettings(false);
+            }
         }
 
         private static void SignOut()
