@@ -25,19 +25,33 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.publicPrivateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToGlacierMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.getInventoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.jobStatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrieveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.retrievalPoliciesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.masterPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountPanel = new System.Windows.Forms.Panel();
             this.lblAccount = new System.Windows.Forms.Label();
             this.accountComboBox = new TorbeRo.Explorer.Console.Controls.AccountComboBox();
@@ -70,13 +84,24 @@ namespace TorbeRo.Explorer.Console
             this.renameMenuItem,
             this.deleteMenuItem,
             this.publicPrivateMenuItem,
+            this.containerAccessMenuItem,
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
-            this.aclMenuItem});
+            this.aclMenuItem,
+            this.copyToGlacierMenuItem,
+            this.getInventoryMenuItem,
+            this.jobStatusMenuItem,
+            this.restoreMenuItem,
+            this.retrieveMenuItem,
+            this.retrievalPoliciesMenuItem,
+            this.settingsSeparator,
+            this.exportSettingsMenuItem,
+            this.importSettingsMenuItem});
             this.fileMenu.Name = "fileMenu";
             resources.ApplyResources(this.fileMenu, "fileMenu");
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -119,6 +144,12 @@ namespace TorbeRo.Explorer.Console
             this.publicPrivateMenuItem.Name = "publicPrivateMenuItem";
             resources.ApplyResources(this.publicPrivateMenuItem, "publicPrivateMenuItem");
             this.publicPrivateMenuItem.Click += new System.EventHandler(this.publicPrivateMenuItem_Click);
+            // 
+            // containerAccessMenuItem
+            // 
+            this.containerAccessMenuItem.Name = "containerAccessMenuItem";
+            resources.ApplyResources(this.containerAccessMenuItem, "containerAccessMenuItem");
+            this.containerAccessMenuItem.Click += new System.EventHandler(this.containerAccessMenuItem_Click);
             // accountsMenu
             // 
             this.accountsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -158,16 +189,43 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
             this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
             // 
+            // settingsSeparator
+            // 
+            this.settingsSeparator.Name = "settingsSeparator";
+            // 
+            // exportSettingsMenuItem
+            // 
+            this.exportSettingsMenuItem.Name = "exportSettingsMenuItem";
+            resources.ApplyResources(this.exportSettingsMenuItem, "exportSettingsMenuItem");
+            this.exportSettingsMenuItem.Click += new System.EventHandler(this.exportSettingsMenuItem_Click);
+            // 
+            // importSettingsMenuItem
+            // 
+            this.importSettingsMenuItem.Name = "importSettingsMenuItem";
+            resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
+            this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
+            // 
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cloudFrontMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
-            this.securityAssessmentMenuItem});
+            this.securityAssessmentMenuItem,
+            this.storageAnalyticsMenuItem,
+            this.optionsMenuItem,
+            this.masterPasswordMenuItem});
             this.toolsMenu.Name = "toolsMenu";
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            // 
+            // cloudFrontMenuItem
+            // 
+            this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
+            resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
+            this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -192,6 +250,60 @@ namespace TorbeRo.Explorer.Console
             this.securityAssessmentMenuItem.Name = "securityAssessmentMenuItem";
             resources.ApplyResources(this.securityAssessmentMenuItem, "securityAssessmentMenuItem");
             this.securityAssessmentMenuItem.Click += new System.EventHandler(this.securityAssessmentMenuItem_Click);
+            // 
+            // storageAnalyticsMenuItem
+            // 
+            this.storageAnalyticsMenuItem.Name = "storageAnalyticsMenuItem";
+            resources.ApplyResources(this.storageAnalyticsMenuItem, "storageAnalyticsMenuItem");
+            this.storageAnalyticsMenuItem.Click += new System.EventHandler(this.storageAnalyticsMenuItem_Click);
+            // 
+            // optionsMenuItem
+            // 
+            this.optionsMenuItem.Name = "optionsMenuItem";
+            resources.ApplyResources(this.optionsMenuItem, "optionsMenuItem");
+            this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
+            // 
+            // masterPasswordMenuItem
+            // 
+            this.masterPasswordMenuItem.Name = "masterPasswordMenuItem";
+            resources.ApplyResources(this.masterPasswordMenuItem, "masterPasswordMenuItem");
+            this.masterPasswordMenuItem.Click += new System.EventHandler(this.masterPasswordMenuItem_Click);
+            // 
+            // copyToGlacierMenuItem
+            // 
+            this.copyToGlacierMenuItem.Name = "copyToGlacierMenuItem";
+            resources.ApplyResources(this.copyToGlacierMenuItem, "copyToGlacierMenuItem");
+            this.copyToGlacierMenuItem.Click += new System.EventHandler(this.copyToGlacierMenuItem_Click);
+            // 
+            // getInventoryMenuItem
+            // 
+            this.getInventoryMenuItem.Name = "getInventoryMenuItem";
+            resources.ApplyResources(this.getInventoryMenuItem, "getInventoryMenuItem");
+            this.getInventoryMenuItem.Click += new System.EventHandler(this.getInventoryMenuItem_Click);
+            // 
+            // jobStatusMenuItem
+            // 
+            this.jobStatusMenuItem.Name = "jobStatusMenuItem";
+            resources.ApplyResources(this.jobStatusMenuItem, "jobStatusMenuItem");
+            this.jobStatusMenuItem.Click += new System.EventHandler(this.jobStatusMenuItem_Click);
+            // 
+            // restoreMenuItem
+            // 
+            this.restoreMenuItem.Name = "restoreMenuItem";
+            resources.ApplyResources(this.restoreMenuItem, "restoreMenuItem");
+            this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
+            // 
+            // retrieveMenuItem
+            // 
+            this.retrieveMenuItem.Name = "retrieveMenuItem";
+            resources.ApplyResources(this.retrieveMenuItem, "retrieveMenuItem");
+            this.retrieveMenuItem.Click += new System.EventHandler(this.retrieveMenuItem_Click);
+            // 
+            // retrievalPoliciesMenuItem
+            // 
+            this.retrievalPoliciesMenuItem.Name = "retrievalPoliciesMenuItem";
+            resources.ApplyResources(this.retrievalPoliciesMenuItem, "retrievalPoliciesMenuItem");
+            this.retrievalPoliciesMenuItem.Click += new System.EventHandler(this.retrievalPoliciesMenuItem_Click);
             // 
             // helpMenu
             // 
@@ -282,9 +394,12 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem publicPrivateMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem containerAccessMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;
@@ -293,6 +408,12 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
         private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyToGlacierMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem getInventoryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem jobStatusMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrieveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem retrievalPoliciesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.Panel accountPanel;
@@ -303,5 +424,10 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ColumnHeader sizeColumn;
         private System.Windows.Forms.ColumnHeader typeColumn;
         private System.Windows.Forms.ColumnHeader modifiedColumn;
+        private System.Windows.Forms.ToolStripSeparator settingsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem exportSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importSettingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem masterPasswordMenuItem;
     }
 }

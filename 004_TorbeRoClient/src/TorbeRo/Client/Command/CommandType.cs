@@ -60,6 +60,20 @@ namespace TorbeRo.Client.Command
         GetVersion,
         Thumbnail,
         Quota,
-        SetPermissions
+        SetPermissions,
+        CreateDistribution,
+        UpdateDistribution,
+        DisableDistribution,
+        CreateCloudFrontDistribution,
+        CreateCloudfront,
+        UpdateCloudfront,
+        DeleteDistribution,
+        DeleteStreamingDistribution,
+        CreateStreamingDistribution,
+        SetStreamingDistributionProperties,
+        SetStreamingDistributionPropertiesExtended,
+        CreateInvalidation,
+        ContainerSettings,
+        CommandUpdateAzureMetricInfo
     }
 }

@@ -366,6 +366,7 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.GetExternalLink:
                 case CommandType.GlacierStatus:
                 case CommandType.GlacierStatusRecursive:
+                case CommandType.GlacierInventory:
                 case CommandType.GetVersion:
                 case CommandType.Thumbnail:
                     commandFactory = GetCommandFactory(source);
@@ -379,6 +380,17 @@ namespace TorbeRo.Explorer.Console.Options
                 case CommandType.SetPermissions:
                 case CommandType.AmazonAddDescendantsPermissions:
                     commandFactory = new AWSCommandFactory();
+                    break;
+                case CommandType.CreateDistribution:
+                case CommandType.UpdateDistribution:
+                case CommandType.DisableDistribution:
+                case CommandType.CreateCloudFrontDistribution:
+                case CommandType.CreateCloudfront:
+                case CommandType.UpdateCloudfront:
+                case CommandType.DeleteDistribution:
+                case CommandType.DeleteStreamingDistribution:
+                case CommandType.CreateInvalidation:
+                    commandFactory = new CloudFrontCommandFactory();
                     break;
                 default:
                     commandFactory = new DefaultCommandFactory();

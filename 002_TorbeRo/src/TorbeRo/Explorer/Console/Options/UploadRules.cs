@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using TorbeRo.Client.Options;
 using TorbeRo.Client.Options.UploadRules;
 
 namespace TorbeRo.Explorer.Console.Options
@@ -13,5 +14,10 @@ namespace TorbeRo.Explorer.Console.Options
         [XmlElement(typeof(EncryptionRules))]
         [XmlElement(typeof(HttpHeadersRules))]
         public List<BaseRules> Rules { get; set; } = new List<BaseRules>();
+
+        public List<BaseRules> GetRules(Settings settings)
+        {
+            return Rules.FindAll(rule => rule.AccountID == settings.Name);
+        }
     }
 }
