@@ -67,8 +67,8 @@ namespace TorbeRo.Explorer.Tests
         {
             string home = NewProgramFolder(SettingsFile("7.8.0.0", string.Empty));
 
-            Assert.Equal(new[] { "10" }, Run(home, SetChunkSize, 25));
-            Assert.Equal(new[] { "25" }, Run(home, SetChunkSize, 25));
+            Assert.Equal(new[] { "Resumable OneDrive Upload Options", "10" }, Run(home, SetChunkSize, 25));
+            Assert.Equal(new[] { "Resumable OneDrive Upload Options", "25" }, Run(home, SetChunkSize, 25));
             Assert.Contains("<ChunkSize>26214400</ChunkSize>", File.ReadAllText(Path.Combine(home, "TorbeRo", "TordaFen Explorer", "settings.list")));
         }
 
@@ -134,15 +134,18 @@ namespace TorbeRo.Explorer.Tests
 
         private static void SetChunkSize()
         {
-            OptionsFactory.Factory.ApplyOptions();
-            using (var page = new OneDriveMultipartUploadOptions())
+            using (ExplorerForm form = Open("My Computer"))
             {
-                page.PreInit();
-                var chunkSize = (NumericUpDown)Find(page, "numChunkSize");
-                Result(new[] { chunkSize.Value.ToString() });
-                chunkSize.Value = (int)Arg(0);
-                page.Apply();
-                OptionsFactory.Factory.SaveSettings(false);
+                OnDialog(dialog =>
+                {
+                    var pages = (TreeView)Find(dialog, "pagesTree");
+                    pages.SelectedNode = pages.Nodes.Cast<TreeNode>().First(node => node.Tag is OneDriveMultipartUploadOptions);
+                    var chunkSize = (NumericUpDown)Find(dialog, "numChunkSize");
+                    Result(new[] { pages.SelectedNode.Text, chunkSize.Value.ToString() });
+                    chunkSize.Value = (int)Arg(0);
+                    Click(dialog, "btnOK");
+                });
+                Menu(form, "optionsMenuItem");
             }
         }
 

@@ -33,6 +33,7 @@ namespace TorbeRo.Explorer.Console.Options
             AddPage(new CopyMoveOptions());
             AddPage(new DiagnosticOptions());
             AddPage(new AzureMultipartUploadOptions());
+            AddPage(new OneDriveMultipartUploadOptions());
 
             SelectedTab(OptionsTabs.General);
         }
