@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Dialogs;
@@ -7,6 +8,24 @@ namespace TorbeRo.Explorer.Console
 {
     public partial class ExplorerForm
     {
+        private void googleMenu_DropDownOpening(object sender, EventArgs e)
+        {
+            googleLifecycleRulesMenuItem.Enabled = SelectedItem is S3Bucket && SelectedAccount is GoogleStorage;
+        }
+
+        private void googleLifecycleRulesMenuItem_Click(object sender, EventArgs e)
+        {
+            GoogleLifecycleRules dialog = null;
+            Run(() => dialog = new GoogleLifecycleRules((GoogleStorage)SelectedAccount, SelectedItem.GetName()));
+            if (dialog == null)
+                return;
+
+            using (dialog)
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+
         private void NewB2Bucket(B2Storage storage)
         {
             using (var dialog = new NewBucketB2(ViewState.Hidden) { CloudInstance = storage, ShowBucketLocation = false, BucketTypeVisible = true })

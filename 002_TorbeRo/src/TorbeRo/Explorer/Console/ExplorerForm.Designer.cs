@@ -37,6 +37,7 @@ namespace TorbeRo.Explorer.Console
             this.accountRegistrationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addExternalBucketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aclMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.googleLifecycleRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyToGlacierMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -88,6 +89,7 @@ namespace TorbeRo.Explorer.Console
             this.setHttpHeadersMenuItem,
             this.webUrlMenuItem,
             this.aclMenuItem,
+            this.googleLifecycleRulesMenuItem,
             this.copyToGlacierMenuItem,
             this.getInventoryMenuItem,
             this.jobStatusMenuItem,
@@ -102,6 +104,7 @@ namespace TorbeRo.Explorer.Console
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.googleMenu_DropDownOpening);
             // 
             // newFolderMenuItem
             // 
@@ -188,6 +191,12 @@ namespace TorbeRo.Explorer.Console
             this.aclMenuItem.Name = "aclMenuItem";
             resources.ApplyResources(this.aclMenuItem, "aclMenuItem");
             this.aclMenuItem.Click += new System.EventHandler(this.aclMenuItem_Click);
+            // 
+            // googleLifecycleRulesMenuItem
+            // 
+            this.googleLifecycleRulesMenuItem.Name = "googleLifecycleRulesMenuItem";
+            resources.ApplyResources(this.googleLifecycleRulesMenuItem, "googleLifecycleRulesMenuItem");
+            this.googleLifecycleRulesMenuItem.Click += new System.EventHandler(this.googleLifecycleRulesMenuItem_Click);
             // 
             // settingsSeparator
             // 
@@ -406,6 +415,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem accountRegistrationMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addExternalBucketMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aclMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem googleLifecycleRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
         private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyToGlacierMenuItem;

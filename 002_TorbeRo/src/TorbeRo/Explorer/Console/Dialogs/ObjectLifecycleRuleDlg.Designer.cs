@@ -230,6 +230,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             resources.ApplyResources(this._condition_NoncurrentTimeTransform_age, "_condition_NoncurrentTimeTransform_age");
             this._condition_NoncurrentTimeTransform_age.Name = "_condition_NoncurrentTimeTransform_age";
+            this._condition_NoncurrentTimeTransform_age.ValueChanged += new System.EventHandler(this._onFormatChanged);
             // 
             // _main_optionsPanel
             // 
