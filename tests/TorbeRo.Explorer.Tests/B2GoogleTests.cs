@@ -145,7 +145,7 @@ namespace TorbeRo.Explorer.Tests
                     Click(dialog, "btnAdd");
                     Click(dialog, "btnOK");
                 });
-                Menu(form, "googleLifecycleRulesMenuItem");
+                Menu(form, "lifecycleRulesMenuItem");
             }
         }
 
@@ -176,7 +176,7 @@ namespace TorbeRo.Explorer.Tests
                     }
                     Click(dialog, "btnCancel");
                 });
-                Menu(form, "googleLifecycleRulesMenuItem");
+                Menu(form, "lifecycleRulesMenuItem");
             }
             Result(lines);
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using TorbeRo.Client.IO;
 using TorbeRo.Explorer.Console.Dialogs;
@@ -8,12 +7,7 @@ namespace TorbeRo.Explorer.Console
 {
     public partial class ExplorerForm
     {
-        private void googleMenu_DropDownOpening(object sender, EventArgs e)
-        {
-            googleLifecycleRulesMenuItem.Enabled = SelectedItem is S3Bucket && SelectedAccount is GoogleStorage;
-        }
-
-        private void googleLifecycleRulesMenuItem_Click(object sender, EventArgs e)
+        private void ShowGoogleLifecycleRules()
         {
             GoogleLifecycleRules dialog = null;
             Run(() => dialog = new GoogleLifecycleRules((GoogleStorage)SelectedAccount, SelectedItem.GetName()));

@@ -74,6 +74,7 @@ namespace TorbeRo.Client.Command
         SetStreamingDistributionPropertiesExtended,
         CreateInvalidation,
         ContainerSettings,
-        CommandUpdateAzureMetricInfo
+        CommandUpdateAzureMetricInfo,
+        RestoreFromGlacierStorageClass
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -52,9 +53,14 @@ namespace TorbeRo.Client.IO
             get { return m_bucket; }
         }
 
-        public string Key
+        public override string Key
         {
             get { return m_key; }
+        }
+
+        public override IDictionary<string, string> Metadata
+        {
+            get { return new Dictionary<string, string> { { "BucketName", m_bucket } }; }
         }
 
         public override ObjectType ObjectType
@@ -170,6 +176,27 @@ namespace TorbeRo.Client.IO
             };
             Connection.CopyObject(m_bucket, m_key, m_bucket, key, headers, parameters);
             acl.Save(key);
+        }
+
+        public ObjectLockRetention GetRetention()
+        {
+            GetObjectMetadataResponse response = S3Connection.Wait(Connection.AmazonClient.GetObjectMetadataAsync(new GetObjectMetadataRequest { BucketName = m_bucket, Key = m_key }));
+            if (response.ObjectLockMode == null || response.ObjectLockRetainUntilDate == null)
+            {
+                return null;
+            }
+            return new ObjectLockRetention { Mode = response.ObjectLockMode == ObjectLockMode.Compliance ? FileLockMode.Compliance : FileLockMode.Governance, RetainUntilDate = response.ObjectLockRetainUntilDate.Value.ToUniversalTime() };
+        }
+
+        public void SetRetention(FileLockMode mode, DateTime retainUntilDate)
+        {
+            var retention = new Amazon.S3.Model.ObjectLockRetention { Mode = mode == FileLockMode.Compliance ? ObjectLockRetentionMode.Compliance : ObjectLockRetentionMode.Governance, RetainUntilDate = retainUntilDate };
+            S3Connection.Wait(Connection.AmazonClient.PutObjectRetentionAsync(new PutObjectRetentionRequest { BucketName = m_bucket, Key = m_key, Retention = retention }));
+        }
+
+        public void Restore(int days)
+        {
+            S3Connection.Wait(Connection.AmazonClient.RestoreObjectAsync(new RestoreObjectRequest { BucketName = m_bucket, Key = m_key, Days = days }));
         }
 
         public override Stream OpenRead()
