@@ -1,11 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
+using TorbeRo.Client.Command;
+using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console;
 using TorbeRo.Explorer.Console.Controls;
+using TorbeRo.Explorer.Console.Options;
+using TorbeRo.Explorer.Console.Properties;
+using TorbeRo.Explorer.Console.Wrappers;
 using TorbeRo.GoogleClient.Google;
 using TorbeRo.Tests;
 using Xunit;
@@ -35,6 +42,25 @@ namespace TorbeRo.Explorer.Tests
             Assert.Contains("priv-" + m_unique, lines[2].Split('|'));
             Assert.Contains("AllUsers", new WebClient().DownloadString(m_moto.Endpoint + "/pub-" + m_unique + "?acl"));
             Assert.DoesNotContain("AllUsers", new WebClient().DownloadString(m_moto.Endpoint + "/priv-" + m_unique + "?acl"));
+        }
+
+        [Fact]
+        public void FilesCopiedIntoAB2BucketAreCountedInItsProperties()
+        {
+            string bucket = "files-" + m_unique;
+            new WebClient().UploadString(m_moto.Endpoint + "/" + bucket, "PUT", string.Empty);
+            string local = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "b2-copy-" + m_unique)).FullName;
+            File.WriteAllText(Path.Combine(local, "a.txt"), new string('a', 1000));
+            File.WriteAllText(Path.Combine(local, "b.txt"), new string('b', 1500));
+            string home = NewProgramFolder(SettingsFile("7.8.0.0", Account("B2Settings", "b2")));
+            try
+            {
+                Assert.Equal(new[] { "..|a.txt|b.txt", "2", "2.441 KB" }, Run(home, CopyAndCount, bucket, local));
+            }
+            finally
+            {
+                Directory.Delete(local, true);
+            }
         }
 
         [Fact]
@@ -89,6 +115,41 @@ namespace TorbeRo.Explorer.Tests
                 OnDialog(dialog => Enter(dialog, "txtName", (string)Arg(1)));
                 Menu(form, "newBucketMenuItem");
                 lines.Add(Listed(form));
+            }
+            Result(lines);
+        }
+
+        private static void CopyAndCount()
+        {
+            var lines = new List<string>();
+            using (ExplorerForm form = Open("b2"))
+            {
+                StorageFolder bucket = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "b2").GetFolder((string)Arg(0), false);
+                StorageFolder source = new FileSystem(new PhysicalFileSettings()).GetFolder((string)Arg(1), false);
+                CommandManager.Instance.RunCommand(new DefaultCommandFactory(), new CommandRequest(source.GetFiles().Cast<StorageItem>().ToList(), CommandType.Copy, source, bucket, new CopyParameters()), true);
+                for (int i = 0; i < 300 && CommandManager.Instance.GetQueues().Any(queue => queue.RunningCount + queue.GetItems().Count(item => item.Status == CommandQueue.QueueItemStatus.Pending) > 0); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Activate(form, (string)Arg(0));
+                lines.Add(Listed(form));
+
+                Activate(form, "..");
+                Select(form, (string)Arg(0));
+                OnDialog(dialog =>
+                {
+                    var totals = (B2FolderWrapper)((PropertyGrid)Find(dialog, "propertyGrid")).SelectedObject;
+                    for (int i = 0; i < 300 && totals.TotalSize == Resources.strRetrievingData; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    lines.Add(totals.TotalFiles);
+                    lines.Add(totals.TotalSize);
+                    Click(dialog, "btnCancel");
+                });
+                Menu(form, "propertiesMenuItem");
             }
             Result(lines);
         }

@@ -44,7 +44,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         public void InitControls(CloudItem item)
         {
             m_item = item;
-            propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
+            propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : item.GetSettings() is B2Settings ? new B2FolderWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
             lblStorageClass.Visible = cmbStorageClass.Visible = sseOptions.Visible = item.ObjectType != ObjectType.Bucket;
         }
 
