@@ -31,6 +31,12 @@ namespace TorbeRo.Explorer.Console
 
         private void lifecycleRulesMenuItem_Click(object sender, EventArgs e)
         {
+            if (SelectedAccount is GoogleStorage)
+            {
+                ShowGoogleLifecycleRules();
+                return;
+            }
+
             using (var dialog = new ObjectExpiration())
             {
                 dialog.S3Bucket = new BucketNode((S3Storage)SelectedAccount, SelectedItem.GetName());
