@@ -126,7 +126,7 @@ namespace TorbeRo.Explorer.Tests
             {
                 StorageFolder bucket = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "b2").GetFolder((string)Arg(0), false);
                 StorageFolder source = new FileSystem(new PhysicalFileSettings()).GetFolder((string)Arg(1), false);
-                CommandManager.Instance.RunCommand(new DefaultCommandFactory(), new CommandRequest(source.GetFiles().Cast<StorageItem>().ToList(), CommandType.Copy, source, bucket, new CopyParameters()), true);
+                CommandManager.Instance.RunCommand(new DefaultCommandFactory(), new CommandRequest(source.GetFiles().Cast<StorageItem>().ToList(), CommandType.Copy, source, bucket, new CopyParameters()), false);
                 for (int i = 0; i < 300 && CommandManager.Instance.GetQueues().Any(queue => queue.RunningCount + queue.GetItems().Count(item => item.Status == CommandQueue.QueueItemStatus.Pending) > 0); i++)
                 {
                     Application.DoEvents();
