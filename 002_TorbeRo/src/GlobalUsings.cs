@@ -9,3 +9,4 @@ global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using TileListView = DoubleBufferedListView;
 global using TorbeRo.S3Client.CloudFront;
+global using TorbeRo.S3Client.IAM;

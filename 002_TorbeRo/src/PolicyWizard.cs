@@ -124,7 +124,7 @@ public class PolicyWizard : WizardLauncher {
 
 		selectBucketsStep.Account = botoS3;
 
-		iamClient = UserPolicyManager.Create(botoS3, botoS3.GetCredentials());
+		iamClient = UserPolicyManager.Create(botoS3, botoS3.GetSettings());
 	}
 
 	void selectProtocolStep_ProtocolChanged(object sender, EventArgs e) {
@@ -171,8 +171,8 @@ public class PolicyWizard : WizardLauncher {
 			}
 
 			foreach (FolderItem bucket in selectBucketsStep.BucketsToAssign_CheckedTreeViewItems) {
-				listStatement.Resource.Add(string.Format(StringTable.GetString392(), ResourceNamer.GetResourcePrefix(iamClient.GetProviderType()), bucket.FullName));
-				actionsWitoutList.Resource.Add(string.Format(StringTable.GetString393(), ResourceNamer.GetResourcePrefix(iamClient.GetProviderType()), bucket.FullName));
+				listStatement.Resource.Add(string.Format(StringTable.GetString392(), ResourceNamer.GetResourcePrefix(iamClient.GetProviderType()), bucket.GetName()));
+				actionsWitoutList.Resource.Add(string.Format(StringTable.GetString393(), ResourceNamer.GetResourcePrefix(iamClient.GetProviderType()), bucket.GetName()));
 			}
 
 			if (selectPermissionStep.CreateAccessKeys) {
@@ -342,14 +342,12 @@ public class PolicyWizard : WizardLauncher {
 						op.status = ProgressStep.OperationState.Error;
 						errorOccurred = true;
 					} else if (iamUser.GetAccessKey() == null) {
-						string key_id = KeyGenerator.Generate();
-						iamUser.AttachAccessKey(key_id);
+						string key_id = iamUser.AttachAccessKey();
 						op.status = ProgressStep.OperationState.Done;
 						this.log.AppendLine(string.Format(StringTable.GetString431(), iamUser.Name(), key_id));
 						_haveNotAddedPolicyUsers = true;
 					} else if (needNewAccessKey) {
-						string key_id = KeyGenerator.Generate();
-						iamUser.GetAccessKey().FillWithExistingKey(key_id);
+						string key_id = iamUser.GetAccessKey().FillWithExistingKey();
 						op.status = ProgressStep.OperationState.Done;
 						this.log.AppendLine(string.Format(StringTable.GetString432(), iamUser.Name(), key_id));
 						_haveNotAddedPolicyUsers = true;
@@ -388,8 +386,7 @@ public class PolicyWizard : WizardLauncher {
 						errorOccurred = true;
 						this.log.AppendLine(op.op_status.Message);
 					} else {
-						string key_id = KeyGenerator.Generate();
-						iamUser.AttachAccessKey(key_id);
+						string key_id = iamUser.AttachAccessKey();
 						op.status = ProgressStep.OperationState.Done;
 						this.log.AppendLine(string.Format(StringTable.GetString431(), iamUser.Name(), key_id));
 						_haveNotAddedPolicyUsers = true;
@@ -401,14 +398,12 @@ public class PolicyWizard : WizardLauncher {
 				try {
 					var iamUser = (AccessKey)op.tag;
 					if (iamUser.GetAccessKey() == null) {
-						string key_id = KeyGenerator.Generate();
-						iamUser.AttachAccessKey(key_id);
+						string key_id = iamUser.AttachAccessKey();
 						op.status = ProgressStep.OperationState.Done;
 						this.log.AppendLine(string.Format(StringTable.GetString431(), iamUser.Name(), key_id));
 						_haveNotAddedPolicyUsers = true;
 					} else {
-						string key_id = KeyGenerator.Generate();
-						iamUser.GetAccessKey().FillWithExistingKey(key_id);
+						string key_id = iamUser.GetAccessKey().FillWithExistingKey();
 						op.status = ProgressStep.OperationState.Done;
 						this.log.AppendLine(string.Format(StringTable.GetString432(), iamUser.Name(), key_id));
 						_haveNotAddedPolicyUsers = true;

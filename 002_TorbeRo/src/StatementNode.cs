@@ -190,11 +190,11 @@ public class ConditionNode : BaseNode, IDocumentHost
         m_conditionBlock = conditionBlock;
 
         Nodes.Add(dayNode);
-        foreach (var con in (List<object>)m_conditionBlock.Items)
+        foreach (var con in (List<object>)m_conditionBlock.Values)
         {
             var node = new ValueNode();
             Nodes.Add(node);
-            node.SetValueInfo(EditCondition.GetConditionType(m_conditionOperators.Name));
+            node.SetValueInfo(EditCondition.GetCondition(m_conditionOperators.OperatorName));
             node.SetValue(con);
         }
         Nodes.Add(controlNode);
@@ -211,16 +211,16 @@ public class ConditionNode : BaseNode, IDocumentHost
     {
         var node = new ValueNode();
         Nodes.Insert(controlNode.Index, node);
-        node.SetValueInfo(EditCondition.GetConditionType(m_conditionOperators.Name));            
+        node.SetValueInfo(EditCondition.GetCondition(m_conditionOperators.OperatorName));            
         node.SetValueFromInput(con);
-        ((List<object>)m_conditionBlock.Items).Add(node.GetValue());            
+        ((List<object>)m_conditionBlock.Values).Add(node.GetValue());            
         return node;
     }
 
     public void RemoveCondition()
     {
-        m_conditionOperators.Conditions.Remove(m_conditionBlock);
-        if (m_conditionOperators.Conditions.Count == 0)
+        m_conditionOperators.Entries.Remove(m_conditionBlock);
+        if (m_conditionOperators.Entries.Count == 0)
         {
             m_condition.Operators.Remove(m_conditionOperators);
         }
@@ -253,7 +253,7 @@ public class ConditionNode : BaseNode, IDocumentHost
 
     public ConditionInfo GetState()
     {
-        return EditCondition.GetConditionType(m_conditionOperators.Name);
+        return EditCondition.GetCondition(m_conditionOperators.OperatorName);
     }
 
     public object GetTag()

@@ -26,6 +26,11 @@ public static class ConfigContentProcessor
         }
     }
 
+    public static string ConvertDateToString(DateTime date)
+    {
+        return date.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", System.Globalization.CultureInfo.InvariantCulture);
+    }
+
     public static string CreateUniqueFileName()
     {
         return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tmp");

@@ -29,6 +29,8 @@ namespace TorbeRo.Explorer.Console
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.iamMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.policyWizardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -163,6 +165,8 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cloudFrontMenuItem,
+            this.iamMenuItem,
+            this.policyWizardMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -171,12 +175,25 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.iamMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
             // 
             this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
             resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
             this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
+            // 
+            // iamMenuItem
+            // 
+            this.iamMenuItem.Name = "iamMenuItem";
+            resources.ApplyResources(this.iamMenuItem, "iamMenuItem");
+            this.iamMenuItem.Click += new System.EventHandler(this.iamMenuItem_Click);
+            // 
+            // policyWizardMenuItem
+            // 
+            this.policyWizardMenuItem.Name = "policyWizardMenuItem";
+            resources.ApplyResources(this.policyWizardMenuItem, "policyWizardMenuItem");
+            this.policyWizardMenuItem.Click += new System.EventHandler(this.policyWizardMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -295,6 +312,8 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iamMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem policyWizardMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;

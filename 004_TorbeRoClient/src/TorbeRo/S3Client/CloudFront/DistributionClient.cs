@@ -160,34 +160,8 @@ namespace TorbeRo.S3Client.CloudFront
         private XDocument Send(HttpMethod method, string path, XElement body, string ifMatch, out string etag)
         {
             byte[] content = body == null ? new byte[0] : Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + body.ToString(SaveOptions.DisableFormatting));
-            DateTime now = DateTime.UtcNow;
-            string date = now.ToString("yyyyMMdd");
-            string scope = date + "/us-east-1/cloudfront/aws4_request";
-            var signed = new SortedDictionary<string, string>(StringComparer.Ordinal)
-            {
-                ["host"] = Host,
-                ["x-amz-content-sha256"] = Hex(Sha256(content)),
-                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'")
-            };
-            if (ifMatch != null)
-            {
-                signed["if-match"] = ifMatch;
-            }
-            string signedHeaders = string.Join(";", signed.Keys);
-            string canonicalRequest = method.Method + "\n" + Version + path + "\n\n" + string.Concat(signed.Select(h => h.Key + ":" + h.Value + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
-            string stringToSign = "AWS4-HMAC-SHA256\n" + signed["x-amz-date"] + "\n" + scope + "\n" + Hex(Sha256(Encoding.UTF8.GetBytes(canonicalRequest)));
-            byte[] key = Encoding.UTF8.GetBytes("AWS4" + m_settings.AWSSecret);
-            foreach (string part in new[] { date, "us-east-1", "cloudfront", "aws4_request" })
-            {
-                key = Hmac(key, part);
-            }
-            var request = new HttpRequestMessage(method, (m_settings.UseSSL ? "https://" : "http://") + Host + Version + path) { Content = new ByteArrayContent(content) };
+            HttpRequestMessage request = Sign(m_settings, method, Host, "cloudfront", Version + path, content, ifMatch == null ? null : new Dictionary<string, string> { ["if-match"] = ifMatch });
             request.Content.Headers.TryAddWithoutValidation("Content-Type", "text/xml");
-            foreach (KeyValuePair<string, string> header in signed.Where(h => h.Key != "host"))
-            {
-                request.Headers.TryAddWithoutValidation(header.Key, header.Value);
-            }
-            request.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + m_settings.AWSKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + Hex(Hmac(key, stringToSign)));
             HttpResponseMessage response = m_http.SendAsync(request).GetAwaiter().GetResult();
             string text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
             etag = response.Headers.ETag == null ? null : response.Headers.ETag.Tag;
@@ -220,6 +194,34 @@ namespace TorbeRo.S3Client.CloudFront
                 throw new HttpRequestException(message);
             }
             return text.Length == 0 ? new XDocument(new XElement(Xmlns + "Empty")) : XDocument.Parse(text);
+        }
+
+        internal static HttpRequestMessage Sign(AWSSettings settings, HttpMethod method, string host, string service, string path, byte[] content, IDictionary<string, string> headers)
+        {
+            DateTime now = DateTime.UtcNow;
+            string date = now.ToString("yyyyMMdd");
+            string scope = date + "/us-east-1/" + service + "/aws4_request";
+            var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.Ordinal)
+            {
+                ["host"] = host,
+                ["x-amz-content-sha256"] = Hex(Sha256(content)),
+                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'")
+            };
+            string signedHeaders = string.Join(";", signed.Keys);
+            string canonicalRequest = method.Method + "\n" + path + "\n\n" + string.Concat(signed.Select(h => h.Key + ":" + h.Value + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
+            string stringToSign = "AWS4-HMAC-SHA256\n" + signed["x-amz-date"] + "\n" + scope + "\n" + Hex(Sha256(Encoding.UTF8.GetBytes(canonicalRequest)));
+            byte[] key = Encoding.UTF8.GetBytes("AWS4" + settings.AWSSecret);
+            foreach (string part in new[] { date, "us-east-1", service, "aws4_request" })
+            {
+                key = Hmac(key, part);
+            }
+            var request = new HttpRequestMessage(method, (settings.UseSSL ? "https://" : "http://") + host + path) { Content = new ByteArrayContent(content) };
+            foreach (KeyValuePair<string, string> header in signed.Where(h => h.Key != "host"))
+            {
+                request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            request.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + settings.AWSKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + Hex(Hmac(key, stringToSign)));
+            return request;
         }
 
         private static byte[] Sha256(byte[] data)

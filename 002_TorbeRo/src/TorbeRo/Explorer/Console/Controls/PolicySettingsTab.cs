@@ -35,13 +35,13 @@ namespace TorbeRo.Explorer.Console.Controls
 
         protected override void EditSettings(ISettings item, ListViewItem lvItem)
         {
-            EditForm().SetSettings(item);
+            EditForm.SetSettings(item);
 
-            if (EditForm().ShowDialog(this) == DialogResult.OK)
+            if (EditForm.ShowDialog(this) == DialogResult.OK)
             {
-                if (EditForm().IsEdited)
+                if (EditForm.IsEditMode())
                 {
-                    var setting = (PolicySettings)EditForm().GetSettings();
+                    var setting = (PolicySettings)EditForm.GetSettings();
 
                     // update listview item info
                     lvItem.Text = setting.Name;
@@ -55,7 +55,7 @@ namespace TorbeRo.Explorer.Console.Controls
                 }
                 else
                 {
-                    var setting = (PolicySettings)EditForm().GetSettings();
+                    var setting = (PolicySettings)EditForm.GetSettings();
 
                     AddSettingsItem(setting);
 

@@ -9,7 +9,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
     public class LinesDialog : BaseDialogImage
     {
         private IContainer components;
-        private TextBox txtLines;
+        protected TextBox txtLines;
 
         public LinesDialog()
         {
@@ -25,6 +25,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         public string[] Lines
         {
             get { return txtLines.Lines.Select(line => line.Trim()).Where(line => line.Length > 0).ToArray(); }
+            set { txtLines.Lines = value; }
         }
 
         public void SetImage(Image image)

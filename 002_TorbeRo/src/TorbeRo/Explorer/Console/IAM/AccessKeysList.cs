@@ -140,7 +140,7 @@ namespace TorbeRo.Explorer.Console.IAM
 
         private void HandleException(Exception exception)
         {
-            ErrorLogger.LogError(StringTable.AccessKeysListName(), exception);
+            ErrorLogger.Error(StringTable.AccessKeysListName(), exception);
             MessageBox.Show(
                 this,
                 exception.Message, this.Text,
@@ -211,7 +211,7 @@ namespace TorbeRo.Explorer.Console.IAM
             if (DialogResult.Yes ==
                 MessageBox.Show(
                     this,
-                    Resources.strIamUserAccessKeyManager_DeleteKeyConfirmation,
+                    string.Format(Resources.strIamUserAccessKeyManager_DeleteKeyConfirmation, curAccessKey.GetAccessKeyId()),
                     this.Text,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
@@ -254,7 +254,7 @@ namespace TorbeRo.Explorer.Console.IAM
             if (DialogResult.Yes ==
                 MessageBox.Show(
                     this,
-                    confirmation,
+                    string.Format(confirmation, curAccessKey.GetAccessKeyId()),
                     this.Text,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))

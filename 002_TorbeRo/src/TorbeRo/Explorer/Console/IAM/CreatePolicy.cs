@@ -29,9 +29,10 @@ namespace TorbeRo.Explorer.Console.IAM
             cbPolicies.ClearItems();
             foreach (var policy in policies)
             {
-                cbPolicies.AddItem(policy.GetName(), 1);
+                cbPolicies.AddItem(policy.Name(), 1);
             }
-            cbPolicies.SelectedIndex = 0;
+            if (cbPolicies.Items.Count > 0)
+                cbPolicies.SelectedIndex = 0;
         }
 
         public void SelectPolicy(IamPolicy policy)
@@ -42,7 +43,7 @@ namespace TorbeRo.Explorer.Console.IAM
             rbPolicies.Checked = true;
             for (int i = 0; i < cbPolicies.Items.Count; i++)
             {
-                if (cbPolicies.Items[i] == (object)policy.GetName())
+                if (Equals(cbPolicies.Items[i], policy.Name()))
                 {
                     cbPolicies.SelectedIndex = i;
                     return;
@@ -58,7 +59,7 @@ namespace TorbeRo.Explorer.Console.IAM
             var policyName = cbPolicies.SelectedItem.ToString();
             foreach (var policy in currentPolicies)
             {
-                if (policyName.Equals(policy.GetName(), StringComparison.InvariantCultureIgnoreCase))
+                if (policyName.Equals(policy.Name(), StringComparison.InvariantCultureIgnoreCase))
                 {
                     return policy;
                 }
@@ -76,9 +77,10 @@ namespace TorbeRo.Explorer.Console.IAM
             cbAccessKeys.ClearItems();
             foreach (var accessKey in accessKeys)
             {
-                cbAccessKeys.AddItem(accessKey.GetName(), 0);
+                cbAccessKeys.AddItem(accessKey.Name(), 0);
             }
-            cbAccessKeys.SelectedIndex = 0;
+            if (cbAccessKeys.Items.Count > 0)
+                cbAccessKeys.SelectedIndex = 0;
         }
 
         public void SelectAccessKey(AccessKey accessKey)
@@ -89,7 +91,7 @@ namespace TorbeRo.Explorer.Console.IAM
             rbAccessKeys.Checked = true;
             for (int i = 0; i < cbAccessKeys.Items.Count; i++)
             {
-                if (cbAccessKeys.Items[i] == (object)accessKey.GetName())
+                if (Equals(cbAccessKeys.Items[i], accessKey.Name()))
                 {
                     cbAccessKeys.SelectedIndex = i;
                     return;
@@ -105,7 +107,7 @@ namespace TorbeRo.Explorer.Console.IAM
             var accessKeyName = cbAccessKeys.SelectedItem.ToString();
             foreach (var accessKey in currentAccessKeys)
             {
-                if (accessKeyName.Equals(accessKey.GetName(), StringComparison.InvariantCultureIgnoreCase))
+                if (accessKeyName.Equals(accessKey.Name(), StringComparison.InvariantCultureIgnoreCase))
                 {
                     return accessKey;
                 }
@@ -117,6 +119,14 @@ namespace TorbeRo.Explorer.Console.IAM
         public bool IsAccessKeyModeSelected()
         {
             return rbAccessKeys.Checked;
+        }
+
+        protected override string GetErrorString()
+        {
+            if ((rbAccessKeys.Checked ? cbAccessKeys : cbPolicies).SelectedItem == null)
+                return Resources.strSpecifyUserOrGroupForPolicy;
+
+            return base.GetErrorString();
         }
 
         public CreatePolicy()

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using System.Xml.Serialization;
+using TorbeRo.Client.Options;
 
 namespace TorbeRo.Explorer.Console.Options
 {
@@ -9,7 +9,7 @@ namespace TorbeRo.Explorer.Console.Options
     [XmlRoot("Policies")]
     public class Policies : XmlStore<Policies>
     {
-        [XmlAnyElement]
-        public List<XmlElement> Items { get; set; } = new List<XmlElement>();
+        [XmlElement("Policy")]
+        public List<PolicySettings> SettingsCollection { get; set; } = new List<PolicySettings>();
     }
 }

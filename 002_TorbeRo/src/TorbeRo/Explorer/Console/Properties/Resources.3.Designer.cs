@@ -319,6 +319,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
 
+        public static string strDoYouReallyWantToDeleteGroup {
+            get {
+                return ResourceManager.GetString("strDoYouReallyWantToDeleteGroup", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Do you really want delete bucket(s)?.
         /// </summary>

@@ -47,6 +47,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
         
+        public static string strIamGroups {
+            get {
+                return ResourceManager.GetString("strIamGroups", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to IAM Policy.
         /// </summary>
@@ -102,6 +108,12 @@ namespace TorbeRo.Explorer.Console.Properties {
         public static string strIamUserAccessKeyManager_DeleteKeyConfirmation {
             get {
                 return ResourceManager.GetString("strIamUserAccessKeyManager_DeleteKeyConfirmation", resourceCulture);
+            }
+        }
+        
+        public static string strIamUsers {
+            get {
+                return ResourceManager.GetString("strIamUsers", resourceCulture);
             }
         }
         

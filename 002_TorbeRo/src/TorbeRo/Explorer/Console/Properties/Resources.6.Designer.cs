@@ -244,6 +244,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
         
+        public static string strStatementWithoutAction {
+            get {
+                return ResourceManager.GetString("strStatementWithoutAction", resourceCulture);
+            }
+        }
+        
         public static string strStepIndexOutOfRange2 {
             get {
                 return ResourceManager.GetString("strStepIndexOutOfRange2", resourceCulture);

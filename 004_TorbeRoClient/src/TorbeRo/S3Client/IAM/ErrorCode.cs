@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.IAM
+{
+    public enum ErrorCode
+    {
+        Unknown,
+        EntityAlreadyExists
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.IAM
+{
+    public enum StatementEffect
+    {
+        Allow,
+        Deny
+    }
+}
