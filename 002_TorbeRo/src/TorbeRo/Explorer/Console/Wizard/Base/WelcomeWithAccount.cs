@@ -66,6 +66,8 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
             this.Controls.Add(this.lblAccount);
             resources.ApplyResources(this, "$this");
             this.Name = "WelcomeWithAccount";
+            this.Controls.SetChildIndex(this.lblAccount, 0);
+            this.Controls.SetChildIndex(this.accountComboBox, 0);
             this.ResumeLayout(false);
         }
     }
