@@ -82,7 +82,7 @@ namespace TorbeRo.Explorer.Console
                     {
                         item.GetDisplayName(),
                         file == null ? string.Empty : file.GetSize().ToString(),
-                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
+                        file != null ? Resources.strFile : IsCloudRoot ? (item.GetSettings() is GlacierSettings ? Resources.strVault : item is OpenStackContainerInfo || item is AzureContainer ? Resources.strContainer : Resources.strBucket) : Resources.strFolder,
                         item.GetModifyDate() == DateTime.MinValue ? string.Empty : item.GetModifyDate().ToString()
                     }) { Tag = item });
                 }
@@ -128,6 +128,9 @@ namespace TorbeRo.Explorer.Console
             renameMenuItem.Enabled = deleteMenuItem.Enabled = SelectedItem != null;
             publicPrivateMenuItem.Enabled = SelectedItem is OpenStackContainerInfo;
             aclMenuItem.Enabled = SelectedItems.Count > 0 && SelectedAccount is S3Storage;
+            copyToGlacierMenuItem.Enabled = (SelectedAccount is FileSystem || SelectedAccount is S3Storage) && SelectedItems.Any(item => item is StorageFile);
+            getInventoryMenuItem.Enabled = jobStatusMenuItem.Enabled = SelectedVault != null;
+            restoreMenuItem.Enabled = retrieveMenuItem.Enabled = SelectedItem is GlacierArchive;
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)
@@ -141,6 +144,12 @@ namespace TorbeRo.Explorer.Console
 
         private void newBucketMenuItem_Click(object sender, EventArgs e)
         {
+            if (SelectedAccount is AzureStorage)
+            {
+                NewAzureContainer();
+                return;
+            }
+
             var storage = (S3Storage)accountComboBox.SelectedAccount;
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {

@@ -72,6 +72,8 @@ namespace TorbeRo.Client.Command
         CreateStreamingDistribution,
         SetStreamingDistributionProperties,
         SetStreamingDistributionPropertiesExtended,
-        CreateInvalidation
+        CreateInvalidation,
+        ContainerSettings,
+        CommandUpdateAzureMetricInfo
     }
 }
