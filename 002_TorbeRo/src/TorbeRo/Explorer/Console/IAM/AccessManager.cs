@@ -72,6 +72,7 @@ namespace TorbeRo.Explorer.Console.IAM
             treeView.Nodes.Clear();
             m_groupsNode = new BaseNode(Resources.strIamGroups, this) { IsNodesFilled = true };
             m_usersNode = new BaseNode(Resources.strIamUsers, this) { IsNodesFilled = true };
+            treeView.Nodes.AddRange(new TreeNode[] { m_groupsNode, m_usersNode });
             foreach (IamPolicy group in m_client.GetGroups())
             {
                 m_groupsNode.Nodes.Add(new IamPrincipalNode(group, this));
@@ -80,7 +81,6 @@ namespace TorbeRo.Explorer.Console.IAM
             {
                 m_usersNode.Nodes.Add(new IamPrincipalNode(user, this));
             }
-            treeView.Nodes.AddRange(new TreeNode[] { m_groupsNode, m_usersNode });
             m_groupsNode.Expand();
             m_usersNode.Expand();
             SetButtonsState();
@@ -240,6 +240,10 @@ namespace TorbeRo.Explorer.Console.IAM
         private void editPolicyButton_Click(object sender, EventArgs e)
         {
             PolicyItem policy = SelectedPolicy;
+            if (policy == null)
+            {
+                return;
+            }
             PolicyDocument document = null;
             Run(() => document = policy.GetDocument());
             if (document != null)
