@@ -79,6 +79,7 @@ namespace TorbeRo.Base
         OneDriveBusiness = 84,
         GoogleCloud = 85,
         Sia = 86,
-        EvaporateSource = 87
+        EvaporateSource = 87,
+        LocalStorage = 88
     }
 }
