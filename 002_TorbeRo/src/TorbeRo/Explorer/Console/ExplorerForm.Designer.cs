@@ -36,6 +36,7 @@ namespace TorbeRo.Explorer.Console
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iamMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.policyWizardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -246,6 +247,7 @@ namespace TorbeRo.Explorer.Console
             this.cloudFrontMenuItem,
             this.iamMenuItem,
             this.policyWizardMenuItem,
+            this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -258,6 +260,7 @@ namespace TorbeRo.Explorer.Console
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.iamMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.importExportMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
             // 
@@ -276,6 +279,11 @@ namespace TorbeRo.Explorer.Console
             this.policyWizardMenuItem.Name = "policyWizardMenuItem";
             resources.ApplyResources(this.policyWizardMenuItem, "policyWizardMenuItem");
             this.policyWizardMenuItem.Click += new System.EventHandler(this.policyWizardMenuItem_Click);
+            // importExportMenuItem
+            // 
+            this.importExportMenuItem.Name = "importExportMenuItem";
+            resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
+            this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -456,6 +464,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem iamMenuItem;
         private System.Windows.Forms.ToolStripMenuItem policyWizardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;

@@ -14,7 +14,7 @@ namespace TorbeRo.Explorer.Console
         {
             List<StorageItem> items = SelectedItems;
             bool s3Items = SelectedAccount is S3Storage && items.Count > 0 && items.All(item => item is AWSFolder || item is S3File);
-            propertiesMenuItem.Enabled = s3Items;
+            propertiesMenuItem.Enabled = s3Items || SelectedAccount is AzureStorage && items.Count > 0 && items.All(item => item is AzureFolder || item is AzureFile);
             lifecycleRulesMenuItem.Enabled = SelectedItem is S3Bucket;
             objectLockMenuItem.Enabled = s3Items && items.All(item => item is S3File);
             restoreStorageClassMenuItem.Enabled = s3Items && !IsCloudRoot;
@@ -31,6 +31,12 @@ namespace TorbeRo.Explorer.Console
 
         private void lifecycleRulesMenuItem_Click(object sender, EventArgs e)
         {
+            if (SelectedAccount is GoogleStorage)
+            {
+                ShowGoogleLifecycleRules();
+                return;
+            }
+
             using (var dialog = new ObjectExpiration())
             {
                 dialog.S3Bucket = new BucketNode((S3Storage)SelectedAccount, SelectedItem.GetName());

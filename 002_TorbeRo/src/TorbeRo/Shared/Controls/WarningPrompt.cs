@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,30 +5,53 @@ namespace TorbeRo.Shared.Controls
 {
     public class WarningPrompt : UserControl
     {
-        private readonly PictureBox m_picture;
-        private readonly Label m_label;
+        private PictureBox picImage;
+        private Label lblWarning;
 
         public WarningPrompt()
         {
-            m_picture = new PictureBox { Dock = DockStyle.Left, Width = 44, SizeMode = PictureBoxSizeMode.CenterImage };
-            m_label = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
-            Controls.Add(m_label);
-            Controls.Add(m_picture);
+            InitializeComponent();
         }
 
         public Image Image
         {
-            get { return m_picture.Image; }
-            set { m_picture.Image = value; }
+            get { return picImage.Image; }
+            set { picImage.Image = value; }
         }
 
-        [Browsable(true)]
-        [Localizable(true)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        public override string Text
+        public string WarningText
         {
-            get { return m_label.Text; }
-            set { m_label.Text = value; }
+            get { return lblWarning.Text; }
+            set { lblWarning.Text = value; }
+        }
+
+        private void InitializeComponent()
+        {
+            this.picImage = new System.Windows.Forms.PictureBox();
+            this.lblWarning = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.picImage)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // picImage
+            // 
+            this.picImage.Dock = System.Windows.Forms.DockStyle.Left;
+            this.picImage.Name = "picImage";
+            this.picImage.Size = new System.Drawing.Size(40, 40);
+            this.picImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            // 
+            // lblWarning
+            // 
+            this.lblWarning.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblWarning.Name = "lblWarning";
+            this.lblWarning.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // WarningPrompt
+            // 
+            this.Controls.Add(this.lblWarning);
+            this.Controls.Add(this.picImage);
+            this.Name = "WarningPrompt";
+            ((System.ComponentModel.ISupportInitialize)(this.picImage)).EndInit();
+            this.ResumeLayout(false);
         }
     }
 }
