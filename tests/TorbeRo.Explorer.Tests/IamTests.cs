@@ -109,6 +109,23 @@ namespace TorbeRo.Explorer.Tests
             }
         }
 
+        [Fact]
+        public void CreateRoleWizardMakesRoleForProviderOrEc2WithBucketPolicy()
+        {
+            new WebClient().UploadString(m_moto.Endpoint + "/r-" + m_unique, "PUT", string.Empty);
+            string provider = Guid.NewGuid().ToString(), ec2Provider = Guid.NewGuid().ToString();
+
+            string[] lines = Run(Home(), RunCreateRoleWizard, "r-" + m_unique, provider, ec2Provider);
+
+            Assert.Equal(new[] { "Role TRE_UserActions_" + provider + " has been created.", "Role TRE_UserActions_" + ec2Provider + " has been created." }, lines);
+            string trust = Uri.UnescapeDataString(Iam(m_moto.ProxyPort, "GetRole&RoleName=TRE_UserActions_" + provider));
+            Assert.Contains("\"sts:ExternalId\": \"" + provider + "\"", trust);
+            Assert.Contains("arn:aws:iam::123456789012:root", trust);
+            Assert.Contains("arn:aws:s3:::r-" + m_unique + "/*", Uri.UnescapeDataString(Iam(m_moto.ProxyPort, "GetRolePolicy&RoleName=TRE_UserActions_" + provider + "&PolicyName=TRE_UserActions_" + provider)));
+            Assert.Contains("ec2.amazonaws.com", Uri.UnescapeDataString(Iam(m_moto.ProxyPort, "GetRole&RoleName=TRE_UserActions_" + ec2Provider)));
+            Assert.Contains("<RoleName>TRE_UserActions_" + ec2Provider + "</RoleName>", Iam(m_moto.ProxyPort, "GetInstanceProfile&InstanceProfileName=TRE_UserActions_" + ec2Provider));
+        }
+
         private string Home()
         {
             string home = NewProgramFolder(SettingsFile("7.8.0.0",
@@ -324,6 +341,35 @@ namespace TorbeRo.Explorer.Tests
                     Click(wizard, "btnNext");
                 });
                 form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "policyWizardMenuItem").PerformClick();
+            }
+            Result(lines);
+        }
+
+        private static void RunCreateRoleWizard()
+        {
+            var lines = new List<string>();
+            OptionsFactory.Factory.ApplyOptions();
+            using (var form = new ExplorerForm())
+            {
+                form.Show();
+                foreach (int pass in new[] { 1, 2 })
+                {
+                    OnDialog(wizard =>
+                    {
+                        ((AccountComboBox)Find(wizard, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "moto");
+                        Click(wizard, "btnNext");
+                        Find(wizard, "txtProviderId").Text = (string)Arg(pass);
+                        Click(wizard, "btnNext");
+                        ((CheckBox)Find(wizard, "chkEc2Access")).Checked = pass == 2;
+                        Click(wizard, "btnNext");
+                        ((TreeView)Find(wizard, "tvBuckets")).Nodes.Cast<TreeNode>().First(node => node.Text == (string)Arg(0)).Checked = true;
+                        Click(wizard, "btnNext");
+                        Click(wizard, "btnNext");
+                        lines.Add(Find(wizard, "lblMessage").Text);
+                        Click(wizard, "btnNext");
+                    });
+                    form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "createRoleMenuItem").PerformClick();
+                }
             }
             Result(lines);
         }

@@ -36,6 +36,7 @@ namespace TorbeRo.Explorer.Console
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iamMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.policyWizardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.createRoleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -247,6 +248,7 @@ namespace TorbeRo.Explorer.Console
             this.cloudFrontMenuItem,
             this.iamMenuItem,
             this.policyWizardMenuItem,
+            this.createRoleMenuItem,
             this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
@@ -284,6 +286,12 @@ namespace TorbeRo.Explorer.Console
             this.importExportMenuItem.Name = "importExportMenuItem";
             resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
             this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
+            // 
+            // createRoleMenuItem
+            // 
+            this.createRoleMenuItem.Name = "createRoleMenuItem";
+            resources.ApplyResources(this.createRoleMenuItem, "createRoleMenuItem");
+            this.createRoleMenuItem.Click += new System.EventHandler(this.createRoleMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -464,6 +472,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
         private System.Windows.Forms.ToolStripMenuItem iamMenuItem;
         private System.Windows.Forms.ToolStripMenuItem policyWizardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem createRoleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;

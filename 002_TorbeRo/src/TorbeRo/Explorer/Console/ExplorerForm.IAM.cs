@@ -8,7 +8,7 @@ namespace TorbeRo.Explorer.Console
     {
         private void iamMenu_DropDownOpening(object sender, EventArgs e)
         {
-            iamMenuItem.Enabled = policyWizardMenuItem.Enabled = SelectedAccount is S3Storage && SelectedAccount.GetSettings().CloudType == Base.CloudType.S3;
+            iamMenuItem.Enabled = policyWizardMenuItem.Enabled = createRoleMenuItem.Enabled = SelectedAccount is S3Storage && SelectedAccount.GetSettings().CloudType == Base.CloudType.S3;
         }
 
         private void iamMenuItem_Click(object sender, EventArgs e)
@@ -23,6 +23,11 @@ namespace TorbeRo.Explorer.Console
         private void policyWizardMenuItem_Click(object sender, EventArgs e)
         {
             new PolicyWizard().ShowDialog(this);
+        }
+
+        private void createRoleMenuItem_Click(object sender, EventArgs e)
+        {
+            new CreateRoleWizard().ShowDialog(this);
         }
     }
 }

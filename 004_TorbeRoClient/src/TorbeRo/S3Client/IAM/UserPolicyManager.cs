@@ -40,8 +40,12 @@ namespace TorbeRo.S3Client.IAM
 
         public string GetUserLink(string userName)
         {
-            string arn = Send("GetUser", "UserName", userName).Element(Xmlns + "User").Element(Xmlns + "Arn").Value;
-            return "https://" + arn.Split(':')[4] + ".signin.aws.amazon.com/console";
+            return "https://" + GetAccountId(userName) + ".signin.aws.amazon.com/console";
+        }
+
+        public string GetAccountId(string userName)
+        {
+            return Value(userName == null ? Send("GetUser") : Send("GetUser", "UserName", userName), "User/Arn").Split(':')[4];
         }
 
         public List<AccessKey> GetUsers()
@@ -62,6 +66,11 @@ namespace TorbeRo.S3Client.IAM
         public AccessKey GetUser(string name, string path)
         {
             return new AccessKey(this, Value(Send("GetUser", "UserName", name), "User/UserName"));
+        }
+
+        public IamRole CreateRole(string name, string trustPolicy)
+        {
+            return new IamRole(this, Value(Send("CreateRole", "RoleName", name, "AssumeRolePolicyDocument", trustPolicy), "Role/RoleName"));
         }
 
         public IamPolicy CreateGroup(string name)

@@ -899,6 +899,12 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strCreateRoleOperation", resourceCulture);
             }
         }
+        public static string strCreateRoleWizardDescription {
+            get {
+                return ResourceManager.GetString("strCreateRoleWizardDescription", resourceCulture);
+            }
+        }
+        
         public static string strCreateStreamingDistribultion {
             get {
                 return ResourceManager.GetString("strCreateStreamingDistribultion", resourceCulture);

@@ -45,30 +45,25 @@ namespace TorbeRo.Explorer.Console.Wizard.Policy
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this._link = new System.Windows.Forms.LinkLabel();
             this._description = new System.Windows.Forms.Label();
-            ((System.ComponentModel.ISupportInitialize)(this.qo)).BeginInit();
             this.tableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // qn
+            // accountComboBox
             // 
-            resources.ApplyResources(this.qn, Localization.StringTable.GetString523());
+            resources.ApplyResources(this.accountComboBox, Localization.StringTable.GetString523());
             // 
-            // qO
+            // lblAccount
             // 
-            resources.ApplyResources(this.qO, Localization.StringTable.GetString623());
+            resources.ApplyResources(this.lblAccount, Localization.StringTable.GetString623());
             // 
-            // qo
+            // lblTitle
             // 
-            resources.ApplyResources(this.qo, Localization.StringTable.GetString624());
+            resources.ApplyResources(this.lblTitle, Localization.StringTable.CachedString9());
+            this.lblTitle.Text = global::TorbeRo.Explorer.Console.Properties.Resources.strEnabledDescription;
             // 
-            // hw
+            // lblDescription
             // 
-            resources.ApplyResources(this.hw, Localization.StringTable.CachedString9());
-            this.hw.Text = global::TorbeRo.Explorer.Console.Properties.Resources.strEnabledDescription;
-            // 
-            // hX
-            // 
-            resources.ApplyResources(this.hX, Localization.StringTable.CachedString10());
+            resources.ApplyResources(this.lblDescription, Localization.StringTable.CachedString10());
             // 
             // tableLayoutPanel
             // 
@@ -98,12 +93,10 @@ namespace TorbeRo.Explorer.Console.Wizard.Policy
             this.Description = global::TorbeRo.Explorer.Console.Properties.Resources.strEnabledDescription;
             this.Name = Localization.StringTable.GetString627();
             this.Controls.SetChildIndex(this.tableLayoutPanel, 0);
-            this.Controls.SetChildIndex(this.hX, 0);
-            this.Controls.SetChildIndex(this.hw, 0);
-            this.Controls.SetChildIndex(this.qO, 0);
-            this.Controls.SetChildIndex(this.qn, 0);
-            this.Controls.SetChildIndex(this.qo, 0);
-            ((System.ComponentModel.ISupportInitialize)(this.qo)).EndInit();
+            this.Controls.SetChildIndex(this.lblDescription, 0);
+            this.Controls.SetChildIndex(this.lblTitle, 0);
+            this.Controls.SetChildIndex(this.lblAccount, 0);
+            this.Controls.SetChildIndex(this.accountComboBox, 0);
             this.tableLayoutPanel.ResumeLayout(false);
             this.tableLayoutPanel.PerformLayout();
             this.ResumeLayout(false);
