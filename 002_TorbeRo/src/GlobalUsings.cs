@@ -21,4 +21,5 @@ global using TileListView = DoubleBufferedListView;
 global using VaultItem = TorbeRo.Client.IO.GlacierVault;
 global using fn = System.EventArgs;
 global using TorbeRo.S3Client.CloudFront;
+global using TorbeRo.S3Client.IAM;
 global using TorbeRo.S3Client.ImportExport;

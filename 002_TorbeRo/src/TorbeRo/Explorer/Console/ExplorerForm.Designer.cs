@@ -34,6 +34,9 @@ namespace TorbeRo.Explorer.Console
             this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.iamMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.policyWizardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.createRoleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -243,6 +246,9 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cloudFrontMenuItem,
+            this.iamMenuItem,
+            this.policyWizardMenuItem,
+            this.createRoleMenuItem,
             this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
@@ -255,6 +261,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.iamMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.importExportMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
@@ -263,11 +270,28 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
             this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
             // 
+            // iamMenuItem
+            // 
+            this.iamMenuItem.Name = "iamMenuItem";
+            resources.ApplyResources(this.iamMenuItem, "iamMenuItem");
+            this.iamMenuItem.Click += new System.EventHandler(this.iamMenuItem_Click);
+            // 
+            // policyWizardMenuItem
+            // 
+            this.policyWizardMenuItem.Name = "policyWizardMenuItem";
+            resources.ApplyResources(this.policyWizardMenuItem, "policyWizardMenuItem");
+            this.policyWizardMenuItem.Click += new System.EventHandler(this.policyWizardMenuItem_Click);
             // importExportMenuItem
             // 
             this.importExportMenuItem.Name = "importExportMenuItem";
             resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
             this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
+            // 
+            // createRoleMenuItem
+            // 
+            this.createRoleMenuItem.Name = "createRoleMenuItem";
+            resources.ApplyResources(this.createRoleMenuItem, "createRoleMenuItem");
+            this.createRoleMenuItem.Click += new System.EventHandler(this.createRoleMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -446,6 +470,9 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iamMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem policyWizardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem createRoleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
