@@ -28,8 +28,16 @@ namespace TorbeRo.Explorer.Console
             this.containerAccessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setHttpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lifecycleRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.objectLockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreStorageClassMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.iamMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.policyWizardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.createRoleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -135,6 +143,10 @@ namespace TorbeRo.Explorer.Console
             this.restoreMenuItem,
             this.retrieveMenuItem,
             this.retrievalPoliciesMenuItem,
+            this.lifecycleRulesMenuItem,
+            this.objectLockMenuItem,
+            this.restoreStorageClassMenuItem,
+            this.propertiesMenuItem,
             this.settingsSeparator,
             this.exportSettingsMenuItem,
             this.importSettingsMenuItem});
@@ -143,6 +155,7 @@ namespace TorbeRo.Explorer.Console
             this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.fileMenu.DropDownOpening += new System.EventHandler(this.azureMenu_DropDownOpening);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.propertiesMenu_DropDownOpening);
             this.fileMenu.DropDownClosed += new System.EventHandler(this.fileMenu_DropDownClosed);
             // 
             // newFolderMenuItem
@@ -247,10 +260,38 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.importSettingsMenuItem, "importSettingsMenuItem");
             this.importSettingsMenuItem.Click += new System.EventHandler(this.importSettingsMenuItem_Click);
             // 
+            // lifecycleRulesMenuItem
+            // 
+            this.lifecycleRulesMenuItem.Name = "lifecycleRulesMenuItem";
+            resources.ApplyResources(this.lifecycleRulesMenuItem, "lifecycleRulesMenuItem");
+            this.lifecycleRulesMenuItem.Click += new System.EventHandler(this.lifecycleRulesMenuItem_Click);
+            // 
+            // objectLockMenuItem
+            // 
+            this.objectLockMenuItem.Name = "objectLockMenuItem";
+            resources.ApplyResources(this.objectLockMenuItem, "objectLockMenuItem");
+            this.objectLockMenuItem.Click += new System.EventHandler(this.objectLockMenuItem_Click);
+            // 
+            // restoreStorageClassMenuItem
+            // 
+            this.restoreStorageClassMenuItem.Name = "restoreStorageClassMenuItem";
+            resources.ApplyResources(this.restoreStorageClassMenuItem, "restoreStorageClassMenuItem");
+            this.restoreStorageClassMenuItem.Click += new System.EventHandler(this.restoreStorageClassMenuItem_Click);
+            // 
+            // propertiesMenuItem
+            // 
+            this.propertiesMenuItem.Name = "propertiesMenuItem";
+            resources.ApplyResources(this.propertiesMenuItem, "propertiesMenuItem");
+            this.propertiesMenuItem.Click += new System.EventHandler(this.propertiesMenuItem_Click);
+            // 
             // toolsMenu
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cloudFrontMenuItem,
+            this.iamMenuItem,
+            this.policyWizardMenuItem,
+            this.createRoleMenuItem,
+            this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -263,12 +304,37 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.iamMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.importExportMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
             // 
             this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
             resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
             this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
+            // 
+            // iamMenuItem
+            // 
+            this.iamMenuItem.Name = "iamMenuItem";
+            resources.ApplyResources(this.iamMenuItem, "iamMenuItem");
+            this.iamMenuItem.Click += new System.EventHandler(this.iamMenuItem_Click);
+            // 
+            // policyWizardMenuItem
+            // 
+            this.policyWizardMenuItem.Name = "policyWizardMenuItem";
+            resources.ApplyResources(this.policyWizardMenuItem, "policyWizardMenuItem");
+            this.policyWizardMenuItem.Click += new System.EventHandler(this.policyWizardMenuItem_Click);
+            // importExportMenuItem
+            // 
+            this.importExportMenuItem.Name = "importExportMenuItem";
+            resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
+            this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
+            // 
+            // createRoleMenuItem
+            // 
+            this.createRoleMenuItem.Name = "createRoleMenuItem";
+            resources.ApplyResources(this.createRoleMenuItem, "createRoleMenuItem");
+            this.createRoleMenuItem.Click += new System.EventHandler(this.createRoleMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -656,8 +722,16 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem storageAnalyticsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setHttpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrlMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem lifecycleRulesMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem objectLockMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem restoreStorageClassMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iamMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem policyWizardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem createRoleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;

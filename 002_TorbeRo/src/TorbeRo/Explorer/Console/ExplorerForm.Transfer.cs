@@ -11,6 +11,7 @@ using TorbeRo.Explorer.Console.Dialogs;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Options.Command.QueueSerialization2;
 using TorbeRo.Explorer.Console.Properties;
+using TorbeRo.Shared.Dialogs;
 
 namespace TorbeRo.Explorer.Console
 {
@@ -211,6 +212,7 @@ namespace TorbeRo.Explorer.Console
 
             if (queue != null)
             {
+                Exception error = null;
                 using (var upgrade = new RepositoryUpgradeWaitForm())
                 {
                     ThreadPool.QueueUserWorkItem(state =>
@@ -219,6 +221,10 @@ namespace TorbeRo.Explorer.Console
                         {
                             QueueSerializer.SetQueueSerializer(CommandExecutor.Instance, queue);
                         }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
                         finally
                         {
                             upgrade.ReleaseWaiter();
@@ -226,6 +232,8 @@ namespace TorbeRo.Explorer.Console
                     });
                     upgrade.ShowDialog(this);
                 }
+                if (error != null)
+                    ErrorForm.ShowError(this, error.Message, error);
             }
             if (queue2 != null)
             {
@@ -233,6 +241,8 @@ namespace TorbeRo.Explorer.Console
                 using (var restoring = new RestoringCommandQueueWaitForm(() => QueueSerializer2.SetQueueSerializer(CommandExecutor.Instance, queue2, cancel), cancel))
                 {
                     restoring.ShowDialog(this);
+                    if (restoring.Error != null)
+                        ErrorForm.ShowError(this, restoring.Error.Message, restoring.Error);
                 }
             }
             foreach (CommandQueue restored in CommandExecutor.Instance.GetQueues())

@@ -246,6 +246,17 @@ namespace TorbeRo.Explorer.Console
             }
 
             var storage = (S3Storage)SelectedAccount;
+            if (storage is B2Storage)
+            {
+                NewB2Bucket((B2Storage)storage);
+                return;
+            }
+            if (storage is GoogleStorage)
+            {
+                NewGoogleBucket((GoogleStorage)storage);
+                return;
+            }
+
             using (var dialog = new NewBucket(ViewState.Hidden) { CloudInstance = storage })
             {
                 dialog.FillLocations();

@@ -16,16 +16,16 @@ namespace TorbeRo.Shared.Dialogs
             InitializeComponent();
         }
 
+        public Exception Error { get; private set; }
+
         public virtual void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                ErrorForm.ShowError(this, e.Error.Message, e.Error);
-            }
+            Error = e.Error;
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -45,7 +45,6 @@ namespace TorbeRo.Shared.Dialogs
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WaitFormBase));
             this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.picWaitIcon = new System.Windows.Forms.PictureBox();
             this.lblMessage = new System.Windows.Forms.Label();
@@ -53,17 +52,19 @@ namespace TorbeRo.Shared.Dialogs
             this.SuspendLayout();
             this.backgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker_DoWork);
             this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
-            this.picWaitIcon.Image = UiStrings.Resources_WaitImage;
-            resources.ApplyResources(this.picWaitIcon, "picWaitIcon");
+            this.picWaitIcon.Location = new System.Drawing.Point(12, 10);
             this.picWaitIcon.Name = "picWaitIcon";
+            this.picWaitIcon.Size = new System.Drawing.Size(16, 16);
             this.picWaitIcon.TabStop = false;
-            resources.ApplyResources(this.lblMessage, "lblMessage");
+            this.lblMessage.AutoSize = true;
+            this.lblMessage.Location = new System.Drawing.Point(34, 12);
             this.lblMessage.Name = "lblMessage";
-            resources.ApplyResources(this, "$this");
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.picWaitIcon);
+            this.ClientSize = new System.Drawing.Size(259, 37);
+            this.ControlBox = false;
             this.Controls.Add(this.lblMessage);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Controls.Add(this.picWaitIcon);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "WaitFormBase";

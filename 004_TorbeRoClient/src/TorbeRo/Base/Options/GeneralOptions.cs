@@ -53,5 +53,8 @@ namespace TorbeRo.Base.Options
         {
             return MIVEVOSettingsEncryptionPassword;
         }
+        public string ImportExportManifestLocation { get; set; }
+
+        public string ImportExportEndpoint { get; set; } = "https://importexport.amazonaws.com/";
     }
 }

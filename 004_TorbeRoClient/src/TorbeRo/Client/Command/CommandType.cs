@@ -75,6 +75,7 @@ namespace TorbeRo.Client.Command
         CreateInvalidation,
         ContainerSettings,
         CommandUpdateAzureMetricInfo,
+        RestoreFromGlacierStorageClass,
         Upload,
         UriDownload,
         Destroy,

@@ -408,6 +408,12 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strCanceled", resourceCulture);
             }
         }
+
+        public static string strCancelImportExportJob {
+            get {
+                return ResourceManager.GetString("strCancelImportExportJob", resourceCulture);
+            }
+        }
         public static string strCancell {
             get {
                 return ResourceManager.GetString("strCancell", resourceCulture);
@@ -893,6 +899,12 @@ namespace TorbeRo.Explorer.Console.Properties {
                 return ResourceManager.GetString("strCreateRoleOperation", resourceCulture);
             }
         }
+        public static string strCreateRoleWizardDescription {
+            get {
+                return ResourceManager.GetString("strCreateRoleWizardDescription", resourceCulture);
+            }
+        }
+        
         public static string strCreateStreamingDistribultion {
             get {
                 return ResourceManager.GetString("strCreateStreamingDistribultion", resourceCulture);

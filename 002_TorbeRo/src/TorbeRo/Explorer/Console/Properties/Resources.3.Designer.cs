@@ -319,6 +319,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
 
+        public static string strDoYouReallyWantToDeleteGroup {
+            get {
+                return ResourceManager.GetString("strDoYouReallyWantToDeleteGroup", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Do you really want delete bucket(s)?.
         /// </summary>
@@ -1977,6 +1983,17 @@ namespace TorbeRo.Explorer.Console.Properties {
             get
             {
                 return ResourceManager.GetString("strExportJobHasBeenCreated", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to AWS Import/Export writes the exported files to the device and ships it back to this address..
+        /// </summary>
+        public static string strExportReturnAddressDescription
+        {
+            get
+            {
+                return ResourceManager.GetString("strExportReturnAddressDescription", resourceCulture);
             }
         }
 
