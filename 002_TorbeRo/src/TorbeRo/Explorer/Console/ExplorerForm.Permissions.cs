@@ -45,6 +45,7 @@ namespace TorbeRo.Explorer.Console
             var window = new Form { Text = Resources.strSecurityAccessment, Icon = Icon, ClientSize = audit.Size, StartPosition = FormStartPosition.CenterParent };
             window.Controls.Add(audit);
             window.FormClosing += delegate { audit.ClearResults(); };
+            audit.AssessmentRequested += delegate(object sources, EventArgs args) { AddTab((ReleaseSources)sources); SelectTab(m_tab); };
             window.Show(this);
             audit.SetInstances(SelectedAccount is S3Storage ? SelectedAccount : (object)OptionsFactory.Factory.Instances);
         }

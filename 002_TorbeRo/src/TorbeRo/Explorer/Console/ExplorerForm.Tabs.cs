@@ -81,7 +81,7 @@ namespace TorbeRo.Explorer.Console
             {
                 m_loadingTab = false;
             }
-            m_folders[pane] = folder;
+            m_folders[pane] = folder ?? (account == null ? null : account.GetRoot());
         }
 
         private void CloseTab(TabItem2 tab)
