@@ -75,6 +75,13 @@ namespace TorbeRo.Client.Command
         CreateInvalidation,
         ContainerSettings,
         CommandUpdateAzureMetricInfo,
-        RestoreFromGlacierStorageClass
+        RestoreFromGlacierStorageClass,
+        Upload,
+        UriDownload,
+        Destroy,
+        SetACL,
+        ChangeAcl,
+        FileGroupStats,
+        FileGroupSearch
     }
 }

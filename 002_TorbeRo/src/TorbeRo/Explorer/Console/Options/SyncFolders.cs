@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using System.Xml.Serialization;
 using TorbeRo.Client.Options;
 
@@ -10,18 +9,18 @@ namespace TorbeRo.Explorer.Console.Options
     [XmlRoot("SyncFolders")]
     public class SyncFolders : XmlStore<SyncFolders>
     {
-        private List<XmlElement> m_settingsCollection = new List<XmlElement>();
+        private List<SyncFolderSettings> m_settingsCollection = new List<SyncFolderSettings>();
         private SettingsCollection m_constraintSettings;
 
-        [XmlAnyElement]
-        public List<XmlElement> SettingsCollection
+        [XmlElement("SyncFolder")]
+        public List<SyncFolderSettings> SettingsCollection
         {
             get
             {
                 if (m_constraintSettings == null)
                     return m_settingsCollection;
 
-                return m_settingsCollection.FindAll(entry => m_constraintSettings.Exists(settings => Mentions(entry, settings.Name)));
+                return m_settingsCollection.FindAll(pair => m_constraintSettings.Exists(settings => settings.Name == pair.LeftAccount || settings.Name == pair.RightAccount));
             }
             set { m_settingsCollection = value; }
         }
