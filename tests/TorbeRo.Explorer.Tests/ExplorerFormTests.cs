@@ -47,6 +47,12 @@ namespace TorbeRo.Explorer.Tests
         }
 
         [Fact]
+        public void OnlyAccountShowsItsRootAtStart()
+        {
+            Assert.Contains("tmp", Run(NewProgramFolder(null), StartMainWindow)[0].Split('|'));
+        }
+
+        [Fact]
         public void NewFolderRenameAndDeleteChangeTheDisk()
         {
             string home = NewProgramFolder(SettingsFile("7.8.0.0", LocalDisk));
@@ -210,6 +216,16 @@ namespace TorbeRo.Explorer.Tests
                 Menu(form, "renameMenuItem");
             }
             Result(lines);
+        }
+
+        private static void StartMainWindow()
+        {
+            OptionsFactory.Factory.ApplyOptions();
+            using (var form = new ExplorerForm())
+            {
+                form.Show();
+                Result(new[] { Listed(form) });
+            }
         }
 
         private static void ShowAbout()

@@ -81,6 +81,7 @@ namespace TorbeRo.Explorer.Console
             {
                 m_loadingTab = false;
             }
+            account = m_accounts[pane].SelectedAccount;
             m_folders[pane] = folder ?? (account == null ? null : account.GetRoot());
         }
 
