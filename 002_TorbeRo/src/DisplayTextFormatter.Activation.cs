@@ -109,6 +109,7 @@ public static partial class DisplayTextFormatter
 
 	static partial void AddActivationLinks(SelectActivation activation)
 	{
+		activation.ReportIssueLinkClicked += delegate { TorbeRo.Explorer.Console.Dialogs.Diagnostic.ShowReport(activation); };
 		activation.ProxySettingsLinkClicked += delegate
 		{
 			TorbeRo.Explorer.Console.Options.Options options = new TorbeRo.Explorer.Console.Options.Options();

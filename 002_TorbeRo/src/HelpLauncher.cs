@@ -62,7 +62,7 @@ public class HelpLauncher
                                        catch (Exception ex)
                                        {
                                            ErrorLogger.Error(StringTable.HelpStartFailedFormat(), helpFilePath);
-                                           ErrorLogger.Error(ex);
+                                           ErrorLogger.LogError(ex);
                                            MessageBox.Show(owner, ex.Message, StringTable.HelpErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                        }
                                    }).Start();
@@ -77,9 +77,9 @@ public class HelpLauncher
         }
         catch (Exception ex)
         {
-            ErrorLogger.Log(StringTable.HelpOpenFailedMessage(), ex);
+            ErrorLogger.Warn(StringTable.HelpOpenFailedMessage(), ex);
             DisplayTextFormatter.OpenUrl(
-                EditionChecker.IsFreeEdition() ? String.Format(StringTable.FreeHelpUrlFormat(), TorbeRo.Explorer.Console.Options.OptionsFactory.ProductID) : String.Format(StringTable.HelpUrlFormat(), TorbeRo.Explorer.Console.Options.OptionsFactory.ProductID), true);
+                LicenseManager2<ProductLicense>.IsFreeware() ? String.Format(StringTable.FreeHelpUrlFormat(), TorbeRo.Explorer.Console.Options.OptionsFactory.ProductID) : String.Format(StringTable.HelpUrlFormat(), TorbeRo.Explorer.Console.Options.OptionsFactory.ProductID), true);
         }
     }
 }

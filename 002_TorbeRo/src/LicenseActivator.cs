@@ -96,7 +96,7 @@ public class LicenseActivator
         return;
       }
 
-      if (email.IsDefined && !LicenseManager2<ProductLicense>.ValidateEmail(email.Value))
+      if (email.IsDefined && !ConfigContentProcessor.ValidateEmail(email.Value))
       {
         ShowMessage(Resources.EmailIsNotValid);
         return;

@@ -18,13 +18,13 @@ public class UpdateChecker
 
     public UpdateChecker(ConsoleForm consoleForm)
     {
-        consoleForm.Lw.B(new EventHandler(OnNewVersionNotificationClick));
+        consoleForm.NewVersionNotification.Click += new EventHandler(OnNewVersionNotificationClick);
         owner = consoleForm;
     }
 
     public void CheckForUpdates(bool silentMode)
     {
-        if (LicenseManager2<ProductLicense>.I())
+        if (LicenseManager2<ProductLicense>.IsCustomProduct())
         {
             return;
         }
@@ -64,10 +64,10 @@ public class UpdateChecker
     {
         string url = TorbeRo.Explorer.Product.Resources.WebSite.TrimEnd(new char[1] { '/' });
         url = url + Localization.StringTable.CachedString311() + Uri.EscapeDataString(TorbeRo.Explorer.Console.Options.OptionsFactory.ProductID);
-        if (AddonCatalog.A() || LicenseManager2<ProductLicense>.b())
+        if (AddonCatalog.IsPro() || LicenseManager2<ProductLicense>.IsActivated)
         {
-            string userName = TorbeRo.Explorer.Console.Options.LicenseData.Instance.UserName;
-            string userEmail = TorbeRo.Explorer.Console.Options.LicenseData.Instance.UserEmail;
+            string userName = LicenseData.Instance.UserName;
+            string userEmail = LicenseData.Instance.UserEmail;
             url = url + Localization.StringTable.CachedString312() + Uri.EscapeDataString(userName);
             url = url + Localization.StringTable.CachedString313() + Uri.EscapeDataString(userEmail);
         }
@@ -94,11 +94,11 @@ public class UpdateChecker
                 flag = new Version(text) > OptionsFactory.GetProductVersion();
             }
             releaseDescription = productInfo.releaseDescription;
-            isServiceAvaible = false;
+            isServiceAvaible = true;
         }
         catch (Exception ex)
         {
-            ErrorLogger.b(ex);
+            ErrorLogger.LogError(ex);
             if (!this.silent)
             {
                 if (this.owner.InvokeRequired)
@@ -127,16 +127,16 @@ public class UpdateChecker
         }
         if (isServiceAvaible && flag)
         {
-            this.owner.Lw.A(releaseDescription);
-            this.owner.Lw.a(true);
+            this.owner.NewVersionNotification.ToolTipText = releaseDescription;
+            this.owner.NewVersionNotification.Visible = true;
         }
         else
         {
-            this.owner.Lw.a(false);
+            this.owner.NewVersionNotification.Visible = false;
         }
         if (!this.silent)
         {
-            this.progressForm.DialogResult = (flag ? DialogResult.Yes : DialogResult.No);
+            this.owner.Invoke(new MethodInvoker(delegate { this.progressForm.DialogResult = (flag ? DialogResult.Yes : DialogResult.No); }));
         }
         if (!flag)
         {

@@ -3,11 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 public static class ConfigContentProcessor
 {
-    private static readonly string[] s_passwordElements = { "AWSSecret", "Password", "ApiKey", "SharedKey", "EncryptionPassword", "DecryptionPassword" };
+    private static readonly string[] s_passwordElements = { "AWSSecret", "Password", "ApiKey", "SharedKey", "EncryptionPassword", "DecryptionPassword", "MIVEVOPassword", "MIVEVOSettingsEncryptionPassword" };
+
+    public static bool ValidateEmail(string email)
+    {
+        return Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+    }
 
     public static string Hash(string salt, string password)
     {

@@ -24,6 +24,11 @@ public static class ErrorLogger
         s_log.Warn(Format(format, args));
     }
 
+    public static void Warn(string message, Exception exception)
+    {
+        s_log.Warn(message, exception);
+    }
+
     public static void Error(string message, Exception exception)
     {
         s_log.Error(message, exception);

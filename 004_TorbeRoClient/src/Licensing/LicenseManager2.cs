@@ -101,6 +101,11 @@ public class LicenseManager2<T>
         return Manager.SetLicense(key, email, out error);
     }
 
+    public static bool IsMono()
+    {
+        return Type.GetType("Mono.Runtime") != null;
+    }
+
     public static bool UseCommonFolder()
     {
         return IsMachineKey;

@@ -57,6 +57,41 @@ namespace TorbeRo.Shared
             get { return ConsoleResources.strLogViewLog; }
         }
 
+        public static string Resources_EMailAddressInvalid
+        {
+            get { return ConsoleResources.strEMailAddressInvalid; }
+        }
+
+        public static string Resources_AccountRegistered
+        {
+            get { return ConsoleResources.strAccountRegistered; }
+        }
+
+        public static string Resources_PasswordSent
+        {
+            get { return ConsoleResources.strPasswordSent; }
+        }
+
+        public static string Resources_CreateTorbeRoAccount
+        {
+            get { return ConsoleResources.strCreateTorbeRoAccount; }
+        }
+
+        public static string Resources_SignInToMIVEVO
+        {
+            get { return ConsoleResources.strSignInToMIVEVO; }
+        }
+
+        public static string Resources_PasswordInvalid
+        {
+            get { return ConsoleResources.strPasswordInvalid; }
+        }
+
+        public static string Resources_DescribeProblem
+        {
+            get { return ConsoleResources.strDescribeProblem; }
+        }
+
         public static Bitmap Resources_MiniError
         {
             get { return ConsoleResources.error; }

@@ -38,7 +38,15 @@ namespace TorbeRo.Explorer.Console
             this.addressBookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.securityAssessmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.registerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.buyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.reportIssueMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.checkForUpdatesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newVersionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.promoControl = new TorbeRo.Explorer.Console.Controls.PromoControl();
             this.settingsSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.exportSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -63,7 +71,8 @@ namespace TorbeRo.Explorer.Console
             this.fileMenu,
             this.accountsMenu,
             this.toolsMenu,
-            this.helpMenu});
+            this.helpMenu,
+            this.newVersionMenuItem});
             this.menuStrip.Name = "menuStrip";
             // 
             // fileMenu
@@ -243,15 +252,69 @@ namespace TorbeRo.Explorer.Console
             // helpMenu
             // 
             this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpMenuItem,
+            this.registerMenuItem,
+            this.buyMenuItem,
+            this.reportIssueMenuItem,
+            this.checkForUpdatesMenuItem,
+            this.helpSeparator,
             this.aboutMenuItem});
             this.helpMenu.Name = "helpMenu";
             resources.ApplyResources(this.helpMenu, "helpMenu");
+            // 
+            // helpMenuItem
+            // 
+            this.helpMenuItem.Name = "helpMenuItem";
+            resources.ApplyResources(this.helpMenuItem, "helpMenuItem");
+            this.helpMenuItem.Click += new System.EventHandler(this.helpMenuItem_Click);
+            // 
+            // registerMenuItem
+            // 
+            this.registerMenuItem.Name = "registerMenuItem";
+            resources.ApplyResources(this.registerMenuItem, "registerMenuItem");
+            this.registerMenuItem.Click += new System.EventHandler(this.registerMenuItem_Click);
+            // 
+            // buyMenuItem
+            // 
+            this.buyMenuItem.Name = "buyMenuItem";
+            resources.ApplyResources(this.buyMenuItem, "buyMenuItem");
+            this.buyMenuItem.Click += new System.EventHandler(this.buyMenuItem_Click);
+            // 
+            // reportIssueMenuItem
+            // 
+            this.reportIssueMenuItem.Name = "reportIssueMenuItem";
+            resources.ApplyResources(this.reportIssueMenuItem, "reportIssueMenuItem");
+            this.reportIssueMenuItem.Click += new System.EventHandler(this.reportIssueMenuItem_Click);
+            // 
+            // checkForUpdatesMenuItem
+            // 
+            this.checkForUpdatesMenuItem.Name = "checkForUpdatesMenuItem";
+            resources.ApplyResources(this.checkForUpdatesMenuItem, "checkForUpdatesMenuItem");
+            this.checkForUpdatesMenuItem.Click += new System.EventHandler(this.checkForUpdatesMenuItem_Click);
+            // 
+            // helpSeparator
+            // 
+            this.helpSeparator.Name = "helpSeparator";
             // 
             // aboutMenuItem
             // 
             this.aboutMenuItem.Name = "aboutMenuItem";
             resources.ApplyResources(this.aboutMenuItem, "aboutMenuItem");
             this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
+            // 
+            // newVersionMenuItem
+            // 
+            this.newVersionMenuItem.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.newVersionMenuItem.Name = "newVersionMenuItem";
+            resources.ApplyResources(this.newVersionMenuItem, "newVersionMenuItem");
+            this.newVersionMenuItem.Visible = false;
+            // 
+            // promoControl
+            // 
+            resources.ApplyResources(this.promoControl, "promoControl");
+            this.promoControl.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.promoControl.Name = "promoControl";
+            this.promoControl.Visible = false;
             // 
             // accountPanel
             // 
@@ -309,6 +372,7 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.listView);
+            this.Controls.Add(this.promoControl);
             this.Controls.Add(this.accountPanel);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
@@ -342,7 +406,15 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem addressBookMenuItem;
         private System.Windows.Forms.ToolStripMenuItem securityAssessmentMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
+        private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem registerMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem buyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reportIssueMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem checkForUpdatesMenuItem;
+        private System.Windows.Forms.ToolStripSeparator helpSeparator;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newVersionMenuItem;
+        private TorbeRo.Explorer.Console.Controls.PromoControl promoControl;
         private System.Windows.Forms.Panel accountPanel;
         private System.Windows.Forms.Label lblAccount;
         private TorbeRo.Explorer.Console.Controls.AccountComboBox accountComboBox;

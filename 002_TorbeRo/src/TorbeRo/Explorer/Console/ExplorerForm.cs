@@ -25,6 +25,14 @@ namespace TorbeRo.Explorer.Console
             Text = OptionsFactory.ProductName;
             accountComboBox.AddSelectionChanged(OnAccountChanged);
             LoadAccounts();
+            MIVEVOAccountForm.DefaultParentWindow = this;
+            m_updateChecker = new UpdateChecker(this);
+            Shown += delegate
+            {
+                promoControl.LoadPromo();
+                if (OptionsFactory.Factory.Serializer.GeneralOptions.CheckForNewVersion)
+                    m_updateChecker.CheckForUpdates(true);
+            };
         }
 
         private void LoadAccounts()

@@ -74,21 +74,21 @@ namespace TorbeRo.Shared.Controls
 		{
 			try
 			{
-				if (!ConfigContentProcessor.u(GetUsername()))
+				if (!ConfigContentProcessor.ValidateEmail(GetUsername()))
 				{
-					MessageBox.Show(string.Format(UiStrings.A().CachedString22(), GetUsername()), FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(string.Format(UiStrings.Resources_EMailAddressInvalid, GetUsername()), FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
 				Action action = SendRegistration;
 				if (CancelableWaitForm.ProcessAction(this, action))
 				{
-					MessageBox.Show(string.Format(UiStrings.A().CachedString23(), GetUsername()), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(string.Format(UiStrings.Resources_AccountRegistered, GetUsername()), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					OnSignInRequested(GetUsername());
 				}
 			}
 			catch (Exception ex)
 			{
-				AppContext.A().Error(ex);
+				AppContext.Logger.Error(ex);
 				ErrorForm.ShowError(this, ex.Message, ex);
 			}
 		}
@@ -219,7 +219,7 @@ namespace TorbeRo.Shared.Controls
 
 		private void SendRegistration()
 		{
-			AccountService.a().B(GetUsername());
+			AccountService.Instance.Register(GetUsername());
 		}
 	}
 }

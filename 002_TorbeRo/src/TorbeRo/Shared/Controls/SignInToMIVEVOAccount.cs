@@ -89,7 +89,7 @@ public class SignInToMIVEVOAccount : UserControl, ICompletionSource
 		}
         catch (Exception value)
         {
-            AppContext.A().Error(value);
+            AppContext.Logger.Error(value);
             ErrorForm.ShowError(this, value.Message, value);
         }
 	}
@@ -131,8 +131,8 @@ public class SignInToMIVEVOAccount : UserControl, ICompletionSource
         {
             if (forgotPasswordDlg.ShowDialog() == DialogResult.OK)
             {
-                AccountService.a().b(forgotPasswordDlg.EMail);
-                MessageBox.Show(UiStrings.A().M(), this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                AccountService.Instance.SendPassword(forgotPasswordDlg.EMail);
+                MessageBox.Show(UiStrings.Resources_PasswordSent, this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         finally
@@ -245,7 +245,7 @@ public class SignInToMIVEVOAccount : UserControl, ICompletionSource
 
     private void PerformSignIn()
     {
-        AccountService.a().A(this.UserName, this.Password);
+        AccountService.Instance.SignIn(this.UserName, this.Password);
     }
 }
 }

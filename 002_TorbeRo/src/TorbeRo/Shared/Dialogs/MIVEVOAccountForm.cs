@@ -103,7 +103,7 @@ namespace TorbeRo.Shared.Dialogs
         {
             if (SignedIn != null) SignedIn(this, EventArgs.Empty);
             HandleOKButton();
-            if(string.IsNullOrEmpty(GeneralOptions.Instance.MIVEVOPassword))
+            if(string.IsNullOrEmpty(GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword))
               SwitchTo(GetSpecifySettingsEncryptionPasswordControl());
             else
             {
@@ -142,9 +142,9 @@ namespace TorbeRo.Shared.Dialogs
         {
             get
             {
-                StoredAccounts sa = InnerControl as StoredAccounts;
+                StoredAccountsForm sa = InnerControl as StoredAccountsForm;
                 if (sa == null) return null; 
-                return sa.GetSelectedSettings(); 
+                return sa.SelectedSettings; 
             }
         }
 
@@ -154,7 +154,7 @@ namespace TorbeRo.Shared.Dialogs
             SwitchTo(GetSpecifySettingsEncryptionPasswordControl());
 
             DialogResult res = this.ShowDialog(owner);
-            if (res == DialogResult.OK) return GetSpecifySettingsEncryptionPasswordControl().Editor.GetPassword();
+            if (res == DialogResult.OK) return GetSpecifySettingsEncryptionPasswordControl().Editor.GetConfirmText();
             return null; 
         }
 
@@ -168,9 +168,9 @@ namespace TorbeRo.Shared.Dialogs
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (ReferenceEquals(InnerControl, m_encryptionPasswordControl) &&
-                m_encryptionPasswordControl.Editor.PasswordUpdated)
+                m_encryptionPasswordControl.Editor.IsPasswordSet())
             {
-                if (!m_encryptionPasswordControl.Editor.IsValid())
+                if (!m_encryptionPasswordControl.Editor.PasswordsMatch())
                 {
                     MessageBox.Show(UiStrings.Resources_PasswordInvalid, this.FindForm().Text, MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -179,7 +179,7 @@ namespace TorbeRo.Shared.Dialogs
                 }
 
                 GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword =
-                    m_encryptionPasswordControl.Editor.GetPassword();
+                    m_encryptionPasswordControl.Editor.GetConfirmText();
             }
         }
 

@@ -19,6 +19,8 @@ namespace TorbeRo.Base.Options
 
         public int ThreadCount { get; set; } = 1;
 
+        public bool ShowRequestCountersInDiagnostic { get; set; }
+
         public bool UseChunks { get; set; }
 
         public bool UseCompression { get; set; }

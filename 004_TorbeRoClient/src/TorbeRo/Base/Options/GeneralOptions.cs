@@ -29,6 +29,10 @@ namespace TorbeRo.Base.Options
 
         public bool CheckForNewVersion { get; set; }
 
+        public bool ShowNewVersionDialog { get; set; } = true;
+
+        public string LastAcceptedVersion { get; set; }
+
         public ShowInSystemTray ShowInTray { get; set; }
 
         public bool DontAksBeforeCopyMove { get; set; }

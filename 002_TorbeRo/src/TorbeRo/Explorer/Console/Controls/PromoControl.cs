@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using TorbeRo.Base.WebService;
+using TorbeRo.Explorer.Console.WebService;
 using Localization;
 
 namespace TorbeRo.Explorer.Console.Controls

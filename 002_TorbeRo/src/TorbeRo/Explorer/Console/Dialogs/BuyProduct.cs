@@ -37,11 +37,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
         {
             try
             {
-                Process.Start(FieldLockPolicy<LicenseType>.GetPurchaseUrl());
+                DisplayTextFormatter.OpenUrl(FieldLockPolicy<LicenseType>.GetPurchaseUrl(), true);
             }
             catch (Exception ex)
             {
-                ErrorLogger.Warning(StringTable.PurchaseUrlFailed(), ex);
+                ErrorLogger.Warn(StringTable.PurchaseUrlFailed(), ex);
             }
         }
 

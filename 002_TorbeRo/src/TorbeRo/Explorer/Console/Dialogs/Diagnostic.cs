@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using TorbeRo.Base;
+using TorbeRo.Base.Options;
+using TorbeRo.Client;
 using TorbeRo.Client.Options;
 using TorbeRo.Explorer.Console.Options;
 using TorbeRo.Explorer.Console.Properties;
@@ -47,7 +49,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
                 Cursor.Current = Cursors.WaitCursor;
                 DefaultFeedbackService cmd = new DefaultFeedbackService();
-                LogConfig.Configure(LoggingLevel.Everything);
+                LogService.SetLoggingLevel(LoggingLevel.Trace);
 
                 string dir = Path.GetDirectoryName(OptionsFactory.Factory.Serializer.LoggingOptions.LogPath);
                 string diag = string.Format(StringTable.DiagnosticFileFormat(),
@@ -99,7 +101,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             }
             catch
             {
-                ErrorLogger.Warning(StringTable.UserInfoSaveFailed());
+                ErrorLogger.Warn(StringTable.UserInfoSaveFailed());
                 throw;
             }
 
@@ -121,7 +123,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             }
             catch (Exception e)
             {
-                ErrorLogger.Warning(StringTable.FeedbackSendFailed(), e);
+                ErrorLogger.Warn(StringTable.FeedbackSendFailed(), e);
                 throw;
             }
         }
@@ -136,8 +138,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         protected override void lnkLoggingOptions_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
 			Options.Options options = new Console.Options.Options ();
-			options.ShowInContainer (false);
-			options.SelectAdvancedPage ();
+			options.SelectedTab (Console.Options.Options.OptionsTabs.Diagnostic);
 			options.ShowDialog (this);
         }
 

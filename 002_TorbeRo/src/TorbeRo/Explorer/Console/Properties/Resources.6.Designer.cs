@@ -4,6 +4,48 @@ namespace TorbeRo.Explorer.Console.Properties {
     
     public partial class Resources {
         
+        public static string strAccountRegistered {
+            get {
+                return ResourceManager.GetString("strAccountRegistered", resourceCulture);
+            }
+        }
+        
+        public static string strCreateTorbeRoAccount {
+            get {
+                return ResourceManager.GetString("strCreateTorbeRoAccount", resourceCulture);
+            }
+        }
+        
+        public static string strDescribeProblem {
+            get {
+                return ResourceManager.GetString("strDescribeProblem", resourceCulture);
+            }
+        }
+        
+        public static string strEMailAddressInvalid {
+            get {
+                return ResourceManager.GetString("strEMailAddressInvalid", resourceCulture);
+            }
+        }
+        
+        public static string strNewVersionAvailable {
+            get {
+                return ResourceManager.GetString("strNewVersionAvailable", resourceCulture);
+            }
+        }
+        
+        public static string strPasswordInvalid {
+            get {
+                return ResourceManager.GetString("strPasswordInvalid", resourceCulture);
+            }
+        }
+        
+        public static string strPasswordSent {
+            get {
+                return ResourceManager.GetString("strPasswordSent", resourceCulture);
+            }
+        }
+        
         public static string strSelectResource {
             get {
                 return ResourceManager.GetString("strSelectResource", resourceCulture);
@@ -133,6 +175,12 @@ namespace TorbeRo.Explorer.Console.Properties {
         public static string strSignInToEditAzureStoragePolicies {
             get {
                 return ResourceManager.GetString("strSignInToEditAzureStoragePolicies", resourceCulture);
+            }
+        }
+        
+        public static string strSignInToMIVEVO {
+            get {
+                return ResourceManager.GetString("strSignInToMIVEVO", resourceCulture);
             }
         }
         

@@ -29,17 +29,17 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             {
                 this.youAreSignedIn = new TorbeRo.Shared.Controls.YouAreSignedIn();
                 this.youAreSignedIn.Dock = DockStyle.Fill;
-                this.youAreSignedIn.SignOutClicked += new EventHandler(youAreSignedIn_SignOutClicked);
+                this.youAreSignedIn.SignOutRequested += new EventHandler(youAreSignedIn_SignOutClicked);
             }
             this.panel.Controls.Clear();
             this.panel.Controls.Add(this.youAreSignedIn);
-            this.youAreSignedIn.SetText(GeneralOptions.Instance.CBLEMail);
+            this.youAreSignedIn.Email = TorbeRo.Base.Options.GeneralOptions.Instance.CBLEMail;
         }
         private void youAreSignedIn_SignOutClicked(object sender, EventArgs e)
         {
-            GeneralOptions.Instance.CBLEMail = null;
-            GeneralOptions.Instance.MIVEVOPassword = null;
-            TorbeRo.Cloud.ClientContainer.Instance.LogoffAsync();
+            TorbeRo.Base.Options.GeneralOptions.Instance.CBLEMail = null;
+            TorbeRo.Base.Options.GeneralOptions.Instance.MIVEVOPassword = null;
+            AccountService.Instance.ClearAuthTicket();
             SetYouAreNotSignedIn();
         }
         private void SetYouAreNotSignedIn()
@@ -48,7 +48,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             {
                 this.youAreNotSignedIn = new TorbeRo.Shared.Controls.YouAreNotSignedIn();
                 this.youAreNotSignedIn.Dock = DockStyle.Fill;
-                this.youAreNotSignedIn.SignInClicked += new EventHandler(youAreNotSignedIn_SignInClicked);
+                this.youAreNotSignedIn.SignInRequested += new EventHandler(youAreNotSignedIn_SignInClicked);
             }
             this.panel.Controls.Clear();
             this.panel.Controls.Add(this.youAreNotSignedIn);
@@ -56,7 +56,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         }
         private void youAreNotSignedIn_SignInClicked(object sender, EventArgs e)
         {
-            bool result = CancelableWaitForm.ProcessAction(this, () => { TorbeRo.Cloud.ClientContainer.Instance.LoginAsync(); });
+            bool result = CancelableWaitForm.ProcessAction(this, () => { AccountService.Instance.Login(); });
             if(!result)
                 return;
 
@@ -64,37 +64,37 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         }
         public override void PreInit()
         {
-            if (string.IsNullOrEmpty(GeneralOptions.Instance.CBLEMail))
+            if (string.IsNullOrEmpty(TorbeRo.Base.Options.GeneralOptions.Instance.CBLEMail))
                 SetYouAreNotSignedIn();
             else
                 SetYouAreSignedIn();
-            passwordControl.ClearControl();
+            passwordControl.Reset();
         }
 
         public override bool Apply()
         {
-            if (passwordControl.IsDataNotEmpty())
+            if (passwordControl.IsPasswordSet())
             {
-                if (!passwordControl.DoPasswordsMatch())
+                if (!passwordControl.PasswordsMatch())
                 {
                     MessageBox.Show(TorbeRo.Explorer.Console.Properties.Resources.strPasswordsDoNotMatch, this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                else if (!string.IsNullOrEmpty(GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword) && GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword != passwordControl.GetPassword())
+                else if (!string.IsNullOrEmpty(TorbeRo.Base.Options.GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword) && TorbeRo.Base.Options.GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword != passwordControl.GetConfirmText())
                 {
                     var res = MessageBox.Show(TorbeRo.Explorer.Console.Properties.Resources.strChangeEncryptionPassword, this.FindForm().Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (res != System.Windows.Forms.DialogResult.Yes)
                         return false;
                 }
-                GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword = passwordControl.GetPassword();
+                TorbeRo.Base.Options.GeneralOptions.Instance.MIVEVOSettingsEncryptionPassword = passwordControl.GetConfirmText();
             }
             return true;
         }
 
         private void passwordControl_Enter(object sender, EventArgs e)
         {
-            this.Modified = true;
-            base.OnModified();
+            SetChanged(true);
+            OnChanged();
         }
 
         protected override void Dispose(bool disposing)
@@ -110,23 +110,11 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             this.panel = new System.Windows.Forms.Panel();
             this.labelEncryptionPassword = new System.Windows.Forms.Label();
             passwordControl = new PasswordControl();
-            ((System.ComponentModel.ISupportInitialize)(this.UrlPictureBox)).BeginInit();
             this.SuspendLayout();
-            // 
-            // UrlPictureBox
-            // 
-            this.UrlPictureBox.Location = new System.Drawing.Point(568, 159);
-            this.UrlPictureBox.Visible = false;
-            // 
-            // UrlLinkLabel
-            // 
-            this.UrlLinkLabel.Location = new System.Drawing.Point(611, 159);
-            this.UrlLinkLabel.Size = new System.Drawing.Size(77, 36);
-            this.UrlLinkLabel.Visible = false;
             // 
             // BinaryLbl
             // 
-            this.BinaryLbl.Size = new System.Drawing.Size(434, 2);
+            this.descriptionLabel.Size = new System.Drawing.Size(434, 2);
             // 
             // panel
             // 
@@ -147,13 +135,13 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             // passwordControl
             // 
             this.passwordControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.passwordControl.EnterPasswordText = Properties.Resources.strEnterEncryptionPassword;
+            this.passwordControl.SetPasswordLabel(Properties.Resources.strEnterEncryptionPassword);
             this.passwordControl.Location = new System.Drawing.Point(31, 95);
             this.passwordControl.Name = "passwordControl";
-            this.passwordControl.RetypePasswordText = Properties.Resources.strRetypePasswordEncryption;
+            this.passwordControl.SetConfirmLabel(Properties.Resources.strRetypePasswordEncryption);
             this.passwordControl.Size = new System.Drawing.Size(414, 49);
             this.passwordControl.TabIndex = 5;
-            this.passwordControl.SetFieldWidth(120);
+            this.passwordControl.SetColumnLeft(120);
             this.passwordControl.Enter += new EventHandler(passwordControl_Enter);
             // 
             // StoredSettingsServiceOptions
@@ -165,13 +153,10 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             this.Controls.Add(this.panel);
             this.Name = "StoredSettingsServiceOptions";
             this.Size = new System.Drawing.Size(448, 281);
-            this.Controls.SetChildIndex(this.UrlPictureBox, 0);
-            this.Controls.SetChildIndex(this.BinaryLbl, 0);
-            this.Controls.SetChildIndex(this.UrlLinkLabel, 0);
+            this.Controls.SetChildIndex(this.descriptionLabel, 0);
             this.Controls.SetChildIndex(panel, 0);
             this.Controls.SetChildIndex(this.labelEncryptionPassword, 0);
             this.Controls.SetChildIndex(this.passwordControl, 0);
-            ((System.ComponentModel.ISupportInitialize)(this.UrlPictureBox)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

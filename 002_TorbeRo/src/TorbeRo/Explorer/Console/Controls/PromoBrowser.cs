@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace TorbeRo.Explorer.Console.Controls
+{
+	public class PromoBrowser : WebBrowser
+	{
+	}
+}
