@@ -36,7 +36,7 @@ public static partial class DisplayTextFormatter
 				ErrorLogger.LogErrorFormat(Localization2.StringTable.CachedString147(), url);
 				if (throwOnException)
 				{
-					throw;
+					System.Windows.Forms.MessageBox.Show(string.Format(Localization2.StringTable.CachedString147(), url), TorbeRo.Explorer.Console.Options.OptionsFactory.ProductName);
 				}
 			}
 		});

@@ -242,7 +242,7 @@ public class LicenseActivator
       {
         Email = email,
         Key = regKey,
-        ProductCode = ((ActivationClient)LicenseManager2<ProductLicense>.ActivationService).ProductCode,
+        ProductCode = ((ActivationClient)LicenseManager2<ProductLicense>.ActivationService).ProductCode(),
         ContinueWithFree = true,
         Plan = SelectActivation.ShowThanksForActivation,
       };

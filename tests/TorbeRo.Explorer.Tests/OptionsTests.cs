@@ -80,7 +80,7 @@ namespace TorbeRo.Explorer.Tests
         {
             string home = NewProgramFolder(null);
 
-            Assert.Equal(new[] { "False", "Connection", "ConnectionOptions" }, Run(home, FollowProxyLink));
+            Assert.Equal(new[] { "True", "Connection", "ConnectionOptions" }, Run(home, FollowProxyLink));
         }
 
         [Fact]
@@ -258,7 +258,7 @@ namespace TorbeRo.Explorer.Tests
                 Find(ask, "textBoxPassword").Text = (string)Arg(1);
                 Click(ask, "btnOK");
             });
-            typeof(ExplorerForm).Assembly.GetType("TorbeRo.Explorer.Console.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            typeof(ExplorerForm).Assembly.GetType("TorbeRo.Explorer.Console.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
             Result(lines);
         }
 

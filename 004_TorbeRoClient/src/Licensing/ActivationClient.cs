@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Collections.Generic;
 using System.IO;
 
@@ -154,6 +155,38 @@ public abstract class ActivationClient
     public string GetCspError()
     {
         return HasLicence() ? string.Empty : GetMessage(LicenseResult.InvalidLicense);
+    }
+
+    public string HostName
+    {
+        get { return "www.torbero.com"; }
+    }
+
+    public string Encrypt(ActivationRequest2 request)
+    {
+        string text = string.Join("\n", ProductIdentifier(), request.Email, request.RegKey, request.Token, request.ContinueWithFree.ToString(), GetEnvironmentKey());
+        return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+    }
+
+    public bool Activate(string email, string key, string serial, out string error)
+    {
+        return SetLicense(serial, email, out error);
+    }
+
+    public bool Activate(ActivationRequest request)
+    {
+        string error;
+        if (SetLicense(request.Key, request.Email, out error))
+        {
+            return true;
+        }
+        request.Key = error;
+        return false;
+    }
+
+    public bool Activate(string email, string key, bool plan, out string reason, out DateTime? expirationDate, string token)
+    {
+        return RequestTrialEx(email, token, plan, out reason, out expirationDate, key);
     }
 
     public int Activate(ActivationRequest2 request)

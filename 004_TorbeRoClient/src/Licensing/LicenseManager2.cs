@@ -11,6 +11,11 @@ public class LicenseManager2<T>
         get { return s_manager ?? (s_manager = new T()); }
     }
 
+    public static T ActivationService
+    {
+        get { return Manager; }
+    }
+
     public static LicenseRecord License
     {
         get { return s_license ?? (s_license = Manager.EvaluateLicense(false)); }
@@ -99,6 +104,21 @@ public class LicenseManager2<T>
     public static bool SetCspProduct(string email, string key, out string error)
     {
         return Manager.SetLicense(key, email, out error);
+    }
+
+    public static bool CanActivate()
+    {
+        return !IsMachineKey;
+    }
+
+    public static bool Activate(string email, string key, out string serialNumber)
+    {
+        if (!Manager.SetLicense(key, email, out serialNumber))
+        {
+            return false;
+        }
+        serialNumber = key;
+        return true;
     }
 
     public static bool IsMono()

@@ -47,31 +47,31 @@ namespace TorbeRo.Shared.Dialogs
         public void Login()
         {
             GeneralOptions options = GeneralOptions.Instance;
-            if (!string.IsNullOrEmpty(options.CBLEMail) && !string.IsNullOrEmpty(options.MIVEVOPassword))
+            string email = options.CBLEMail;
+            string password = options.MIVEVOPassword;
+            if (string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password))
             {
-                SignIn(options.CBLEMail, options.MIVEVOPassword);
-                return;
+                var owner = (Control)MIVEVOAccountForm.DefaultParentWindow;
+                DialogResult result = DialogResult.Cancel;
+                owner.Invoke(new MethodInvoker(delegate
+                {
+                    using (var form = new MIVEVOAccountForm())
+                    {
+                        form.EMail = email;
+                        result = form.ShowDialog(owner);
+                        email = form.EMail;
+                        password = form.Password;
+                    }
+                }));
+                if (result != DialogResult.OK)
+                {
+                    throw new OperationCanceledException();
+                }
             }
 
-            var owner = (Control)MIVEVOAccountForm.DefaultParentWindow;
-            DialogResult result = DialogResult.Cancel;
-            owner.Invoke(new MethodInvoker(delegate
-            {
-                using (var form = new MIVEVOAccountForm())
-                {
-                    form.EMail = options.CBLEMail;
-                    result = form.ShowDialog(owner);
-                    if (result == DialogResult.OK)
-                    {
-                        options.CBLEMail = form.EMail;
-                        options.MIVEVOPassword = form.Password;
-                    }
-                }
-            }));
-            if (result != DialogResult.OK)
-            {
-                throw new OperationCanceledException();
-            }
+            SignIn(email, password);
+            options.CBLEMail = email;
+            options.MIVEVOPassword = password;
         }
 
         public void SignIn()

@@ -13,6 +13,7 @@ namespace TorbeRo.Shared.Dialogs
     {
         private bool m_isApplicationException;
         private bool m_isOpenDetails;
+        private Exception m_exception;
 
         private IContainer components;
         private Label lblMessage;
@@ -103,6 +104,7 @@ namespace TorbeRo.Shared.Dialogs
 
         public void SetException(string description, Exception exc)
         {
+            m_exception = exc;
             SetException(description, exc.Message);
         }
 
@@ -233,6 +235,15 @@ namespace TorbeRo.Shared.Dialogs
 
         private void btnDetails_Click(object sender, EventArgs e)
         {
+            if (m_exception != null)
+            {
+                using (var details = new TorbeRo.Explorer.Console.Dialogs.AdvancedExceptionDetails(m_exception))
+                {
+                    details.ShowDialog(this);
+                }
+                return;
+            }
+
             Graphics g = CreateGraphics();
             float scale = g.DpiY/96;
             Height = m_isOpenDetails ? (int) (132*scale) : (int) (300*scale);

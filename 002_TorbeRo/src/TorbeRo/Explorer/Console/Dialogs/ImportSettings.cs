@@ -158,6 +158,11 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             try
             {
+                if (radOwnCloudBackupAccount.Checked)
+                {
+                    LoadSettingsFromCloud();
+                    return;
+                }
                 Cursor = Cursors.WaitCursor;
                 ImportParameters ip = new ImportParameters();
                 ip.FromFree = this.isFreeVersion;

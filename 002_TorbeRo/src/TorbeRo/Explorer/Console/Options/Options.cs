@@ -32,6 +32,7 @@ namespace TorbeRo.Explorer.Console.Options
             AddPage(new ConnectionOptions());
             AddPage(new CopyMoveOptions());
             AddPage(new DiagnosticOptions());
+            AddPage(new StoredSettingsServiceOptions());
 
             SelectedTab(OptionsTabs.General);
         }

@@ -334,6 +334,12 @@ namespace TorbeRo.Explorer.Console.Properties {
             }
         }
         
+        public static string strStoredSettingsService {
+            get {
+                return ResourceManager.GetString("strStoredSettingsService", resourceCulture);
+            }
+        }
+        
         public static string strStreamingAccessLog {
             get {
                 return ResourceManager.GetString("strStreamingAccessLog", resourceCulture);

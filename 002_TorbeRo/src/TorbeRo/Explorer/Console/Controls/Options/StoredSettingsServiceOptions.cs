@@ -118,15 +118,15 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             // 
             // panel
             // 
-            this.panel.Location = new System.Drawing.Point(11, 4);
+            this.panel.Location = new System.Drawing.Point(11, 72);
             this.panel.Name = "panel";
-            this.panel.Size = new System.Drawing.Size(663, 40);
+            this.panel.Size = new System.Drawing.Size(434, 40);
             this.panel.TabIndex = 3;
             // 
             // labelEncryptionPassword
             // 
             this.labelEncryptionPassword.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.labelEncryptionPassword.Location = new System.Drawing.Point(11, 59);
+            this.labelEncryptionPassword.Location = new System.Drawing.Point(11, 127);
             this.labelEncryptionPassword.Name = "labelEncryptionPassword";
             this.labelEncryptionPassword.Size = new System.Drawing.Size(434, 33);
             this.labelEncryptionPassword.TabIndex = 4;
@@ -136,7 +136,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             // 
             this.passwordControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.passwordControl.SetPasswordLabel(Properties.Resources.strEnterEncryptionPassword);
-            this.passwordControl.Location = new System.Drawing.Point(31, 95);
+            this.passwordControl.Location = new System.Drawing.Point(31, 163);
             this.passwordControl.Name = "passwordControl";
             this.passwordControl.SetConfirmLabel(Properties.Resources.strRetypePasswordEncryption);
             this.passwordControl.Size = new System.Drawing.Size(414, 49);
@@ -152,6 +152,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             this.Controls.Add(this.labelEncryptionPassword);
             this.Controls.Add(this.panel);
             this.Name = "StoredSettingsServiceOptions";
+            this.Title = Properties.Resources.strStoredSettingsService;
             this.Size = new System.Drawing.Size(448, 281);
             this.Controls.SetChildIndex(this.descriptionLabel, 0);
             this.Controls.SetChildIndex(panel, 0);
