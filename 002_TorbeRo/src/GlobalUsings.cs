@@ -1,4 +1,7 @@
+global using AccountProfile = TorbeRo.Client.IO.AzureStorage;
+global using AclLoadWorker = TorbeRo.Client.IO.AzureContainer;
 global using BucketInfo = TorbeRo.Client.IO.StorageFolder;
+global using CancelSource = TorbeRo.Client.Command.CancelToken;
 global using CancelToken = TorbeRo.Client.Command.CancelToken;
 global using ClientCommand = TorbeRo.Client.Command.CommandRequest;
 global using CloudAccount = TorbeRo.Client.IO.Cloud;
@@ -8,6 +11,7 @@ global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
 global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using ConsoleForm = TorbeRo.Explorer.Console.ExplorerForm;
+global using ContainerAcl = TorbeRo.Explorer.Console.Controls.Options.ContainerAcl;
 global using FolderItem = TorbeRo.Client.IO.StorageFolder;
 global using HeaderDictionary = TorbeRo.Base.HttpUtil.HttpHeaders;
 global using LicenseType = SubscriptionLevel;

@@ -284,7 +284,7 @@ namespace TorbeRo.Explorer.Tests
             {
                 OnForm("Options", options =>
                 {
-                    ((TreeView)Find(options, "pagesTree")).SelectedNode = ((TreeView)Find(options, "pagesTree")).Nodes[4];
+                    ((TreeView)Find(options, "pagesTree")).SelectedNode = ((TreeView)Find(options, "pagesTree")).Nodes.Cast<TreeNode>().First(node => node.Tag is TorbeRo.Explorer.Console.Controls.Options.StoredSettingsServiceOptions);
                     OnControl("MIVEVOAccountForm", "signInButton", account =>
                     {
                         OnForm("MessageBoxForm", registered =>
