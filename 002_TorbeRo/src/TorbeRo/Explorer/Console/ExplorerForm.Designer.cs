@@ -34,6 +34,7 @@ namespace TorbeRo.Explorer.Console
             this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.cloudFrontMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uploadRulesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.httpHeadersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.storageAnalyticsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -251,6 +252,7 @@ namespace TorbeRo.Explorer.Console
             // 
             this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cloudFrontMenuItem,
+            this.importExportMenuItem,
             this.uploadRulesMenuItem,
             this.httpHeadersMenuItem,
             this.addressBookMenuItem,
@@ -262,12 +264,19 @@ namespace TorbeRo.Explorer.Console
             resources.ApplyResources(this.toolsMenu, "toolsMenu");
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.headersMenu_DropDownOpening);
             this.toolsMenu.DropDownOpening += new System.EventHandler(this.toolsMenu_DropDownOpening);
+            this.toolsMenu.DropDownOpening += new System.EventHandler(this.importExportMenu_DropDownOpening);
             // 
             // cloudFrontMenuItem
             // 
             this.cloudFrontMenuItem.Name = "cloudFrontMenuItem";
             resources.ApplyResources(this.cloudFrontMenuItem, "cloudFrontMenuItem");
             this.cloudFrontMenuItem.Click += new System.EventHandler(this.cloudFrontMenuItem_Click);
+            // 
+            // importExportMenuItem
+            // 
+            this.importExportMenuItem.Name = "importExportMenuItem";
+            resources.ApplyResources(this.importExportMenuItem, "importExportMenuItem");
+            this.importExportMenuItem.Click += new System.EventHandler(this.importExportMenuItem_Click);
             // 
             // uploadRulesMenuItem
             // 
@@ -501,6 +510,7 @@ namespace TorbeRo.Explorer.Console
         private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsMenu;
         private System.Windows.Forms.ToolStripMenuItem cloudFrontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importExportMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uploadRulesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem httpHeadersMenuItem;
         private System.Windows.Forms.ToolStripMenuItem accountsMenu;
