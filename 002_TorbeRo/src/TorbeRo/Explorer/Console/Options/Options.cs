@@ -34,6 +34,7 @@ namespace TorbeRo.Explorer.Console.Options
             AddPage(new DiagnosticOptions());
             AddPage(new StoredSettingsServiceOptions());
             AddPage(new AzureMultipartUploadOptions());
+            AddPage(new OneDriveMultipartUploadOptions());
 
             SelectedTab(OptionsTabs.General);
         }

@@ -49,7 +49,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             else if (item is AzureFolder)
                 propertyGrid.SelectedObject = new AzureFolderWrapper(item, m_postponedOperationsManager);
             else
-                propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
+                propertyGrid.SelectedObject = item is CloudFile ? new FileWrapper(item, m_postponedOperationsManager) : item.GetSettings() is B2Settings ? new B2FolderWrapper(item, m_postponedOperationsManager) : (object)new FolderWrapper(item, m_postponedOperationsManager);
             lblStorageClass.Visible = cmbStorageClass.Visible = sseOptions.Visible = item.ObjectType != ObjectType.Bucket && item.Account is S3Storage;
         }
 
