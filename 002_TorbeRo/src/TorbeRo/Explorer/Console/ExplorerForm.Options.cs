@@ -61,7 +61,7 @@ namespace TorbeRo.Explorer.Console
             using (var dialog = new ImportSettings())
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+                    LoadAccounts();
             }
         }
     }

@@ -24,6 +24,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         private System.Windows.Forms.DataGridViewImageColumn clmTargetAccountImage;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTargetAccountName;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTargetDirectory;
+        private System.Windows.Forms.DataGridViewTextBoxColumn clmFavorite;
 
         public FavoritesDialog()
         {
@@ -151,6 +152,15 @@ namespace TorbeRo.Explorer.Console.Dialogs
             btnDelete.Enabled = (dataGridView.SelectedRows.Count > 0);
         }
 
+        private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value == System.DBNull.Value)
+            {
+                e.Value = null;
+                e.FormattingApplied = true;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -171,6 +181,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.clmTargetAccountImage = new System.Windows.Forms.DataGridViewImageColumn();
             this.clmTargetAccountName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmTargetDirectory = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmFavorite = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnEdit = new System.Windows.Forms.Button();
@@ -220,7 +231,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.clmSourceDirectory,
             this.clmTargetAccountImage,
             this.clmTargetAccountName,
-            this.clmTargetDirectory});
+            this.clmTargetDirectory,
+            this.clmFavorite});
             this.dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.ReadOnly = true;
@@ -229,6 +241,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_CellDoubleClick);
             this.dataGridView.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
+            this.dataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             // 
             // clmDisplayName
             // 
@@ -286,6 +299,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
             this.clmTargetDirectory.Name = "clmTargetDirectory";
             this.clmTargetDirectory.ReadOnly = true;
             // 
+            // clmFavorite
+            // 
+            this.clmFavorite.DataPropertyName = "Favorite";
+            this.clmFavorite.Name = "Favorite";
+            this.clmFavorite.ReadOnly = true;
+            this.clmFavorite.Visible = false;
+            // 
             // tableLayoutPanel
             // 
             resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
@@ -320,9 +340,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.tableLayoutPanel);
-            this.SetHeaderText("Configure Favorites");
+            this.FormTitle = "Configure Favorites";
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
-            this.SetHeaderImage(TorbeRo.Explorer.Console.Properties.Resources.favoriteFolder_32);
+            this.SetImage(TorbeRo.Explorer.Console.Properties.Resources.favoriteFolder_32);
             this.Name = "FavoritesDialog";
             this.Controls.SetChildIndex(this.ButtonsPanel, 0);
             this.Controls.SetChildIndex(this.headerPanel, 0);
