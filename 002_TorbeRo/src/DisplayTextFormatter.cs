@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using TorbeRo.Base;
 using TorbeRo.Base.Encryption;
+using TorbeRo.Client;
 using TorbeRo.Client.Command;
+using TorbeRo.Client.Compare;
 using TorbeRo.Client.IO;
 using TorbeRo.Client.Options;
 using TorbeRo.Client.Options.UploadRules;
@@ -17,8 +19,9 @@ using TorbeRo.S3Client.Glacier.Jobs;
 using TorbeRo.Shared.Dialogs.Activation;
 using Localization;
 using CommandType = TorbeRo.Client.Command.CommandType;
+using File = TorbeRo.Client.IO.StorageFile;
 
-public static partial class DisplayTextFormatter
+public static class DisplayTextFormatter
 {
 	public static string GetCommandProgressText(ICommand2 command)
 	{
@@ -26,68 +29,104 @@ public static partial class DisplayTextFormatter
 		switch (command.CommandType)
 		{
 			case CommandType.Move:
-				formatName = string.Format(Resources.strMove, command.SourcePath, command.DestinationPath);
+				formatName = string.Format(Resources.strMove, command.Source, command.Destination);
 				break;
 			case CommandType.Copy:
 			case CommandType.Upload:
 			case CommandType.ReplicateObject:
 			case CommandType.RestoreVersion:
-				formatName = string.Format(Resources.strCopy, command.SourcePath, command.DestinationPath);
+				formatName = string.Format(Resources.strCopy, command.Source, command.Destination);
 				break;
 			case CommandType.Delete:
-				formatName = string.Format(Resources.strDelete, command.SourcePath);
+				formatName = string.Format(Resources.strDelete, command.Source);
 				break;
-			case CommandType.BucketRemove:
-				formatName = string.Format(Resources.strRemove, command.SourcePath.ShortName);
+			case CommandType.RemoveBucket:
+				formatName = string.Format(Resources.strRemove, command.Source.GetName());
 				break;
 			case CommandType.Rename:
-				formatName = string.Format(Resources.strRename, command.SourcePath, ((string[])command.Params)[0]);
+				formatName = string.Format(Resources.strRename, command.Source, ((string[])command.Argument)[0]);
 				break;
 			case CommandType.Execute:
-				formatName = string.Format(Resources.strLoad, command.SourcePath);
+				formatName = string.Format(Resources.strLoad, command.Source);
 				break;
 			case CommandType.Call:
-				formatName = string.Format(Resources.strExecute, command.SourcePath);
+				formatName = string.Format(Resources.strExecute, command.Source);
 				break;
 			case CommandType.GenerateACL:
 				formatName = Resources.strGenarateACL;
 				break;
-			case CommandType.SaveACL:
-				formatName = string.Format(Resources.strSaveACL, command.SourcePath);
+			case CommandType.SetPermissions:
+				formatName = string.Format(Resources.strSaveACL, command.Source);
 				break;
-			case CommandType.GenerateDistribution:
-			case CommandType.CreateDistributionCommand:
-				formatName = string.Format(Resources.strCreateDistributionCommand, command.SourcePath);
+			case CommandType.CreateCloudFrontDistribution:
+			case CommandType.CreateDistribution:
+				formatName = string.Format(Resources.strCreateDistributionCommand, command.Source);
 				break;
-			case CommandType.CreateStreamingDistributionCommand:
-				formatName = string.Format(Resources.strCreateStreamingDistributionCommand, command.SourcePath);
+			case CommandType.CreateStreamingDistribution:
+				formatName = string.Format(Resources.strCreateStreamingDistributionCommand, command.Source);
 				break;
-			case CommandType.EditDistributionCommand:
-				formatName = string.Format(Resources.strEditDistributionCommand, command.SourcePath);
+			case CommandType.UpdateDistribution:
+				formatName = string.Format(Resources.strEditDistributionCommand, command.Source);
 				break;
-			case CommandType.EditStreamingDistributionCommand:
-				formatName = string.Format(Resources.strEditStreamingDistributionCommand, command.SourcePath);
+			case CommandType.SetStreamingDistributionProperties:
+				formatName = string.Format(Resources.strEditStreamingDistributionCommand, command.Source);
 				break;
-			case CommandType.DeleteDistributionCommand:
-				formatName = string.Format(Resources.strDeleteDistributionCommand, command.SourcePath);
+			case CommandType.DeleteDistribution:
+				formatName = string.Format(Resources.strDeleteDistributionCommand, command.Source);
 				break;
-			case CommandType.InvalidationCommand:
+			case CommandType.CreateInvalidation:
 				formatName = Resources.strInvalidation;
 				break;
-			case CommandType.DeleteStreamingDistributionCommand:
-				formatName = string.Format(Resources.strDeleteStreamingDistributionCommand, command.SourcePath);
+			case CommandType.DeleteStreamingDistribution:
+				formatName = string.Format(Resources.strDeleteStreamingDistributionCommand, command.Source);
 				break;
 			case CommandType.ChangePrivateContentDistributionCommand:
-				formatName = string.Format(Resources.strChangePrivateContentDistributionCommand, command.SourcePath);
+				formatName = string.Format(Resources.strChangePrivateContentDistributionCommand, command.Source);
 				break;
 		}
 
 		return formatName;
 	}
 
+	public static string ToStringOrEmpty(object obj)
+	{
+		if (obj == null)
+		{
+			return string.Empty;
+		}
+
+		return obj.ToString();
+	}
+	
 	public static string GetCapacityDetails(CapacityInfo info)
 	{
-		return string.Format(Resources.strCapacityDetails, info.LastUpdated, ConfigContentProcessor.GetFormattedSize(info.BytesUsed, 3, 1), info.ObjectCount);
+		return string.Format(Resources.strCapacityDetails, info.LastUpdated, SizeFormatter.Format(info.BytesUsed, 3, 1), info.ObjectCount);
+	}
+
+	public static string JoinWithSeparators(string[] emails)
+	{
+		var result = string.Empty;
+		foreach (string email in emails)
+		{
+			result += email + Localization2.StringTable.CachedString185();
+		}
+
+		return result.Trim(new[] { ' ', ',' });
+	}
+
+	public static string GetEncryptionAlgorithmName(EncryptionAlgorithm encryptionAlgorithm)
+	{
+		switch (encryptionAlgorithm)
+		{
+			case EncryptionAlgorithm.Rijndael:
+				return Resources.strAES;
+			case EncryptionAlgorithm.DES:
+				return Resources.strDES;
+			case EncryptionAlgorithm.RC2:
+				return Resources.strRC2;
+			default:
+				return Resources.strTripleDES;
+		}
 	}
 
 	public static string GetAccountTypeName(AccountType accountType)
@@ -101,6 +140,41 @@ public static partial class DisplayTextFormatter
 		}
 
 		return Resources.strUnknown;
+	}
+
+	public static string GetGoogleStorageClassName(GoogleStorageClasses googleStorageClasses)
+	{
+		return Helpers.GetGoogleStorageClassDesc(googleStorageClasses);
+	}
+
+	public static TorbeRo.S3Client.S3.StorageClass GetStorageClass(StorageClassType storageClassType)
+	{
+		switch (storageClassType)
+		{
+			case StorageClassType.STANDARD:
+				return TorbeRo.S3Client.S3.StorageClass.STANDARD;
+			case StorageClassType.RRS:
+				return TorbeRo.S3Client.S3.StorageClass.REDUCED_REDUNDANCY;
+			case StorageClassType.STANDARD_IA:
+				return TorbeRo.S3Client.S3.StorageClass.STANDARD_IA;
+			case StorageClassType.ONEZONE_IA:
+				return TorbeRo.S3Client.S3.StorageClass.ONEZONE_IA;
+			case StorageClassType.ARCHIVE:
+				return TorbeRo.S3Client.S3.StorageClass.GLACIER;
+			case StorageClassType.DEEP_ARCHIVE:
+				return TorbeRo.S3Client.S3.StorageClass.DEEP_ARCHIVE;
+			case StorageClassType.INTELLIGENT_TIERING:
+				return TorbeRo.S3Client.S3.StorageClass.INTELLIGENT_TIERING;
+			case StorageClassType.GLACIER_RETRIEVAL:
+				return TorbeRo.S3Client.S3.StorageClass.GLACIER_IR;
+			default:
+				throw new Exception("Unexpected StorageClassType: " + storageClassType);
+		}
+	}
+
+	public static string GetStorageClassDisplayName(StorageClassType storageClassType)
+	{
+		return S3StorageClass.GetStorageClassDisplayName(GetStorageClass(storageClassType));
 	}
 
 	public static decimal ParseDecimalOrMinusOne(string s)
@@ -136,7 +210,7 @@ public static partial class DisplayTextFormatter
 			case CommandType.Delete:
 				format = Resources.strTypeDelete;
 				break;
-			case CommandType.BucketRemove:
+			case CommandType.RemoveBucket:
 				format = Resources.strTypeRemove;
 				break;
 			case CommandType.Rename:
@@ -151,8 +225,8 @@ public static partial class DisplayTextFormatter
 			case CommandType.GenerateACL:
 				format = Resources.strTypeGenerateACL;
 				break;
-			case CommandType.ApplyACL:
-			case CommandType.SaveACL:
+			case CommandType.AmazonAddDescendantsPermissions:
+			case CommandType.SetPermissions:
 				format = Resources.strApplyACL;
 				break;
 			case CommandType.Wait:
@@ -164,26 +238,26 @@ public static partial class DisplayTextFormatter
 			case CommandType.ExtractingArchive:
 				format = Resources.strExtractingArchive;
 				break;
-			case CommandType.CreateDistributionCommand:
-			case CommandType.GenerateDistribution:
+			case CommandType.CreateDistribution:
+			case CommandType.CreateCloudFrontDistribution:
 				format = Resources.strTypeCreateDestribution;
 				break;
-			case CommandType.CreateStreamingDistributionCommand:
+			case CommandType.CreateStreamingDistribution:
 				format = Resources.strTypeCreateStreamingDestribution;
 				break;
-			case CommandType.EditDistributionCommand:
+			case CommandType.UpdateDistribution:
 				format = Resources.strTypeEditDestribution;
 				break;
-			case CommandType.EditStreamingDistributionCommand:
+			case CommandType.SetStreamingDistributionProperties:
 				format = Resources.strTypeEditStreamingDestribution;
 				break;
-			case CommandType.DeleteDistributionCommand:
+			case CommandType.DeleteDistribution:
 				format = Resources.strTypeDeleteDestribution;
 				break;
-			case CommandType.InvalidationCommand:
+			case CommandType.CreateInvalidation:
 				format = Resources.strInvalidation;
 				break;
-			case CommandType.DeleteStreamingDistributionCommand:
+			case CommandType.DeleteStreamingDistribution:
 				format = Resources.strTypeDeleteStreamingDestribution;
 				break;
 			case CommandType.ChangePrivateContentDistributionCommand:
@@ -231,7 +305,7 @@ public static partial class DisplayTextFormatter
 			case CommandType.GetBucketWebsite:
 				format = Resources.strCommandGetWebsite;
 				break;
-			case CommandType.EditStorageAnalyticsSettings:
+			case CommandType.CommandUpdateAzureMetricInfo:
 				format = Resources.strEditStorageAnalyticsSettings;
 				break;
 			case CommandType.BatchDelete:
@@ -287,7 +361,7 @@ public static partial class DisplayTextFormatter
 			{
 				return Resources.strGlacierPreparingInventory;
 			}
-			if (command.SourcePath is AzureItem)
+			if (command.Source.Account is AzureStorage)
 			{
 				if (command.CommandType == CommandType.Copy)
 				{
@@ -304,38 +378,38 @@ public static partial class DisplayTextFormatter
 	{
 		var commandDesc = string.Empty;
 
-		CloudCommand info = queueRecord.GetCommandInfo();
+		CommandEventArgs info = queueRecord.GetQueueInfo();
 		if (info == null)
 		{
-			if (queueRecord.Command.Count > 0)
+			if (queueRecord.GetItems().Count > 0)
 			{
-				commandDesc = GetCommandStatusText(queueRecord.Command[0].CommandCore);
+				commandDesc = GetCommandStatusText(queueRecord.GetItems()[0].Command);
 			}
 
 			return commandDesc;
 		}
 
-		switch (info.Type)
+		switch (info.CommandType)
 		{
 			case CommandType.Copy:
 			case CommandType.Upload:
 			case CommandType.ReplicateObject:
-				commandDesc = string.Format(Resources.strTypeCopied, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeCopied, info.Source, info.Destination);
 				break;
 			case CommandType.RestoreVersion:
 				commandDesc = Resources.strTypeRestore;
 				break;
 			case CommandType.Move:
-				commandDesc = string.Format(Resources.strTypeMoved, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeMoved, info.Source, info.Destination);
 				break;
 			case CommandType.Delete:
-				commandDesc = string.Format(Resources.strTypeDeleted, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeDeleted, info.Source, info.Destination);
 				break;
-			case CommandType.BucketRemove:
+			case CommandType.RemoveBucket:
 				commandDesc = Resources.strTypeRemove;
 				break;
 			case CommandType.Rename:
-				commandDesc = string.Format(Resources.strTypeRenamed, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeRenamed, info.Source, info.Destination);
 				break;
 			case CommandType.Execute:
 				commandDesc = Resources.strTypeLoad;
@@ -346,9 +420,9 @@ public static partial class DisplayTextFormatter
 			case CommandType.GenerateACL:
 				commandDesc = Resources.strTypeGenerateACL;
 				break;
-			case CommandType.ApplyACL:
-			case CommandType.SaveACL:
-				commandDesc = string.Format(Resources.strTypeApplyACL, queueRecord.Source, queueRecord.Destination);
+			case CommandType.AmazonAddDescendantsPermissions:
+			case CommandType.SetPermissions:
+				commandDesc = string.Format(Resources.strTypeApplyACL, info.Source, info.Destination);
 				break;
 			case CommandType.Wait:
 				commandDesc = Resources.strWaitCommand;
@@ -359,42 +433,42 @@ public static partial class DisplayTextFormatter
 			case CommandType.ExtractingArchive:
 				commandDesc = Resources.strExtractingArchive;
 				break;
-			case CommandType.CreateDistributionCommand:
-			case CommandType.GenerateDistribution:
+			case CommandType.CreateDistribution:
+			case CommandType.CreateCloudFrontDistribution:
 				commandDesc = Resources.strTypeCreateDestribution;
 				break;
-			case CommandType.CreateStreamingDistributionCommand:
+			case CommandType.CreateStreamingDistribution:
 				commandDesc = Resources.strTypeCreateStreamingDestribution;
 				break;
-			case CommandType.EditDistributionCommand:
+			case CommandType.UpdateDistribution:
 				commandDesc = Resources.strTypeEditDestribution;
 				break;
-			case CommandType.EditStreamingDistributionCommand:
+			case CommandType.SetStreamingDistributionProperties:
 				commandDesc = Resources.strTypeEditStreamingDestribution;
 				break;
-			case CommandType.DeleteDistributionCommand:
+			case CommandType.DeleteDistribution:
 				commandDesc = Resources.strTypeDeleteDestribution;
 				break;
-			case CommandType.InvalidationCommand:
-				commandDesc = string.Format(Resources.strTypeInvalidate, queueRecord.Source, queueRecord.Destination);
+			case CommandType.CreateInvalidation:
+				commandDesc = string.Format(Resources.strTypeInvalidate, info.Source, info.Destination);
 				break;
-			case CommandType.DeleteStreamingDistributionCommand:
+			case CommandType.DeleteStreamingDistribution:
 				commandDesc = Resources.strTypeDeleteStreamingDestribution;
 				break;
 			case CommandType.ChangePrivateContentDistributionCommand:
 				commandDesc = Resources.strTypeChangePrivateContentDistribution;
 				break;
 			case CommandType.PropertiesSetCommand:
-				commandDesc = string.Format(Resources.strTypeSetHeaders, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeSetHeaders, info.Source, info.Destination);
 				break;
 			case CommandType.SetLoggingCommand:
 				commandDesc = Resources.strChangeLogging;
 				break;
 			case CommandType.SyncCommand:
-			case CommandType.SyncFoldersCommand:
-				if (queueRecord.Command.Count > 0 && queueRecord.Command[0].CommandCore.CommandType == CommandType.ReplicateObject)
+			case CommandType.SyncFolders:
+				if (queueRecord.GetItems().Count > 0 && queueRecord.GetItems()[0].Command.CommandType == CommandType.ReplicateObject)
 				{
-					commandDesc = string.Format(Resources.strTypeCopied, queueRecord.Source, queueRecord.Destination);
+					commandDesc = string.Format(Resources.strTypeCopied, info.Source, info.Destination);
 				}
 				else
 				{
@@ -402,10 +476,10 @@ public static partial class DisplayTextFormatter
 				}
 				break;
 			case CommandType.CompareCommand:
-				commandDesc = string.Format(Resources.strTypeCompared, queueRecord.Source, queueRecord.Destination);
+				commandDesc = string.Format(Resources.strTypeCompared, info.Source, info.Destination);
 				break;
 			default:
-				 commandDesc = GetCommandTypeName(info.Type);
+				 commandDesc = GetCommandTypeName(info.CommandType);
 				 break;
 		}
 
@@ -426,16 +500,16 @@ public static partial class DisplayTextFormatter
 				strMsg = string.Format(Resources.strCoping, currentFiles, totalFiles, failedFiles);
 				break;
 			case CommandType.Delete:
-			case CommandType.BucketRemove:
+			case CommandType.RemoveBucket:
 				strMsg = string.Format(Resources.strDeleting, currentFiles, totalFiles, failedFiles);
 				break;
 			case CommandType.Execute:
-				strMsg = string.Format(Resources.strLoad, progress.Command.SourcePath);
+				strMsg = string.Format(Resources.strLoad, progress.Command.Source);
 				break;
 			case CommandType.Call:
-				strMsg = string.Format(Resources.strExecute, progress.Command.SourcePath);
+				strMsg = string.Format(Resources.strExecute, progress.Command.Source);
 				break;
-			case CommandType.SaveACL:
+			case CommandType.SetPermissions:
 			case CommandType.GenerateACL:
 				strMsg = string.Format(Resources.strSaving, currentFiles, totalFiles, failedFiles);
 				break;
@@ -446,7 +520,7 @@ public static partial class DisplayTextFormatter
 		if (src != 0)
 		{
 			strMsg += Environment.NewLine;
-			strMsg += string.Format(Resources.strSpeed, ConfigContentProcessor.GetFormattedSize(src, 3, 1) + Resources.strInSecond, time);
+			strMsg += string.Format(Resources.strSpeed, SizeFormatter.Format(src, 3, 1) + Resources.strInSecond, time);
 		}
 
 		return strMsg;
@@ -458,48 +532,47 @@ public static partial class DisplayTextFormatter
 		var commandDesc = string.Empty;
 		switch (record.Type)
 		{
-			case CommandType.DeleteDistributionCommand:
+			case CommandType.DeleteDistribution:
 				commandDesc = Resources.strDeleteDistributionConfirmation;
 				break;
-			case CommandType.InvalidationCommand:
+			case CommandType.CreateInvalidation:
 				commandDesc = Resources.strInvalidationConfirmation;
 				break;
-			case CommandType.DeleteStreamingDistributionCommand:
+			case CommandType.DeleteStreamingDistribution:
 				commandDesc = Resources.strDeleteStreamingDistributionConfirmation;
 				break;
-			case CommandType.CreateDistributionCommand:
-			case CommandType.GenerateDistribution:
+			case CommandType.CreateDistribution:
+			case CommandType.CreateCloudFrontDistribution:
 				commandDesc = Resources.strCreateDistributionConfirmation;
 				break;
-			case CommandType.CreateStreamingDistributionCommand:
+			case CommandType.CreateStreamingDistribution:
 				commandDesc = Resources.strCreateStreamingDistributionConfirmation;
 				break;
-			case CommandType.EditDistributionCommand:
+			case CommandType.UpdateDistribution:
 			case CommandType.ChangePrivateContentDistributionCommand:
 				commandDesc = Resources.strEditDistributionConfirmation;
 				break;
-			case CommandType.EditStreamingDistributionCommand:
+			case CommandType.SetStreamingDistributionProperties:
 				commandDesc = Resources.strEditstreamingDistributionConfirmation;
 				break;
 			case CommandType.SetLoggingCommand:
 				commandDesc = Resources.strChangeLoggingConfirmation;
 				break;
-			case CommandType.SaveACL:
-			case CommandType.ApplyACL:
+			case CommandType.SetPermissions:
+			case CommandType.AmazonAddDescendantsPermissions:
 				commandDesc = Resources.strACLConfirmation;
 				break;
 			case CommandType.Move:
-				commandDesc = string.Format(Resources.strQuestionMultiMoveInFolder, record.Queue.Count, record.BucketOrSharedSource.ShortName);
+				commandDesc = string.Format(Resources.strQuestionMultiMoveInFolder, record.Origins.Count, record.OriginFolder.GetName());
 				break;
 			case CommandType.Copy:
 			case CommandType.ReplicateObject:
-				commandDesc = string.Format(Resources.strQuestionMultiCopyInFolder, record.Queue.Count, record.BucketOrSharedSource.ShortName);
+				commandDesc = string.Format(Resources.strQuestionMultiCopyInFolder, record.Origins.Count, record.OriginFolder.GetName());
 				break;
 			case CommandType.Delete:
 			case CommandType.DeleteVersions:
 				string format;
-				AWSShare share = record.ObjectSource as AWSShare;
-				if (share != null && share.AllowDeleteVersions)
+				if (record.Type == CommandType.DeleteVersions)
 				{
 					format = Resources.strQuestionDeletePermanently;
 				}
@@ -508,28 +581,28 @@ public static partial class DisplayTextFormatter
 					format = Resources.strQuestionMultiDelete;
 				}
 
-				commandDesc = string.Format(format, record.Queue.Count);
+				commandDesc = string.Format(format, record.Origins.Count);
 				break;
 			case CommandType.Rename:
-				commandDesc = string.Format(Resources.strQuestionMultiRename, record.Queue.Count);
+				commandDesc = string.Format(Resources.strQuestionMultiRename, record.Origins.Count);
 				break;
 			case CommandType.Upload:
-				commandDesc = string.Format(Resources.strUploadFile, record.Queue[0].FullPath);
+				commandDesc = string.Format(Resources.strUploadFile, record.Origins[0].GetFullPath());
 				break;
 			case CommandType.Call:
-				commandDesc = string.Format(Resources.strQuestionExecute, record.Queue[0].FullPath);
+				commandDesc = string.Format(Resources.strQuestionExecute, record.Origins[0].GetFullPath());
 				break;
 			case CommandType.PropertiesSetCommand:
 				commandDesc = Resources.strQuestionSetHttpHeaders;
 				break;
 			case CommandType.CreateFolder:
-				commandDesc = string.Format(Resources.strQuestionCreateFolder, record.NewFolderSourceName);
+				commandDesc = string.Format(Resources.strQuestionCreateFolder, record.Parameters);
 				break;
 			case CommandType.RestoreVersion:
 				commandDesc = Resources.strQuestionRestoreVersion;
 				break;
 			default:
-				commandDesc = string.Format(Resources.strQuestionMultiOperations, record.Queue.Count);
+				commandDesc = string.Format(Resources.strQuestionMultiOperations, record.Origins.Count);
 				break;
 		}
 
@@ -549,28 +622,28 @@ public static partial class DisplayTextFormatter
 			switch (commands[0].CommandType)
 			{
 				case CommandType.Move:
-					question = string.Format(Resources.strQuestionMove, commands[0].SourcePath, commands[0].DestinationPath);
+					question = string.Format(Resources.strQuestionMove, commands[0].Source, commands[0].Destination);
 					break;
 				case CommandType.Copy:
 				case CommandType.ReplicateObject:
-					question = string.Format(Resources.strQuestionCopy, commands[0].SourcePath, commands[0].DestinationPath);
+					question = string.Format(Resources.strQuestionCopy, commands[0].Source, commands[0].Destination);
 					break;
 				case CommandType.Rename:
-					question = string.Format(Resources.strQuestionRename, commands[0].SourcePath, ((string[])commands[0].Params)[0]);
+					question = string.Format(Resources.strQuestionRename, commands[0].Source, ((string[])commands[0].Argument)[0]);
 					break;
 				case CommandType.Upload:
-					question = string.Format(Resources.strUploadFile, commands[0].SourcePath.FullPath);
+					question = string.Format(Resources.strUploadFile, commands[0].Source.GetFullPath());
 					break;
 				case CommandType.Delete:
-					question = string.Format(Resources.strQuestionDelete, commands[0].SourcePath);
+					question = string.Format(Resources.strQuestionDelete, commands[0].Source);
 					break;
-				case CommandType.DeleteDistributionCommand:
+				case CommandType.DeleteDistribution:
 					question = Resources.strDeleteDistributionConfirmation;
 					break;
-				case CommandType.InvalidationCommand:
+				case CommandType.CreateInvalidation:
 					question = Resources.strInvalidationConfirmation;
 					break;
-				case CommandType.DeleteStreamingDistributionCommand:
+				case CommandType.DeleteStreamingDistribution:
 					question = Resources.strDeleteStreamingDistributionConfirmation;
 					break;
 			}
@@ -580,7 +653,7 @@ public static partial class DisplayTextFormatter
 			var type = commands[0].CommandType;
 			if ((type == CommandType.Execute) && (commands[1].CommandType == CommandType.Call))
 			{
-				question = string.Format(Resources.strQuestionExecute, commands[0].SourcePath);
+				question = string.Format(Resources.strQuestionExecute, commands[0].Source);
 			}
 			else
 			{
@@ -613,7 +686,7 @@ public static partial class DisplayTextFormatter
 							question = string.Format(Resources.strQuestionMultiDelete, commands.Count);
 							break;
 						case CommandType.Rename:
-						case CommandType.BucketRemove:
+						case CommandType.RemoveBucket:
 							break;
 					}
 				}
@@ -638,14 +711,14 @@ public static partial class DisplayTextFormatter
 		switch (commands[0].CommandType)
 		{
 			case CommandType.Move:
-				question = string.Format(Resources.strMoveWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, ConfigContentProcessor.GetFormattedSize(size, 3, 1));
+				question = string.Format(Resources.strMoveWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, SizeFormatter.Format(size, 3, 1));
 				break;
 			case CommandType.Copy:
 			case CommandType.ReplicateObject:
-				question = string.Format(Resources.strCopyWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, ConfigContentProcessor.GetFormattedSize(size, 3, 1));
+				question = string.Format(Resources.strCopyWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, SizeFormatter.Format(size, 3, 1));
 				break;
 			case CommandType.Delete:
-				question = string.Format(Resources.strDeleteWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, ConfigContentProcessor.GetFormattedSize(size, 3, 1));
+				question = string.Format(Resources.strDeleteWithSizes, commands.Count, commands.Count == 1 ? Resources.strItem : Resources.strItems, SizeFormatter.Format(size, 3, 1));
 				break;
 			default:
 				question = GetCommandsQuestion(commands);
@@ -658,10 +731,10 @@ public static partial class DisplayTextFormatter
 	public static string GetObjectTypeName(CloudItem obj)
 	{
 		var desc = string.Empty;
-		switch (obj.Type)
+		switch (obj.ObjectType)
 		{
 			case ObjectType.Bucket:
-				if (obj is AzureItem || obj is Container || obj is MicrosoftS3Bucket)
+				if (obj is AzureContainer || obj is OpenStackContainerInfo)
 				{
 					desc = Resources.strContainer;	
 				}
@@ -703,7 +776,7 @@ public static partial class DisplayTextFormatter
 	{
 		if (buckets.Count == 1)
 		{
-			return string.Format(Resources.strDoYouReallyWantToRemoveExtBuchet, buckets[0].ShortName);
+			return string.Format(Resources.strDoYouReallyWantToRemoveExtBuchet, buckets[0].GetName());
 		}
 		return string.Format(Resources.strDoYouReallyWantRemoveBuckets, buckets.Count);
 	}
@@ -712,9 +785,20 @@ public static partial class DisplayTextFormatter
 	{
 		if (obj is S3File s3File)
 		{
-			return S3StorageClass.GetStorageClassDisplayName(s3File.StorageClass);
+			return S3StorageClass.GetStorageClassDisplayName(s3File.GetStorageClass());
 		}
 		return string.Empty;
+	}
+
+	public static string FormatShortDate(System.DateTime date)
+	{
+		DateTimeFormatInfo formatter = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+		char[] chars = formatter.DateSeparator.ToCharArray();
+		char[] charsToTrim = new char[chars.Length + 2];
+		chars.CopyTo(charsToTrim, 0);
+		charsToTrim[charsToTrim.Length - 2] = 'Y';
+		charsToTrim[charsToTrim.Length - 1] = 'y';
+		return date.ToString(formatter.ShortDatePattern.Trim(charsToTrim));
 	}
 
 	public static string GetDistributionStatusText(DistributionStatus ds)
@@ -732,10 +816,55 @@ public static partial class DisplayTextFormatter
 		}
 	}
 
+	public static void OpenUrl(string url, bool throwOnException = true)
+	{
+		if (LicenseManager2<ProductLicense>.IsActivationRequired())
+		{
+			ErrorLogger.LogError(Resources.strIsExpired);
+			return;
+		}
+
+		if (string.IsNullOrEmpty(url))
+		{
+			return;
+		}
+
+		var thread = new System.Threading.Thread(delegate()
+		{
+			try
+			{
+				System.Diagnostics.Process.Start(url);
+			}
+			catch
+			{
+				ErrorLogger.LogErrorFormat(Localization2.StringTable.CachedString147(), url);
+				if (throwOnException)
+				{
+					System.Windows.Forms.MessageBox.Show(string.Format(Localization2.StringTable.CachedString147(), url), OptionsFactory.ProductName);
+				}
+			}
+		});
+		thread.Start();
+	}
+
+	public static string GetYesNoText(bool value)
+	{
+		return value ? Resources.strYesForWrapper : Resources.strNoForWrapper;
+	}
 	
 	public static string GetOnOffText(bool value)
 	{
 		return value ? Resources.strOnForWrapper : Resources.strOffForWrapper;
+	}
+
+	public static string GetEnabledText(bool value)
+	{
+		return value ? Resources.strEnabled : Resources.strDisabled;
+	}
+
+	public static bool IsDesignTime()
+	{
+		return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
 	}
 
 	public static void RemoveControlRow(System.Windows.Forms.TableLayoutPanel tableLayoutPanel, System.Windows.Forms.Control control)
@@ -779,7 +908,85 @@ public static partial class DisplayTextFormatter
 			}
 		}
 	}
+	public static string GetSyncFilterText(SyncFilter filter)
+	{
+		string filterDesc = string.Empty;
+
+		switch (filter.FilterType)
+		{
+			case FilterTypes.None:
+				filterDesc = Resources.strRuleAllFiles;
+				break;
+			case FilterTypes.IncludeItems:
+				filterDesc = string.Format(Resources.strRuleFilesOfTypes, filter.FiltersToString());
+				break;
+			case FilterTypes.ExcludeItems:
+				filterDesc = string.Format(Resources.strRuleFilesExceptTypes, filter.FiltersToString());
+				break;
+		}
+		return filterDesc;
+	}
+
+	public static string GetBucketFilterText(BucketFilter filter, CloudType cloudType)
+	{
+		string filterDesc = string.Empty;
+
+		switch (filter.FilterType)
+		{
+			case BucketSelection.ALL:
+				filterDesc = ProviderRegistry.GetProviders()[cloudType].GetRuleAnyText();
+				break;
+			case BucketSelection.CloudFront:
+				filterDesc = Resources.strRuleAnyCloudFront;
+				break;
+			case BucketSelection.NoCloudFront:
+				filterDesc = Resources.strRuleExceptCloudFront;
+				break;
+			case BucketSelection.INCLUDES:
+				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].GetRuleIncludeText(), filter.BucketsToString());
+				break;
+			case BucketSelection.EXCLUDES:
+				filterDesc = string.Format(ProviderRegistry.GetProviders()[cloudType].GetRuleExcludeText(), filter.BucketsToString());
+				break;
+		}
+		return filterDesc;
+	}
+
+	public static string GetUploadRuleText(BaseRules rules, CloudType cloudType)
+	{
+		string ruleDesc = string.Empty;
+		
+		if (rules is CompressionRules)
+		{
+			ruleDesc = Resources.strRuleCompress;
+		}
+		if (rules is EncryptionRules)
+		{
+			ruleDesc = Resources.strRuleEncrypt;
+		}
+		if (rules is HttpHeadersRules)
+		{
+			ruleDesc = Resources.strRuleHttpHeaders;
+		}
+
+		return ruleDesc + string.Format(Resources.strWhenUptoadTo, GetSyncFilterText(rules.FileFilter), GetBucketFilterText(rules.BucketFilter, cloudType));
+	}
 	
+	public static string GetRuleTypeName(RuleType ruleType)
+	{
+		switch (ruleType)
+		{
+			case RuleType.Compression:
+				return Resources.strRuleCompress;
+			case RuleType.Encryption:
+				return Resources.strRuleEncrypt;
+			case RuleType.HttpHeaders:
+				return Resources.strSetHttpHeaders;
+		}
+
+		return string.Empty;
+	}
+
 	public static string GetGlacierJobStatusText(GlacierJobStatus? jobStatus, string description)
 	{
 		if (!jobStatus.HasValue)
@@ -792,7 +999,7 @@ public static partial class DisplayTextFormatter
 			{
 				case GlacierJobStatus.InProgress:
 					return Resources.strInProgress;
-				case GlacierJobStatus.Ready:
+				case GlacierJobStatus.Succeeded:
 					return Resources.strReady;
 				case GlacierJobStatus.Failed:
 					return string.Format(Resources.strFailed, description);
@@ -804,8 +1011,103 @@ public static partial class DisplayTextFormatter
 		return string.Empty;
 	}
 	
-	static partial void AddActivationLinks(SelectActivation activation)
+	public static SelectActivation CreateActivationDialog(List<string> activeLicenseTypes = null)
 	{
+		SelectActivation.Logger = ErrorLogger.GetLogger();
+		SelectActivation.LicenseActivation = LicenseManager2<ProductLicense>.Manager;
+		SelectActivation.LicenseSettings = LicenseData.Instance;
+		SelectActivation activation = EditionFeatures.IsEditionB() ?
+			new SelectActivationExplorer() : new SelectActivation();
+
+		activation.BaseName = Resources.strBaseConsoleName;
+		activation.Icon = OptionsFactory.ProductIcon;
+		activation.Text = OptionsFactory.ProductName;
+		activation.DialogTopBanner = OptionsFactory.DialogTopBanner;
+		activation.ShowBuyButton = true;
+		activation.BuyPage = OptionsFactory.BuyPage;
+		activation.ActivationFreeTitle = Resources.strFreewareEdition;
+		activation.ActivationFreeRestriction = Resources.strFreewareDescription;
+		activation.AllowTrialActivationCode = !EditionFeatures.IsEditionB();
+		activation.TrialActivationCode = LicenseData.Instance.TrialActivationCode;
+		SelectActivation.ShowThanksForActivation = EditionFeatures.CanUseCloudSync();
 		activation.ReportIssueLinkClicked += delegate { TorbeRo.Explorer.Console.Dialogs.Diagnostic.ShowReport(activation); };
+		activation.ProxySettingsLinkClicked += delegate
+		{
+			TorbeRo.Explorer.Console.Options.Options options = new TorbeRo.Explorer.Console.Options.Options();
+			options.SelectedTab(TorbeRo.Explorer.Console.Options.Options.OptionsTabs.Proxy);
+			options.ShowDialog(activation);
+		};
+
+		return activation;
+	}
+
+	public static SelectActivation CreateFreeActivationDialog(List<string> activeLicenseTypes = null)
+	{
+		var activation = CreateActivationDialog(activeLicenseTypes);
+		activation.ShowTrialLicenseLinks = !EditionFeatures.IsEditionB();
+		activation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Free, false);
+		((TorbeRo.Shared.Controls.Activation.RegisterFree)activation.CurrentActivationControl).AllowDoNotRegister = false;
+
+		return activation;
+	}
+	
+	public static SelectActivation CreateTrialActivationDialog(List<string> activeLicenseTypes = null)
+	{
+		var selectActivation = CreateActivationDialog(activeLicenseTypes);
+		selectActivation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Trial, false);
+		return selectActivation;
+	}
+	
+	public static SelectActivation CreateProActivationDialog(List<string> activeLicenseTypes = null)
+	{
+		var selectActivation = CreateActivationDialog(activeLicenseTypes);
+		selectActivation.SetActivationControl(TorbeRo.Shared.Controls.Activation.ActivationType.ActivationTypeEnum.Pro, false);
+		selectActivation.ShowInTaskbar = false;
+		return selectActivation;
+	}
+
+	public static SelectActivation CreateContinueTrialDialog(List<string> activeLicenseTypes = null)
+	{
+		var selectActivation = CreateActivationDialog(activeLicenseTypes);
+		selectActivation.ContinueTrialMode = true;
+		return selectActivation;
+	}
+
+	public static bool ShouldSkipActivation
+	{
+		get
+		{
+			return !LicenseManager2<ProductLicense>.IsExpired()
+			       && ((ActivationClient)LicenseManager2<ProductLicense>.Manager).GetLicenseType() == SubscriptionLevel.Free
+			       && !LicenseData.Instance.ContinueWithFree;
+		}
+	}
+	
+	public static System.Windows.Forms.Form GetActivationForm(out bool brigade, List<string> activeLicenseTypes)
+	{
+		brigade = false;
+		if (EditionFeatures.IsEditionB())
+		{
+			return LicenseManager2<ProductLicense>.IsEligibleToWork() ? null : CreateFreeActivationDialog(activeLicenseTypes);
+		}
+
+		if (ShouldSkipActivation)
+		{
+			return CreateActivationDialog(activeLicenseTypes);
+		}
+
+		if (((ActivationClient)LicenseManager2<ProductLicense>.Manager).GetLicenseType() != SubscriptionLevel.Free
+		    && !LicenseManager2<ProductLicense>.Manager.ContinueWithFree)
+		{
+			return CreateContinueTrialDialog(activeLicenseTypes);
+		}
+
+		if (!LicenseManager2<ProductLicense>.IsEligibleToWork())
+		{
+			brigade = true;
+			return CreateFreeActivationDialog(activeLicenseTypes);
+		}	
+
+		return null;
 	}
 }

@@ -13,6 +13,7 @@ global using CommandBase = TorbeRo.Client.Command.BaseCloudCommand;
 global using CommandExecutor = TorbeRo.Client.Command.CommandManager;
 global using CommandGroup = TorbeRo.Client.Command.CommandQueue;
 global using CommandItem = TorbeRo.Client.IO.StorageItem;
+global using CommandProgress = TorbeRo.Client.Command.QueueItem;
 global using CommandRunner = TorbeRo.Client.Command.CommandQueue;
 global using ConnectionCanceller = TorbeRo.Client.Command.CancelToken;
 global using ConsoleForm = TorbeRo.Explorer.Console.ExplorerForm;

@@ -27,6 +27,8 @@ namespace TorbeRo.Client.Command
 
         public string CommandKey { get; set; }
 
+        public IdleRunnableState IdlyRunnable { get; protected set; }
+
         public bool Skipped { get; protected set; }
 
         public StorageItem Source

@@ -82,6 +82,27 @@ namespace TorbeRo.Client.Command
         SetACL,
         ChangeAcl,
         FileGroupStats,
-        FileGroupSearch
+        FileGroupSearch,
+        ReplicateObject,
+        RestoreVersion,
+        Execute,
+        Call,
+        GenerateACL,
+        Wait,
+        EnumeratingArchiveContents,
+        ExtractingArchive,
+        ChangePrivateContentDistributionCommand,
+        SetAccessTier,
+        SetLoggingCommand,
+        SyncCommand,
+        CompareCommand,
+        SetBucketPolicy,
+        GetBucketPolicy,
+        DeleteBucketPolicy,
+        SetBucketWebsite,
+        DeleteBucketWebsite,
+        GetBucketWebsite,
+        BatchDelete,
+        ApplyPublicPrivateSettings
     }
 }

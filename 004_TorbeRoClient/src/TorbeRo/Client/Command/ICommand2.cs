@@ -28,6 +28,8 @@ namespace TorbeRo.Client.Command
 
         string CommandKey { get; set; }
 
+        IdleRunnableState IdlyRunnable { get; }
+
         event EventHandler<QueueProgressChangedEventArgs> Progress;
 
         ICommand2 Decorate();

@@ -5,6 +5,10 @@ namespace TorbeRo.Client.IO
         RootFolder,
         Bucket,
         Folder,
-        File
+        File,
+        VirtualFolder,
+        Disk,
+        ExternalBucket,
+        AwsShare
     }
 }

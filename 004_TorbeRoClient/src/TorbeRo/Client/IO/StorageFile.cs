@@ -15,6 +15,8 @@ namespace TorbeRo.Client.IO
             get { return GetFullPath(); }
         }
 
+        public bool IsConvertedFile { get; protected set; }
+
         public virtual IDictionary<string, string> Metadata
         {
             get { return null; }

@@ -4,6 +4,7 @@ namespace TorbeRo.S3Client.Glacier.Jobs
     {
         InProgress,
         Succeeded,
-        Failed
+        Failed,
+        Partial
     }
 }

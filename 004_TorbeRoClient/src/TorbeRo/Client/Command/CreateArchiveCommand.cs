@@ -1,0 +1,6 @@
+namespace TorbeRo.Client.Command
+{
+    public abstract class CreateArchiveCommand : BaseCloudCommand
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorbeRo.S3Client.CloudFront
+{
+    public enum DistributionStatus
+    {
+        NoDistribution,
+        InProgress,
+        Existing
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorbeRo.S3Client.Data
+{
+    public enum AccountType
+    {
+        US,
+        UK
+    }
+}
