@@ -219,7 +219,7 @@ public class SignInToMIVEVOAccount : UserControl, ICompletionSource
         this.createAccountLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnCreateAccountClicked);
         this.forgotPasswordLinkLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
         this.forgotPasswordLinkLabel.AutoSize = true;
-        this.forgotPasswordLinkLabel.Location = new Point(330, 175);
+        this.forgotPasswordLinkLabel.Location = new Point(294, 175);
         this.forgotPasswordLinkLabel.Name = StringTable.CachedString107();
         this.forgotPasswordLinkLabel.Size = new Size(91, 13);
         this.forgotPasswordLinkLabel.TabIndex = 8;
