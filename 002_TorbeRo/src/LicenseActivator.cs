@@ -96,7 +96,7 @@ public class LicenseActivator
         return;
       }
 
-      if (email.IsDefined && !LicenseManager2<ProductLicense>.ValidateEmail(email.Value))
+      if (email.IsDefined && !ConfigContentProcessor.ValidateEmail(email.Value))
       {
         ShowMessage(Resources.EmailIsNotValid);
         return;
@@ -242,7 +242,7 @@ public class LicenseActivator
       {
         Email = email,
         Key = regKey,
-        ProductCode = ((ActivationClient)LicenseManager2<ProductLicense>.ActivationService).ProductCode,
+        ProductCode = ((ActivationClient)LicenseManager2<ProductLicense>.ActivationService).ProductCode(),
         ContinueWithFree = true,
         Plan = SelectActivation.ShowThanksForActivation,
       };

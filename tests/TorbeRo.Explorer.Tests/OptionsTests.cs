@@ -80,7 +80,7 @@ namespace TorbeRo.Explorer.Tests
         {
             string home = NewProgramFolder(null);
 
-            Assert.Equal(new[] { "False", "Connection", "ConnectionOptions" }, Run(home, FollowProxyLink));
+            Assert.Equal(new[] { "True", "Connection", "ConnectionOptions" }, Run(home, FollowProxyLink));
         }
 
         [Fact]

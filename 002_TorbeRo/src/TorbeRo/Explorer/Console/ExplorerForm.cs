@@ -40,6 +40,14 @@ namespace TorbeRo.Explorer.Console
             LoadTabs();
             ActiveControl = listView;
             SetActivePane(0);
+            MIVEVOAccountForm.DefaultParentWindow = this;
+            m_updateChecker = new UpdateChecker(this);
+            Shown += delegate
+            {
+                promoControl.LoadPromo();
+                if (OptionsFactory.Factory.Serializer.GeneralOptions.CheckForNewVersion)
+                    m_updateChecker.CheckForUpdates(true);
+            };
         }
 
         public StorageFolder CurrentFolder
