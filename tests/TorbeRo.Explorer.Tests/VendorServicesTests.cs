@@ -54,7 +54,8 @@ namespace TorbeRo.Explorer.Tests
         public void ReportReachesTheFeedbackServiceWithoutPlainSecrets()
         {
             string encrypted = Settings.Encrypt("s3-secret");
-            string home = Program(string.Format(S3Account, encrypted), "<CBLEMail>ann@example.com</CBLEMail><MIVEVOPassword>mivevo-secret</MIVEVOPassword>");
+            string mivevo = Settings.Encrypt("mivevo-secret");
+            string home = Program(string.Format(S3Account, encrypted), "<CBLEMail>ann@example.com</CBLEMail><MIVEVOPassword>" + mivevo + "</MIVEVOPassword>");
 
             Assert.Equal(new[] { "Describe the problem before you send the report.", "The e-mail address 'ann-at-example' is not valid.", "Thank you for your feedback!" },
                 Run(home, SendReport));
@@ -66,7 +67,7 @@ namespace TorbeRo.Explorer.Tests
                 string settings = new StreamReader(report.GetEntry("settings.list").Open()).ReadToEnd();
                 Assert.Contains("my-s3", settings);
                 Assert.DoesNotContain(encrypted, settings);
-                Assert.DoesNotContain("mivevo-secret", settings);
+                Assert.DoesNotContain(mivevo, settings);
                 Assert.NotNull(report.GetEntry("LicenseInfo.txt"));
             }
         }

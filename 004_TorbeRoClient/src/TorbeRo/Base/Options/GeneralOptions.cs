@@ -1,4 +1,6 @@
 using System;
+using System.Xml.Serialization;
+using TorbeRo.Client.Options;
 
 namespace TorbeRo.Base.Options
 {
@@ -49,9 +51,25 @@ namespace TorbeRo.Base.Options
 
         public string CBLEMail { get; set; }
 
+        [XmlIgnore]
         public string MIVEVOPassword { get; set; }
 
+        [XmlElement("MIVEVOPassword")]
+        public string EncryptedMIVEVOPassword
+        {
+            get { return Settings.Encrypt(MIVEVOPassword); }
+            set { MIVEVOPassword = Settings.Decrypt(value); }
+        }
+
+        [XmlIgnore]
         public string MIVEVOSettingsEncryptionPassword { get; set; }
+
+        [XmlElement("MIVEVOSettingsEncryptionPassword")]
+        public string EncryptedMIVEVOSettingsEncryptionPassword
+        {
+            get { return Settings.Encrypt(MIVEVOSettingsEncryptionPassword); }
+            set { MIVEVOSettingsEncryptionPassword = Settings.Decrypt(value); }
+        }
 
         public string GetMIVEVOSettingsEncryptionPassword()
         {
