@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorbeRo.Base;
@@ -207,6 +208,27 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             btnTest.Enabled = enabled;
         }
 
+        private void btnTest_Click(object sender, EventArgs e)
+        {
+            using (AttemptToConnect dialog = new AttemptToConnect { Argument = GetSettings() })
+            {
+                dialog.DoWorkHandler += OnTestConnection;
+                dialog.ShowDialog(this);
+            }
+        }
+
+        private void OnTestConnection(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                SettingsInstanceFactory.Create((Settings)((object[])e.Argument)[0]).GetRoot().GetCloudItems();
+            }
+            catch (Exception ex)
+            {
+                e.Result = ex;
+            }
+        }
+
         protected bool IsServerValid()
         {
             return m_isValid;
@@ -349,6 +371,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
             this.btnTest.Text = "Test connection";
             this.btnTest.UseVisualStyleBackColor = true;
             this.btnTest.Visible = false;
+            this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
             // 
             // lnkHelp
             // 
