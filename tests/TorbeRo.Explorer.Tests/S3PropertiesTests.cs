@@ -40,6 +40,7 @@ namespace TorbeRo.Explorer.Tests
             m_s3.PutBucketAsync(new PutBucketRequest { BucketName = m_bucket + "-logs", CannedACL = S3CannedACL.LogDeliveryWrite }).Wait();
             string home = NewProgramFolder(Accounts());
 
+            Assert.Equal("False", Run(home, ReadBucketProperties, m_bucket)[3]);
             Run(home, SetBucketProperties, m_bucket);
             Assert.Equal(VersionStatus.Enabled, m_s3.GetBucketVersioningAsync(m_bucket).Result.VersioningConfig.Status);
             Assert.Equal(m_bucket + "-logs", m_s3.GetBucketLoggingAsync(new GetBucketLoggingRequest { BucketName = m_bucket }).Result.BucketLoggingConfig.TargetBucketName);
@@ -274,10 +275,16 @@ namespace TorbeRo.Explorer.Tests
                         box.Close();
                     });
                     Click(dialog, "btnOK");
-                    date.Value = DateTime.Now.Date.AddDays(10);
-                    ((RadioButton)Find(dialog, "rbGovernanceMode")).Checked = true;
-                    Click(dialog, "btnOK");
-                    lines.Add(dialog.DialogResult.ToString());
+                    var timer = new System.Windows.Forms.Timer { Interval = 300 };
+                    timer.Tick += delegate
+                    {
+                        timer.Stop();
+                        date.Value = DateTime.Now.Date.AddDays(10);
+                        ((RadioButton)Find(dialog, "rbGovernanceMode")).Checked = true;
+                        Click(dialog, "btnOK");
+                        lines.Add(dialog.DialogResult.ToString());
+                    };
+                    timer.Start();
                 });
                 Menu(form, "objectLockMenuItem");
             }

@@ -91,7 +91,7 @@ namespace TorbeRo.Client.IO
             try
             {
                 WebsiteConfiguration config = S3Connection.Wait(Connection.AmazonClient.GetBucketWebsiteAsync(new GetBucketWebsiteRequest { BucketName = m_bucket })).WebsiteConfiguration;
-                return config == null ? null : new BucketWebsiteInfo { IndexDocument = config.IndexDocumentSuffix, ErrorDocument = config.ErrorDocument };
+                return config == null || string.IsNullOrEmpty(config.IndexDocumentSuffix) ? null : new BucketWebsiteInfo { IndexDocument = config.IndexDocumentSuffix, ErrorDocument = config.ErrorDocument };
             }
             catch (AmazonS3Exception e) when (e.StatusCode == HttpStatusCode.NotFound && e.ErrorCode == "NoSuchWebsiteConfiguration")
             {

@@ -76,21 +76,6 @@ namespace TorbeRo.Explorer.Console.Dialogs
             label3.Text = string.Format(TorbeRo.Explorer.Console.Properties.Resources.strRetainUntilDateWithPlaceholder, TorbeRo.Explorer.Console.Properties.Resources.strObjectLockIsNotApplied);
         }
         
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            if (GetRetainUntil() <= DateTime.Now)
-            {
-                MessageBox.Show(
-                    TorbeRo.Explorer.Console.Properties.Resources.strTheRetainUntilDateMustBeInTheFuture,
-                    base.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                DialogResult = DialogResult.None;
-            }
-            else
-            {
-                DialogResult = DialogResult.OK;
-            }
-        }
-
         public FileLockMode GetLockMode()
         {
             return rbComplianceMode.Checked ? FileLockMode.Compliance : FileLockMode.Governance;
@@ -116,7 +101,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
         protected override string GetErrorString()
         {
-            return string.Empty;
+            return GetRetainUntil() <= DateTime.Now ? TorbeRo.Explorer.Console.Properties.Resources.strTheRetainUntilDateMustBeInTheFuture : string.Empty;
         }
 
         protected override void Dispose(bool disposing)
@@ -156,7 +141,6 @@ namespace TorbeRo.Explorer.Console.Dialogs
             SuspendLayout();
             resources.ApplyResources(btnCancel, "btnCancel");
             resources.ApplyResources(btnOK, "btnOK");
-            btnOK.Click += new System.EventHandler(btnOK_Click);
             resources.ApplyResources(bottomLine, "bottomLine");
             resources.ApplyResources(ButtonsPanel, "ButtonsPanel");
             resources.ApplyResources(tableLayoutPanel1, "tableLayoutPanel1");
