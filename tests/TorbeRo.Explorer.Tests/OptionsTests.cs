@@ -255,8 +255,14 @@ namespace TorbeRo.Explorer.Tests
                     lines.Add(((S3Settings)Account("moto").GetSettings()).AWSSecret);
                     form.Close();
                 });
-                Find(ask, "textBoxPassword").Text = (string)Arg(1);
-                Click(ask, "btnOK");
+                var retry = new Timer { Interval = 100 };
+                retry.Tick += delegate
+                {
+                    retry.Stop();
+                    Find(ask, "textBoxPassword").Text = (string)Arg(1);
+                    Click(ask, "btnOK");
+                };
+                retry.Start();
             });
             typeof(ExplorerForm).Assembly.GetType("TorbeRo.Explorer.Console.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
             Result(lines);

@@ -38,8 +38,9 @@ namespace TorbeRo.Explorer.Console.Dialogs
 			if (!ok)
 			{
                 MessageBox.Show(this, Resources.strPasswordIsInvalid, OptionsFactory.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				DialogResult = DialogResult.None;
+				return;
 			}
+			DialogResult = DialogResult.OK;
 		}
 
 		public string EnteredPassword
@@ -79,6 +80,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 			// btnOK
 			// 
 			resources.ApplyResources(this.btnOK, StringTable.GetString435());
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// bottomLine
