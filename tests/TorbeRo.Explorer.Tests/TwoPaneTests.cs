@@ -40,7 +40,7 @@ namespace TorbeRo.Explorer.Tests
             string right = Folder(home, "right", "r.txt");
 
             Assert.Equal(new[] { "..|a.txt|sub", "..|r.txt", right, "..|s.txt", "..|a.txt|sub", "..|s.txt", "2" }, Run(home, UseTabs, left, right));
-            Assert.Equal(new[] { "2", "..|a.txt|sub", "..|r.txt", "..|s.txt", "1" }, Run(home, ReopenTabs));
+            Assert.Equal(new[] { "2", "..|a.txt|sub", "..|r.txt", "sub", "..|s.txt", "1" }, Run(home, ReopenTabs));
         }
 
         [Fact]
@@ -196,6 +196,7 @@ namespace TorbeRo.Explorer.Tests
                 lines.Add(PathTabs(form).Count.ToString());
                 lines.Add(Listed(form));
                 lines.Add(Listed(form, "rightListView"));
+                lines.Add(Path.GetFileName(PathTabs(form)[1].TooltipPrefix.TrimEnd('/')));
                 PathTabs(form)[1].PerformClick();
                 lines.Add(Listed(form));
                 lines.Add(PathTabs(form).IndexOf(PathTabs(form).Single(tab => tab.Checked)).ToString());

@@ -49,7 +49,8 @@ namespace TorbeRo.Explorer.Console
 
         private void AddTab(ReleaseSources sources)
         {
-            m_tab = new TabItem2 { TabMenu = sources, Image = s_noAccount };
+            m_tab = new TabItem2 { TabMenu = sources, Image = GetAccountImage(sources.primaryPolicy), Icon = GetAccountImage(sources.secondaryPolicy),
+                TooltipPrefix = GetLocation(sources.primaryPolicy, sources.primaryStore), TooltipSuffix = GetLocation(sources.secondaryPolicy, sources.secondaryStore) };
             m_tab.Click += tab_Click;
             tabStrip.Items.Insert(tabStrip.Items.IndexOf(newTabItem), m_tab);
         }
@@ -105,25 +106,23 @@ namespace TorbeRo.Explorer.Console
             m_tab.TabMenu.primaryStore = m_folders[0];
             m_tab.TabMenu.secondaryPolicy = m_accounts[1].SelectedAccount;
             m_tab.TabMenu.secondaryStore = m_folders[1];
-            m_tab.TooltipPrefix = GetLocation(0);
-            m_tab.TooltipSuffix = GetLocation(1);
-            m_tab.Image = GetAccountImage(0);
-            m_tab.Icon = GetAccountImage(1);
+            m_tab.TooltipPrefix = GetLocation(m_accounts[0].SelectedAccount, m_folders[0]);
+            m_tab.TooltipSuffix = GetLocation(m_accounts[1].SelectedAccount, m_folders[1]);
+            m_tab.Image = GetAccountImage(m_accounts[0].SelectedAccount);
+            m_tab.Icon = GetAccountImage(m_accounts[1].SelectedAccount);
             tabStrip.Invalidate();
         }
 
-        private string GetLocation(int pane)
+        private static string GetLocation(Cloud account, StorageFolder folder)
         {
-            Cloud account = m_accounts[pane].SelectedAccount;
             if (account == null)
                 return string.Empty;
 
-            return m_folders[pane] == null || m_folders[pane].Parent == null ? account.ToString() : m_folders[pane].GetFullPath();
+            return folder == null || folder.Parent == null ? account.ToString() : folder.GetFullPath();
         }
 
-        private Image GetAccountImage(int pane)
+        private static Image GetAccountImage(Cloud account)
         {
-            Cloud account = m_accounts[pane].SelectedAccount;
             return account == null ? s_noAccount : ProviderRegistry.GetSmallImageList().Images[account.GetSettings().CloudType.ToString()];
         }
 
