@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Localization;
 using TorbeRo.Client.Options;
@@ -16,6 +17,14 @@ namespace TorbeRo.Explorer.Console
             {
                 SetBucketAclCommand.Run(args);
                 return;
+            }
+
+            string[] options = args.Skip(1).ToArray();
+            switch (args.Length > 0 ? args[0].ToLower() : null)
+            {
+                case "export": SettingsExporter.Run(options); return;
+                case "import": SettingsImporter.Run(options); return;
+                case "activate": LicenseActivator.Run(options); return;
             }
 
             Application.EnableVisualStyles();

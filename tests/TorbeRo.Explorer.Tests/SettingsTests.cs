@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using TorbeRo.Base.Options;
@@ -51,17 +50,19 @@ namespace TorbeRo.Explorer.Tests
         }
 
         [Fact]
-        public void ConsoleExportAndImportMoveAccounts()
+        public void ConsoleCommandsRunFromTheProgramsStart()
         {
             string from = NewProgramFolder(AccountsFile("7.8.0.0"));
             string to = NewProgramFolder(null);
             string file = Path.Combine(from, "export");
 
-            Run(from, RunConsoleCommand, "SettingsExporter", file);
+            Run(from, RunConsoleCommand, new object[] { new[] { "export", "-f", file } });
             Assert.True(File.Exists(file + ".snf"));
 
-            Run(to, RunConsoleCommand, "SettingsImporter", file + ".snf");
+            Run(to, RunConsoleCommand, new object[] { new[] { "import", "-f", file + ".snf" } });
             Assert.Equal(new[] { "FileSystem||||", "S3Storage|moto|AKIAMOTO||http://127.0.0.1:5000", "Glacier|vaults|AKIAGLACIER||" }, Run(to, Describe));
+
+            Assert.Contains("Console: The licence service refused the request (InvalidLicense).", Run(to, RunConsoleCommand, new object[] { new[] { "activate", "-em", "a@example.com", "-r", "KEY" } }));
         }
 
         [Fact]
@@ -165,8 +166,11 @@ namespace TorbeRo.Explorer.Tests
 
         private static void RunConsoleCommand()
         {
-            Type command = typeof(OptionsFactory).Assembly.GetType((string)Arg(0));
-            command.GetMethod("Run", BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { new[] { "-f", (string)Arg(1) } });
+            var output = new StringWriter();
+            System.Console.SetOut(output);
+            Application.Idle += delegate { Application.OpenForms[0].Close(); };
+            typeof(OptionsFactory).Assembly.EntryPoint.Invoke(null, new[] { Arg(0) });
+            Result(output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         private static void ExportAccounts()
