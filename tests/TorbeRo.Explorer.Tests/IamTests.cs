@@ -110,6 +110,17 @@ namespace TorbeRo.Explorer.Tests
         }
 
         [Fact]
+        public void PolicyWizardBackOnOperationsStepGoesBackAndCreatesNothing()
+        {
+            new WebClient().UploadString(m_moto.Endpoint + "/v-" + m_unique, "PUT", string.Empty);
+
+            string[] lines = Run(Home(), BackOnPolicyWizardOperations, "v-" + m_unique, "back-" + m_unique);
+
+            Assert.Equal(new[] { "Policy" }, lines);
+            Assert.DoesNotContain("<UserName>back-" + m_unique + "<", Iam(m_moto.ProxyPort, "ListUsers"));
+        }
+
+        [Fact]
         public void CreateRoleWizardMakesRoleForProviderOrEc2WithBucketPolicy()
         {
             new WebClient().UploadString(m_moto.Endpoint + "/r-" + m_unique, "PUT", string.Empty);
@@ -339,6 +350,33 @@ namespace TorbeRo.Explorer.Tests
                     Click(wizard, "btnNext");
                     lines.Add(Find(wizard, "txtDetails").Text);
                     Click(wizard, "btnNext");
+                });
+                form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "policyWizardMenuItem").PerformClick();
+            }
+            Result(lines);
+        }
+
+        private static void BackOnPolicyWizardOperations()
+        {
+            var lines = new List<string>();
+            OptionsFactory.Factory.ApplyOptions();
+            using (var form = new ExplorerForm())
+            {
+                form.Show();
+                OnDialog(wizard =>
+                {
+                    ((AccountComboBox)Find(wizard, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "moto");
+                    Click(wizard, "btnNext");
+                    Find(wizard, "txtUserNames").Text = (string)Arg(1);
+                    Click(wizard, "btnNext");
+                    Click(wizard, "btnNext");
+                    ((TreeView)Find(wizard, "tvBuckets")).Nodes.Cast<TreeNode>().First(node => node.Text == (string)Arg(0)).Checked = true;
+                    Click(wizard, "btnNext");
+                    Click(wizard, "btnNext");
+                    Click(wizard, "btnBack");
+                    WaitFor(() => Find(wizard, "btnNext").Enabled);
+                    lines.Add(Find(wizard, "titleLabel").Text);
+                    wizard.Close();
                 });
                 form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "policyWizardMenuItem").PerformClick();
             }

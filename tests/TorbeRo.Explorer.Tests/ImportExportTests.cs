@@ -67,7 +67,15 @@ namespace TorbeRo.Explorer.Tests
         {
             string[] lines = Run(Home(), UpdatePendingJob, m_bucket);
 
-            Assert.Equal(new[] { "Job '" + lines[0] + "' has been updated successfully", "True" }, lines.Skip(1));
+            Assert.Equal(new[] { "moto", "Job '" + lines[0] + "' has been updated successfully", "True" }, lines.Skip(1));
+        }
+
+        [Fact]
+        public void UpdateJobChoosesS3AccountWhenGlacierAccountHasItsKey()
+        {
+            string[] lines = Run(Home("<Settings xsi:type='AmazonGlacierSettings'><Name>vaults</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret></Settings>"), UpdatePendingJob, m_bucket);
+
+            Assert.Equal(new[] { "moto", "Job '" + lines[0] + "' has been updated successfully", "True" }, lines.Skip(1));
         }
 
         [Fact]
@@ -78,10 +86,10 @@ namespace TorbeRo.Explorer.Tests
             Assert.Equal(new[] { "DEV-" + m_bucket, "printed on the slip", "PrintPreviewDialog", "True" }, lines.Skip(1));
         }
 
-        private string Home()
+        private string Home(string accounts = "")
         {
             string home = NewProgramFolder(SettingsFile("7.8.0.0",
-                "<Settings xsi:type='S3Settings'><Name>moto</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret><ServicePoint>" + m_moto.Endpoint + "</ServicePoint></Settings>" +
+                "<Settings xsi:type='S3Settings'><Name>moto</Name><AWSKey>AKIAMOTO</AWSKey><AWSSecret>" + Settings.Encrypt("secret") + "</AWSSecret><ServicePoint>" + m_moto.Endpoint + "</ServicePoint></Settings>" + accounts +
                 "</SettingsCollection><GeneralOptions><ImportExportEndpoint>" + m_service.Endpoint + "</ImportExportEndpoint></GeneralOptions><SettingsCollection>"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(home, "TorbeRo", "TordaFen Explorer", "license.xml"), "<LicenseData><ContinueWithFree>true</ContinueWithFree></LicenseData>");
             return home;
@@ -168,7 +176,9 @@ namespace TorbeRo.Explorer.Tests
                 ((ListView)Find(jobs, "lvJobs")).Items.Cast<ListViewItem>().First(item => item.Text == id).Selected = true;
                 OnDialog(wizard =>
                 {
-                    for (int step = 0; step < 3; step++)
+                    Click(wizard, "btnNext");
+                    lines.Add(((AccountComboBox)Find(wizard, "mAccountComboBox")).SelectedAccount?.ToString());
+                    for (int step = 1; step < 3; step++)
                     {
                         Click(wizard, "btnNext");
                     }

@@ -226,7 +226,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
         private void btnBack_Click(object sender, EventArgs e)
         {
             WizardStep previous = Find(CurrentIndex, -1);
-            if (previous != null && m_current.RaiseButtonPreviousClick() && m_current.RaiseStepHide())
+            if (previous != null && m_current.RaiseButtonPreviousClick())
             {
                 Show(previous, false);
             }

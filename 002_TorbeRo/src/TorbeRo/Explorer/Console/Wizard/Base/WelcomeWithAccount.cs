@@ -14,7 +14,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Base
         public WelcomeWithAccount()
         {
             InitializeComponent();
-            accountComboBox.LoadAccounts(OptionsFactory.Factory.Instances);
+            accountComboBox.LoadFilteredAccounts(OptionsFactory.Factory.Instances, new System.Collections.Generic.List<TorbeRo.Base.CloudType> { TorbeRo.Base.CloudType.S3 });
         }
 
         public CloudAccount Account

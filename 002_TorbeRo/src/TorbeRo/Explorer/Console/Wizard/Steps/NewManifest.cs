@@ -419,7 +419,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             bool foundProvider = false;
             foreach (CloudAccount o in OptionsFactory.Factory.Instances)
             {
-                if (((o.GetSettings() as AWSSettings)?.AWSKey ?? string.Empty).Equals(Settings.GetProviderID()))
+                if (o.GetSettings().CloudType == CloudType.S3 && ((o.GetSettings() as AWSSettings)?.AWSKey ?? string.Empty).Equals(Settings.GetProviderID()))
                 {
                     AccountSelector.SelectedAccount = o;
 
