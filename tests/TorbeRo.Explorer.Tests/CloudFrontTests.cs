@@ -54,6 +54,7 @@ namespace TorbeRo.Explorer.Tests
         public void ManagerDisablesChangesCnamesAndDeletes()
         {
             string id = Create("old-" + m_unique + ".example.com");
+            Create("next-" + m_unique + ".example.com");
 
             string[] lines = Run(Home(), EditThenDelete, id, "new-" + m_unique + ".example.com");
 
@@ -66,7 +67,7 @@ namespace TorbeRo.Explorer.Tests
         {
             string id = Create("pro-" + m_unique + ".example.com");
 
-            Assert.Equal(new[] { "OnlyProInvalidation", "OnlyProVersionCloudFront" }, Run(Home(), AskForInvalidation, id));
+            Assert.Equal(new[] { "moto", "OnlyProInvalidation", "OnlyProVersionCloudFront" }, Run(Home(), AskForInvalidation, id));
             Assert.Contains("<Quantity>0</Quantity>", Service().DownloadString(Api + "/" + id + "/invalidation"));
         }
 
@@ -182,7 +183,7 @@ namespace TorbeRo.Explorer.Tests
                 Select(manager, id);
                 lines.Add(Find(manager, "m_txtEnabled").Text);
                 lines.Add(Find(manager, "m_txtCname").Text);
-                OnDialog(box => ((Button)All(box).OfType<Button>().First(button => button.Text.Replace("&", string.Empty) == "Yes")).PerformClick());
+                OnDialog(box => { OnDialog(error => { lines.Add(error.Text); error.Close(); }); ((Button)All(box).OfType<Button>().First(button => button.Text.Replace("&", string.Empty) == "Yes")).PerformClick(); });
                 Button(manager, "deleteDistributionButton");
                 WaitForCommands();
             });
@@ -195,6 +196,7 @@ namespace TorbeRo.Explorer.Tests
             WithManager(manager =>
             {
                 Select(manager, (string)Arg(0));
+                lines.Add(((ToolStrip)Find(manager, "toolStrip")).Items["accountsComboBox"].Text);
                 OnDialog(dialog => { lines.Add(dialog.GetType().Name); dialog.Close(); });
                 Button(manager, "verifyDistributionButton");
                 OnDialog(dialog => { lines.Add(dialog.GetType().Name); dialog.Close(); });
@@ -251,8 +253,7 @@ namespace TorbeRo.Explorer.Tests
         private static void Select(Form manager, string id)
         {
             var grid = (DataGridView)Find(manager, "distributionsGridView");
-            grid.ClearSelection();
-            grid.Rows[Listed(manager).FindIndex(view => view.GetDistributionID() == id)].Selected = true;
+            grid.CurrentCell = grid.Rows[Listed(manager).FindIndex(view => view.GetDistributionID() == id)].Cells[0];
         }
 
         private static Control Find(Control parent, string name)

@@ -70,6 +70,9 @@ namespace TorbeRo.Explorer.Console.CloudFront
                 if (value != null)
                 {
                     PopulateDistribution();
+                    accountsComboBox.SelectedIndexChanged -= AccountSelectionChanged;
+                    accountsComboBox.SelectedIndex = cloudFrontAccounts.IndexOf(value as CloudFrontClient);
+                    accountsComboBox.SelectedIndexChanged += AccountSelectionChanged;
                 }
             }
         }
@@ -286,6 +289,7 @@ namespace TorbeRo.Explorer.Console.CloudFront
 
                     CommandExecutor.Instance.RunCommand(OptionsFactory.Factory.GetCommandFactory(command.GetCommandType(), command.FilesFrom?.Count > 0 ? command.FilesFrom[0] : null, command.Destination), command, true);
 
+                    distributionsGridView.CurrentCell = null;
                     ((CloudFrontViewList)distributionsGridView.DataSource).RemoveView(selectedDistribution);
                 }
             }

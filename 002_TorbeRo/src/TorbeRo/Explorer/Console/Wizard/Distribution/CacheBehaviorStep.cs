@@ -98,7 +98,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Distribution
 		{
 			foreach (DataGridViewRow row in dataGrid.SelectedRows)
 			{
-				dataGrid.Rows.Remove(row);
+				((DataRowView)row.DataBoundItem).Delete();
 			}
 		}
 
