@@ -96,7 +96,7 @@ namespace TorbeRo.Explorer.Tests
             new WebClient().UploadString(m_moto.Endpoint + "/w-" + m_unique, "PUT", string.Empty);
             Iam(m_moto.ProxyPort, "CreateUser&UserName=old-" + m_unique);
 
-            string details = Run(Home(), RunPolicyWizard, "w-" + m_unique, "new-" + m_unique + Environment.NewLine + "old-" + m_unique)[0];
+            string details = Run(Home(), RunPolicyWizard, "w-" + m_unique, "new-" + m_unique + Environment.NewLine + "old-" + m_unique, false)[0];
 
             Assert.Contains("User new-" + m_unique + " has been created.", details);
             Assert.Contains("EntityAlreadyExists", details);
@@ -114,7 +114,7 @@ namespace TorbeRo.Explorer.Tests
         {
             new WebClient().UploadString(m_moto.Endpoint + "/v-" + m_unique, "PUT", string.Empty);
 
-            string[] lines = Run(Home(), BackOnPolicyWizardOperations, "v-" + m_unique, "back-" + m_unique);
+            string[] lines = Run(Home(), RunPolicyWizard, "v-" + m_unique, "back-" + m_unique, true);
 
             Assert.Equal(new[] { "Policy" }, lines);
             Assert.DoesNotContain("<UserName>back-" + m_unique + "<", Iam(m_moto.ProxyPort, "ListUsers"));
@@ -345,38 +345,19 @@ namespace TorbeRo.Explorer.Tests
                     buckets.Nodes.Cast<TreeNode>().First(node => node.Text == (string)Arg(0)).Checked = true;
                     Click(wizard, "btnNext");
                     Click(wizard, "btnNext");
+                    if ((bool)Arg(2))
+                    {
+                        Click(wizard, "btnBack");
+                        WaitFor(() => Find(wizard, "btnNext").Enabled);
+                        lines.Add(Find(wizard, "titleLabel").Text);
+                        wizard.Close();
+                        return;
+                    }
                     Click(wizard, "btnNext");
                     WaitFor(() => Find(wizard, "btnNext").Enabled);
                     Click(wizard, "btnNext");
                     lines.Add(Find(wizard, "txtDetails").Text);
                     Click(wizard, "btnNext");
-                });
-                form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "policyWizardMenuItem").PerformClick();
-            }
-            Result(lines);
-        }
-
-        private static void BackOnPolicyWizardOperations()
-        {
-            var lines = new List<string>();
-            OptionsFactory.Factory.ApplyOptions();
-            using (var form = new ExplorerForm())
-            {
-                form.Show();
-                OnDialog(wizard =>
-                {
-                    ((AccountComboBox)Find(wizard, "accountComboBox")).SelectedAccount = OptionsFactory.Factory.Instances.Find(cloud => cloud.ToString() == "moto");
-                    Click(wizard, "btnNext");
-                    Find(wizard, "txtUserNames").Text = (string)Arg(1);
-                    Click(wizard, "btnNext");
-                    Click(wizard, "btnNext");
-                    ((TreeView)Find(wizard, "tvBuckets")).Nodes.Cast<TreeNode>().First(node => node.Text == (string)Arg(0)).Checked = true;
-                    Click(wizard, "btnNext");
-                    Click(wizard, "btnNext");
-                    Click(wizard, "btnBack");
-                    WaitFor(() => Find(wizard, "btnNext").Enabled);
-                    lines.Add(Find(wizard, "titleLabel").Text);
-                    wizard.Close();
                 });
                 form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(item => item.Name == "policyWizardMenuItem").PerformClick();
             }
