@@ -49,8 +49,8 @@ namespace TorbeRo.Explorer.Console
 
         private void AddTab(ReleaseSources sources)
         {
-            m_tab = new TabItem2 { TabMenu = sources, Image = GetAccountImage(sources.primaryPolicy), Icon = GetAccountImage(sources.secondaryPolicy),
-                TooltipPrefix = GetLocation(sources.primaryPolicy, sources.primaryStore), TooltipSuffix = GetLocation(sources.secondaryPolicy, sources.secondaryStore) };
+            m_tab = new TabItem2 { TabMenu = sources };
+            ShowPlaces();
             m_tab.Click += tab_Click;
             tabStrip.Items.Insert(tabStrip.Items.IndexOf(newTabItem), m_tab);
         }
@@ -106,11 +106,17 @@ namespace TorbeRo.Explorer.Console
             m_tab.TabMenu.primaryStore = m_folders[0];
             m_tab.TabMenu.secondaryPolicy = m_accounts[1].SelectedAccount;
             m_tab.TabMenu.secondaryStore = m_folders[1];
-            m_tab.TooltipPrefix = GetLocation(m_accounts[0].SelectedAccount, m_folders[0]);
-            m_tab.TooltipSuffix = GetLocation(m_accounts[1].SelectedAccount, m_folders[1]);
-            m_tab.Image = GetAccountImage(m_accounts[0].SelectedAccount);
-            m_tab.Icon = GetAccountImage(m_accounts[1].SelectedAccount);
+            ShowPlaces();
             tabStrip.Invalidate();
+        }
+
+        private void ShowPlaces()
+        {
+            ReleaseSources sources = m_tab.TabMenu;
+            m_tab.TooltipPrefix = GetLocation(sources.primaryPolicy, sources.primaryStore);
+            m_tab.TooltipSuffix = GetLocation(sources.secondaryPolicy, sources.secondaryStore);
+            m_tab.Image = GetAccountImage(sources.primaryPolicy);
+            m_tab.Icon = GetAccountImage(sources.secondaryPolicy);
         }
 
         private static string GetLocation(Cloud account, StorageFolder folder)
