@@ -217,6 +217,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands
         protected void StartOperation(CopyArgument arg)
         {
             queue = arg.Queue;
+            waitForComplete = true;
 
             queue.ProgressChanged += queue_ProgressChanged;
             queue.StatusChanged += queue_StatusChanged;
