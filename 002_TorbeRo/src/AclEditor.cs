@@ -25,7 +25,7 @@ public class AclEditor
                 ace.Principal.PrincipalType == TorbeRo.Base.Data.PrincipalType.AllAuthenticatedUsers
                 )
                 {
-                    if(ace.Read || ace.Write || ace.ReadACP || ace.WriteACP)
+                    if(ace.FullControl || ace.Read || ace.Write || ace.ReadACP || ace.WriteACP)
                     {
                         SetHasPublicAccess(true);
                         break;
