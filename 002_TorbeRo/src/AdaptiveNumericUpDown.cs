@@ -9,7 +9,8 @@ public class AdaptiveNumericUpDown : System.Windows.Forms.NumericUpDown
 
     public override void UpButton()
     {
-        this.Increment = this.Value;
+        if (this.Value > 0)
+            this.Increment = this.Value;
         base.UpButton();
     }
 
