@@ -487,6 +487,10 @@ public partial class DistributionWizard : WizardLauncher
             config.Aliases.Items = new List<string>();
             config.Aliases.Items.AddRange(originAdvancedStep.Cnames);
         }
+        else if (config.Aliases != null)
+        {
+            config.Aliases.Items = new List<string>();
+        }
         config.Origins = originAdvancedStep.Origins;
         CacheBehaviorCollection behaviors = cacheBehaviorStep.CacheBehaviors;
         if (behaviors != null && behaviors.Items.Count > 0)
