@@ -47,13 +47,13 @@ public class GradientPanel : System.Windows.Forms.Panel
         {
             Pen pen = new Pen(this.m_BorderColor);
 
-            e.Graphics.DrawLine(pen, this.Bounds.Left, this.Bounds.Top, this.Bounds.Right, this.Bounds.Top);
-            e.Graphics.DrawLine(pen, this.Bounds.Left, this.Bounds.Bottom, this.Bounds.Left, this.Bounds.Top);
-            e.Graphics.DrawLine(pen, this.Bounds.Right - 1, this.Bounds.Top, this.Bounds.Right - 1, this.Bounds.Bottom);
-            e.Graphics.DrawLine(pen, this.Bounds.Left, this.Bounds.Bottom - 1, this.Bounds.Right, this.Bounds.Bottom - 1);
+            e.Graphics.DrawLine(pen, this.ClientRectangle.Left, this.ClientRectangle.Top, this.ClientRectangle.Right, this.ClientRectangle.Top);
+            e.Graphics.DrawLine(pen, this.ClientRectangle.Left, this.ClientRectangle.Bottom, this.ClientRectangle.Left, this.ClientRectangle.Top);
+            e.Graphics.DrawLine(pen, this.ClientRectangle.Right - 1, this.ClientRectangle.Top, this.ClientRectangle.Right - 1, this.ClientRectangle.Bottom);
+            e.Graphics.DrawLine(pen, this.ClientRectangle.Left, this.ClientRectangle.Bottom - 1, this.ClientRectangle.Right, this.ClientRectangle.Bottom - 1);
 
             if (this.m_BottomShadow)
-                e.Graphics.DrawLine(new Pen(Color.FromArgb(239, 239, 239)), this.Bounds.Left, this.Bounds.Bottom - 2, this.Bounds.Right, this.Bounds.Bottom - 2);
+                e.Graphics.DrawLine(new Pen(Color.FromArgb(239, 239, 239)), this.ClientRectangle.Left, this.ClientRectangle.Bottom - 2, this.ClientRectangle.Right, this.ClientRectangle.Bottom - 2);
         }
     }
 
