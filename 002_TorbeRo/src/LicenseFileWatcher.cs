@@ -127,12 +127,17 @@ public class LicenseFileWatcher
         if (_delele.IsBusy)
             return;
 
-        if (isFileExists)
-            return;
-        isFileExists = true;
+        lock (lockObject)
+        {
+            if (isFileExists)
+                return;
+            isFileExists = true;
 
-        _emailTimer = null;
-        _save.RunWorkerAsync();
+            if (_emailTimer != null)
+                _emailTimer.Dispose();
+            _emailTimer = null;
+            _save.RunWorkerAsync();
+        }
     }
 
 
