@@ -78,6 +78,7 @@ public static class SetBucketAclCommand
 
         var objectInBuckets = bucket.GetAllFiles();
         var dtToApplyFrom = DateTime.MinValue;
+        bool anyApplyFailed = false;
 
         var bucketSettings = OptionsFactory.Factory.Serializer.BucketSettings[bucketToApplyAcl];
         if (bucketSettings != null)
@@ -101,6 +102,7 @@ public static class SetBucketAclCommand
                 catch (Exception ex)
                 {
                     ErrorLogger.Error(string.Format(Resources.strLogApplyAclFail, objectInBucket.Key), ex);
+                    anyApplyFailed = true;
                 }
             }
         }
@@ -111,7 +113,10 @@ public static class SetBucketAclCommand
             OptionsFactory.Factory.Serializer.BucketSettings.Add(bucketSettings);
         }
 
-        bucketSettings.LastAclSetDate = DateTime.Now;
+        if (!anyApplyFailed)
+        {
+            bucketSettings.LastAclSetDate = DateTime.Now;
+        }
         bucketSettings.ACL = FakeCloudClientACL.Clone(aclToApply);
 
         OptionsFactory.Factory.SaveSettings(false);
