@@ -120,7 +120,7 @@ public class SortableListView : System.Windows.Forms.ListView
             Int32 starty = 0;
 
             //draw Background color
-            memoryGraphics.FillRectangle(new SolidBrush(item.BackColor), 0, 0, memoryImage.Width, memoryImage.Height);
+            using (SolidBrush backBrush = new SolidBrush(item.BackColor)) memoryGraphics.FillRectangle(backBrush, 0, 0, memoryImage.Width, memoryImage.Height);
 
             //draw the small icon
             memoryGraphics.DrawImage(
@@ -133,7 +133,7 @@ public class SortableListView : System.Windows.Forms.ListView
             starty += 2;//make them align
 
             //draw the left string
-            memoryGraphics.DrawString(leftString, item.Font, new SolidBrush(this.ForeColor), startx, starty);
+            using (SolidBrush foreBrush = new SolidBrush(this.ForeColor)) memoryGraphics.DrawString(leftString, item.Font, foreBrush, startx, starty);
             startx += (
 
 
@@ -147,6 +147,9 @@ public class SortableListView : System.Windows.Forms.ListView
             e.Graphics.DrawImage(memoryImage, e.Bounds.Left, e.Bounds.Top);
 
             item.SetLinkRectangle(new Rectangle(e.Bounds.Left + startx, e.Bounds.Top + starty, (Int32)leftsize.Width, (Int32)leftsize.Height));   //record the rectangle of the link
+            linkFont.Dispose();
+            memoryGraphics.Dispose();
+            memoryImage.Dispose();
         }
         else
         {
