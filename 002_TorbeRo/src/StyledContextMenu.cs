@@ -26,9 +26,10 @@ public class StyledContextMenu : ContextMenuStrip
         {
             e.Graphics.FillRectangle(BackgroundBrush, Bounds);
             PaintPressedItem(e, (ToolStripItem)sender);
-            e.Graphics.DrawImage(((ToolStripItem)sender).Image, new Rectangle(6, 4, 16, 16));
+            if (((ToolStripItem)sender).Image != null)
+                e.Graphics.DrawImage(((ToolStripItem)sender).Image, new Rectangle(6, 4, 16, 16));
             float h = e.Graphics.MeasureString(((ToolStripItem)sender).Text, ((ToolStripItem)sender).Font).Height;
-            e.Graphics.DrawString(((ToolStripItem)sender).Text, ((ToolStripItem)sender).Font, new SolidBrush(((ToolStripItem)sender).ForeColor), ((ToolStripItem)sender).Image.Width + 2, (((ToolStripItem)sender).Height - h) / 2 + 1);
+            e.Graphics.DrawString(((ToolStripItem)sender).Text, ((ToolStripItem)sender).Font, new SolidBrush(((ToolStripItem)sender).ForeColor), (((ToolStripItem)sender).Image != null ? ((ToolStripItem)sender).Image.Width : 0) + 2, (((ToolStripItem)sender).Height - h) / 2 + 1);
         }
     }
 
