@@ -170,6 +170,18 @@ namespace TorbeRo.Explorer.Console.Controls
                 editHeader.HttpHeader = header;
                 if (DialogResult.OK == editHeader.ShowDialog(this))
                 {
+                    if (_headerStorage.ContainsKey(editHeader.HeaderName) &&
+                        !string.Equals(editHeader.HeaderName, header.Name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show(
+                            this,
+                            Resources.strHeaderAlreadyExist,
+                            Text,
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Warning);
+                        return;
+                    }
+
                     _headerStorage.Remove(header.Name);
                     lvHeaders.SelectedItems[0].Text = editHeader.HeaderName;
                     lvHeaders.SelectedItems[0].SubItems[1].Text = editHeader.HttpHeader.Value;
