@@ -44,7 +44,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
 
 		public override void InitCompleted(object o, RunWorkerCompletedEventArgs e)
 		{
-			if (e.Cancelled)
+			if (e.Cancelled || e.Error != null)
 			{
 				return;
 			}
