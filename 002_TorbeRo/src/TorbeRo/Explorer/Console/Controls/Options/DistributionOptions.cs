@@ -141,7 +141,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
         return;
       }
 
-      DistributionResult result = e.Result as DistributionResult;
+      DistributionResult result = e.Error == null ? e.Result as DistributionResult : null;
       SetInitialized(result != null);
       LoadFromModel(result);
       base.SetInitialized(true);
