@@ -308,6 +308,8 @@ namespace TorbeRo.Explorer.Console.Controls
                 var m = Resources.strOperationCompleteWithErrors;
                 ErrorLogger.Error(m, (Exception)e.Result);
                 ErrorForm.ShowError(this, m, (Exception)e.Result);
+                this.SetBusy(false);
+                this.UpdateToolbarState();
             }
             else
             {
@@ -724,6 +726,9 @@ namespace TorbeRo.Explorer.Console.Controls
 
         private void OnCloudConfirm_Click(object sender, EventArgs e)
         {
+            if (results == null)
+                return;
+
             this.CloudConfirm(results);
         }
 
