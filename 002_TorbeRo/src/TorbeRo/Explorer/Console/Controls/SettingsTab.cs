@@ -145,7 +145,7 @@ namespace TorbeRo.Explorer.Console.Controls
 			// Invoke the dialog
 			if (EditForm.ShowDialog(this) == DialogResult.OK)
 			{
-				if (EditForm.CreateNew())
+				if (!EditForm.CreateNew())
 				{
 					Settings s2 = (Settings)EditForm.GetSettings();
 					li.Text = s2.Name;
