@@ -145,7 +145,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             resources.ApplyResources(this, "$this");
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            CancelButton = btnOK;
+            CancelButton = btnCancel;
             Controls.Add(btreeFS);
             Controls.Add(descriptionLabel);
             Controls.Add(separatorLabel);
