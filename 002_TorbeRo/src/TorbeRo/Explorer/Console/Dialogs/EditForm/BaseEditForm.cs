@@ -91,7 +91,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
 
         public bool CreateNew()
         {
-            return m_isEditMode;
+            return !m_isEditMode;
         }
 
         public bool IsEditMode()
