@@ -124,6 +124,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                 OpenStackSettings settingOpenStack = (OpenStackSettings)settings;
                 txtDisplayName.Text = settingOpenStack.Name;
                 txtApiKey.Text = settingOpenStack.ApiKey;
+                m_authServiceRawMode = true;
                 txtAuthenticationService.Text = settingOpenStack.AuthEndpoint;
                 SetKeyStoneToComboVersion(settingOpenStack.AuthType);
                 txtUserName.Text = settingOpenStack.UserName;
@@ -261,7 +262,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                     Uri authUri;
                     if (Uri.TryCreate(authEndpoint, UriKind.Absolute, out authUri))
                     {
-                        authEndpoint = new Uri(authUri, "/v2.0").ToString();
+                        authEndpoint = new Uri(authUri, "v2.0").ToString();
                     }
                 }
             }
@@ -286,7 +287,7 @@ namespace TorbeRo.Explorer.Console.Dialogs.EditForm
                     Uri authUri;
                     if (Uri.TryCreate(authEndpoint, UriKind.Absolute, out authUri))
                     {
-                        authEndpoint = new Uri(authUri, "/v3").ToString();
+                        authEndpoint = new Uri(authUri, "v3").ToString();
                     }
                 }
             }
