@@ -188,14 +188,20 @@ namespace TorbeRo.Explorer.Console.Dialogs
                             }
                         }
 
-                        serializer.SetConstraints(
-                            this.chbSyncFolders.Checked,
-                            settings);
-                        syncFolders.SetConstraints(settings);
+                        try
+                        {
+                            serializer.SetConstraints(
+                                this.chbSyncFolders.Checked,
+                                settings);
+                            syncFolders.SetConstraints(settings);
 
-                        ExportHelper.Save(serializer, syncFolders, uploadRules, favorites, fileDialog.FileName);
-                        serializer.ClearConstraints();
-                        syncFolders.ClearConstraints();
+                            ExportHelper.Save(serializer, syncFolders, uploadRules, favorites, fileDialog.FileName);
+                        }
+                        finally
+                        {
+                            serializer.ClearConstraints();
+                            syncFolders.ClearConstraints();
+                        }
                     }
                     catch (Exception ex)
                     {
