@@ -127,6 +127,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             if (_smartRestoreControls.ContainsKey(current))
             {
                 Control control = _smartRestoreControls[current];
+                worker = null;
                 panel.Controls.Add(control);
                 control.Dock = DockStyle.Fill;
                 if (panel.Controls.Count > 1)
