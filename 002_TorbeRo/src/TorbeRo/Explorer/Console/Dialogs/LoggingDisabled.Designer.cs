@@ -64,7 +64,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // picturePanel
             // 
-            resources.ApplyResources(this.picturePanel, "picture");
+            resources.ApplyResources(this.picturePanel, "picturePanel");
             // 
             // lblMain
             // 
