@@ -66,7 +66,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
                 if (objectLockRetention.RetainUntilDate > DateTime.UtcNow)
                 {
-                    dpRetainUntilDate.Value = objectLockRetention.RetainUntilDate.ToLocalTime();
+                    dpRetainUntilDate.Value = objectLockRetention.RetainUntilDate.Date;
                 }
 
                 return;
