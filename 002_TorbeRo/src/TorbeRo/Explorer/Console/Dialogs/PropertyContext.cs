@@ -15,7 +15,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
         DEFAULT,
         GENERAL = General,
         LOGGING = Logging,
-        DNS_RECORDS,
+        DNS_RECORDS = DEFAULT + 1,
         MONITORING
     }
 }
