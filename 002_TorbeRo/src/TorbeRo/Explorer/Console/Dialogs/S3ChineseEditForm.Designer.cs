@@ -36,15 +36,15 @@ namespace TorbeRo.Explorer.Console.Dialogs
             // 
             // lblBreadCrumb
             // 
-            resources.ApplyResources(this.govCloudCheckBox, "lblBreadCrumb");
+            resources.ApplyResources(this.lblHeader, "lblBreadCrumb");
             // 
             // pbIcon
             // 
-            resources.ApplyResources(this.infoPanel, "pbIcon");
+            resources.ApplyResources(this.pbHeader, "pbIcon");
             // 
             // lblDescription
             // 
-            resources.ApplyResources(this.mfaLink, "lblDescription");
+            resources.ApplyResources(this.lblDescription, "lblDescription");
             // 
             // ButtonsPanel
             // 
