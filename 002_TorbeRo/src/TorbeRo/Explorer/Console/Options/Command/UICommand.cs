@@ -128,6 +128,7 @@ namespace TorbeRo.Explorer.Console.Options.Command
 
                 case CommandType.FileGroupStats:
                 case CommandType.FileGroupSearch:
+                case CommandType.Move:
                     parameters = SaveCommand.ToArray(command.Parameters);
                     break;
             }
