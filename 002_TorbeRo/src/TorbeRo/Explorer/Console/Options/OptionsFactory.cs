@@ -458,7 +458,7 @@ namespace TorbeRo.Explorer.Console.Options
             Serializer.SettingsCollection.Add(newSettings);
             Serializer.Save(Serializer, PathToConfig);
             Cloud account = SettingsInstanceFactory.Create(newSettings);
-            if (account != null)
+            if (account != null && m_instances != null)
                 m_instances.Add(account);
 
             OnSettingsChanged(browse);
@@ -476,7 +476,7 @@ namespace TorbeRo.Explorer.Console.Options
 
             Cloud instanceToRemove = null;
 
-            foreach (Cloud instance in m_instances)
+            foreach (Cloud instance in Instances)
             {
                 if (instance.GetSettings() == targetSettings)
                 {
@@ -485,7 +485,8 @@ namespace TorbeRo.Explorer.Console.Options
                 }
             }
 
-            m_instances.Remove(instanceToRemove);
+            if (instanceToRemove != null)
+                m_instances.Remove(instanceToRemove);
 
             OnSettingsChanged(false);
         }
