@@ -200,6 +200,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
         public void LoadOptions()
         {
+            this.isLoading = true;
             this.Folder = this.Options.Folder;
             this.DateFormat = this.Options.DateFormat;
             this.Suffix = this.Options.Suffix;
@@ -207,6 +208,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.Prefix = ((AdvancedOptions2)this.Options).Prefix;
             this.Description = ((AdvancedOptions2)this.Options).Description;
             this.Email = ((AdvancedOptions2)this.Options).Email;
+            this.isLoading = false;
         }
 
         private void TryToSaveFields()
