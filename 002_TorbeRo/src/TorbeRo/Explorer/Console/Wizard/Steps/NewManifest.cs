@@ -315,7 +315,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
 
             List<string> lines = new List<string>();
 
-            using (StreamReader sr = new StreamReader(new FileStream(file, FileMode.Open)))
+            using (StreamReader sr = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 while (!sr.EndOfStream)
                 {
