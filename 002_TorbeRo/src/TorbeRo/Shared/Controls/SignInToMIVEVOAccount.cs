@@ -96,10 +96,12 @@ public class SignInToMIVEVOAccount : UserControl, ICompletionSource
 
 	private void OnUserNameChanged(object sender, System.EventArgs e) {
 		UpdateSignInButton();
+		if (completed != null) completed(this, EventArgs.Empty);
 	}
 
 	private void OnPasswordChanged(object sender, System.EventArgs e) {
 		UpdateSignInButton();
+		if (completed != null) completed(this, EventArgs.Empty);
 	}
 
 	private void OnCreateAccountClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
