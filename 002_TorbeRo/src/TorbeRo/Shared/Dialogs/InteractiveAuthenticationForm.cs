@@ -229,7 +229,8 @@ namespace TorbeRo.Shared.Dialogs
                 this.Close();
                 if (querySegment.Contains("error=access_denied&error_subcode=cancel"))
                 {
-                    throw new Status403Exception("Access denied");
+                    ErrorMessage = "Access denied";
+                    return;
                 }
             }
 
@@ -325,7 +326,10 @@ namespace TorbeRo.Shared.Dialogs
                         {
                             message = ErrorMessage;
                         }
-                        throw new Status403Exception(message);
+                        ErrorMessage = message;
+                        StopWebBrowser();
+                        Close();
+                        return true;
                     }
                     m_token = returnSplit.Length > 1 ? returnSplit[1] : null;
                     StopWebBrowser();
