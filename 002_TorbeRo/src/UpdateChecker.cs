@@ -125,15 +125,18 @@ public class UpdateChecker
             }
             return;
         }
-        if (isServiceAvaible && flag)
+        this.owner.Invoke(new MethodInvoker(delegate
         {
-            this.owner.NewVersionNotification.ToolTipText = releaseDescription;
-            this.owner.NewVersionNotification.Visible = true;
-        }
-        else
-        {
-            this.owner.NewVersionNotification.Visible = false;
-        }
+            if (isServiceAvaible && flag)
+            {
+                this.owner.NewVersionNotification.ToolTipText = releaseDescription;
+                this.owner.NewVersionNotification.Visible = true;
+            }
+            else
+            {
+                this.owner.NewVersionNotification.Visible = false;
+            }
+        }));
         if (!this.silent)
         {
             this.owner.Invoke(new MethodInvoker(delegate { this.progressForm.DialogResult = (flag ? DialogResult.Yes : DialogResult.No); }));
