@@ -67,7 +67,7 @@ namespace TorbeRo.Client.Security
                 string grantee = ace.Principal is AmazonGroup ? "uri=\"" + ((AmazonGroup)ace.Principal).Uri + "\""
                     : ace.Principal is AmazonCanonicalUser ? "id=\"" + ((AmazonCanonicalUser)ace.Principal).Id + "\""
                     : "emailAddress=\"" + ace.UserName + "\"";
-                if (ace.FullControl && ace.Read && ace.Write && ace.ReadACP && ace.WriteACP)
+                if (ace.FullControl)
                 {
                     grants[S3Permission.FULL_CONTROL].Add(grantee);
                     continue;
