@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Security.Cryptography;
@@ -28,12 +29,12 @@ namespace TorbeRo.S3Client.Glacier
             body = body ?? new byte[0];
             string host = "glacier." + region + ".amazonaws.com";
             DateTime now = DateTime.UtcNow;
-            string date = now.ToString("yyyyMMdd");
+            string date = now.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             string scope = date + "/" + region + "/glacier/aws4_request";
             var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.OrdinalIgnoreCase)
             {
                 ["Host"] = host,
-                ["X-Amz-Date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'"),
+                ["X-Amz-Date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture),
                 ["X-Amz-Glacier-Version"] = "2012-06-01",
                 ["X-Amz-Content-Sha256"] = Hex(Sha256(body))
             };
