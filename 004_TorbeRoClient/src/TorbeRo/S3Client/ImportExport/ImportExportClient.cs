@@ -100,7 +100,7 @@ namespace TorbeRo.S3Client.ImportExport
                 ["AWSAccessKeyId"] = m_settings.AWSKey,
                 ["SignatureMethod"] = "HmacSHA256",
                 ["SignatureVersion"] = "2",
-                ["Timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'"),
+                ["Timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture),
                 ["Version"] = "2010-06-01"
             };
             if (apiVersion != null)
