@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -199,13 +200,13 @@ namespace TorbeRo.S3Client.CloudFront
         internal static HttpRequestMessage Sign(AWSSettings settings, HttpMethod method, string host, string service, string path, byte[] content, IDictionary<string, string> headers)
         {
             DateTime now = DateTime.UtcNow;
-            string date = now.ToString("yyyyMMdd");
+            string date = now.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             string scope = date + "/us-east-1/" + service + "/aws4_request";
             var signed = new SortedDictionary<string, string>(headers ?? new Dictionary<string, string>(), StringComparer.Ordinal)
             {
                 ["host"] = host,
                 ["x-amz-content-sha256"] = Hex(Sha256(content)),
-                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'")
+                ["x-amz-date"] = now.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture)
             };
             string signedHeaders = string.Join(";", signed.Keys);
             string canonicalRequest = method.Method + "\n" + path + "\n\n" + string.Concat(signed.Select(h => h.Key + ":" + h.Value + "\n")) + "\n" + signedHeaders + "\n" + signed["x-amz-content-sha256"];
