@@ -62,6 +62,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
       try
       {
         queue = arg.Queue;
+        waitForComplete = true;
         queue.StatusChanged += new StatusChangedEventHandler(queue_StatusChanged);
         queue.QueueCompleted += new EventHandler<QueueCompleletedEventArg>(queue_QueueCompleted);
         queue.Cancelling += new EventHandler(queue_Cancelling);
