@@ -50,15 +50,18 @@ namespace TorbeRo.Explorer.Tests
             Assert.Equal(new[] { "Origins", "False", "Origins" }, Run(Home(), PassOriginsEmpty));
         }
 
-        [Fact]
-        public void ManagerDisablesChangesCnamesAndDeletes()
+        [Theory]
+        [InlineData("new-")]
+        [InlineData(null)]
+        public void ManagerDisablesChangesCnamesAndDeletes(string prefix)
         {
             string id = Create("old-" + m_unique + ".example.com");
             Create("next-" + m_unique + ".example.com");
+            string cname = prefix == null ? string.Empty : prefix + m_unique + ".example.com";
 
-            string[] lines = Run(Home(), EditThenDelete, id, "new-" + m_unique + ".example.com");
+            string[] lines = Run(Home(), EditThenDelete, id, cname);
 
-            Assert.Equal(new[] { "Disabled", "new-" + m_unique + ".example.com, " }, lines);
+            Assert.Equal(new[] { "Disabled", prefix == null ? string.Empty : cname + ", " }, lines);
             Assert.DoesNotContain(id, Service().DownloadString(Api));
         }
 
