@@ -4,7 +4,7 @@ public class RestorePolicy
 {
     private readonly List<RestoreRule> m_rules = new List<RestoreRule>();
 
-    public IList<RestoreRule> A()
+    public IList<RestoreRule> GetRules()
     {
         return m_rules;
     }

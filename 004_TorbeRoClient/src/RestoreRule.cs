@@ -5,22 +5,22 @@ public class RestoreRule
     private GlacierRetrievalRateLimits m_limits;
     private long m_bytesPerHour;
 
-    public GlacierRetrievalRateLimits A()
+    public GlacierRetrievalRateLimits GetLimits()
     {
         return m_limits;
     }
 
-    public void A(GlacierRetrievalRateLimits limits)
+    public void SetLimits(GlacierRetrievalRateLimits limits)
     {
         m_limits = limits;
     }
 
-    public long a()
+    public long GetBytesPerHour()
     {
         return m_bytesPerHour;
     }
 
-    public void A(long bytesPerHour)
+    public void SetBytesPerHour(long bytesPerHour)
     {
         m_bytesPerHour = bytesPerHour;
     }

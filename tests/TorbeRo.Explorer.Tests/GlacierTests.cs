@@ -182,14 +182,14 @@ namespace TorbeRo.Explorer.Tests
                 var policy = new GlacierSmartRestore();
                 form.Controls.Add(policy);
                 form.Show();
-                policy.A(GlacierRetrievalStrategy.Paid500GBSampleFirst);
-                policy.A(12);
-                policy.ate = true;
-                bool changed = policy.cxu;
+                policy.SetStrategy(GlacierRetrievalStrategy.Paid500GBSampleFirst);
+                policy.SetMegabytesPerHour(12);
+                policy.Loaded = true;
+                bool changed = policy.Changed;
                 Find(policy, "tbRate").Text = "12x";
                 string refused = Find(policy, "tbRate").Text;
                 Find(policy, "tbRate").Text = "24";
-                lines.Add(string.Join("|", refused, policy.B(), Find(policy, "lblEstimate").Text, changed, policy.cxu));
+                lines.Add(string.Join("|", refused, policy.GetMegabytesPerHour(), Find(policy, "lblEstimate").Text, changed, policy.Changed));
             }
             Result(lines);
         }

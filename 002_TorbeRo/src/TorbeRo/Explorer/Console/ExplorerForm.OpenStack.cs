@@ -14,7 +14,7 @@ namespace TorbeRo.Explorer.Console
         {
             var account = (ContainerSource)SelectedAccount;
             using (NewOpenStackContainer dialog = account.GetSettings().CloudType == CloudType.Oracle ? new NewOpenStackContainerInArchive()
-                : account.A(null).Count() > 1 ? new NewOpenStackContainerInRegion(account) : new NewOpenStackContainer())
+                : account.GetRegions(null).Count() > 1 ? new NewOpenStackContainerInRegion(account) : new NewOpenStackContainer())
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;

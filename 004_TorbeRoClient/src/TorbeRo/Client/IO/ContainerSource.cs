@@ -22,12 +22,12 @@ namespace TorbeRo.Client.IO
             return m_client ?? (m_client = new SwiftClient((OpenStackSettings)GetSettings()));
         }
 
-        public IEnumerable<string> A(string serviceName)
+        public IEnumerable<string> GetRegions(string serviceName)
         {
             return GetClient().GetEndpoints().Where(endpoint => serviceName == null || endpoint.Service == serviceName).Select(endpoint => endpoint.Region).Distinct().ToList();
         }
 
-        public string KK(string region)
+        public string GetRegionDisplayName(string region)
         {
             return string.IsNullOrEmpty(region) ? new Uri(GetClient().GetStorageUrl(region)).Authority : region;
         }
@@ -59,7 +59,7 @@ namespace TorbeRo.Client.IO
             string region = GetClient().GetEndpoints()[0].Region;
             if (!skipResolve)
             {
-                region = A(null).FirstOrDefault(code => new OpenStackContainerInfo(this, code, parts[0]).TryGetObject()) ?? region;
+                region = GetRegions(null).FirstOrDefault(code => new OpenStackContainerInfo(this, code, parts[0]).TryGetObject()) ?? region;
             }
             StorageFolder folder = GetFolder(region, parts[0], parts.Length == 1 ? string.Empty : parts[1].TrimEnd('/') + "/");
             if (!skipResolve)

@@ -88,18 +88,18 @@ namespace TorbeRo.S3Client.Glacier
             {
                 var rule = new RestoreRule();
                 JsonElement bytesPerHour;
-                rule.A((GlacierRetrievalRateLimits)Array.IndexOf(s_strategies, item.GetProperty("Strategy").GetString()));
-                rule.A(item.TryGetProperty("BytesPerHour", out bytesPerHour) && bytesPerHour.ValueKind == JsonValueKind.Number ? bytesPerHour.GetInt64() : 0);
-                policy.A().Add(rule);
+                rule.SetLimits((GlacierRetrievalRateLimits)Array.IndexOf(s_strategies, item.GetProperty("Strategy").GetString()));
+                rule.SetBytesPerHour(item.TryGetProperty("BytesPerHour", out bytesPerHour) && bytesPerHour.ValueKind == JsonValueKind.Number ? bytesPerHour.GetInt64() : 0);
+                policy.GetRules().Add(rule);
             }
             return policy;
         }
 
         public void SetDataRetrievalPolicy(BucketRegion region, RestorePolicy policy)
         {
-            var rules = policy.A().Select(rule => rule.A() == GlacierRetrievalRateLimits.Paid
-                ? (object)new { Strategy = s_strategies[(int)rule.A()], BytesPerHour = rule.a() }
-                : new { Strategy = s_strategies[(int)rule.A()] });
+            var rules = policy.GetRules().Select(rule => rule.GetLimits() == GlacierRetrievalRateLimits.Paid
+                ? (object)new { Strategy = s_strategies[(int)rule.GetLimits()], BytesPerHour = rule.GetBytesPerHour() }
+                : new { Strategy = s_strategies[(int)rule.GetLimits()] });
             Send(HttpMethod.Put, region.GetCode(), "/-/policies/data-retrieval", JsonSerializer.SerializeToUtf8Bytes(new { Policy = new { Rules = rules } }), null);
         }
 

@@ -188,7 +188,7 @@ namespace TorbeRo.Explorer.Console.Dialogs
                     return;
 
                 var smartRestoreControl = new GlacierSmartRestore();
-                smartRestoreControl.atF = CurrentAccount();
+                smartRestoreControl.Account = CurrentAccount();
                 smartRestoreControl.Dock = DockStyle.Fill;
 
                 // save control
@@ -201,13 +201,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
                 if (panel.Controls.Count > 1)
                     panel.Controls.RemoveAt(0);
 
-                RestoreRule settings = ((RestorePolicy)e.Result).A()[0];
+                RestoreRule settings = ((RestorePolicy)e.Result).GetRules()[0];
 
 
-                smartRestoreControl.A(ConvertStrategy(settings.A()));
-                smartRestoreControl.A(settings.a()/1024.0/1024.0);
+                smartRestoreControl.SetStrategy(ConvertStrategy(settings.GetLimits()));
+                smartRestoreControl.SetMegabytesPerHour(settings.GetBytesPerHour()/1024.0/1024.0);
                 
-                smartRestoreControl.ate = true;
+                smartRestoreControl.Loaded = true;
             }
             finally
             {
@@ -240,13 +240,13 @@ namespace TorbeRo.Explorer.Console.Dialogs
 
             foreach (var item in _smartRestoreControls)
             {
-                if (!item.Value.cxu) continue;
+                if (!item.Value.Changed) continue;
 
                 var limit = new RestoreRule();
-                limit.A((long)Math.Floor(item.Value.B() * 1024.0 * 1024.0));
-                limit.A(ConvertStrategy(item.Value.a()));
+                limit.SetBytesPerHour((long)Math.Floor(item.Value.GetMegabytesPerHour() * 1024.0 * 1024.0));
+                limit.SetLimits(ConvertStrategy(item.Value.GetStrategy()));
                 var setting = new RestorePolicy();
-                setting.A().Add(limit);
+                setting.GetRules().Add(limit);
                 settings.Add(item.Key, setting);
             }
 

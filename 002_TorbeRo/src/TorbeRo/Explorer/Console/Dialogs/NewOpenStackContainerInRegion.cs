@@ -52,8 +52,8 @@ namespace TorbeRo.Explorer.Console.Dialogs
         /// </summary>
         private void Init()
         {
-            foreach (string item in provider.A(null))
-                regions.Add(new ContainerItem(item, provider.KK(item)));
+            foreach (string item in provider.GetRegions(null))
+                regions.Add(new ContainerItem(item, provider.GetRegionDisplayName(item)));
 
             FillRegions();            
         }

@@ -19,25 +19,25 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             InitializeComponent();
         }
 
-        public Glacier atF { get; set; }
+        public Glacier Account { get; set; }
 
-        public bool ate { get; set; }
+        public bool Loaded { get; set; }
 
-        public bool cxu { get; private set; }
+        public bool Changed { get; private set; }
 
-        public void A(GlacierRetrievalStrategy strategy)
+        public void SetStrategy(GlacierRetrievalStrategy strategy)
         {
             rbFreeTier.Checked = strategy == GlacierRetrievalStrategy.Free5XGBSampleFirst;
             rbMaxRate.Checked = strategy == GlacierRetrievalStrategy.Paid500GBSampleFirst;
             rbNoLimit.Checked = strategy == GlacierRetrievalStrategy.MaxTorrent;
         }
 
-        public void A(double megabytesPerHour)
+        public void SetMegabytesPerHour(double megabytesPerHour)
         {
             tbRate.Text = megabytesPerHour.ToString(CultureInfo.CurrentCulture);
         }
 
-        public GlacierRetrievalStrategy a()
+        public GlacierRetrievalStrategy GetStrategy()
         {
             if (rbFreeTier.Checked)
                 return GlacierRetrievalStrategy.Free5XGBSampleFirst;
@@ -46,7 +46,7 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             return GlacierRetrievalStrategy.MaxTorrent;
         }
 
-        public double B()
+        public double GetMegabytesPerHour()
         {
             return double.Parse(m_prevRateText, CultureInfo.CurrentCulture);
         }
@@ -64,10 +64,10 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             m_prevRateText = tbRate.Text;
             tbRate.Enabled = rbMaxRate.Checked;
 
-            if (rbFreeTier.Checked && atF != null)
+            if (rbFreeTier.Checked && Account != null)
             {
                 if (m_storedSize < 0)
-                    m_storedSize = atF.GetRoot().GetCloudItems().OfType<IVault>().Sum(vault => vault.GetVaultSize());
+                    m_storedSize = Account.GetRoot().GetCloudItems().OfType<IVault>().Sum(vault => vault.GetVaultSize());
                 lblEstimate.Text = string.Format(Resources.strGlacierFreeTierEstimate, SizeFormatter.Format(m_storedSize / 20 / 30, 0, 2), SizeFormatter.Format(m_storedSize, 0, 2));
             }
             else if (rbMaxRate.Checked)
@@ -75,8 +75,8 @@ namespace TorbeRo.Explorer.Console.Controls.Options
             else
                 lblEstimate.Text = rbNoLimit.Checked ? Resources.strGlacierNoLimitEstimate : string.Empty;
 
-            if (ate)
-                cxu = true;
+            if (Loaded)
+                Changed = true;
         }
 
         private IContainer components = null;
