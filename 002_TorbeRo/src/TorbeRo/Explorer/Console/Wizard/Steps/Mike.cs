@@ -143,48 +143,48 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
         }
 
-        private void OnSuffixChanged(object g, EventArgs h)
+        private void OnSuffixChanged(object sender, EventArgs e)
         {
             this.suffix = this.txtSuffix.Text;
             this.OnFieldChanged();
         }
 
-        private void OnEnter(object g, EventArgs h)
+        private void OnEnter(object sender, EventArgs e)
         {
             this.InitializeFields();
         }
 
-        private void OnSeparatorChanged(object g, EventArgs h)
+        private void OnSeparatorChanged(object sender, EventArgs e)
         {
             this.separator = this.txtSeparator.Text;
             this.OnFieldChanged();
         }
 
-        private void OnDateFormatChanged(object g, EventArgs h)
+        private void OnDateFormatChanged(object sender, EventArgs e)
         {
             this.dateFormat = this.txtDateFormat.Text;
             this.OnFieldChanged();
         }
 
-        private void OnFolderChanged(object g, EventArgs h)
+        private void OnFolderChanged(object sender, EventArgs e)
         {
             this.folder = this.txtFolder.Text;
             this.OnFieldChanged();
         }
 
-        private void OnPrefixChanged(object g, EventArgs h)
+        private void OnPrefixChanged(object sender, EventArgs e)
         {
             this.prefix = this.txtPrefix.Text;
             this.OnFieldChanged();
         }
 
-        private void OnDescriptionChanged(object g, EventArgs h)
+        private void OnDescriptionChanged(object sender, EventArgs e)
         {
             this.description = this.txtDescription.Text;
             this.OnFieldChanged();
         }
 
-        private void OnEmailChanged(object g, EventArgs h)
+        private void OnEmailChanged(object sender, EventArgs e)
         {
             this.OnFieldChanged();
         }
@@ -230,13 +230,13 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
         }
 
-        protected override void Dispose(bool g)
+        protected override void Dispose(bool disposing)
         {
-            if (g && (this.components != null))
+            if (disposing && (this.components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(g);
+            base.Dispose(disposing);
         }
 
         private void InitializeFields()
@@ -425,7 +425,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.BeforeMoveForward += new ClosingHandler(this.OnBeforeMoveForward);
         }
 
-        private void OnBeforeMoveForward(CancelEventArgs f)
+        private void OnBeforeMoveForward(CancelEventArgs e)
         {
         }
 
@@ -506,7 +506,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
         }
 
-        private void OnMimeTypesLinkClicked(object f, LinkLabelLinkClickedEventArgs g)
+        private void OnMimeTypesLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             MimeTypesWithSelect select = new MimeTypesWithSelect();
             select.IncludeAllFileType = true;
@@ -531,25 +531,25 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
         }
 
-        private void OnFormatChanged(object f, EventArgs g)
+        private void OnFormatChanged(object sender, EventArgs e)
         {
             this.format = ((ComboItem) this.cmbFormat.SelectedItem).Format;
             this.OnFieldChanged();
         }
 
-        private void OnPrefixChanged(object f, EventArgs g)
+        private void OnPrefixChanged(object sender, EventArgs e)
         {
             this.prefix = this.txtPrefix.Text;
             this.OnFieldChanged();
         }
 
-        private void OnDescriptionChanged(object f, EventArgs g)
+        private void OnDescriptionChanged(object sender, EventArgs e)
         {
             this.description = this.txtDescription.Text;
             this.OnFieldChanged();
         }
 
-        private void OnEntriesChanged(object f, EventArgs g)
+        private void OnEntriesChanged(object sender, EventArgs e)
         {
             if (this.entries == null)
             {
@@ -566,7 +566,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.OnFieldChanged();
         }
 
-        private void OnEnter(object f, EventArgs g)
+        private void OnEnter(object sender, EventArgs e)
         {
             this.InitializeFields();
         }
@@ -593,7 +593,7 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             this.Options.Email = this.Email;
         }
 
-        private void OnLicenseUpgradeLinkClicked(object f, LinkLabelLinkClickedEventArgs g)
+        private void OnLicenseUpgradeLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
@@ -613,18 +613,18 @@ namespace TorbeRo.Explorer.Console.Wizard.Steps
             }
         }
 
-        private void OnEmailChanged(object f, EventArgs g)
+        private void OnEmailChanged(object sender, EventArgs e)
         {
             this.OnFieldChanged();
         }
 
-        protected override void Dispose(bool f)
+        protected override void Dispose(bool disposing)
         {
-            if (f && (this.components != null))
+            if (disposing && (this.components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(f);
+            base.Dispose(disposing);
         }
 
         private void OnFieldChanged()
@@ -805,13 +805,13 @@ namespace TorbeRo.Explorer.Console.Wizard.Policy
             this.Ec2Access = true;
         }
 
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
-            if (d && (this.components != null))
+            if (disposing && (this.components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(d);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -871,36 +871,36 @@ namespace TorbeRo.Explorer.Console.Wizard.Policy
             this.OnProviderIdChanged(this, EventArgs.Empty);
         }
 
-        private void OnBeforeMoveForward(CancelEventArgs d)
+        private void OnBeforeMoveForward(CancelEventArgs e)
         {
             Guid guid;
             if (!Guid.TryParse(this.ProviderId, out guid))
             {
                 MessageBox.Show(Resources.strProviderIdIsIncorrect, this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                d.Cancel = true;
+                e.Cancel = true;
             }
         }
 
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
-            if (d && (this.components != null))
+            if (disposing && (this.components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(d);
+            base.Dispose(disposing);
         }
 
-        private void OnProviderIdChanged(object d, EventArgs e)
+        private void OnProviderIdChanged(object sender, EventArgs e)
         {
             this.UpdateIsValid();
         }
 
-        private void OnInstructionsLinkClicked(object d, LinkLabelLinkClickedEventArgs e)
+        private void OnInstructionsLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start(StringTable.GetString574());
         }
 
-        private void OnGettingStartedLinkClicked(object d, LinkLabelLinkClickedEventArgs e)
+        private void OnGettingStartedLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start(StringTable.GetString575());
         }
