@@ -128,12 +128,7 @@ namespace TorbeRo.Explorer.Console.Controls
                 {
                     if (_headerStorage.ContainsKey(editHeader.HeaderName))
                     {
-                        MessageBox.Show(
-                            this,
-                            Resources.strHeaderAlreadyExist,
-                            Text,
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Warning);
+                        ShowHeaderAlreadyExists();
                         return;
                     }
                   
@@ -146,6 +141,19 @@ namespace TorbeRo.Explorer.Console.Controls
             }
         }
 
+
+        /// <summary>
+        /// Warns that a header of that name is already in the list
+        /// </summary>
+        private void ShowHeaderAlreadyExists()
+        {
+            MessageBox.Show(
+                this,
+                Resources.strHeaderAlreadyExist,
+                Text,
+                MessageBoxButtons.OK,
+                MessageBoxIcon.Warning);
+        }
 
         /// <summary>
         /// Editing header
@@ -173,12 +181,7 @@ namespace TorbeRo.Explorer.Console.Controls
                     if (_headerStorage.ContainsKey(editHeader.HeaderName) &&
                         !string.Equals(editHeader.HeaderName, header.Name, StringComparison.OrdinalIgnoreCase))
                     {
-                        MessageBox.Show(
-                            this,
-                            Resources.strHeaderAlreadyExist,
-                            Text,
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Warning);
+                        ShowHeaderAlreadyExists();
                         return;
                     }
 
