@@ -485,8 +485,7 @@ namespace TorbeRo.Explorer.Console.Options
                 }
             }
 
-            if (instanceToRemove != null)
-                m_instances.Remove(instanceToRemove);
+            m_instances.Remove(instanceToRemove);
 
             OnSettingsChanged(false);
         }
