@@ -122,7 +122,7 @@ namespace TorbeRo.Explorer.Console.Options.Command
             object parameters = null;
             switch (command.Type)
             {
-                case CommandType.ChangeAcl:
+                case CommandType.SetACL:
                     parameters = command.ACL;
                     break;
 
