@@ -138,7 +138,6 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
     {
       try
       {
-        m_stateWatcher.GeneratingCompleted();
         if (m_commandGenerator.Error != null)
         {
           Logger.Error("Command generator finished with error", m_commandGenerator.Error);
@@ -147,6 +146,7 @@ namespace TorbeRo.Explorer.PSSnapIn.Commands.Base
         lock (m_waitLock)
         {
           m_fatalError = m_commandGenerator.Error;
+          m_stateWatcher.GeneratingCompleted();
           Monitor.Pulse(m_waitLock);
         }
       }
