@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Management.Automation;
+using System.Xml.Serialization;
+using TorbeRo.Base.Options;
 using Xunit;
 
 namespace TorbeRo.Client.Tests
@@ -158,10 +160,13 @@ namespace TorbeRo.Client.Tests
         {
             using (var s = new PowerShellSession())
             {
-                var values = s.Run("Set-CloudOption -ThreadCount 3 -PermissionsInheritance inheritall -KeepExistingHeaders $true -ProxyAddress 127.0.0.1 -ProxyPort 3128\n" +
+                var values = s.Run("Set-CloudOption -ThreadCount 3 -PermissionsInheritance inheritall -KeepExistingHeaders $true -ProxyAddress 127.0.0.1 -ProxyPort 3128 -ProxyUser puser -ProxyPassword proxy-p4ss\n" +
                     "[TorbeRo.Base.Options.AdvancedOptions]::Instance.ThreadCount\n[TorbeRo.Base.Options.CopyMoveOptions]::Instance.PermissionsInheritance.ToString()\nSet-CloudOption -ThreadCount 1");
                 Assert.Equal(new[] { "3", "InheritAll" }, values.Select(o => o.ToString()));
-                Assert.Contains("<ProxyPort>3128</ProxyPort>", File.ReadAllText(Path.Combine(PowerShellSession.UserFolder, "proxy.xml")));
+                string proxy = File.ReadAllText(Path.Combine(PowerShellSession.UserFolder, "proxy.xml"));
+                Assert.Contains("<ProxyPort>3128</ProxyPort>", proxy);
+                Assert.DoesNotContain("proxy-p4ss", proxy);
+                Assert.Equal("proxy-p4ss", ((ProxyOptions)new XmlSerializer(typeof(ProxyOptions)).Deserialize(new StringReader(proxy))).Password);
             }
         }
 

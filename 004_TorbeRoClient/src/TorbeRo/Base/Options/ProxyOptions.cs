@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
+using TorbeRo.Client.Options;
 
 namespace TorbeRo.Base.Options
 {
@@ -44,7 +45,25 @@ namespace TorbeRo.Base.Options
 
         public string UserName { get; set; }
 
+        [XmlIgnore]
         public string Password { get; set; }
+
+        [XmlElement("Password")]
+        public string PasswordEncrypted
+        {
+            get { return Settings.Encrypt(Password); }
+            set
+            {
+                try
+                {
+                    Password = Settings.Decrypt(value);
+                }
+                catch
+                {
+                    Password = value;
+                }
+            }
+        }
 
         public string Domain { get; set; }
 
