@@ -80,7 +80,6 @@ namespace TorbeRo.Client.Command
         UriDownload,
         Destroy,
         SetACL,
-        ChangeAcl,
         FileGroupStats,
         FileGroupSearch,
         ReplicateObject,
